@@ -1,0 +1,159 @@
+#region NameSpaceInclusion
+using MailMigration.Store;
+using System.IO;
+using System.Xml.Serialization;
+using System.Data;
+using System.Data.SqlClient;
+using MailStorage;
+using MailMigration.UserLogs;
+using DuplicateChecks;
+using FolderRecords;
+using Google.Contacts;
+using Google.GData.Client;
+using log4net;
+#endregion
+namespace QUARENOR.Migration.Cloud
+{
+    #region StorageEngine
+    public static class AppsStorageEngine
+    {
+        /// <summary>
+        /// Method for adding Mail entries i.e. insert mail to APPS
+        /// </summary>
+        /// <param name="gAppsUserName">Name of the user to whom mail should be inserted to</param>
+        /// <param name="labelName">Folder </param>
+        /// <param name="emlContent">Path of Source file which is to be inserted to GoogleApps</param>
+        public static void Store(string domain, string gAppsUserName, string labelName, string emlContent)
+        {
+            MailStore storageObject = new MailStore();
+            storageObject.GenerateAndAddHashCode(gAppsUserName, labelName, emlContent);
+        }
+
+        /// <summary>
+        /// Method to check Duplicate Emails into repository
+        /// </summary>
+        public static bool IsDuplicateMail(string domain, string gAppsUserName, string labelName, string emlContent)
+        {
+            DuplicateChecker duplicateRepositoryHandlerObject = new DuplicateChecker();
+            bool isDuplicate = duplicateRepositoryHandlerObject.IsDuplicateMail(domain, gAppsUserName, labelName, emlContent);
+            return isDuplicate;
+        }
+
+        /// <summary>
+        /// Admin have to call this method for migrating mails to a GApps User Account.
+        /// </summary>
+        /// <param name="domain">Domain of the user</param>
+        /// <param name="gAppsUserName">Name of the user to whom mail should be inserted to</param>
+        /// <param name="sourceType">Path of Source file which is to be inserted to GoogleApps</param>
+        /// <param name="p_IMAPServerName">Name of the source server</param>
+        /// <returns>UserLogID created for the user</returns>
+        public static string Initiate(string domain, string gAppsUserName, string sourceType, string p_IMAPServerName)
+        {
+            UserLogRepository storageObject = new UserLogRepository();
+            string userLogID = storageObject.InitiateUser(domain, gAppsUserName, sourceType, p_IMAPServerName);
+            return userLogID;
+        }
+
+        /// <summary>
+        /// AddFolder call is provided for enabling the user to update the Folder mapping on the server.
+        /// </summary>
+        /// <param name="gAppsUserName">Name of the user to whom folder mapping need to be performed.</param>
+        /// <param name="sourceType">Name of the Source PST/MBOX/EML/RAW MIME File</param>
+        /// <param name="gAppsLabelName">Folder name available in the user account.</param>
+        public static void AddFolder(string gAppsUserName, string sourceType, string gAppsLabelName)
+        {
+            FolderRecordStore gAppStorageObject = new FolderRecordStore();
+            gAppStorageObject.AddFolderRecord(gAppsUserName, sourceType, gAppsLabelName);
+        }
+
+        public static bool IsDuplicateFolder(string gAppsUserName, string sourceType, string gAppsLabelName)
+        {
+            FolderRecordStore gAppStorageObject = new FolderRecordStore();
+            bool isDuplicateFolder = gAppStorageObject.IsDuplicateFolder(gAppsUserName, sourceType, gAppsLabelName);
+            return isDuplicateFolder;
+        }
+
+        /// <summary>
+        /// User have to call this method for updating userLogs after Initiate is called to update the tables for Count of Emails/Contacts/Calendars stored.
+        /// </summary>
+        /// <param name="f_userLogID">UserLogID</param>
+        /// <param name="f_emailCnt">Total numbers of emails uploaded to GoogleApps</param>
+        /// <param name="f_calCnt">Total numbers of Calendars uploaded to GoogleApps</param>
+        /// <param name="f_contactCnt">Total numbers of Contacts uploaded to GoogleApps</param>
+        /// <param name="f_errorCnt">Total numbers of Items which failed uploading</param>
+        /// <returns>Success/Failure status</returns>
+        public static bool UpdateUserLog(string f_userLogID, string f_emailCnt, string f_calCnt, string f_contactCnt, string f_errorCnt)
+        {
+            UserLogRepository storageObject = new UserLogRepository();
+            bool isSuccess = storageObject.FinishUserLog(f_userLogID, f_emailCnt, f_calCnt, f_contactCnt, f_errorCnt);
+            return isSuccess;
+        }
+
+        /// <summary>
+        /// User have to call this method for updating the status of the migration for each sourceType mentioned as Active when called initially in Initiate call.
+        /// </summary>
+        /// <param name="f_userName">Username of the user in GApps</param>
+        /// <param name="sourceType">Path of the PST/MBOX/EML/Directory.</param>
+        /// <param name="status">Status of the migration for the corresponding sourceType ACTIVE, COMPLETED, STOPPED</param>
+        /// <returns>Success/Failure status</returns>
+        public static bool UpdateUserLog(string f_userName, string sourceType, string f_emailCnt, string f_calCnt, string f_contactCnt, string f_errorCnt, string status)
+        {
+            UserLogRepository storageObject = new UserLogRepository();
+            bool isSuccess = storageObject.UpdateUserLogCounts(f_userName, sourceType, f_emailCnt, f_calCnt, f_contactCnt, f_errorCnt, status);
+            return isSuccess;
+        }
+
+        /// <summary>
+        /// Get the full UserLogs list
+        /// </summary>
+        /// <returns>returns all UserLogs</returns>
+        public static DataTable GetUserLogList()
+        {
+            UserLogRepository storageObject = new UserLogRepository();
+            DataTable dataTable = storageObject.GetUserLogList();
+            return dataTable;
+        }
+
+        /// <summary>
+        /// Get the UserLogsList for the specified source
+        /// </summary>
+        /// <returns>returns the UserLogs list for the specified source</returns>
+        public static DataTable GetUserLogList(string userName, string sourceType)
+        {
+            UserLogRepository storageObject = new UserLogRepository();
+            DataTable dataTable = storageObject.GetUserLogByFile(userName, sourceType);
+            return dataTable;
+        }
+        /// <summary>
+        /// Upload the EML files of the source to the user account
+        /// </summary>
+        public static int UploadEML(string p_domain, string p_UserName, string p_Password, string SourceType, UploadEMLToGApps uploadEMLToGAppsObj)
+        {
+            int isSuccess = uploadEMLToGAppsObj.UploadEmlFiles(p_domain, p_UserName, p_Password, SourceType);
+            return isSuccess;
+        }
+
+        /// <summary>
+        /// Method for adding Non Mail (Synched and Discovered Not proper) entries
+        /// </summary>
+        /// <param name="gAppsUserName">Name of the user to whom mail should be inserted to</param>
+        /// <param name="content">Path of Source file which is to be inserted to GoogleApps</param>
+        public static void StoreNonMail(string gAppsUserName, string content)
+        {
+            MailStore storageObject = new MailStore();
+            storageObject.GenerateAndAddHashCodeNonMail(gAppsUserName, content);
+        }
+
+        /// <summary>
+        /// Method to check Duplicate Non Mail entries into repository
+        /// </summary>
+        public static bool isDuplicateNonMail(string gAppsUserName, string content)
+        {
+            DuplicateChecker duplicateRepositoryHandlerObject = new DuplicateChecker();
+            bool isDuplicate = duplicateRepositoryHandlerObject.IsDuplicateNonMail(gAppsUserName, content);
+            return isDuplicate;
+        }
+
+    }
+    #endregion
+}

@@ -1,0 +1,567 @@
+using System;
+using System.Linq;
+using System.Globalization;
+using System.Data;
+using Google.GData.Calendar;
+using Google.GData.Client;
+using Google.GData.Extensions;
+using Google.GData.Contacts;
+using log4net;
+
+namespace LotusToCloud
+{
+    class CalendarMigration
+    {
+        private System.Data.DataRow m_objDataRow;
+        private string UserName = null;
+        //static log saves log of user
+        public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("CalendarMigration class");
+        private Google.GData.Calendar.CalendarService obj_CalendarService;
+
+        public CalendarMigration(System.Data.DataRow p_objDataRow)
+        {
+            m_objDataRow = p_objDataRow;
+            
+        }
+        //Funtion for calendar migration
+        public void ProcessCalendarMigration(string m_UserName, string Password, Google.GData.Calendar.CalendarService p_objCalendarService)
+        {
+            try
+            {
+                //If NSF to Google Apps selected then perform migration
+                if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "NsfToGoogleApps")
+                {
+                    UserName = (m_UserName + "@" + ObjectHolder.DomainName).Trim();
+
+                    this.obj_CalendarService = p_objCalendarService;
+
+                    Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
+
+                    entry.Title.Text = m_objDataRow["Subject"] as string;
+                    entry.Content.Content = m_objDataRow["Body"] as string;
+
+                    string pvt = m_objDataRow["OrgConfidential"] as string;
+                    if (!string.IsNullOrEmpty(pvt))
+                    {
+                        if (pvt == "1")
+                        {
+                            entry.EventVisibility = Google.GData.Calendar.EventEntry.Visibility.PRIVATE;
+                        }
+                    }
+
+                    if (!(string.IsNullOrEmpty(m_objDataRow["Location"].ToString())))
+                    {
+                        if (m_objDataRow["Location"].ToString() != "")
+                        {
+                            Where loc = new Where();
+                            loc.ValueString = m_objDataRow["Location"].ToString();
+                            entry.Locations.Add(loc);
+                        }
+                    }
+
+                    string postUri = ("http://www.google.com/calendar/feeds/" + UserName + "/private/full").Trim();
+                    if (postUri.Contains(" "))
+                    {
+                        postUri = postUri.Replace(" ", "");
+                    }
+                    Uri postURi = new Uri(postUri);
+
+                    string recurData = null;
+
+                    if (m_objDataRow["Repeats"].ToString() == "1")
+                    {
+                        bool anniversarry = false;
+                        if (m_objDataRow["AppointmentType"].ToString() == "2") // Anniversary..
+                        {
+                            anniversarry = true;
+                        }
+
+                        //Call Recurring migration class
+                        CalendarCreater recurring = new CalendarCreater(m_objDataRow);
+                        recurData = recurring.GenerateRecurData(anniversarry, m_objDataRow, this.obj_CalendarService, UserName);
+                        if (recurData != null)
+                        {
+                            //Call to create recurring entries
+                            CreateRecuranceItem(entry, postURi, recurData, this.obj_CalendarService);
+                        }
+                        else
+                        {
+                            //No Calendar Entry
+                        }
+
+                    }
+                    else
+                    {
+
+                        System.DateTime StartDate = (DateTime)m_objDataRow["STARTDATETIME"];
+                        StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
+
+                        System.DateTime EndDate = (DateTime)m_objDataRow["EndDateTime"];
+                        EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
+
+                        Google.GData.Extensions.When eventTime;
+
+                        //All day type all day event
+                        if (m_objDataRow["AppointmentType"].ToString() == "2")
+                        {
+                            if (StartDate.Date != EndDate.Date)
+                            {
+                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate.AddDays(1.0), true);
+                            }
+                            else                        
+                            {
+                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                            }
+                        }
+                        else
+                        {
+                            if (m_objDataRow["AppointmentType"].ToString() == "1")
+                            {
+                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                            }
+                            else
+                            {
+                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, false);
+                            }
+                        }
+
+                        entry.Times.Add(eventTime);
+
+                        if (m_objDataRow["AlarmSet"].ToString() == "1")
+                        {
+                            SetAlarm(entry);
+                        }
+
+
+                        if (entry != null)
+                        {
+                            Google.GData.Client.AtomEntry newEntry = this.obj_CalendarService.Insert(postURi, entry);
+                        }
+
+                    }
+                }
+
+                //If User selectd to migrate Outlook pst to Google apps
+                else
+                {
+                    if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "OutlookToGoogleApps")
+                    {
+                        UserName = (m_UserName + "@" + ObjectHolder.DomainName).Trim();
+
+                        this.obj_CalendarService = p_objCalendarService;
+
+                        Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
+                        entry.Title.Text = NsfToEml.objCalenderRow["Subject"].ToString();
+
+                        entry.Content.Content = NsfToEml.objCalenderRow["Body"].ToString();
+
+                        string pvt = NsfToEml.objCalenderRow["OrgConfidential"] as string;
+                        if (!string.IsNullOrEmpty(pvt))
+                        {
+                            if (pvt == "1")
+                            {
+                                entry.EventVisibility = Google.GData.Calendar.EventEntry.Visibility.PRIVATE;
+                            }
+                            else
+                            {
+                                entry.EventVisibility = Google.GData.Calendar.EventEntry.Visibility.PUBLIC;
+                            }
+                        }
+
+                        if (!(string.IsNullOrEmpty(m_objDataRow["Location"].ToString())))
+                        {
+                            if (NsfToEml.objCalenderRow["Location"].ToString() != "")
+                            {
+                                Where loc = new Where();
+                                loc.ValueString = m_objDataRow["Location"].ToString();
+                                entry.Locations.Add(loc);
+                            }
+                        }
+
+                        if (m_objDataRow["AlarmSet"].ToString() == "1")
+                        {
+                            SetAlarm(entry);
+                        }
+
+
+                        string postUri = ("http://www.google.com/calendar/feeds/" + UserName + "/private/full").Trim();
+                        if (postUri.Contains(" "))
+                        {
+                            postUri = postUri.Replace(" ", "");
+                        }
+                        Uri postURi = new Uri(postUri);
+
+                        string recurData = null;
+
+                        if (NsfToEml.objCalenderRow["Repeats"].ToString() == "1")
+                        {
+                            bool anniversarry = false;
+                            if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2") // Anniversary..
+                            {
+                                anniversarry = true;
+                            }
+
+                            //Call Recurring migration class
+                            CalendarCreater recurring = new CalendarCreater(NsfToEml.objCalenderRow);
+                            recurData = recurring.GenerateRecurData(anniversarry, NsfToEml.objCalenderRow, this.obj_CalendarService, UserName);
+                            if (recurData != null)
+                            {
+                                //Call to create recurring entries
+                                CreateRecuranceItem(entry, postURi, recurData, this.obj_CalendarService);
+                            }
+                            else
+                            {
+                                //No Calendar Entry
+                            }
+
+                        }
+                        else
+                        {
+
+                            System.DateTime StartDate = (DateTime)NsfToEml.objCalenderRow["StartDate"];
+                            StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
+
+                            System.DateTime EndDate = (DateTime)NsfToEml.objCalenderRow["EndDate"];
+                            EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
+
+                            Google.GData.Extensions.When eventTime;
+
+                            //All day type all day event
+                            if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2")
+                            {
+                                if (StartDate.Date != EndDate.Date)
+                                {
+                                    eventTime = new Google.GData.Extensions.When(StartDate, EndDate.AddDays(1.0), true);
+                                }
+                                else
+                                {
+                                    eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                                }
+                            }
+                            else
+                            {
+                                if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "1")
+                                {
+                                    eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                                }
+                                else
+                                {
+                                    eventTime = new Google.GData.Extensions.When(StartDate, EndDate, false);
+                                }
+                            }
+
+                            entry.Times.Add(eventTime);
+
+                            if (NsfToEml.objCalenderRow["AlarmSet"].ToString() == "1")
+                            {
+                                SetAlarm(entry);
+                            }
+
+
+                            if (entry != null)
+                            {
+                                Google.GData.Client.AtomEntry newEntry = this.obj_CalendarService.Insert(postURi, entry);
+                            }
+
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarMigration class -> ProcessCalendarMigration() : " + ex.Message);
+                m_objLogFile.Error("CalendarMigration class -> ProcessCalendarMigration() : " + ex.StackTrace);
+            }
+
+        }
+
+
+        //Function to create non recurance items
+        public void CreateNonRecurranceItem(System.DateTime StartDate, System.DateTime EndDate, Google.GData.Calendar.CalendarService m_obj_CalendarService, String UserNm)
+        {
+            try
+            {
+                if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "NsfToGoogleApps")
+                {
+                    string strTime1 = System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString().Split(' ')[1].ToString()
+                                                        + System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString().Split(' ')[2].ToString();
+
+                    EndDate = System.Convert.ToDateTime(EndDate.ToString().Split(' ')[0].ToString() + " " + strTime1);
+
+                    StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
+                    EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
+
+                    Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
+                    entry.Title.Text = m_objDataRow["Subject"] as String;
+                    entry.Content.Content = m_objDataRow["Body"] as string;
+
+                    string pvt = m_objDataRow["OrgConfidential"] as string;
+                    if (!string.IsNullOrEmpty(pvt))
+                    {
+                        if (pvt == "1")
+                        {
+                            entry.EventVisibility = Google.GData.Calendar.EventEntry.Visibility.PRIVATE;
+                        }
+                    }
+
+                    if (!(string.IsNullOrEmpty(m_objDataRow["Location"].ToString())))
+                    {
+                        if (m_objDataRow["Location"].ToString() != "")
+                        {
+                            Where loc = new Where();
+                            loc.ValueString = m_objDataRow["Location"].ToString();
+                            entry.Locations.Add(loc);
+                        }
+                    }
+
+                    string postUri = ("http://www.google.com/calendar/feeds/" + UserNm + "/private/full").Trim();
+                    if (postUri.Contains(" "))
+                    {
+                        postUri = postUri.Replace(" ", "");
+                    }
+
+                    Uri postURi = new Uri(postUri);
+                    Google.GData.Extensions.When eventTime;
+                    if (m_objDataRow["AppointmentType"].ToString() == "2")
+                    {
+                        if (StartDate.Date != EndDate.Date)
+                        {
+                            eventTime = new Google.GData.Extensions.When(StartDate, EndDate.AddDays(1.0), true);
+                        }
+                        else
+                        {
+                            eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                        }
+                    }
+                    else
+                    {
+                        if (m_objDataRow["AppointmentType"].ToString() == "1")
+                        {
+                            eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                        }
+                        else
+                        {
+                            eventTime = new Google.GData.Extensions.When(StartDate, EndDate, false);
+                        }
+                    }
+
+                    entry.Times.Add(eventTime);
+
+                    try
+                    {
+                        if (m_objDataRow["AlarmSet"].ToString() == "1")
+                        {
+                            SetAlarm(entry);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        m_objLogFile.Error("CalendarMigration class -> AlarmSet : CreateNonRecurranceItem() : " + ex.Message);
+                        m_objLogFile.Error("CalendarMigration class -> AlarmSet : CreateNonRecurranceItem() : " + ex.StackTrace);
+                    }
+
+
+
+                    if (entry != null)
+                    {
+                        Google.GData.Client.AtomEntry newEntry = m_obj_CalendarService.Insert(postURi, entry);
+                    }
+                }
+                else
+                {
+                    if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "OutlookToGoogleApps")
+                    {
+                        string strTime1 = System.Convert.ToDateTime(DateTime.Now).ToString().Split(' ')[1].ToString()
+                                                            + System.Convert.ToDateTime(DateTime.Now).ToString().Split(' ')[2].ToString();
+
+                        EndDate = System.Convert.ToDateTime(EndDate.ToString().Split(' ')[0].ToString() + " " + strTime1);
+
+                        StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
+                        EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
+
+                        Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
+                        entry.Title.Text = NsfToEml.objCalenderRow["Subject"] as String;
+                        entry.Content.Content = NsfToEml.objCalenderRow["Body"] as string;
+
+                        string pvt = NsfToEml.objCalenderRow["OrgConfidential"] as string;
+                        if (!string.IsNullOrEmpty(pvt))
+                        {
+                            if (pvt == "1")
+                            {
+                                entry.EventVisibility = Google.GData.Calendar.EventEntry.Visibility.PRIVATE;
+                            }
+                        }
+
+                        if (!(string.IsNullOrEmpty(NsfToEml.objCalenderRow["Location"].ToString())))
+                        {
+                            if (m_objDataRow["Location"].ToString() != "")
+                            {
+                                Where loc = new Where();
+                                loc.ValueString = m_objDataRow["Location"].ToString();
+                                entry.Locations.Add(loc);
+                            }
+                        }
+
+                        string postUri = ("http://www.google.com/calendar/feeds/" + UserNm + "/private/full").Trim();
+                        if (postUri.Contains(" "))
+                        {
+                            postUri = postUri.Replace(" ", "");
+                        }
+
+                        Uri postURi = new Uri(postUri);
+                        Google.GData.Extensions.When eventTime;
+                        if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2")
+                        {
+                            if (StartDate.Date != EndDate.Date)
+                            {
+                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate.AddDays(1.0), true);
+                            }
+                            else
+                            {
+                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                            }
+                        }
+                        else
+                        {
+                            if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "1")
+                            {
+                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                            }
+                            else
+                            {
+                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, false);
+                            }
+                        }
+
+                        entry.Times.Add(eventTime);
+
+                        try
+                        {
+                            if (NsfToEml.objCalenderRow["AlarmSet"].ToString() == "1")
+                            {
+                                SetAlarm(entry);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            m_objLogFile.Error("CalendarMigration class -> AlarmSet : CreateNonRecurranceItem() : " + ex.Message);
+                            m_objLogFile.Error("CalendarMigration class -> AlarmSet : CreateNonRecurranceItem() : " + ex.StackTrace);
+                        }
+
+
+
+                        if (entry != null)
+                        {
+                            Google.GData.Client.AtomEntry newEntry = m_obj_CalendarService.Insert(postURi, entry);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarMigration class -> CreateNonRecurranceItem() : " + ex.Message);
+                m_objLogFile.Error("CalendarMigration class -> CreateNonRecurranceItem() : " + ex.StackTrace);
+            }
+            
+           
+        }
+
+        //function to create recurrance item
+        public void CreateRecuranceItem(Google.GData.Calendar.EventEntry entry, Uri postUri, string recurData, Google.GData.Calendar.CalendarService m_obj_CalendarService)
+        {
+            try
+            {
+                if (!(string.IsNullOrEmpty(recurData)))
+                {
+                    Google.GData.Extensions.Recurrence recurrenceSimple = new Google.GData.Extensions.Recurrence();
+                    recurrenceSimple.Value = recurData;
+                    entry.Recurrence = recurrenceSimple;
+                }
+                else
+                {
+                    if (recurData == null)
+                    {
+                        return;
+                    }
+
+                }
+
+                if (m_objDataRow["AlarmSet"].ToString() == "1")
+                {
+                    SetAlarm(entry);
+                }
+
+                if (entry != null)
+                {
+                    Google.GData.Client.AtomEntry newEntry = m_obj_CalendarService.Insert(postUri, entry);
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarMigration class -> CreateRecuranceItem() : " + ex.Message);
+                m_objLogFile.Error("CalendarMigration class -> CreateRecuranceItem() : " + ex.StackTrace);
+            }
+        }
+
+
+        //function to set alarms
+        private void SetAlarm(Google.GData.Calendar.EventEntry entry)
+        {
+            try
+            {
+                // calling the reminder..
+                int minutes = 0;
+                int alarmRegion;
+
+                minutes = (int)m_objDataRow["AlarmOffset"];
+
+                if (minutes >= 0)
+                {
+                    alarmRegion = System.Math.Abs(minutes);
+                    Google.GData.Extensions.Reminder reminder = null;
+
+                    reminder = new Google.GData.Extensions.Reminder();
+                    reminder.Minutes = alarmRegion;
+
+                    if (!(string.IsNullOrEmpty(m_objDataRow["AlarmSendTo"].ToString())))
+                    {
+                        reminder.Method = Google.GData.Extensions.Reminder.ReminderMethod.sms;
+                    }
+                    else
+                    {
+                        reminder.Method = Google.GData.Extensions.Reminder.ReminderMethod.alert;
+                    }
+
+                    entry.Reminders.Add(reminder);
+                }
+                else
+                {
+                    alarmRegion = System.Math.Abs(minutes);
+                    Google.GData.Extensions.Reminder reminder = null;
+
+                    reminder = new Google.GData.Extensions.Reminder();
+                    reminder.Minutes = alarmRegion;
+
+                    if (!(string.IsNullOrEmpty(m_objDataRow["AlarmSendTo"].ToString())))
+                    {
+                        reminder.Method = Google.GData.Extensions.Reminder.ReminderMethod.sms;
+                    }
+                    else
+                    {
+                        reminder.Method = Google.GData.Extensions.Reminder.ReminderMethod.alert;
+                    }
+
+                    entry.Reminders.Add(reminder);
+                }
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("CalendarMigration class -> SetAlarm() : " + ex.Message);
+                m_objLogFile.Error("CalendarMigration class -> SetAlarm() : " + ex.StackTrace);
+            }
+            
+            
+        }
+    }
+}

@@ -1,0 +1,134 @@
+using QUARENOR.Migration.Cloud;
+using log4net;
+using System;
+using System.Net.Mail;
+using System.Windows.Forms;
+using Google.GData.Apps.GoogleMailSettings;
+using Google.GData.Apps;
+using Google.GData.Contacts;
+using Google.GData.Calendar;
+using Google.GData.Client;
+using Google.GData.Extensions;
+
+namespace LotusToCloud
+{
+    class UnMigratedMails
+    {
+        private log4net.ILog m_objLogFile;
+        private StatusReportIMAP m_objStatusReport;
+
+        public UnMigratedMails()
+        {
+            m_objLogFile = log4net.LogManager.GetLogger("");
+        }
+
+        public void updateCalenderStatus(string p_strStatus, string p_strMailboxName)
+        {
+            try
+            {
+                Application.DoEvents();
+                foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
+                {
+                    if (nRow.Cells[1].Value.ToString() == p_strMailboxName)
+                    {
+                        nRow.Cells[4].Value = p_strStatus;
+                    }
+                }
+                Application.DoEvents();
+            }
+            catch (Exception objEx)
+            {
+                m_objLogFile.Error("NsfToEml class -> updateCalenderStatus() : " + objEx.Message);
+                m_objLogFile.Error("NsfToEml class -> updateCalenderStatus() :  On " + objEx.StackTrace);
+            }
+        }
+
+        public void updateContactsStatus(string p_strStatus, string p_strMailboxName)
+        {
+            try
+            {
+                Application.DoEvents();
+                foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
+                {
+                    if (nRow.Cells[1].Value.ToString() == p_strMailboxName)
+                    {
+                        nRow.Cells[3].Value = p_strStatus;
+                    }
+                }
+                Application.DoEvents();
+            }
+            catch (Exception objEx)
+            {
+                m_objLogFile.Error("NsfToEml class -> updateContactsStatus() : " + objEx.Message);
+                m_objLogFile.Error("NsfToEml class -> updateContactsStatus() :  On " + objEx.StackTrace);
+            }
+        }
+
+        public void updateErrorStatus(string p_strStatus, string p_strMailboxName)
+        {
+            try
+            {
+                Application.DoEvents();
+                foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
+                {
+                    Application.DoEvents();
+                    if (nRow.Cells[0].Value.ToString() == p_strMailboxName)
+                    {
+                        nRow.Cells[4].Value = p_strStatus;
+                    }
+                    Application.DoEvents();
+                }
+                Application.DoEvents();
+            }
+            catch (Exception objEx)
+            {
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + objEx.Message);
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + objEx.StackTrace);
+            }
+        }
+
+        public void updateMailsStatus(string p_strStatus, string p_strMailboxName)
+        {
+            try
+            {
+                foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
+                {
+                    Application.DoEvents();
+                    if (nRow.Cells[0].Value.ToString() == p_strMailboxName)
+                    {
+                        nRow.Cells[3].Value = p_strStatus;
+                    }
+                    Application.DoEvents();
+                    Application.DoEvents();
+                }
+            }
+            catch (Exception objEx)
+            {
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + objEx.Message);
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + objEx.StackTrace);
+            }
+        }
+
+        private void uploadEMLToGAppsObj_GetCountEvent(string nsfFileName, string folderName, string count)
+        {
+            updateMailsStatus(count, nsfFileName);
+        }
+        private void uploadEMLToGAppsObj_GetErrorCountEvent(string nsfFileName, string count)
+        {
+            updateErrorStatus(count, nsfFileName);
+        }
+
+        internal void Migrate(string userName, string password, string sourceType, StatusReportIMAP p_objStatusReport,string p_domainName)
+        {
+            m_objStatusReport = p_objStatusReport;
+
+            ObjectHolder.DomainName = p_domainName;
+            UploadEMLToGApps uploadEMLToGAppsObj = new UploadEMLToGApps();
+            uploadEMLToGAppsObj.GetCountEvent += new UploadEMLToGApps.OnGetCount(uploadEMLToGAppsObj_GetCountEvent);
+            uploadEMLToGAppsObj.GetErrorCountEvent += new
+                UploadEMLToGApps.OnGetErrorCount(uploadEMLToGAppsObj_GetErrorCountEvent);
+
+            AppsStorageEngine.UploadEML(p_domainName, userName, password, sourceType, uploadEMLToGAppsObj);
+        }
+    }
+}

@@ -1,0 +1,1165 @@
+using System;
+using System.IO;
+using System.Configuration;
+using System.Data;
+using LotusToCloud;
+using PrinoVex.Gadgets;
+using Domino;
+using log4net;
+using Google.GData.Client;
+using Google.GData.Extensions;
+using Google.GData.Contacts;
+using Google.Contacts;
+using QUARENOR.Migration.Cloud;
+
+namespace LotusToCloud
+{
+    class ContactMigration
+    {
+        DataRow m_objDataRow;
+        private string ContactVal;
+        ContactsService service;
+        public delegate void OnMigrationSpeed(string nsfFileName, string speed);
+        public event OnMigrationSpeed MigrationSpeed;
+        public delegate void UpdateSpeed(string nsfFileName, string speed);
+        public event UpdateSpeed MigSpeed;
+
+        public static log4net.ILog m_objLogFile;
+
+        public ContactMigration(DataRow f_objDataRow)
+        {
+            m_objDataRow = null;
+            ContactVal = null;
+            MigrationSpeed = null;
+            MigSpeed = null;
+            m_objDataRow = f_objDataRow;
+        }
+
+        public ContactMigration()
+        {
+            m_objDataRow = null;
+            ContactVal = null;
+            MigrationSpeed = null;
+            MigSpeed = null;
+        }
+
+        static ContactMigration()
+        {
+            m_objLogFile = LogManager.GetLogger("ContactMigrataion class");
+        }
+
+        public bool ProcessContactMigration(string UserName, string Password, ContactsService obj_ContactService, string p_mode)
+        {
+            string ConsumerKey;
+            string ConsumerSecret;
+            string DomainName;
+            try
+            {
+                Name PName = new Name();
+                if (UserName.Contains("@"))
+                {
+                    UserName = UserName.Substring(0, UserName.IndexOf("@"));
+                }
+
+                //code for oauth key..
+
+                string encryptedKey = ConfigurationManager.AppSettings["ConsumerKey"].ToString();
+                ConsumerKey = Util.Decrypt(encryptedKey, true);
+
+                string encryptedSecret = ConfigurationManager.AppSettings["ConsumerSecret"].ToString();
+                ConsumerSecret = Util.Decrypt(encryptedSecret, true);
+
+                DomainName = ObjectHolder.DomainName;
+
+
+                RequestSettings objRequestSetting = new RequestSettings("OutlookToGoogleApps", ConsumerKey, ConsumerSecret, UserName, DomainName);
+                objRequestSetting.AutoPaging = true;
+                ContactsService SoidService = new ContactsService("NotesToGoogleApps");
+                GOAuthRequestFactory authFactory = new GOAuthRequestFactory("ContactsService", "NotesToGoogleApps");
+                authFactory.ConsumerKey = ConsumerKey;
+                authFactory.ConsumerSecret = ConsumerSecret;
+                SoidService.RequestFactory = authFactory;
+                service = SoidService;
+
+                ContactsRequest cr = new ContactsRequest(objRequestSetting);
+
+
+                #region "First Name,Last Name"
+                string strAccName = null;
+                Google.GData.Contacts.ContactEntry[] newEntries = new ContactEntry[1];
+                newEntries[0] = new Google.GData.Contacts.ContactEntry();
+
+                if (!string.IsNullOrEmpty(m_objDataRow["FirstName"].ToString()))
+                {
+                    strAccName = m_objDataRow["FirstName"].ToString();
+                    PName.GivenName = m_objDataRow["FirstName"].ToString();
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["MiddleInitial"].ToString()))
+                {
+                    strAccName = strAccName + " " + m_objDataRow["MiddleInitial"].ToString();
+                    PName.GivenName = PName.GivenName + " " + m_objDataRow["MiddleInitial"].ToString();
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["LastName"].ToString()))
+                {
+                    PName.FamilyName = m_objDataRow["LastName"].ToString();
+                    strAccName = strAccName + " " + m_objDataRow["LastName"].ToString();
+                }
+                if (!string.IsNullOrEmpty(strAccName))
+                {
+                    PName.FullName = strAccName;
+                    newEntries[0].Name = PName;
+                }
+                strAccName = RemoveCNValue(strAccName);
+                ContactVal = strAccName;
+                #endregion
+
+                #region "Email-Addr"
+
+                if (!string.IsNullOrEmpty(m_objDataRow["MailAddress"].ToString()))
+                {
+                    if (m_objDataRow["MailAddress"].ToString().Trim() != "")
+                    {
+                        EMail eMail = new EMail(m_objDataRow["MailAddress"].ToString());
+                        eMail.Primary = false;
+                        eMail.Rel = ContactsRelationships.IsOther;
+                        newEntries[0].Emails.Add(eMail);
+                    }
+                }
+
+                #endregion "Email-Addr"
+
+                #region add other email addresses and other phone number
+
+                if (!string.IsNullOrEmpty(m_objDataRow["MiscPhone1"].ToString()))
+                {
+                    switch (m_objDataRow["MiscLabel1"].ToString().ToUpper())
+                    {
+                        case "WORK2EMAIL":
+                            EMail eMail = new EMail(m_objDataRow["MiscPhone1"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+                        
+                        case "OTHER EMAIL 1":
+                            eMail = new EMail(m_objDataRow["MiscPhone1"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "WORK3EMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone1"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "HOMEEMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone1"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsHome;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "SCHOOLEMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone1"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "OTHEREMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone1"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "WORK2PHONE":
+                            PhoneNumber phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "WORK3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "HOME2PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsHome;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "HOME3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsHome;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "WORKFAX2PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWorkFax;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "WORKFAX3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWorkFax;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ASSISTANTPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ASSISTANT2PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ASSISTANT3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "OTHERPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "OTHERFAXPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsFax;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "SCHOOLPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ISDNPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone1"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        default:
+                            break;
+                    }
+
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["MiscPhone2"].ToString()))
+                {
+                    switch (m_objDataRow["MiscLabel2"].ToString().ToUpper())
+                    {
+                        case "OTHER EMAIL 2":
+                            EMail eMail = new EMail(m_objDataRow["MiscPhone2"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "WORK2EMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone2"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "WORK3EMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone2"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "HOMEEMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone2"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsHome;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "SCHOOLEMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone2"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "OTHEREMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone2"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "WORK2PHONE":
+                            PhoneNumber phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "WORK3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "HOME2PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsHome;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "HOME3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsHome;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "WORKFAX2PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWorkFax;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "WORKFAX3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWorkFax;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ASSISTANTPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ASSISTANT2PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ASSISTANT3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "OTHERPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "OTHERFAXPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsFax;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "SCHOOLPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ISDNPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone2"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        default:
+                            break;
+                    }
+                }
+
+                if (!string.IsNullOrEmpty(m_objDataRow["MiscPhone3"].ToString()))
+                {
+                    switch (m_objDataRow["MiscLabel3"].ToString().ToUpper())
+                    {
+                        case "OTHER EMAIL 3":
+                            EMail eMail = new EMail(m_objDataRow["MiscPhone3"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "WORK2EMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone3"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "WORK3EMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone3"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "HOMEEMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone3"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsHome;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "SCHOOLEMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone3"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "OTHEREMAIL":
+                            eMail = new EMail(m_objDataRow["MiscPhone3"].ToString());
+                            eMail.Primary = false;
+                            eMail.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Emails.Add(eMail);
+                            break;
+
+                        case "WORK2PHONE":
+                            PhoneNumber phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "WORK3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWork;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "HOME2PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsHome;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "HOME3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsHome;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "WORKFAX2PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWorkFax;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "WORKFAX3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsWorkFax;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ASSISTANTPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ASSISTANT2PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ASSISTANT3PHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "OTHERPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "OTHERFAXPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsFax;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "SCHOOLPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        case "ISDNPHONE":
+                            phNumber = new PhoneNumber(m_objDataRow["MiscPhone3"].ToString());
+                            phNumber.Primary = false;
+                            phNumber.Rel = ContactsRelationships.IsOther;
+                            newEntries[0].Phonenumbers.Add(phNumber);
+                            break;
+
+                        default:
+                            break;
+                    }
+                }
+                #endregion
+
+                #region "Company Name"
+                if (!string.IsNullOrEmpty(m_objDataRow["CompanyName"].ToString()))
+                {
+                    if (m_objDataRow["CompanyName"].ToString().Trim() != "")
+                    {
+                        Organization newOrganization = new Organization();
+                        newOrganization.Name = m_objDataRow["CompanyName"].ToString();
+                        newOrganization.Primary = true;
+                        newOrganization.Title = "CompanyName";
+                        newOrganization.Rel = ContactsRelationships.IsWork;
+
+                        newEntries[0].Organizations.Add(newOrganization);
+                    }
+                }
+                #endregion
+                #region "Notes"
+                if (!string.IsNullOrEmpty(m_objDataRow["Comment"].ToString()))
+                {
+                    if (m_objDataRow["Comment"].ToString().Trim() != "")
+                    {
+                        newEntries[0].Content.Content = m_objDataRow["Comment"].ToString();
+                    }
+                }
+                #endregion
+
+                #region "pager number"
+                if (!string.IsNullOrEmpty(m_objDataRow["PersPager"].ToString()))
+                {
+                    if (m_objDataRow["PersPager"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["PersPager"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsPager;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+                #endregion
+
+
+                #region "CellularPhonenum"
+                if (!string.IsNullOrEmpty(m_objDataRow["CellPhoneNumber"].ToString()))
+                {
+                    if (m_objDataRow["CellPhoneNumber"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["CellPhoneNumber"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsMobile;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+                else if (!string.IsNullOrEmpty(m_objDataRow["dspCellPhone"].ToString()))
+                {
+                    if (m_objDataRow["dspCellPhone"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["dspCellPhone"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsMobile;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+
+                if (!string.IsNullOrEmpty(m_objDataRow["primaryPhoneNumber"].ToString()))
+                {
+                    if (m_objDataRow["primaryPhoneNumber"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["primaryPhoneNumber"].ToString());
+                        phNumber.Primary = true;
+                        phNumber.Rel = ContactsRelationships.IsMobile;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+
+                #endregion "CellularPhonenum"
+
+                #region "Pager"
+                if (!string.IsNullOrEmpty(m_objDataRow["PersPager"].ToString()))
+                {
+                    if (m_objDataRow["PersPager"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["PersPager"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsMobile;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["dspPager"].ToString()))
+                {
+                    if (m_objDataRow["dspPager"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["dspPager"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsPager;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+                else if (!string.IsNullOrEmpty(m_objDataRow["PhoneNumber_6"].ToString()))
+                {
+
+                    if (m_objDataRow["PhoneNumber_6"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["PhoneNumber_6"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsPager;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+
+                #endregion "Pager"
+
+                #region "WorkNum,DSP Phone17"
+
+                if (!string.IsNullOrEmpty(m_objDataRow["OfficePhoneNumber"].ToString()))
+                {
+                    if (m_objDataRow["OfficePhoneNumber"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["OfficePhoneNumber"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsWork;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+                else if (!string.IsNullOrEmpty(m_objDataRow["dspPhone"].ToString()))
+                {
+
+                    if (m_objDataRow["dspPhone"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["dspPhone"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsWork;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+                #endregion "WorkNum,DSP Phone17"
+
+                #region "Workfax,DSP Fax18"
+                if (!string.IsNullOrEmpty(m_objDataRow["OfficeFAXPhoneNumber"].ToString()))
+                {
+
+                    if (m_objDataRow["OfficeFAXPhoneNumber"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["OfficeFAXPhoneNumber"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsWorkFax;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+                else if (!string.IsNullOrEmpty(m_objDataRow["dspFax"].ToString()))
+                {
+                    if (m_objDataRow["dspFax"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["dspFax"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsWorkFax;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+
+                #endregion "Workfax,DSP Fax18"
+                #region "add business address"
+
+                string m_strOfficeAddr = null;
+
+                if (!string.IsNullOrEmpty(m_objDataRow["OfficeCity"].ToString()))
+                {
+                    if (m_strOfficeAddr != null)
+                    {
+                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeCity"].ToString();
+                    }
+                    else
+                    {
+                        m_strOfficeAddr = m_objDataRow["OfficeCity"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["OfficeCountry"].ToString()))
+                {
+                    if (m_strOfficeAddr != null)
+                    {
+                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeCountry"].ToString();
+                    }
+                    else
+                    {
+                        m_strOfficeAddr = m_objDataRow["OfficeCountry"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["OfficeZip"].ToString()))
+                {
+                    if (m_strOfficeAddr != null)
+                    {
+                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeZip"].ToString();
+                    }
+                    else
+                    {
+                        m_strOfficeAddr = m_objDataRow["OfficeZip"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["OfficeState"].ToString()))
+                {
+                    if (m_strOfficeAddr != null)
+                    {
+                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeState"].ToString();
+                    }
+                    else
+                    {
+                        m_strOfficeAddr = m_objDataRow["OfficeState"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["OfficeStreetAddress"].ToString()))
+                {
+                    if (m_strOfficeAddr != null)
+                    {
+                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeStreetAddress"].ToString();
+                    }
+                    else
+                    {
+                        m_strOfficeAddr = m_objDataRow["OfficeStreetAddress"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_strOfficeAddr))
+                {
+                    if (m_strOfficeAddr.Trim() != "")
+                    {
+                        StructuredPostalAddress add = new StructuredPostalAddress();
+                        if (!string.IsNullOrEmpty(m_objDataRow["OfficeCity"].ToString()))
+                        {
+                            add.City = m_objDataRow["OfficeCity"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["OfficeCountry"].ToString()))
+                        {
+                            add.Country = m_objDataRow["OfficeCountry"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["OfficeZip"].ToString()))
+                        {
+                            add.Postcode = m_objDataRow["OfficeZip"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["OfficeState"].ToString()))
+                        {
+                            add.Region = m_objDataRow["OfficeState"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["OfficeStreetAddress"].ToString()))
+                        {
+                            add.Street = m_objDataRow["OfficeStreetAddress"].ToString();
+                        }
+                        add.Primary = false;
+                        add.Rel = ContactsRelationships.IsWork;
+                        newEntries[0].PostalAddresses.Add(add);
+
+                    }
+                }
+                #endregion
+
+                #region "HomeNum"
+                if (!string.IsNullOrEmpty(m_objDataRow["phone_1"].ToString()))
+                {
+                    if (m_objDataRow["phone_1"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["phone_1"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsWork;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["PhoneNumber"].ToString().Trim()))
+                {
+
+                    if (m_objDataRow["PhoneNumber"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["PhoneNumber"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsHome;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+
+                #endregion "HomeNum"
+
+                #region "HomeFAX"
+                if (!string.IsNullOrEmpty(m_objDataRow["HomeFaxPhoneNumber"].ToString().Trim()))
+                {
+                    if (m_objDataRow["HomeFaxPhoneNumber"].ToString().Trim() != "")
+                    {
+                        PhoneNumber phNumber = new PhoneNumber(m_objDataRow["HomeFaxPhoneNumber"].ToString());
+                        phNumber.Primary = false;
+                        phNumber.Rel = ContactsRelationships.IsHomeFax;
+                        newEntries[0].Phonenumbers.Add(phNumber);
+                    }
+                }
+
+
+                #endregion "HomeFAX"
+
+                #region "add home address"
+
+                string m_strHomeAddr = null;
+                if (!string.IsNullOrEmpty(m_objDataRow["City"].ToString()))
+                {
+                    if (m_strHomeAddr != null)
+                    {
+                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["City"].ToString();
+                    }
+                    else
+                    {
+                        m_strHomeAddr = m_objDataRow["City"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["Country"].ToString()))
+                {
+                    if (m_strHomeAddr != null)
+                    {
+                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["Country"].ToString();
+                    }
+                    else
+                    {
+                        m_strHomeAddr = m_objDataRow["Country"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["Zip"].ToString()))
+                {
+                    if (m_strHomeAddr != null)
+                    {
+                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["Zip"].ToString();
+                    }
+                    else
+                    {
+                        m_strHomeAddr = m_objDataRow["Zip"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["State"].ToString()))
+                {
+                    if (m_strHomeAddr != null)
+                    {
+                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["State"].ToString();
+                    }
+                    else
+                    {
+                        m_strHomeAddr = m_objDataRow["State"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["StreetAddress"].ToString()))
+                {
+                    if (m_strHomeAddr != null)
+                    {
+                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["StreetAddress"].ToString();
+                    }
+                    else
+                    {
+                        m_strHomeAddr = m_objDataRow["StreetAddress"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_strHomeAddr))
+                {
+                    if (m_strHomeAddr.Trim() != "")
+                    {
+                        StructuredPostalAddress add = new StructuredPostalAddress();
+                        if (!string.IsNullOrEmpty(m_objDataRow["City"].ToString()))
+                        {
+                            add.City = m_objDataRow["City"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["Country"].ToString()))
+                        {
+                            add.Country = m_objDataRow["Country"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["Zip"].ToString()))
+                        {
+                            add.Postcode = m_objDataRow["Zip"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["State"].ToString()))
+                        {
+                            add.Region = m_objDataRow["State"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["StreetAddress"].ToString()))
+                        {
+                            add.Street = m_objDataRow["StreetAddress"].ToString();
+                        }
+                        add.Primary = false;
+                        add.Rel = ContactsRelationships.IsHome;
+                        newEntries[0].PostalAddresses.Add(add);
+                    }
+                }
+                #endregion
+
+                #region "add other address"
+                string m_strOtherAddr = null;
+                if (!string.IsNullOrEmpty(m_objDataRow["OtherCity"].ToString()))
+                {
+                    if (m_strOtherAddr != null)
+                    {
+                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherCity"].ToString();
+                    }
+                    else
+                    {
+                        m_strOtherAddr = m_objDataRow["OtherCity"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["OtherCountry"].ToString()))
+                {
+                    if (m_strOtherAddr != null)
+                    {
+                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherCountry"].ToString();
+                    }
+                    else
+                    {
+                        m_strOtherAddr = m_objDataRow["OtherCountry"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["OtherZip"].ToString()))
+                {
+                    if (m_strOtherAddr != null)
+                    {
+                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherZip"].ToString();
+                    }
+                    else
+                    {
+                        m_strOtherAddr = m_objDataRow["OtherZip"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["OtherState"].ToString()))
+                {
+                    if (m_strOtherAddr != null)
+                    {
+                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherState"].ToString();
+                    }
+                    else
+                    {
+                        m_strOtherAddr = m_objDataRow["OtherState"].ToString();
+                    }
+                }
+                if (!string.IsNullOrEmpty(m_objDataRow["OtherStreetAddress"].ToString()))
+                {
+                    if (m_strOtherAddr != null)
+                    {
+                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherStreetAddress"].ToString();
+                    }
+                    else
+                    {
+                        m_strOtherAddr = m_objDataRow["OtherStreetAddress"].ToString();
+                    }
+                }
+                if (m_strOtherAddr != null && m_strOtherAddr != "")
+                {
+                    if (m_strOtherAddr.Trim() != "")
+                    {
+                        StructuredPostalAddress add = new StructuredPostalAddress();
+                        if (!string.IsNullOrEmpty(m_objDataRow["OtherCity"].ToString()))
+                        {
+                            add.City = m_objDataRow["OtherCity"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["OtherCountry"].ToString()))
+                        {
+                            add.Country = m_objDataRow["OtherCountry"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["OtherZip"].ToString()))
+                        {
+                            add.Postcode = m_objDataRow["OtherZip"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["OtherState"].ToString()))
+                        {
+                            add.Region = m_objDataRow["OtherState"].ToString();
+                        }
+                        if (!string.IsNullOrEmpty(m_objDataRow["OtherStreetAddress"].ToString()))
+                        {
+                            add.Street = m_objDataRow["OtherStreetAddress"].ToString();
+                        }
+                        add.Primary = false;
+                        add.Rel = ContactsRelationships.IsOther;
+                        newEntries[0].PostalAddresses.Add(add);
+                    }
+                }
+
+                #endregion
+
+                {
+                    #region "Save Contact"
+                    try
+                    {
+                        #region addGroupMemberShip Test
+
+                        Feed<Google.Contacts.Group> systemGroups = cr.GetGroups();
+                        string groupId = null;
+                        foreach (Google.Contacts.Group systemGroup in systemGroups.Entries)
+                        {
+                            if (!string.IsNullOrEmpty(systemGroup.SystemGroup) && systemGroup.SystemGroup == Google.Contacts.GroupSystemIds.Contacts)
+                            {
+                                groupId = systemGroup.Id;
+                                break;
+                            }
+                        }
+
+                        GroupMembership groupMembership = new GroupMembership();
+                        groupMembership.HRef = groupId;
+                        newEntries[0].GroupMembership.Add(groupMembership);
+
+
+
+                        #endregion
+
+
+                        Uri feedUri = new Uri(ContactsQuery.CreateContactsUri(UserName));
+
+                        System.IO.Stream present_img;
+                        present_img = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), UserName, DomainName), newEntries[0], GDataRequestType.Insert);
+                        present_img.Close();
+
+                        string Check = string.Empty;
+                        try
+                        {
+                            Check = m_objDataRow["MailAddress"].ToString() + strAccName + UserName;
+                            if (p_mode.ToUpper() == "RESUME")
+                                if (AppsStorageEngine.isDuplicateNonMail(UserName, Check))
+                                    return false;
+                        }
+                        catch (Exception ex)
+                        {
+                            m_objLogFile.Error("NSFReader -> ProcessCalendarMigration ->" + ex.Message + ex.StackTrace);
+                        }
+                        present_img.Close();
+                        AppsStorageEngine.StoreNonMail(UserName, Check);
+                    }
+                    catch (Exception Ex)
+                    {
+                        m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : createdEntry :" + Ex.Message);
+                        m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : " + Ex.StackTrace);
+                    }
+
+                    string strnewEntry = newEntries[0].Title.Text;
+                    #endregion
+
+                    #region "add photo"
+
+                    if (!string.IsNullOrEmpty(m_objDataRow["ContactImage"].ToString()))
+                    {
+                        if (m_objDataRow["ContactImage"].ToString().Trim() != "")
+                        {
+                            RequestSettings objSettings = new RequestSettings("", UserName, Password);
+                            objSettings.AutoPaging = true;
+                            ContactsRequest crobj = new ContactsRequest(objSettings);
+                            //Iterate through all of the contacts in the feed
+                            Feed<Contact> feed = crobj.GetContacts();
+                            FileStream filestream = null;
+                            foreach (Contact entry in feed.Entries)
+                            {
+                                if (entry.Title.ToUpper() == strnewEntry.ToUpper())
+                                {
+                                    try
+                                    {
+                                        filestream = new FileStream(m_objDataRow["ContactImage"].ToString(), FileMode.Open);
+                                        crobj.SetPhoto(entry, filestream);
+                                        filestream.Close();
+                                    }
+                                    catch (Exception Ex)
+                                    {
+                                        m_objLogFile.Error("Error in Image: " + Ex.Message);
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    #endregion
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : " + ex.Message);
+                m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : " + ex.StackTrace);
+            }
+            return true;
+        }
+
+        private void obj_MigrationSpeed(string nsfFileName, string speed)
+        {
+            System.Windows.Forms.Application.DoEvents();
+
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        private static string RemoveCNValue(string ContactName)
+        {
+            try
+            {
+                if (ContactName != null)
+                {
+                    if (ContactName.Contains("CN="))
+                    {
+                        ContactName = ContactName.Replace("CN=", "").Trim();
+                    }
+                    if (ContactName.Contains("/O="))
+                    {
+                        ContactName = ContactName.Split('/')[0].ToString();
+                    }
+                    if (ContactName.Contains("/OU="))
+                    {
+                        ContactName = ContactName.Split('/')[0].ToString();
+                    }
+                }
+                return ContactName;
+
+            }
+            catch (Exception Ex)
+            {
+                m_objLogFile.Error("ContactMigration class -> RemoveCNValue() : " + Ex.Message);
+                m_objLogFile.Error("ContactMigration class -> RemoveCNValue() : " + Ex.StackTrace);
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,1836 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace LotusToCloud
+{
+    class OutlookToGoogleApps
+    {
+        #region Global Variables
+        public string UserNameCopy;
+        public string PasswordCopy;
+        public string m_FileNameOnly;
+        #endregion
+
+        #region Global Objects
+        #region Delegates
+        public delegate void UpdateContactDelegate(string strStatus, string strMailboxName);
+        public delegate void UpdateCalenderDelegate(string strStatus, string strMailboxName);
+        public delegate void UpdateErrorDelegate(string strStatus, string strMailboxName);
+        #endregion
+        public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("NsfReader class");
+        public Dictionary<string, String> OutlookFolderDictionary;
+        public static Redemption.RDOAttachments f_AttachmentObject;
+        public static Redemption.RDODistListItem m_DistList;
+        public string f_Concatenate = "";
+        public string[] m_folderPathSplit = null;
+        public string f_modifiedPath = null;
+
+        public Google.GData.Contacts.ContactsService obj_ContactServiceForOutlook;
+        public Google.GData.Calendar.CalendarService obj_CalendarServiceForOutlook;
+        public DateTime m_DateTime;
+        public Redemption.rdoFolderKind m_objFolderKind;
+        public string m_Path = null;
+        public string UserEmail = null;
+        public string m_Inbox;
+        public string m_DeletedItems;
+        public string m_SentItems;
+        public string m_Drafts;
+        public string m_JunkEMail;
+        public int m_flag = 2;
+        public string m_DummyInboxName;
+        public string m_DummySentItems;
+        public string m_DummyDeletedItems;
+        public string m_DummyDrafts;
+        public string m_DummyJunkEMail;
+        public string m_SkipSpamFolder;
+
+        public string m_skipOutbox;
+        public string m_Outbox;
+        public string m_DummyOutboxName;
+        private string m_MailCount;
+        public ArrayList m_arrayListObject;
+        #endregion
+
+        #region Local Variables
+        private string m_strAttachmentPath = "";
+        private string m_strNSFName = "";
+        private string f_FullName;
+        private string f_Subject;
+        private int m_DefaultFolderType;
+        private int ArrayListIndex = 0;
+        private int m_AttachCnt = 0;
+        #endregion
+
+        #region Local Objects
+        private Redemption.RDOSession m_RDOSessionObject;
+        private Redemption.RDOPstStore m_RDOStores;
+        private Google.GData.Apps.Migration.MailItemService obj_mailItemServiceForOutlook;
+        private Redemption.RDOFolder m_FolderObject;
+        private Redemption.RDOFolders m_Folders;
+        private Redemption.RDOContactItem objContactItem = null;
+        private EmlToGoogleApps m_objOutlookToGoogle = null;
+        private BulkMigrationUsrCntrl m_BulkControl;
+        #endregion
+
+        #region Constructor
+        public OutlookToGoogleApps(ExportFilterOptions ExportFilter)
+        {
+            NsfToEml.m_ExportFilter = ExportFilter;
+
+            //Get the folder names from the Config File
+            m_Inbox = System.Configuration.ConfigurationManager.AppSettings.Get("Inbox").ToString();
+            m_DeletedItems = System.Configuration.ConfigurationManager.AppSettings.Get("Deleted Items").ToString();
+            m_SentItems = System.Configuration.ConfigurationManager.AppSettings.Get("Sent Items").ToString();
+
+            m_SkipSpamFolder = System.Configuration.ConfigurationManager.AppSettings.Get("SkipSpanFolder").ToString();
+            m_skipOutbox = System.Configuration.ConfigurationManager.AppSettings.Get("SkipOutbox").ToString();
+            m_Drafts = System.Configuration.ConfigurationManager.AppSettings.Get("Drafts").ToString();
+            if (m_SkipSpamFolder == "true")
+            {
+                m_JunkEMail = System.Configuration.ConfigurationManager.AppSettings.Get("Junk E-mail").ToString();
+            }
+            if (m_skipOutbox == "true")
+            {
+                m_Outbox = System.Configuration.ConfigurationManager.AppSettings.Get("Outbox").ToString();
+            }
+            m_DummyDeletedItems = m_DeletedItems + "1";
+            m_DummyInboxName = m_Inbox + "1";
+            m_DummyJunkEMail = m_JunkEMail + "1";
+            m_DummySentItems = m_SentItems + "1";
+            m_DummyOutboxName = m_Outbox + "1";
+            m_DummyDrafts = m_Drafts + "1";
+        }
+        #endregion
+
+        #region Event Handlers
+        /// <summary>
+        /// Get Migration Speed...
+        /// </summary>
+        /// <param name="speed"></param>
+        private void m_objNsfToGoogle_MigrationSpeed(string nsfFileName, string labelName, string speed)
+        {
+            Application.DoEvents();
+            updateMigrationSpeed(speed, labelName, nsfFileName);
+            Application.DoEvents();
+        }
+
+        #endregion
+
+        #region User Defined Functions
+
+        public static void updateMigrationSpeed(string p_strSpeed, string labelName, string p_strMailboxName)
+        {
+            try
+            {
+                foreach (System.Windows.Forms.DataGridViewRow objRow in NsfToEml.m_objStatusReport.grdvwCurrent.Rows)
+                {
+                    Application.DoEvents();
+                    if (objRow.Cells[1].Value.ToString() == p_strMailboxName)
+                    {
+                        objRow.Cells[6].Value = p_strSpeed;
+                    }
+                    Application.DoEvents();
+                    Application.DoEvents();
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Convert the PST file to EML
+        /// </summary>   
+        public void convertPSTToEml(string p_strSourceNsfPath,
+                                   StatusReport p_objStatusReport,
+                                   string UserName,
+                                   string Password,
+                                   bool mailCheck,
+                                   bool contactCheck,
+                                   bool calendarCheck)
+        {
+            try
+            {
+                NsfToEml.MailCnt = 0;
+                NsfToEml.CalenderCnt = 0;
+                NsfToEml.ContactCnt = 0;
+                m_Path = p_strSourceNsfPath;
+                NsfToEml.m_objStatusReport = p_objStatusReport;
+                UserNameCopy = UserName;
+                PasswordCopy = Password;
+                m_strNSFName = System.IO.Path.GetFileNameWithoutExtension(p_strSourceNsfPath);
+
+                m_strAttachmentPath = System.IO.Path.Combine(
+                                                            Application.StartupPath,
+                                                            m_strNSFName);
+                if (!System.IO.Directory.Exists(m_strAttachmentPath))
+                    System.IO.Directory.CreateDirectory(m_strAttachmentPath);
+
+                string unmigratedMailsPath = System.IO.Path.Combine(Application.StartupPath, "UnmigratedMails");
+                if (!System.IO.Directory.Exists(unmigratedMailsPath))
+                    System.IO.Directory.CreateDirectory(unmigratedMailsPath);
+                string currentDate = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");
+                unmigratedMailsPath = unmigratedMailsPath + "\\" + m_strNSFName + currentDate;
+                if (!System.IO.Directory.Exists(unmigratedMailsPath))
+                    System.IO.Directory.CreateDirectory(unmigratedMailsPath);
+                ObjectHolder.CurrentFilePath = unmigratedMailsPath;
+
+                m_RDOSessionObject = new Redemption.RDOSessionClass();
+                try
+                {
+                    m_RDOStores = m_RDOSessionObject.LogonPstStore(p_strSourceNsfPath, 1, this.m_FileNameOnly, null, null);
+                }
+                catch
+                {
+
+                    if (PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Is your file password protected", PrinoVex.Gadgets.Choice.YESNO, PrinoVex.Gadgets.IconType.QUESTION) == System.Windows.Forms.DialogResult.Yes)
+                    {
+                        for (int attemptCnt = 1; attemptCnt <= 3; attemptCnt++)
+                        {
+                            try
+                            {
+                                PasswordForm frmShowPassword = new PasswordForm();
+                                frmShowPassword.fileNameLbl.Text = p_strSourceNsfPath;
+                                frmShowPassword.ShowDialog();
+                                if (PasswordForm.str_PSTPassword != "")
+                                {
+                                    m_RDOStores = m_RDOSessionObject.LogonPstStore(p_strSourceNsfPath, 1, this.m_FileNameOnly, PasswordForm.str_PSTPassword, null);
+                                    m_flag = 1;
+                                    break;
+                                }
+                                else
+                                {
+                                    PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter the password", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.ERROR);
+                                }
+
+                            }
+                            catch
+                            {
+                                PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "The entered password is incorrect.", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.ERROR);
+                            }
+                        }
+                        if (m_flag == 0)
+                        {
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "The pst file which has been added is corrupt.", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.ERROR);
+                    }
+
+                }
+                OutlookFolderDictionary = new Dictionary<string, string>();
+                NSFReader objNsfReader = new NSFReader();
+                ObjectHolder.obj_NsfReader = objNsfReader;
+                m_objOutlookToGoogle = new EmlToGoogleApps();
+                m_objOutlookToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(m_objOutlookToGoogle_GetCountEvent);
+                m_objOutlookToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(m_objOutlookToGoogle_GetErrorCountEvent);
+                m_objOutlookToGoogle.MigrationSpeed += new EmlToGoogleApps.OnMigrationSpeed(m_objNsfToGoogle_MigrationSpeed);
+                m_FolderObject = m_RDOStores.IPMRootFolder;
+
+                //Get the path...
+                System.Reflection.Assembly assem = System.Reflection.Assembly.GetEntryAssembly();
+                string appPath = System.IO.Path.GetDirectoryName(assem.Location);
+
+                appPath += "\\AllMails";
+                if (!System.IO.Directory.Exists(appPath))
+                    System.IO.Directory.CreateDirectory(appPath);
+
+                UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
+                String domainName = ObjectHolder.DomainName.Trim();
+
+                obj_mailItemServiceForOutlook = new Google.GData.Apps.Migration.MailItemService(domainName, "");
+                obj_mailItemServiceForOutlook.setUserCredentials(UserEmail, Password);
+
+                obj_ContactServiceForOutlook = new Google.GData.Contacts.ContactsService("");
+                obj_ContactServiceForOutlook.setUserCredentials(UserEmail, Password);
+
+                obj_CalendarServiceForOutlook = new Google.GData.Calendar.CalendarService("");
+                obj_CalendarServiceForOutlook.setUserCredentials(UserEmail, Password);
+
+                Redemption.RDOFolder2 m_RdoFolder2Object = (Redemption.RDOFolder2)m_FolderObject;
+
+                //Creating the dictionary...
+
+                CreatingTheDictionary(OutlookFolderDictionary, m_RdoFolder2Object);
+                if (mailCheck)
+                {
+                    migrateMail(p_strSourceNsfPath, appPath, UserName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, m_RdoFolder2Object);
+                }
+                SaveAsEmlForFolder(p_strSourceNsfPath, m_FolderObject, appPath, UserName, domainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, mailCheck, contactCheck, calendarCheck);
+                Application.DoEvents();
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> ConvertPSTToEml : " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> ConvertPSTToEml :" + ex.StackTrace);
+            }
+        }
+
+        void m_objOutlookToGoogle_GetErrorCountEvent(string nsfFileName, string count)
+        {
+
+            NsfToEml.updateErrorStatus(count, nsfFileName);
+        }
+
+        void m_objOutlookToGoogle_GetCountEvent(string nsfFileName, string count)
+        {
+
+            NsfToEml.updateMailsStatus(count, nsfFileName);
+        }
+
+
+        /// <summary>
+        /// Creating the dictionary...
+        /// </summary>
+        /// <param name="m_Folder2RootDicObject"></param>
+        /// <param name="rdoFolder"></param>
+        private void CreatingTheDictionary(Dictionary<string, string> m_Folder2RootDicObject, Redemption.RDOFolder2 rdoFolder)
+        {
+            string path = "";
+            try
+            {
+                for (int mailFolderCount = 1; mailFolderCount <= rdoFolder.Folders.Count; mailFolderCount++)
+                {
+                    Redemption.RDOFolder SubFolderObj = rdoFolder.Folders[mailFolderCount];
+                    Redemption.RDOFolder2 rdoSubfolder2Obj = (Redemption.RDOFolder2)SubFolderObj;
+
+                    //Check whether the path is already inserted
+                    if (!OutlookFolderDictionary.ContainsKey(rdoSubfolder2Obj.FolderPath))
+                    {
+                        path = rdoSubfolder2Obj.FolderPath;
+                        path = replaceInvalidChars(path);
+
+                        //Check whether this is the root folder; it is mapped to Inbox.
+                        if (rdoSubfolder2Obj.Name == m_RDOStores.IPMRootFolder.Name.ToString())
+                        {
+                            path = "Inbox";
+                        }
+                        path = path.TrimStart('\\');
+                        path = path.TrimStart('\\');
+                        if (path.Contains("\\"))
+                        {
+                            path = path.Substring(path.IndexOf('\\'));
+                        }
+                        path = path.TrimStart('\\');
+                        OutlookFolderDictionary.Add(path, path);
+                    }
+                    else
+                    {
+                        continue;
+                    }
+
+                    if (SubFolderObj.Folders.Count > 0)
+                    {
+                        CreatingTheDictionary(m_Folder2RootDicObject, rdoSubfolder2Obj);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> CreatingTheDictionary : " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> CreatingTheDictionary :" + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Save as EML for Folder...
+        /// </summary>
+        /// <param name="pstFile"></param>
+        /// <param name="rdoFolder"></param>
+        /// <param name="destPath"></param>
+        /// <param name="UserName"></param>
+        /// <param name="DomainName"></param>
+        /// <param name="mailItemService"></param>
+        /// <param name="OutlookFolderDictionary"></param>
+        /// <param name="Password"></param>
+        /// <param name="contactCheck"></param>
+        /// <param name="calendarCheck"></param>
+        /// <param name="mailCheck"></param>
+        private void SaveAsEmlForFolder(string pstFile, Redemption.RDOFolder rdoFolder, string destPath, string UserName,
+                                            string DomainName, Google.GData.Apps.Migration.MailItemService mailItemService,
+                                            Dictionary<string, string> OutlookFolderDictionary, string Password,
+                                            bool mailCheck, bool contactCheck, bool calendarCheck)
+        {
+            try
+            {
+                string path = "";
+                for (int mailFolderCount = 1; mailFolderCount <= rdoFolder.Folders.Count; mailFolderCount++)
+                {
+                    Redemption.RDOFolder SubFolderObj = rdoFolder.Folders[mailFolderCount];
+                    Redemption.RDOFolder2 rdoSubfolder2Obj = (Redemption.RDOFolder2)SubFolderObj;
+
+
+                    //Get Folder Types.
+                    m_DefaultFolderType = SubFolderObj.DefaultItemType;
+
+                    //Create Email Folders
+                    if (m_DefaultFolderType == 0)
+                    {
+                        path = replaceInvalidChars(rdoSubfolder2Obj.FolderPath);
+                        m_folderPathSplit = path.Split('\\');
+
+                        //To create Empty Folders
+                        f_modifiedPath = "\\";
+
+                        if (m_folderPathSplit[3] == m_Inbox)
+                        {
+                            m_folderPathSplit[3] = m_DummyInboxName;
+                            foreach (String folderName in m_folderPathSplit)
+                            {
+                                if (folderName == "")
+                                    continue;
+
+                                f_modifiedPath += '\\' + folderName;
+                            }
+                            f_modifiedPath = replaceInvalidChars(f_modifiedPath);
+
+                            m_objOutlookToGoogle.CreateEmptyFolder(f_modifiedPath, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                                                                   m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
+                                                                   m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
+                        }
+                        else
+                        {
+                            //Export Filter based skip...
+                            if (NsfToEml.m_ExportFilter != null)
+                            {
+                                if (!(NsfToEml.m_ExportFilter.Email_SentItems && m_folderPathSplit[3] == m_SentItems) &&
+                                    !(NsfToEml.m_ExportFilter.Email_DeletedItems && m_folderPathSplit[3] == m_DeletedItems))
+                                {
+                                    if (SubFolderObj.Name == m_Outbox && m_skipOutbox == "true")
+                                        continue;
+                                    else if (SubFolderObj.Name == m_JunkEMail && m_SkipSpamFolder == "true")
+                                        continue;
+                                    else if (SubFolderObj.Name == "Spam Mail")
+                                        continue;
+
+                                    m_objOutlookToGoogle.CreateEmptyFolder(path, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                                                                       m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
+                                m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
+                                }
+                            }
+                            else
+                            {
+                                if (SubFolderObj.Name == m_Outbox && m_skipOutbox == "true")
+                                    continue;
+                                else if (SubFolderObj.Name == m_JunkEMail && m_SkipSpamFolder == "true")
+                                    continue;
+                                else if (SubFolderObj.Name == "Spam Mail")
+                                    continue;
+
+                                m_objOutlookToGoogle.CreateEmptyFolder(path, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                                                                   m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
+                            m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
+
+                            }
+                        }
+
+                        //Migrate the  Mails.
+                        if (mailCheck)
+                        {
+                            if (NsfToEml.m_ExportFilter != null)
+                            {
+                                if (NsfToEml.m_ExportFilter.Email_SentItems && m_folderPathSplit[3] == m_SentItems)
+                                {
+                                    m_objOutlookToGoogle.CreateEmptyFolder(path, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                                                                   m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
+                                                                   m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
+                                }
+                                else if (NsfToEml.m_ExportFilter.Email_DeletedItems && m_folderPathSplit[3] == m_DeletedItems)
+                                {
+                                    m_objOutlookToGoogle.CreateEmptyFolder(path, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                                                                   m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
+                                                                   m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
+                                }
+                                else
+                                {
+                                    migrateMail(pstFile, destPath, UserName, mailItemService, OutlookFolderDictionary, Password, rdoSubfolder2Obj);
+                                }
+                            }
+                            else
+                            {
+                                migrateMail(pstFile, destPath, UserName, mailItemService, OutlookFolderDictionary, Password, rdoSubfolder2Obj);
+                            }
+                        }
+                    }
+
+                    //Migrate the Contacts
+                    if (m_DefaultFolderType == 2 && contactCheck)
+                    {
+                        GetContactTableForOutlook(rdoSubfolder2Obj);
+                    }
+                    //Migrate the Calendars
+                    else if (m_DefaultFolderType == 1 && calendarCheck)
+                    {
+                        GetCalenderTableForOutlook(rdoSubfolder2Obj);
+                    }
+
+                    if (SubFolderObj.Folders.Count > 0)
+                    {
+                        SaveAsEmlForFolder(pstFile, SubFolderObj, destPath, UserName, DomainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary,
+                                            Password, mailCheck, contactCheck, calendarCheck);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder:" + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Migrate the Mails.
+        /// </summary>
+        /// <param name="pstFile"></param>
+        /// <param name="destPath"></param>
+        /// <param name="UserName"></param>
+        /// <param name="mailItemService"></param>
+        /// <param name="OutlookFolderDictionary"></param>
+        /// <param name="Password"></param>
+        /// <param name="rdoSubFolder2Obj"></param>
+        private void migrateMail(string pstFile, string destPath, string UserName, Google.GData.Apps.Migration.MailItemService mailItemService,
+                                    Dictionary<string, string> OutlookFolderDictionary, string Password, Redemption.RDOFolder2 rdoSubFolder2Obj)
+        {
+            string folderPath = "", eMLFilePath = null;
+            DateTime m_DateTime;
+            try
+            {
+                folderPath = "";
+                foreach (Redemption.RDOMail f_RdoMailObject in rdoSubFolder2Obj.Items)
+                {
+                    try
+                    {
+                        folderPath = rdoSubFolder2Obj.FolderPath;
+                        folderPath = replaceInvalidChars(folderPath);
+                        //Check whether its the inbox.
+                        if (rdoSubFolder2Obj.Name == m_RDOStores.IPMRootFolder.Name.ToString())
+                        {
+                            folderPath = "Inbox";
+                        }
+                        folderPath = folderPath.TrimStart('\\');
+                        folderPath = folderPath.TrimStart('\\');
+                        if (folderPath.Contains("\\"))
+                        {
+                            folderPath = folderPath.Substring(folderPath.IndexOf('\\'));
+                        }
+                        folderPath = folderPath.TrimStart('\\');
+
+                        if (NsfToEml.m_ExportFilter.EmailDateFilter)
+                        {
+                            m_DateTime = f_RdoMailObject.ReceivedTime;
+                            if ((m_DateTime >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (m_DateTime <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
+                            {
+                                eMLFilePath = destPath + "\\" + f_RdoMailObject.EntryID.ToString() + ".eml";
+                                convertMailToEML(f_RdoMailObject, eMLFilePath);
+
+                                m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, UserName, Password, mailItemService, OutlookFolderDictionary,
+                                                                             folderPath, pstFile, f_RdoMailObject.Subject, f_RdoMailObject.Size, m_DummyDeletedItems,
+                                                                             m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
+                                                                             m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
+                            }
+                        }
+                        else
+                        {
+                            eMLFilePath = destPath + "\\" + f_RdoMailObject.EntryID.ToString() + ".eml";
+                            convertMailToEML(f_RdoMailObject, eMLFilePath);
+
+                            m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, UserName, Password, mailItemService, OutlookFolderDictionary,
+                                                                         folderPath, pstFile, f_RdoMailObject.Subject, f_RdoMailObject.Size, m_DummyDeletedItems,
+                                                                         m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
+                                                                         m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        m_objLogFile.Error("OutlookToGoogleApps class -> migrateMail: " + ex.Message);
+                        m_objLogFile.Error("OutlookToGoogleApps class -> migrateMail:" + ex.StackTrace);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> migrateMail: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> migrateMail:" + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Convert to EML....
+        /// </summary>
+        /// <param name="f_RdoMailObject"></param>
+        /// <param name="emlPath"></param>
+        private void convertMailToEML(Redemption.RDOMail f_RdoMailObject, string emlPath)
+        {
+            try
+            {
+                //This is the object for creation of EML file.
+                //It is an external activex library.
+                CHILKATMAILLib2.ChilkatEmail2Class objCreateEmail = new CHILKATMAILLib2.ChilkatEmail2Class();
+
+                objCreateEmail.Body = f_RdoMailObject.Body;
+                objCreateEmail.LocalDate = f_RdoMailObject.ReceivedTime;
+
+                //Get the FromAddress
+                try
+                {
+                    if (f_RdoMailObject.SenderEmailAddress.Contains("/CN"))
+                    {
+                        objCreateEmail.From = f_RdoMailObject.SenderName + "<" + generateCNEmailAddress(f_RdoMailObject.SenderEmailAddress) + ">";
+                    }
+                    else
+                    {
+                        objCreateEmail.From = f_RdoMailObject.SenderName + "<" + f_RdoMailObject.SenderEmailAddress + ">";
+                    }
+                }
+                catch
+                {
+                    objCreateEmail.From = f_RdoMailObject.SenderName + "<error@" + ObjectHolder.DomainName + ">";
+                }
+                objCreateEmail.FromAddress = f_RdoMailObject.SenderEmailAddress;
+                if (MainForm.m_bIsDemoVersion)
+                {
+                    objCreateEmail.subject = "[QUARENOR]" + (f_RdoMailObject.Subject);
+                }
+                else
+                {
+                    objCreateEmail.subject = (f_RdoMailObject.Subject);
+                }
+                objCreateEmail.ReplyTo = f_RdoMailObject.ReplyRecipientNames;
+
+                //Get the recepient address
+                string m_strTOList = null, m_strCCList = null;
+
+                foreach (Redemption.RDORecipient m_RdoRecepientObject in f_RdoMailObject.Recipients)
+                {
+                    String recepientAddress = generateCNEmailAddress(m_RdoRecepientObject.Address);
+                    switch (m_RdoRecepientObject.Type)
+                    {
+                        case 1:
+                            if (String.IsNullOrEmpty(recepientAddress))
+                            {
+                                m_strTOList = m_strTOList + m_RdoRecepientObject.Name + ";";
+                            }
+                            else
+                            {
+                                m_strTOList = m_strTOList + m_RdoRecepientObject.Name + "<" + recepientAddress + ">;";
+                            }
+                            break;
+                        case 2:
+                            if (String.IsNullOrEmpty(recepientAddress))
+                            {
+                                m_strCCList = m_strCCList + m_RdoRecepientObject.Name + ";";
+                            }
+                            else
+                            {
+                                m_strCCList = m_strCCList + m_RdoRecepientObject.Name + "<" + recepientAddress + ">;";
+                            }
+                            break;
+
+                    }
+                }
+
+                objCreateEmail.AddMultipleTo(m_strTOList);
+                objCreateEmail.AddMultipleCC(m_strCCList);
+
+                objCreateEmail.AddMultipleBcc(f_RdoMailObject.BCC);
+                if (!String.IsNullOrEmpty(f_RdoMailObject.HTMLBody))
+                {
+                    objCreateEmail.SetHtmlBody(f_RdoMailObject.HTMLBody);
+                }
+                //Get the attachemnt
+                if (f_RdoMailObject.Attachments.Count > 0)
+                {
+                    foreach (Redemption.RDOAttachment RdoAttachObj in f_RdoMailObject.Attachments)
+                    {
+                        string path = System.IO.Path.GetDirectoryName(emlPath);
+                        string attachFileName = toAttachmentFileName(RdoAttachObj.FileName);
+                        RdoAttachObj.SaveAsFile(path + "\\" + attachFileName);
+                        objCreateEmail.AddFileAttachment(path + "\\" + attachFileName);
+                        if (System.IO.File.Exists(path + "\\" + attachFileName))
+                        {
+                            System.IO.File.Delete(path + "\\" + attachFileName);
+                        }
+
+                    }
+                }
+                objCreateEmail.SaveEml(emlPath);
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> convertMailToEML: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> convertMailToEML:" + ex.StackTrace);
+            }
+        }
+
+        private string generateCNEmailAddress(string cnAddress)
+        {
+            try
+            {
+                string cnEmail = cnAddress;
+                if (cnEmail != null && cnEmail.Contains("/CN"))
+                {
+                    string[] arr = cnEmail.Split(new string[] { "/CN=" }, StringSplitOptions.RemoveEmptyEntries);
+                    try
+                    {
+                        if (arr.Length > 0)
+                        {
+                            arr[arr.Length - 1] = arr[arr.Length - 1].Replace(" ", "");
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress: " + ex.Message);
+                        m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + ex.StackTrace);
+                        m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + cnEmail);
+                    }
+                    cnEmail = arr[arr.Length - 1].Trim() + "@" + ObjectHolder.DomainName;
+                    return cnEmail;
+                }
+                else
+                {
+                    return cnAddress;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress" + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + ex.StackTrace);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Used to migrate the contacts
+        /// </summary>
+        /// <param name="m_RdoFolder2Object"></param>
+        private void GetContactTableForOutlook(Redemption.RDOFolder2 m_RdoFolder2Object)
+        {
+            try
+            {
+                ContactTable();
+                m_arrayListObject = new ArrayList();
+                Redemption.RDOItems m_Items = m_RdoFolder2Object.Items;
+                for (int ItemCounter = 1; ItemCounter <= m_Items.Count; ItemCounter++)
+                {
+                    if (m_Items[ItemCounter].MessageClass.ToString() != "IPM.DistList")
+                    {
+                        objContactItem = (Redemption.RDOContactItem)m_Items[ItemCounter];
+                        AddContactTableData(objContactItem);
+                    }
+                    else
+                    {
+                        m_arrayListObject.Insert(ArrayListIndex, m_Items[ItemCounter]);
+                        ArrayListIndex++;
+                    }
+                }
+                RetrieveDistributedListObject(m_arrayListObject);
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder:" + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Used to retrive DistributedObjects if any
+        /// </summary>
+        /// <param name="m_ArrayList"></param>
+        private void RetrieveDistributedListObject(ArrayList m_ArrayList)
+        {
+            try
+            {
+                CreateGroupTableForOutlook();
+                for (int i = 0; i < m_ArrayList.Count; i++)
+                {
+                    m_DistList = (Redemption.RDODistListItem)m_ArrayList[i];
+                    GetGroupTableOutlook(m_DistList);
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder:" + ex.StackTrace);
+            }
+        }
+        /// <summary>
+        /// Creating the ContactTable
+        /// </summary>
+        private void ContactTable()
+        {
+            try
+            {
+                NsfToEml.ContactTable.Columns.Add("Parent_Id", typeof(Int32));
+                NsfToEml.ContactTable.Columns.Add("Folder_Name", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("ADMD", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("AltFullName", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("AltFullNameLanguage", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("AltFullNameLanguageDisplay_1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("AltFullNameSort", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Anniversary", typeof(DateTime));
+                NsfToEml.ContactTable.Columns.Add("AreaCodeFromLoc", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Assistant", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Birthday", typeof(DateTime));
+                NsfToEml.ContactTable.Columns.Add("Blogsite", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Briefcase", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("BusinessAddress", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("C", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Categories", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("CellPhoneNumber", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Certificate", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Children", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("City", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Comment", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("CompanyName", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Country", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Custom1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Custom2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Custom3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("DDA1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("DDA2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("DDA3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("DDA4", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("DefaultELabelList", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Department", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("DocumentAccess", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspAltName", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspAnniversary", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspAssistant", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspBirthday", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspBlogsite", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspCategories", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspCertificate", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspChildren", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspCompany", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspCustom1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspCustom2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspCustom3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDefaultPhone10", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDefaultPhone2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDefaultPhone3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDefaultPhone4", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDefaultPhone5", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDefaultPhone6", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDefaultPhone7", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDefaultPhone8", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDefaultPhone9", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspDepartment", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspEmail1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspEmail2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspEmail3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspEmail4", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspEmail5", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspFullName", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspFullNameAdv", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("DisplyJobTitle", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspLocation", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspMailDomain", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspManager", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspNameDisplayPref", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspOfficePhone", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspPublicKey", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspSametimeLogin", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspShortName", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspSpouse", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspUserCert", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspWebSite", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspX509", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("ELabel1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("ELabel2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("ELabel3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("ELabel4", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Elabel5", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("email_1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("email_5", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("FirstName", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Form", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("FullName", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("FullNameInput", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("HomeAddress", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("HomeFaxPhoneNumber", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("InternetAddress", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("InternetAddress1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("JobTitle", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("LastName", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Location", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Logo", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MailAddress", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MailDomain", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MailSystem", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Manager", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MiddleInitial", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("miscPhone1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("miscPhone2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("miscPhone3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MS_email_1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MS_email_5", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MS_miscphone1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MS_miscphone2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MS_miscphone3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("NameDisplayPref", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("NameHelperInput", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("O", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OfficeCity", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OfficeCountry", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OfficeFAXPhoneNumber", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OfficePhoneNumber", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OfficeState", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OfficeStreetAddress", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OfficeZip", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OtherCity", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OtherCountry", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OtherState", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OtherStreetAddress", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OtherZip", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OU1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OU2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OU3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OU4", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PersPager", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PhoneNumber", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PhoneNumber_10", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PhoneNumber_6", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PhoneNumber_8", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PhoneNumber_9", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Photo", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PhotoURL", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("primaryAddress", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("primaryPhoneNumber", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PrimaryPick", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PRMD", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PublicKey", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("SametimeLogin", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("SavedUpdate", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("setField", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("ShimmerFields", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("ShortName", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Spouse", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("State", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("StreetAddress", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Suffix", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Title", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Type", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("UnmappedData", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("userCertificateDisplay", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Website", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("X121", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("X509Issuers", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Zip", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_4", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_5", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_6a", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_7", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_8", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_9", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("phone_10", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("Empty", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("OfficePhoneNumber2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("HomePhoneNumber2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspPager", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("ContactImage", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspFax", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspPhone", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("dspCellPhone", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MiscLabel1", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MiscLabel2", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("MiscLabel3", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("AttachmentString", typeof(String));
+                NsfToEml.ContactTable.Columns.Add("PhoneticName", typeof(String));
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEML class -> createNsfToEml.ContactTable() : " + ex.Message);
+                m_objLogFile.Error("NsfToEML class -> createNsfToEml.ContactTable() :  On " + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Used to Add ContactTableData
+        /// </summary>
+        /// <param name="m_objContactItem"></param>
+        private void AddContactTableData(Redemption.RDOContactItem m_objContactItem)
+        {
+            try
+            {
+                string _FirstName = m_objContactItem.FirstName;
+                string _Middlename = m_objContactItem.MiddleName;
+                string _LastName = m_objContactItem.LastName;
+                string _InternetFreeBusyAddress = m_objContactItem.InternetFreeBusyAddress;
+                string _AssistantPhoneNumber = m_objContactItem.AssistantTelephoneNumber;
+                string _BusinessPhoneNumber = m_objContactItem.BusinessTelephoneNumber;
+                string _Business2PhoneNumber = m_objContactItem.Business2TelephoneNumber;
+                string _BusinessAddress = m_objContactItem.BusinessAddress;
+                string _BusinessCity = m_objContactItem.BusinessAddressCity;
+                string _BusinessCountry = m_objContactItem.BusinessAddressCountry;
+                string _BusinessPostalCode = m_objContactItem.BusinessAddressPostalCode;
+                string _BusinessState = m_objContactItem.BusinessAddressState;
+                string _BusinessStreet = m_objContactItem.BusinessAddressStreet;
+                string _BusinessFaxNumber = m_objContactItem.BusinessFaxNumber;
+                string _CarPhone = m_objContactItem.Home2TelephoneNumber;
+                string _HomeAddress = m_objContactItem.HomeAddress;
+                string _HomeAddressCountry = m_objContactItem.HomeAddressCountry;
+                string _HomeAddressCity = m_objContactItem.HomeAddressCity;
+                string _HomeAddressPostalCode = m_objContactItem.HomeAddressPostalCode;
+                string _HomeAddressState = m_objContactItem.HomeAddressState;
+                string _HomeAddressStreet = m_objContactItem.HomeAddressStreet;
+                string _HomeTelephoneNumber = m_objContactItem.HomeTelephoneNumber;
+                string _HomeFaxNumber = m_objContactItem.HomeFaxNumber;
+                string _Email1Address = m_objContactItem.Email1Address;
+                string _Email1DisplayName = m_objContactItem.Email1DisplayName;
+
+                if (_Email1Address.Contains("@") == false)
+                {
+                    if (_Email1DisplayName != null && _Email1DisplayName != "")
+                    {
+                        if (_Email1DisplayName.Contains("@") == true)
+                        {
+                            _Email1Address = _Email1DisplayName;
+                        }
+                    }
+                }
+
+                string _Email2Address = m_objContactItem.Email2Address;
+                string _Email3Address = m_objContactItem.Email3Address;
+                string _HomePage = m_objContactItem.PersonalHomePage;
+                string _PrimaryPhone = m_objContactItem.PrimaryTelephoneNumber;
+                string _PagerNumber = m_objContactItem.PagerNumber;
+                string _CellPhoneNumber = m_objContactItem.MobileTelephoneNumber;
+                string _MailAddress = m_objContactItem.MailingAddress;
+                string _Nickname = m_objContactItem.NickName;
+                string _ISDN = m_objContactItem.ISDNNumber;
+                string _OtherAddress = m_objContactItem.OtherAddress;
+                string _OtherCity = m_objContactItem.OtherAddressCity;
+                string _OtherPostalCode = m_objContactItem.OtherAddressPostalCode;
+                string _OtherCountry = m_objContactItem.OtherAddressCountry;
+                string _OtherState = m_objContactItem.OtherAddressState;
+                string _OtherStreet = m_objContactItem.OtherAddressStreet;
+                string _OtherFaxNumber = m_objContactItem.OtherFaxNumber;
+                string _OtherPhoneNumber = m_objContactItem.OtherTelephoneNumber;
+                DateTime _Anniversary = m_objContactItem.Anniversary;
+                DateTime _Birthday = m_objContactItem.Birthday;
+                string _Spouse = m_objContactItem.Spouse;
+                string _Assistant = m_objContactItem.AssistantName;
+                string _Manager = m_objContactItem.ManagerName;
+                string _Children = m_objContactItem.Children;
+                string _WebPage = m_objContactItem.WebPage;
+                string _Department = m_objContactItem.Department;
+                string _Company = m_objContactItem.CompanyName;
+                string _Body = m_objContactItem.Body;
+                string _Location = m_objContactItem.OfficeLocation;
+                string _Categories = m_objContactItem.Categories;
+                string _JobTitle = m_objContactItem.JobTitle;
+                string _MessageCodepage = m_objContactItem.Language;
+                if (MainForm.m_bIsDemoVersion)
+                {
+                    f_FullName = "[QUARENOR]" + (m_objContactItem.FullName);
+                }
+                else
+                {
+                    f_FullName = m_objContactItem.FullName;
+                }
+                string attachment = getAttachment((Redemption.RDOMail)m_objContactItem, m_strAttachmentPath);
+                String profileImage = String.Empty;
+                if (attachment != "" && attachment != null)
+                {
+                    string[] attachmentArr = attachment.Split(';');
+                    if (attachmentArr.Length > 0)
+                    {
+                        profileImage = attachmentArr[0];
+                    }
+                }
+
+                object[] contactRow = new object[179];
+                contactRow[0] = 0;
+                contactRow[1] = "Contact";
+                contactRow[4] = _MessageCodepage;           //AltFullNameLanguage
+                contactRow[7] = _Anniversary;
+                contactRow[9] = _Assistant;
+                contactRow[10] = _Birthday;
+                contactRow[13] = _BusinessAddress;
+                contactRow[15] = _Categories;
+                contactRow[16] = _CellPhoneNumber;
+                contactRow[18] = _Children;
+                contactRow[21] = _Company;
+                contactRow[31] = _Department;
+                contactRow[82] = _FirstName;
+                contactRow[84] = f_FullName;
+                contactRow[86] = _HomeAddress;
+                contactRow[87] = _HomeFaxNumber;
+                contactRow[88] = _ISDN;                     //InternetAddress
+                contactRow[89] = _InternetFreeBusyAddress;  //InternetAddress1
+                contactRow[90] = _JobTitle;
+                contactRow[91] = _LastName;
+                contactRow[94] = _Email1Address;            //MailAddress
+                contactRow[95] = _Email2Address;            //MailDomain
+                contactRow[96] = _Email3Address;            //MailSystem
+                contactRow[97] = _Manager;
+                contactRow[98] = _Middlename;
+                contactRow[110] = _BusinessCity;
+                contactRow[111] = _BusinessCountry;
+                contactRow[112] = _BusinessFaxNumber;
+                contactRow[113] = _BusinessPhoneNumber;
+                contactRow[114] = _BusinessState;
+                contactRow[115] = _BusinessStreet;
+                contactRow[116] = _BusinessPostalCode;
+                contactRow[117] = _OtherCity;
+                contactRow[118] = _OtherCountry;
+                contactRow[119] = _OtherState;
+                contactRow[120] = _OtherStreet;
+                contactRow[121] = _OtherPostalCode;
+                contactRow[126] = _PagerNumber;             //PersPager
+                contactRow[135] = _PrimaryPhone;            //primaryPhoneNumber
+                contactRow[144] = _Spouse;
+                contactRow[166] = "False";                  //Empty
+                contactRow[168] = _CarPhone;                //HomePhoneNumber2
+                contactRow[170] = profileImage;             //ContactImage
+                contactRow[177] = attachment;               //AttachmentString
+                NsfToEml.ContactTable.Rows.Add(contactRow);
+
+
+                NsfToEml.DataRowForOutlook = NsfToEml.ContactTable.Rows[0];
+                if (NsfToEml.DataRowForOutlook != null)
+                {
+                    NsfToEml.createContactItem(NsfToEml.DataRowForOutlook, UserNameCopy, PasswordCopy, this.obj_ContactServiceForOutlook);
+                    NsfToEml.ContactCnt++;
+                    NsfToEml.ContactTable.Rows.Remove(NsfToEml.DataRowForOutlook);
+                    Application.DoEvents();
+                    NsfToEml.m_objStatusReport.Invoke(
+                            new UpdateContactDelegate(NsfToEml.updateContactsStatus),
+                            new object[] { NsfToEml.ContactCnt.ToString(), m_Path });
+                    Application.DoEvents();
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder:" + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// ContactAttachments
+        /// </summary>
+        /// <param name="mailItem"></param>
+        /// <param name="p_strAttachmentPath"></param>
+        /// <returns></returns>
+        private string getAttachment(Redemption.RDOMail mailItem, string p_strAttachmentPath)
+        {
+            string strOutputAttach = "";
+            Redemption.RDOAttachments objColAttachments = null;
+            Redemption.RDOAttachment objAttach = null;
+            string Attachfilenameandpath = "";
+            try
+            {
+                if (mailItem.Attachments.Count > 0)
+                {
+                    objColAttachments = mailItem.Attachments;
+                    for (int i = 1; i <= objColAttachments.Count; i++)
+                    {
+                        try
+                        {
+                            objAttach = null;
+                            try
+                            {
+                                objAttach = objColAttachments.Item(i);
+                            }
+                            catch
+                            {
+                                objAttach = objColAttachments[i];
+                            }
+                            string filename = toAttachmentFileName(objAttach.FileName);
+
+                            System.IO.FileInfo fs = new System.IO.FileInfo(System.IO.Path.Combine(p_strAttachmentPath, filename));
+                            if (fs.Exists)
+                            {
+                                m_AttachCnt = m_AttachCnt + 1;
+                                string NewAttachPath = System.IO.Path.Combine(p_strAttachmentPath, "Dup_" + m_AttachCnt);
+                                System.IO.Directory.CreateDirectory(NewAttachPath);
+                                Attachfilenameandpath = System.IO.Path.Combine(NewAttachPath, filename);
+                                try
+                                {
+                                    objAttach.SaveAsFile(Attachfilenameandpath);
+                                    strOutputAttach += Attachfilenameandpath + ";";
+                                }
+                                catch (Exception ex)
+                                {
+                                    m_objLogFile.Error("OutlookToGoogleApps class -> getMailAttachments() : " + ex.Message);
+                                    m_objLogFile.Error("OutlookToGoogleApps class -> getMailAttachments() : " + ex.StackTrace);
+                                }
+                            }
+                            else
+                            {
+                                Attachfilenameandpath = System.IO.Path.Combine(p_strAttachmentPath, filename);
+                                try
+                                {
+                                    objAttach.SaveAsFile(Attachfilenameandpath);
+                                    strOutputAttach += Attachfilenameandpath + ";";
+                                }
+                                catch (Exception ex)
+                                {
+                                    m_objLogFile.Error("OutlookToGoogleApps class -> getMailAttachments() : " + ex.Message);
+                                    m_objLogFile.Error("OutlookToGoogleApps class -> getMailAttachments() : " + ex.StackTrace);
+
+                                }
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            m_objLogFile.Error("OutlookToGoogleApps class -> getAttachment: " + ex.Message);
+                            m_objLogFile.Error("OutlookToGoogleApps class -> getAttachment:" + ex.StackTrace);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> getAttachment: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> getAttachment:" + ex.StackTrace);
+            }
+            return strOutputAttach;
+        }
+
+        /// <summary>
+        /// Used to get distribution table Data for each and every DistObject
+        /// </summary>
+        /// <param name="m_DistItemObj"></param>
+        private void GetGroupTableOutlook(Redemption.RDODistListItem m_DistItemObj)
+        {
+            try
+            {
+                int j = 0;
+                string WriteDistributionName = ((Redemption.RDODistListItem)m_DistItemObj).DLName;
+                string strGroupTitle = null;
+                f_Concatenate = "";
+                for (int i = 0; i < (((Redemption.RDODistListItem)m_DistItemObj).MemberCount); i++)
+                {
+                    try
+                    {
+                        strGroupTitle = ((Redemption.RDOAddressEntry)((Redemption.RDODistListItem)m_DistItemObj).Members[i + 1]).Name;
+                        f_Concatenate = f_Concatenate + strGroupTitle + ";";
+                    }
+                    catch (Exception ex)
+                    {
+                        m_objLogFile.Error("OutlookToGoogleApps class -> getGroupTable: " + ex.Message);
+                        m_objLogFile.Error("OutlookToGoogleApps class -> getGroupTable:" + ex.StackTrace);
+                    }
+                }
+                NsfToEml.GroupTable.Rows.Add(0, "Contacts", "Contacts", null, null,
+                                                null, null, null, null,
+                                                null, null, null, null,
+                                                null, null, null, null,
+                                                null, null, WriteDistributionName, null,
+                                                strGroupTitle, null, null, null,
+                                                "False");
+
+                NsfToEml.objDistrGroupRow = NsfToEml.GroupTable.Rows[0];
+
+                NsfToEml.GoogleContacts = NsfToEml.GetGoogleContacts(UserEmail, PasswordCopy);
+
+                if (NsfToEml.objDistrGroupRow != null)
+                {
+                    NsfToEml.createDistributionItem(NsfToEml.objDistrGroupRow, f_Concatenate, UserNameCopy, PasswordCopy, this.obj_ContactServiceForOutlook);
+                    NsfToEml.ContactCnt++;
+                    NsfToEml.GroupTable.Rows.Remove(NsfToEml.objDistrGroupRow);
+                    Application.DoEvents();
+                    NsfToEml.m_objStatusReport.Invoke(
+                            new NsfToEml.UpdateContactDelegate(NsfToEml.updateContactsStatus),
+                            new object[] { NsfToEml.ContactCnt.ToString(), m_Path });
+                    Application.DoEvents();
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> getGroupTable: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> getGroupTable:" + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Used to create GroupTable For outlook
+        /// </summary>
+        private void CreateGroupTableForOutlook()
+        {
+            try
+            {
+                NsfToEml.GroupTable.Columns.Add("Parent_Id", typeof(Int32));
+                NsfToEml.GroupTable.Columns.Add("Folder_Name", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("Folder_Path", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("AvailableForDirSync", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("Categories", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("Comment", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("DisplayName", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("DocumentAccess", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("dspAdmin", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("dspCategory", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("dspDesc", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("dspMembers", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("dspOwners", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("dspSync", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("Form", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("GroupTitle", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("GroupType", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("ISNEWDOC", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("ListDescription", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("ListName", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("ListAdmin", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("Members", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("MNOTE", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("SavedUpdate", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("Type", typeof(String));
+                NsfToEml.GroupTable.Columns.Add("Empty", typeof(String));
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder:" + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Used to get the Calender
+        /// </summary>
+        /// <param name="obj_RdoFolder2"></param>
+        private void GetCalenderTableForOutlook(Redemption.RDOFolder2 obj_RdoFolder2)
+        {
+            try
+            {
+                CalenderTable();
+                Redemption.RDOAppointmentItem objRDOAppointmentItem = null;
+                Redemption.RDOItems m_Items = obj_RdoFolder2.Items;
+                for (int ItemCounter = 1; ItemCounter <= m_Items.Count; ItemCounter++)
+                {
+                    objRDOAppointmentItem = (Redemption.RDOAppointmentItem)m_Items[ItemCounter];
+                    if (NsfToEml.m_ExportFilter.EmailDateFilter)
+                    {
+                        if ((objRDOAppointmentItem.Start >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (objRDOAppointmentItem.Start <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
+                        {
+                            AddCalenderTableData(objRDOAppointmentItem);
+                        }
+                    }
+                    else
+                    {
+                        AddCalenderTableData(objRDOAppointmentItem);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder:" + ex.StackTrace);
+            }
+        }
+
+
+        /// <summary>
+        /// Used to create CaenderTable
+        /// </summary>
+        private void CalenderTable()
+        {
+            try
+            {
+                NsfToEml.CalendarTable.Columns.Add("Parent_Id", typeof(Int32));
+                NsfToEml.CalendarTable.Columns.Add("Folder_Name", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Folder_Path", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("AltChair", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("AppointmentType", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("ApptUNID", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Body", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("bodyFormat", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("OrgConfidential", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("BookFreeTime", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Broadcast", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("CalenderDateTime", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Categories", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Chair", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Subject", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("ConferenceCallInfo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispAlarms", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispAlarmsRd", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispAppointmentType", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispBodyDocLink", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispDuplicateEntry", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("DispDuration", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispDuration_1", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispMeetingPassword", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispMeetingPassword_1", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispReadRepeatDateList", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispRepeatAdjust", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispRepeatDateList", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispRepeateDates", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispRepeateText", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispRestrictAttendence", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Encrypt", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("EndDate", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("EndDateTime", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("EndTimeZone", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("EnterBlindCopyTo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("EnterCopyTo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("EnterSendTo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("ExcludeFromView", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Form", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("From", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("ISBroadcast", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("LanguagePreference", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("LocalTimeZone", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Location", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Logo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("MailOptions", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("NamePreference", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Notes", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("OnlineLocation", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("OnlineMeeting", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("OnlinePlace", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("OrgTable", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("PreventCounter", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("PreventDelegate", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Principal", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("R5track", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("ReadOnlineLocation", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Resources", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("ReturnReceipt", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("RoomToReserve", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("SaveOptions", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("SchedulerSwitcher", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Sign", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("StartDate", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("STARTDATETIME", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("StartTime", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("StartTimeZone", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("ClientSupportsAltName", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpAdditionalInviteeButton", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpAdditionalRoomsButton", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpAppointmentType", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpBroadcast", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpChair", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpConfCallInfo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpDefDuration", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpDelegee", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpDuration", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpEndDate1", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpEndDateTZText", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpEndTime1", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpEndTimeTZTText", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpEndTime_Local", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpEventLabel", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpFYIAttendees", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpHideTimeZone", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpICALCompatibilityMode", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpInviteeName", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpLocation", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpLocationOnly", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpLongDayNames", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpMonthsNames", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpNoActionBar", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpOEMClient", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpOptionalAttendees", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpOwner", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpOwnerHW", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpParticipantHW", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpReadCategories", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("AltFYINames", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("AltOptionalNames", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("AltRequiredNames", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpReadResources", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRepeatConflictDates", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRepeatsText", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRequiredAttendees", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpResources", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRID", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRIMDMP", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRIW", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRIY", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRoom", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRoom1", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRooms", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpRW", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpScheduleSwitch", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpSentBy", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpSeperator", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpShortDayNames", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpStartDate1", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpStartDateTZTText", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpStartTime1", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpStartTimeTZTText", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpStartTime_Local", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpSubEncrypt", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpSubSign", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpTopicEdit", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpTopicRead", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpTZText", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("UpdateSeq", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("WebDateTimeInit", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("WhiteBoardContent", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("AudioVideoFlags", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("BlindCopyTo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("CopyTo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("DeliveryReport", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispRepeateDateList", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("dispNum", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("EndTime", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("INetBlindCopyTo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("INetCopyTo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("INetSendTo ", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("IsExternal", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("MeetingPassword", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("MeetingType", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Moderator", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("OnlinePlaceToReserve", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("OrgRepeat", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Presenters", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("RepeatAdjust", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("RepeatFor", typeof(Int32));
+                NsfToEml.CalendarTable.Columns.Add("RepeatForUnit", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("RepeatHow", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("RepeatInterval", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Repeats", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("RepeatStartDate", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("RepeatUnit", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("RepeatUntil", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("RepeatWeekends", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("RestrictAttendence ", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("RR2", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("SametimeType", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("SendTo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("STPermissions", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("STPermPresent ", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("STRecordMeeting", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpappttype", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("tmpWhichList", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("txtNum", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("xMtg ", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("xToDo", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("Empty", typeof(String));
+                NsfToEml.CalendarTable.Columns.Add("LastDate", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("CalendarStartDateTime", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("CalendarEndDateTime", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("RepeatInstStartDateTime", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("RepeatInstEndDateTime", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("AlarmSet", typeof(string));
+                NsfToEml.CalendarTable.Columns.Add("AlarmOffset", typeof(Int32));
+                NsfToEml.CalendarTable.Columns.Add("AlarmSendTo", typeof(string));
+                NsfToEml.CalendarTable.Columns.Add("RepeatDates", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("RepeatEndDates", typeof(DateTime));
+                NsfToEml.CalendarTable.Columns.Add("RepeateDateCollection", typeof(string));
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder:" + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Used to add CalenderTableData
+        /// </summary>
+        /// <param name="m_RdoAppointObj"></param>
+        private void AddCalenderTableData(Redemption.RDOAppointmentItem m_RdoAppointObj)
+        {
+            try
+            {
+                int m_DayOfWeekMask = 0, m_Instance = 0;
+                String strWeekDays = "";
+                DateTime LastInstanceDate = new DateTime(), PatternEndDate = new DateTime(), StartTime = new DateTime(), EndTime = new DateTime(), PatternStartDate = new DateTime(), m_EndInEndTimeZone = new DateTime();
+                ArrayList arrayList = new ArrayList();
+                int m_DayOfMonth = 0;
+                string repeatDateCollection = null;
+                String RecurType = null;
+                int iInterval = 0;
+                String RepeatString = null;
+                string m_Body = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Body;
+                string m_Categories = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Categories;
+                DateTime m_StartDateTime = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Start;
+                DateTime m_EndDateTime = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).End;
+                Redemption.RDOTimeZone m_StartTimeZone = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).StartTimeZone;
+                Redemption.RDOTimeZone m_EndTimeZone = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).EndTimeZone;
+                string m_Location = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Location;
+                if (MainForm.m_bIsDemoVersion)
+                {
+                    f_Subject = "[QUARENOR]" + (((Redemption.RDOAppointmentItem)m_RdoAppointObj).Subject);
+                }
+                else
+                {
+                    f_Subject = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Subject;
+                }
+                bool m_blEvent = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).AllDayEvent;
+                string blEventString;
+                if (m_blEvent == true)
+                {
+                    blEventString = "1";
+                }
+                else
+                {
+                    blEventString = "0";
+                }
+                string m_StrOrganizer = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Organizer;
+                string m_StrSender = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Sender.ToString();
+                string m_StrOptionalAttendees = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).OptionalAttendees;
+                string m_StrRequiredAttendees = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).RequiredAttendees;
+                string m_intDuration = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Duration.ToString();
+                string m_strBodyFormat = "Plain Text";
+                string m_StrResources = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Resources;
+                bool m_IsRecurring = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).IsRecurring;
+                System.DateTime m_ReminderTime = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).ReminderTime;
+                m_DateTime = m_EndDateTime;
+                String m_Display = "0";
+                if (((Redemption.RDOAppointmentItem)m_RdoAppointObj).Sensitivity != 0)
+                { m_Display = "1"; }
+                else
+                { m_Display = "0"; }
+
+                int reminderSet = 0;
+                String reminderSound = null;
+                int reminderMinBeforeStart = 0;
+                Boolean isReminderStringAvailable = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).ReminderSet;
+                if (isReminderStringAvailable != false)
+                {
+                    reminderSet = 1;
+                    reminderMinBeforeStart = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).ReminderMinutesBeforeStart;
+                }
+                if (m_IsRecurring != false)
+                {
+                    RepeatString = m_IsRecurring.ToString();
+                    RepeatString = "1";
+                    Redemption.RDORecurrencePattern m_RdoApptpattern;
+                    m_RdoApptpattern = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).GetRecurrencePattern();
+                    Redemption.rdoRecurrenceType patternType = m_RdoApptpattern.RecurrenceType;
+
+                    Redemption.RDOMail m_RdoMail = null;
+                    iInterval = m_RdoApptpattern.Interval;
+                    EndTime = m_RdoApptpattern.EndTime;
+                    m_EndInEndTimeZone = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).EndInEndTimeZone;
+                    PatternStartDate = m_RdoApptpattern.PatternStartDate;
+                    LastInstanceDate = (DateTime)((Redemption.RDOAppointmentItem)m_RdoAppointObj).Fields["http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/82360040"];
+                    if (LastInstanceDate < m_RdoApptpattern.PatternEndDate)
+                    {
+                        LastInstanceDate = m_RdoApptpattern.PatternEndDate;
+                    }
+                    LastInstanceDate = LastInstanceDate.AddDays(1);
+                    StartTime = m_RdoApptpattern.StartTime;
+                    patternType = m_RdoApptpattern.RecurrenceType;
+                    m_DayOfMonth = m_RdoApptpattern.DayOfMonth;
+                    m_DayOfWeekMask = m_RdoApptpattern.DayOfWeekMask;
+                    m_Instance = m_RdoApptpattern.Instance;
+                    int m_occurence = m_RdoApptpattern.Occurrences;
+                    DateTime theDateTime = m_RdoApptpattern.StartTime;
+                    string pattern = m_RdoApptpattern.Description;
+
+                    if (patternType.ToString() == "olRecursDaily")//Day
+                    {
+                        RecurType = "D";
+                    }
+                    if (patternType.ToString() == "olRecursWeekly") // week
+                    {
+                        RecurType = "W";
+                        strWeekDays = m_DayOfWeekMask.ToString();
+                        arrayList.Add(theDateTime);
+                        for (int i = 0; i < m_occurence; i++)
+                        {
+                            int calWeek = 7 * iInterval;
+                            theDateTime = theDateTime.AddDays(calWeek);
+                            arrayList.Add(theDateTime);
+                        }
+                        for (int j = 0; j < arrayList.Count; j++)
+                        {
+                            repeatDateCollection = repeatDateCollection + arrayList[j].ToString() + ";";
+                        }
+                    }
+                    if (patternType.ToString() == "olRecursYearly")// Year
+                    {
+                        iInterval = 1;
+                        RecurType = "Y";
+                    }
+                    if (patternType.ToString() == "olRecursYearNth")// Month->The Pattern
+                    {
+                        iInterval = 1;
+                        RecurType = "YD";
+                    }
+                    if (patternType.ToString() == "olRecursMonthNth") // Month -> The pattern
+                    {
+                        RecurType = "MP";
+                        strWeekDays = m_Instance.ToString() + '.' + m_DayOfWeekMask.ToString();
+                    }
+                    if (patternType.ToString() == "olRecursMonthly") //Month
+                    {
+                        RecurType = "MD";
+                        strWeekDays = m_DayOfMonth.ToString();
+                    }
+                    string folderName = "Calendar";
+                    object[] calendarRow = new object[183];
+                    calendarRow[0] = 0;
+                    calendarRow[1] = folderName;
+                    calendarRow[2] = folderName;
+                    calendarRow[6] = m_Body;
+                    calendarRow[7] = m_strBodyFormat;
+                    calendarRow[8] = m_Display;                    //OrgConfidential
+                    calendarRow[12] = m_Categories;
+                    calendarRow[14] = f_Subject;
+                    calendarRow[21] = m_intDuration;               //DispDuration
+                    calendarRow[32] = m_EndDateTime;               //EndDate
+                    calendarRow[34] = m_EndTimeZone;
+                    calendarRow[44] = m_Location;
+                    calendarRow[64] = m_StartDateTime;             //StartDate
+                    calendarRow[66] = StartTime;
+                    calendarRow[67] = m_StartTimeZone;
+                    calendarRow[105] = m_StrRequiredAttendees;     //tmpRequiredAttendees
+                    calendarRow[106] = m_StrResources;             //tmpResources
+                    calendarRow[138] = m_EndInEndTimeZone;         //EndTime
+                    calendarRow[149] = strWeekDays;                //RepeatAdjust
+                    calendarRow[153] = iInterval.ToString();       //RepeatInterval
+                    calendarRow[154] = RepeatString;               //Repeats
+                    calendarRow[155] = PatternStartDate;           //RepeatStartDate
+                    calendarRow[156] = RecurType;                  //RepeatUnit
+                    calendarRow[157] = LastInstanceDate;           //RepeatUntil
+                    calendarRow[171] = "False";                    //Empty
+                    calendarRow[176] = LastInstanceDate;           //RepeatInstEndDateTime
+                    calendarRow[177] = reminderSet;                //AlarmSet
+                    calendarRow[178] = reminderMinBeforeStart;     //AlarmOffset
+                    calendarRow[179] = reminderSound;              //AlarmSendTo
+                    calendarRow[180] = LastInstanceDate;           //RepeatDates
+                    calendarRow[182] = repeatDateCollection;       //RepeateDateCollection
+                    NsfToEml.CalendarTable.Rows.Add(calendarRow);
+
+                    NsfToEml.objCalenderRow = NsfToEml.CalendarTable.Rows[0];
+                    if (NsfToEml.objCalenderRow != null)
+                    {
+                        NsfToEml.createCalenderItem(NsfToEml.objCalenderRow, UserNameCopy, PasswordCopy, obj_CalendarServiceForOutlook);
+                        NsfToEml.CalendarTable.Rows.Remove(NsfToEml.objCalenderRow);
+                        NsfToEml.CalenderCnt++;
+                        Application.DoEvents();
+                        NsfToEml.m_objStatusReport.Invoke(
+                                new NsfToEml.UpdateCalenderDelegate(NsfToEml.updateCalenderStatus),
+                                new object[] { NsfToEml.CalenderCnt.ToString(), m_Path });
+                        Application.DoEvents();
+                    }
+                }
+                else
+                {
+                    string folderName = "Calendar";
+                    object[] calendarRow = new object[183];
+                    calendarRow[0] = 0;
+                    calendarRow[1] = folderName;
+                    calendarRow[2] = folderName;
+                    calendarRow[4] = blEventString;                //AppointmentType
+                    calendarRow[6] = m_Body;
+                    calendarRow[7] = m_strBodyFormat;
+                    calendarRow[8] = m_Display;                    //OrgConfidential
+                    calendarRow[12] = m_Categories;
+                    calendarRow[14] = f_Subject;
+                    calendarRow[21] = m_intDuration;               //DispDuration
+                    calendarRow[32] = m_EndDateTime;               //EndDate
+                    calendarRow[34] = m_EndTimeZone;
+                    calendarRow[44] = m_Location;
+                    calendarRow[64] = m_StartDateTime;             //StartDate
+                    calendarRow[66] = StartTime;
+                    calendarRow[67] = m_StartTimeZone;
+                    calendarRow[105] = m_StrRequiredAttendees;     //tmpRequiredAttendees
+                    calendarRow[106] = m_StrResources;             //tmpResources
+                    calendarRow[138] = EndTime;
+                    calendarRow[149] = strWeekDays;                //RepeatAdjust
+                    calendarRow[153] = iInterval.ToString();       //RepeatInterval
+                    calendarRow[154] = RepeatString;               //Repeats
+                    calendarRow[155] = PatternStartDate;           //RepeatStartDate
+                    calendarRow[156] = RecurType;                  //RepeatUnit
+                    calendarRow[157] = LastInstanceDate;           //RepeatUntil
+                    calendarRow[171] = "False";                    //Empty
+                    calendarRow[176] = LastInstanceDate;           //RepeatInstEndDateTime
+                    calendarRow[177] = reminderSet;                //AlarmSet
+                    calendarRow[178] = reminderMinBeforeStart;     //AlarmOffset
+                    calendarRow[179] = reminderSound;              //AlarmSendTo
+                    calendarRow[180] = LastInstanceDate;           //RepeatDates
+                    NsfToEml.CalendarTable.Rows.Add(calendarRow);
+
+                    NsfToEml.objCalenderRow = NsfToEml.CalendarTable.Rows[0];
+                    if (NsfToEml.objCalenderRow != null)
+                    {
+                        NsfToEml.createCalenderItem(NsfToEml.objCalenderRow, UserNameCopy, PasswordCopy, obj_CalendarServiceForOutlook);
+                        NsfToEml.CalendarTable.Rows.Remove(NsfToEml.objCalenderRow);
+                        NsfToEml.CalenderCnt++;
+                        Application.DoEvents();
+                        NsfToEml.m_objStatusReport.Invoke(
+                                new NsfToEml.UpdateCalenderDelegate(NsfToEml.updateCalenderStatus),
+                                new object[] { NsfToEml.CalenderCnt.ToString(), m_Path });
+                        Application.DoEvents();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> SaveAsEmlForFolder:" + ex.StackTrace);
+            }
+        }
+        #endregion
+
+        #region Common Functions..
+        /// <summary>
+        /// Reduces an attachment name to a plain file name within its folder.
+        /// </summary>
+        /// <param name="p_strFileName"></param>
+        /// <returns></returns>
+        private static string toAttachmentFileName(string p_strFileName)
+        {
+            string name = p_strFileName ?? "";
+            foreach (char invalidChar in System.IO.Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(invalidChar, '_');
+            }
+            if (name.Length > 0 && name.Trim('.').Length == 0)
+            {
+                name = name.Replace('.', '_');
+            }
+            return name;
+        }
+
+        /// <summary>
+        /// To Replce the Invalid Chars....
+        /// </summary>
+        /// <param name="p_strFilePath"></param>
+        /// <returns></returns>
+        private string replaceInvalidChars(string p_strFilePath)
+        {
+            string m_strCreatedFoldername = "";
+            try
+            {
+                string[] m_strSplittedPath = p_strFilePath.Split('\\');
+                char[] m_charArrayInvalidFileNameChars = System.IO.Path.GetInvalidFileNameChars();
+
+                for (int i = 0; i < m_strSplittedPath.Length; i++)
+                {
+                    string m_strTempFileName = "";
+                    m_strTempFileName = m_strSplittedPath[i];
+                    foreach (char f_CharInvalidFileChar in m_charArrayInvalidFileNameChars)
+                    {
+                        m_strTempFileName = m_strTempFileName.Replace(f_CharInvalidFileChar, '_');
+                    }
+
+                    m_strTempFileName = m_strTempFileName.Replace('.', '_');
+                    m_strCreatedFoldername = m_strCreatedFoldername + m_strTempFileName.Trim() + "\\";
+                }
+                m_strCreatedFoldername = m_strCreatedFoldername.TrimEnd('\\');
+
+                m_strCreatedFoldername = m_strCreatedFoldername.Replace("%2F", "_");
+                m_strCreatedFoldername = m_strCreatedFoldername.Replace("%25", "%");
+                m_strCreatedFoldername = m_strCreatedFoldername.Replace("%5C", "_");
+                m_strCreatedFoldername = m_strCreatedFoldername.Replace("^", "_");
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("OutlookToGoogleApps class -> OutlookToGoogleApps: " + ex.Message);
+                m_objLogFile.Error("OutlookToGoogleApps class -> OutlookToGoogleApps:" + ex.StackTrace);
+            }
+            return m_strCreatedFoldername.Trim();
+        }
+
+        #endregion
+    }
+}

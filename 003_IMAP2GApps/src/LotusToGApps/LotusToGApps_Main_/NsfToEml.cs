@@ -1,0 +1,264 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using Domino;
+using AppsStorage;
+
+namespace LotusToCloud
+{
+    internal partial class NsfToEml
+    {
+        #region Methods
+        #region getCalenderTable Function
+        /// <summary>
+        /// add event in getCalender table.
+        /// </summary>
+        /// <param name="_lotusNotesServerSession">lotusNotesServerSession</param>
+        /// <param name="p_strAttachmentPath">attachmentPath</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void getCalenderTable(NotesSession _lotusNotesServerSession, string p_strAttachmentPath)
+        {
+            try
+            {           
+                Hashtable hashCalendar = new Hashtable();             
+                string strModified = "Calendar";                                            
+                createCalendarTable();
+                _CalendarView = _serverDatabase.GetView("($Meetings)");
+                int iRows = 0;
+                //-----for getting all unid for Calendar which is created date between specific date(From Date - To Date)-----//
+                if (_CalendarView != null)
+                {
+                    _DocCalendar = _CalendarView.GetFirstDocument();
+                    if (_DocCalendar != null)
+                    {
+                        int readRows = 0;
+                        int totalCount = 0;
+                        ArrayList arrCalendar = null;
+                        if (_CalendarView.AllEntries.Count > 0)
+                        {
+                            totalCount = _CalendarView.AllEntries.Count;
+                            arrCalendar = new ArrayList();
+                            try
+                            {
+                                while (readRows < totalCount)
+                                {
+                                    if (m_ExportFilter.CalendarDateFilter == true)
+                                    {
+                                        DateTime dtCalCreateOn = DateTime.MinValue;
+                                        if (!(((object[])_DocCalendar.GetItemValue("StartDate"))[0].Equals(DBNull.Value)))
+                                        {
+                                            if (String.IsNullOrEmpty(((object[])_DocCalendar.GetItemValue("StartDate"))[0].ToString()) == false)
+                                            {
+                                                try
+                                                {
+                                                    dtCalCreateOn = (DateTime)((object[])_DocCalendar.GetItemValue("StartDate"))[0];
+                                                }
+                                                catch(Exception ex)
+                                                {
+                                                    string strdtCalCreate = ((object[])_DocCalendar.GetItemValue("StartDate"))[0].ToString();
+                                                    string[] spldtCalCreateOn = strdtCalCreate.Split('-');
+                                                    dtCalCreateOn = new DateTime(Convert.ToInt32(spldtCalCreateOn[0]), Convert.ToInt32(spldtCalCreateOn[1]), Convert.ToInt32(spldtCalCreateOn[2]));
+                                                }
+
+                                            }
+                                            else
+                                            {
+                                                dtCalCreateOn = DateTime.MinValue;
+                                            }
+                                        }
+
+                                        if (dtCalCreateOn.Date >= m_ExportFilter.Calendar_CreatedOn_From.Date && dtCalCreateOn.Date <= m_ExportFilter.Calendar_CreatedOn_To.Date)
+                                        {
+                                            arrCalendar.Add(_DocCalendar.NoteID);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        arrCalendar.Add(_DocCalendar.NoteID);
+                                    }
+                                    NotesDocument tmp;
+                                    tmp = _DocCalendar;
+                                    _DocCalendar = _CalendarView.GetNextDocument(_DocCalendar);
+                                    if (_DocCalendar == null)
+                                    {
+                                        break;
+                                    }
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(tmp);
+                                    readRows++;
+                                }
+                            }
+                            catch (Exception readAllcalFolder)
+                            {
+                                m_objLogFile.Error("[Calendar While Loop] ::" + readAllcalFolder.Message);
+                                m_objLogFile.Error("Stack Strace ::" + readAllcalFolder.StackTrace);
+                            }
+                            if (_DocCalendar != null)
+                            {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(_DocCalendar);
+                            }
+                            _DocCalendar = null;
+
+                            //----- end------//
+
+                            for (int i = 0; i < arrCalendar.Count; i++)
+                            {
+                                try
+                                {
+                                    _DocCalendar = _serverDatabase.GetDocumentByID(arrCalendar[i].ToString());
+
+                                    if (_DocCalendar != null)
+                                    {
+                                        string fromLocation = readCalendarAttribute(_DocCalendar, "ApptUNID");
+                                        if (!(hashCalendar.Contains(fromLocation)))
+                                        {
+                                            addCalendarTableData(_DocCalendar, p_strAttachmentPath);
+                                            iRows++;
+                                            hashCalendar.Add(fromLocation,fromLocation);
+                                        }
+                                    }
+                                    if (_DocCalendar != null)
+                                    {
+                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(_DocCalendar);
+                                    }
+                                    _DocCalendar = null;
+                                }
+                                catch (Exception exforLoop)
+                                {
+                                    Application.DoEvents();
+                                    m_objNsfToGoogle.m_errorCount++;
+                                    m_objStatusReport.Invoke(new UpdateErrorDelegate(updateErrorStatus), new object[] { m_objNsfToGoogle.m_errorCount.ToString(), NsfPath });
+                                    Application.DoEvents();
+                                    m_objLogFile.Error("[Calendar For Loop] ::" + exforLoop.Message);
+                                    m_objLogFile.Error("Stack Strace ::" + exforLoop.StackTrace);
+
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("-------------" + m_strNSFName + "---------------");
+                m_objLogFile.Error("NsfToEml class -> GetCalendarTable() : " + ex.Message);
+                m_objLogFile.Error("Stack Strace :: " + ex.StackTrace);
+            }
+            if (_DocCalendar != null)
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(_DocCalendar);
+            }
+            _DocCalendar = null;
+
+            if (_CalendarView != null)
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(_CalendarView);
+            }
+            _CalendarView = null;
+
+        }
+        #endregion
+        #region ANSIDateFormat Function
+        /// <summary>
+        /// Returns ANSI Date format
+        /// </summary>
+        /// <param name="p_iYear"></param>
+        /// <param name="p_iMonth"></param>
+        /// <param name="p_iDay"></param>
+        /// <param name="p_iHr"></param>
+        /// <param name="p_iMin"></param>
+        /// <param name="p_iSec"></param>
+        /// <param name="OnlyDate">if true then yyyy-MM-dd else yyyy-MM-dd HH-mm-ss</param>
+        /// <returns>ANSI Date format</returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, bool OnlyDate)
+        {
+            int dd = 0;
+            int mm = 0;
+            int hh = 0;
+            int mi = 0;
+            int ss = 0;
+            string stss = "";
+            string stmm = "";
+            string stdd = "";
+            string stname = "";
+            string stname1 = "";
+            string stname2 = "";
+            string stname3 = "";
+            string strReturn = "";
+
+            try
+            {
+                mm = p_iMonth;
+                dd = p_iDay;
+                hh = p_iHr;
+                mi = p_iMin;
+                ss = p_iSec;
+                stname = p_iYear.ToString();
+                if (mm < 10)
+                {
+                    stname2 = "0" + mm.ToString();
+                }
+                else
+                {
+                    stname2 = mm.ToString();
+                }
+
+                if (dd < 10)
+                {
+                    stname1 = "0" + dd.ToString();
+                }
+                else
+                {
+                    stname1 = dd.ToString();
+                }
+                if (hh < 10)
+                {
+                    stname3 = "0" + hh.ToString();
+                }
+                else
+                {
+                    stname3 = hh.ToString();
+                }
+
+                if (mi < 10)
+                {
+                    stmm = "0" + mi.ToString();
+                }
+                else
+                {
+                    stmm = mi.ToString();
+                }
+
+                if (ss < 10)
+                {
+                    stss = "0" + ss.ToString();
+                }
+                else
+                {
+                    stss = ss.ToString();
+                }
+                StringBuilder objSB = new StringBuilder(100);
+                if (OnlyDate)
+                {
+                    objSB.AppendFormat("{0}-{1}-{2}", stname, stname2, stname1);
+                }
+                else
+                {
+                    objSB.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", stname, stname2, stname1, stname3, stmm, stss);
+                }
+                strReturn = objSB.ToString();
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> ANSIDateFormat() : " + ex.Message);
+                m_objLogFile.Error("Stack Strace :: " + ex.StackTrace);
+            }
+            return strReturn;
+        }
+        #endregion
+
+        #endregion
+    }
+}

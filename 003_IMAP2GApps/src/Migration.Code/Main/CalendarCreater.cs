@@ -1,0 +1,1022 @@
+#region USING DIRECTIVES
+
+using System;
+using System.Data;
+using Google.GData.Extensions;
+
+using Google.GData.Apps;
+using Google.GData.Client;
+using Google.GData.Contacts;
+using Google.GData.Calendar;
+
+using System.Globalization;
+using log4net;
+
+#endregion
+
+
+namespace LotusToCloud
+{
+	class CalendarCreater
+	{
+
+         private DataRow objDataRow;
+         private bool IsRepeateUnit;
+
+         #region DECLARATIONS
+
+         public static log4net.ILog m_objLogFile;
+         #endregion
+
+         #region STARTUP
+         static CalendarCreater()
+         {
+            m_objLogFile = log4net.LogManager.GetLogger("CalendarCreater class");
+         }
+
+         public CalendarCreater(DataRow p_objDataRow)
+         {
+            this.IsRepeateUnit = false;
+            this.objDataRow = p_objDataRow;
+         }
+
+         #endregion
+
+         #region CREATE TIMEZONE VALUE
+
+         public string GenerateRecurData(bool IsAllDay, DataRow m_objDataRow, Google.GData.Calendar.CalendarService obj_CalendarService, string UserName)
+         {
+             string DTSTART = null;
+             string DTEND = null;
+             string FREQ = null;
+             string BYDAY = null;
+             string UNTIL = null;
+             string RecuranceData = null;
+             string WKST = null;
+             string BYMONTHDAY = null;
+             string BYYEARDAY = null;
+             string BYWEEKNO = null;
+             string BYMONTH = null;
+             string BYSETPOS = null;
+             string BYMINUTE = null;
+             string BYHOUR = null;
+             string COUNT = null;
+             string INTERVAL = null;
+
+             try
+             {
+                DateTime repeatStartDate = (DateTime)objDataRow["RepeatStartDate"];
+                DateTime repeateEndTime = (DateTime)objDataRow["RepeatUntil"];
+                DateTime instanceEndDate = (DateTime)objDataRow["RepeatInstEndDateTime"];
+                DateTime repeatDate = (DateTime)objDataRow["RepeatDates"];
+                string repeatUntilType = objDataRow["RepeatHow"] as string;
+
+                {
+
+                   string[] tempArray = repeatStartDate.ToString().Split(' ');
+                   string[] words = tempArray[0].Split('/');
+                   DTSTART = CreateDateValue(DTSTART, words);
+                   DTEND = DTSTART;
+                }
+
+                ///Check if repeat data is not null(Blank property)
+                if (repeatDate != DateTime.MinValue)
+                {
+                   string[] tempArray = repeatDate.ToString().Split(' ');
+                   string[] words = tempArray[0].Split('/');
+                   UNTIL = CreateDateValue(UNTIL, words);
+                }
+                else if (instanceEndDate != DateTime.MinValue)
+                {
+                   string[] tempArray = instanceEndDate.ToString().Split(' ');
+                   string[] words = tempArray[0].Split('/');
+                   UNTIL = CreateDateValue(UNTIL, words);
+                }
+                else
+                {
+                   string[] tempArray = repeateEndTime.ToString().Split(' ');
+                   string[] words = tempArray[0].Split('/');
+                   UNTIL = CreateDateValue(UNTIL, words);
+                }
+                if (!IsAllDay)
+                {
+                   {
+                    //DTSTART
+                    string StartTime = this.CreateTimeValue((DateTime)objDataRow["StartTime"]);
+                    string EndTime = this.CreateTimeValue((DateTime)objDataRow["EndTime"]);
+                    string lastInstance = this.CreateUntillTimeValue(instanceEndDate);
+
+
+                    DTSTART = (DTSTART + "T" + StartTime).Trim();
+
+                    if (objDataRow["AppointmentType"].ToString() == "1")
+                    {
+                        DTEND = DTSTART;
+                    }
+                    else
+                    {
+                       DTEND = (DTEND + "T" + EndTime).Trim();
+                    }
+                    UNTIL = (UNTIL + "T" + lastInstance).Trim();
+
+                   }
+                }
+
+               /// Check if RepeatsForUnit and RepeatsUnit are not null. if so then we need to go ahead with our normal processing else nothing else is required as we already have set the start and end date-time properly.
+               /// 
+               if (!(string.IsNullOrEmpty(objDataRow["RepeatForUnit"].ToString()) && string.IsNullOrEmpty(objDataRow["RepeatUnit"].ToString())))
+               {
+                   if (!string.IsNullOrEmpty((string)objDataRow["RepeatInterval"]))
+                  {
+                    INTERVAL = objDataRow["RepeatInterval"] as string; ///interval is common.
+                  }
+
+                   string[] repeatDates = null;
+                   switch (objDataRow["RepeatUnit"].ToString())
+                  {
+                    #region DAILY
+                    case ("D"):
+                    {
+                       {
+                          ///Daily recurrance
+
+                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                       }
+                       break;
+                    }
+                    #endregion
+
+                    #region WEEKLY
+
+                    case ("W"):
+                    {
+                       {
+                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+
+                            if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
+                            {
+                                BYDAY = GetWeeklyMultipleBDayValue(objDataRow["RepeatAdjust"].ToString().Split(';'));
+
+                                //this line checks whether repeat unit entry is more than 1 in Lotus Notes. Ex: Repeat for every 3 Weeks Say. so here Lotus allows Repeat unit entry. In google we don't have this feature.
+                                if(Convert.ToInt16(INTERVAL) > 1)
+                                {
+                                    this.IsRepeateUnit = true;
+                                    repeatDates = this.objDataRow["RepeateDateCollection"].ToString().Split(';');                               
+                                }
+
+                            }
+                       }
+                       break;
+                    }
+                    #endregion
+                    #region MONTHLY BY DAY
+                    case ("MD"):
+                    {
+                       {
+                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+
+                            if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
+                            {
+                                    ///It can be a comma separated string or a single string entry.
+                                    BYMONTHDAY = objDataRow["RepeatAdjust"].ToString().Replace(";", ",");
+                            }
+                          break;
+                       }
+                    }
+                    #endregion
+
+                    #region MONTHLY BY PATTERN
+
+                    case ("MP"):
+                    {
+                       {
+                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                            if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
+                            {
+                                string[] words = objDataRow["RepeatAdjust"].ToString().Split(';');
+                                BYDAY = GetMPBDayValue(words);
+                            }
+                       }
+                       break;
+                    }
+                    #endregion
+
+                    #region YEARLY BY DAY
+
+                    case ("Y"):
+                    {
+                       {
+                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                       }
+                       break;
+                    }
+                    #endregion
+
+                    #region YEARLY BY DATE
+
+                    case ("YD"):
+                    {
+                       {
+                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                       }
+                       break;
+                    }
+                    #endregion
+
+                    #region SPECIFIC DATES
+
+                    case ("C"):
+                    {
+                        this.IsRepeateUnit = true;
+                        repeatDates = this.objDataRow["RepeateDateCollection"].ToString().Split(';');                        
+                       break;
+                    }
+                    #endregion
+                  }
+
+                  if (this.IsRepeateUnit)
+                  {
+                     for (int i = 0; i < repeatDates.Length; i++)
+                     {
+                        if (!string.IsNullOrEmpty(repeatDates[i].ToString()))
+                        {                                                           
+                            CalendarMigration objCalendarMigration = new CalendarMigration(m_objDataRow);
+                            
+                            objCalendarMigration.CreateNonRecurranceItem(Convert.ToDateTime(repeatDates[i].ToString()), Convert.ToDateTime(repeatDates[i].ToString()), obj_CalendarService, UserName);
+                        }
+                     }
+                     return null;
+                  }
+                  else
+                  {
+                     RecuranceData = CreateRucurData( DTSTART,  DTEND,  FREQ,  BYDAY,  UNTIL,  RecuranceData,  WKST,  BYMONTHDAY,  BYYEARDAY,  BYWEEKNO,  BYMONTH,  BYSETPOS,  BYMINUTE,  BYHOUR,  COUNT,  INTERVAL, IsAllDay);
+                     return RecuranceData;
+                  }
+                }
+               return null;
+             }
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GenerateRecurData() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GenerateRecurData() : " + ex.StackTrace);
+                return null;
+            }
+         }
+
+       private string CreateTimeValue(DateTime TimeValue)
+        {
+            try
+            {
+               string[] wordstemp = TimeValue.ToString().Split(' ');
+               string TimeZone = null;
+               string Hours = null;
+               string MorningEvening = wordstemp[1];
+               string afternoonampm = wordstemp[2];
+               string[] morningEveningHours = MorningEvening.Split(':');
+               if (afternoonampm == "AM")
+               {
+                  Hours = morningEveningHours[0].ToString();
+                  if (Hours.Length == 1)
+                  {
+                     Hours = ("0" + Hours).Trim();
+                  }
+                  TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString()).Trim();
+               }
+               else
+               {
+                  switch (morningEveningHours[0].ToString())
+                  {
+
+                     #region PM HOURS CONVERSION
+                     case ("1"):
+                     {
+                        Hours = ("13").Trim();
+                        break;
+                     }
+                     case ("2"):
+                     {
+                        Hours = ("14").Trim();
+                        break;
+                     }
+                     case ("3"):
+                     {
+                        Hours = ("15").Trim();
+                        break;
+                     }
+                     case ("4"):
+                     {
+                        Hours = ("16").Trim();
+                        break;
+                     }
+                     case ("5"):
+                     {
+                        Hours = ("17").Trim();
+                        break;
+                     }
+                     case ("6"):
+                     {
+                        Hours = ("18").Trim();
+                        break;
+                     }
+                     case ("7"):
+                     {
+                        Hours = ("19").Trim();
+                        break;
+                     }
+                     case ("8"):
+                     {
+                        Hours = ("20").Trim();
+                        break;
+                     }
+                     case ("9"):
+                     {
+                        Hours = ("21").Trim();
+                        break;
+                     }
+                     case ("10"):
+                     {
+                        Hours = ("22").Trim();
+                        break;
+                     }
+                     case ("11"):
+                     {
+                        Hours = ("23").Trim();
+                        break;
+                     }
+                     case ("12"):
+                     {
+                        Hours = ("12").Trim();
+                        break;
+                     }
+                     #endregion
+                    
+                  }
+                  TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString() + "Z").Trim();
+               }
+               return TimeZone;
+           
+            }
+
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CreateTimeValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CreateTimeValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        //this method is to create the until date i.e. the last instance of the recurrance.
+        private string CreateUntillTimeValue(DateTime RecuranceDate)
+        {
+            try
+            {
+                string[] wordstemp = RecuranceDate.ToString().Split(' ');
+                string TimeZone = null;
+                string Hours = null;
+                string MorningEvening = wordstemp[1];
+                string afternoonampm = wordstemp[2];
+                string[] morningEveningHours = MorningEvening.Split(':');
+                if (afternoonampm == "AM")
+                {
+
+                    Hours = morningEveningHours[0].ToString();
+                    if (Hours.Length == 1)
+                    {
+                        Hours = ("0" + Hours).Trim();
+                    }
+                    morningEveningHours[2] = "00Z";
+                    TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString()).Trim();
+                }
+                else
+                {
+
+                    switch (morningEveningHours[0].ToString())
+                    {
+
+                        #region PM HOURS CONVERSION
+
+                        case ("1"):
+                            {
+                                {
+                                    Hours = ("13").Trim();
+                                }
+                                break;
+                            }
+                        case ("2"):
+                            {
+                                {
+                                    Hours = ("14").Trim();
+                                }
+                                break;
+                            }
+                        case ("3"):
+                            {
+                                {
+                                    Hours = ("15").Trim();
+                                }
+                                break;
+                            }
+                        case ("4"):
+                            {
+                                {
+                                    Hours = ("16").Trim();
+                                }
+                                break;
+                            }
+                        case ("5"):
+                            {
+                                {
+                                    Hours = ("17").Trim();
+                                }
+                                break;
+                            }
+                        case ("6"):
+                            {
+                                {
+                                    Hours = ("18").Trim();
+                                }
+                                break;
+                            }
+                        case ("7"):
+                            {
+                                {
+                                    Hours = ("19").Trim();
+                                }
+                                break;
+                            }
+                        case ("8"):
+                            {
+                                {
+                                    Hours = ("20").Trim();
+                                }
+                                break;
+                            }
+                        case ("9"):
+                            {
+                                {
+                                    Hours = ("21").Trim();
+                                }
+                                break;
+                            }
+                        case ("10"):
+                            {
+                                {
+                                    Hours = ("22").Trim();
+                                }
+                                break;
+                            }
+                        case ("11"):
+                            {
+                                {
+                                    Hours = ("23").Trim();
+                                }
+                                break;
+                            }
+                        case ("12"):
+                            {
+                                {
+                                    Hours = ("12").Trim();
+                                }
+                                break;
+                            }
+                        #endregion
+
+                    }
+                    TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString() + "Z").Trim();
+                }
+                return TimeZone;
+            }
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CreateUntillTimeValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CreateUntillTimeValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        //Get Monthly by pattern values
+        private string GetMPBDayValue(string[] BYDAY)
+        {
+            try
+            {
+               string[] wordshlp = { };
+               string getvalue = null;
+
+               for (int j = 0; j < BYDAY.Length; j++)
+               {
+                  wordshlp = BYDAY[j].Split('.');
+
+                  if (j == 0)
+                  {
+                      if (BYDAY[j].Contains("5."))
+                      {
+                          getvalue = ("4") + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                          getvalue = getvalue + "," + (wordshlp[0].ToString()) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                      }
+                      else
+                      {
+                        getvalue = (wordshlp[0].ToString()) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                      }
+
+
+                  }
+                  else
+                  {
+                      if (BYDAY[j].Contains("5."))
+                      {
+                          getvalue = getvalue + ",4" + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                          getvalue = getvalue + "," + (wordshlp[0].ToString()) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                      }
+                      else
+                      {
+                          getvalue = getvalue + "," + (wordshlp[0].ToString()) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                      }
+                  }
+               }
+               return getvalue;
+            }
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetMPBDayValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetMPBDayValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        //Get Weekly Multiple BDay values
+        private string GetWeeklyMultipleBDayValue(string[] BYDAY)
+        {
+            try
+            {
+               string getvalue = null;
+               for (int j = 0; j < BYDAY.Length; j++)
+               {
+                  if (j == 0)
+                  {
+                     getvalue = (this.CalculateWeeklyBDAy(BYDAY[j]));
+
+                  }
+                  else
+                  {
+                     getvalue = getvalue + "," + (this.CalculateWeeklyBDAy(BYDAY[j]));
+                  }
+               }
+               return getvalue;
+            }
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetWeeklyMultipleBDayValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetWeeklyMultipleBDayValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        //Calculate The Weekly BDay
+        private string CalculateWeeklyBDAy(string BYDAY)
+        {
+            string SetByDay = null;
+            try
+            {
+
+                if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
+                {
+                    #region NOTES TO GOOGLE
+                    switch (BYDAY)
+                    {
+                        case "0":
+                            {
+                                {
+                                    SetByDay = "SU";
+                                    break;
+                                }
+                            }
+                        case "1":
+                            {
+                                {
+                                    SetByDay = "MO";
+                                    break;
+                                }
+
+                            }
+                        case "2":
+                            {
+                                {
+                                    SetByDay = "TU";
+                                    break;
+                                }
+
+                            }
+                        case "3":
+                            {
+                                {
+                                    SetByDay = "WE";
+                                    break;
+                                }
+                            }
+                        case "4":
+                            {
+                                {
+                                    SetByDay = "TH";
+                                    break;
+                                }
+                            }
+                        case "5":
+                            {
+                                {
+                                    SetByDay = "FR";
+                                    break;
+                                }
+
+                            }
+                        case "6":
+                            {
+                                {
+                                    SetByDay = "SA";
+                                    break;
+                                }
+
+                            }
+
+                    }
+                    #endregion
+                }
+                else
+                {
+                    #region OUTLOOK TO GOOGLE
+                    if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
+                    {
+                        switch (BYDAY)
+                        {
+                            case "1":
+                                {
+                                    {
+                                        SetByDay = "SU";
+                                        break;
+                                    }
+                                }
+                            case "2":
+                                {
+                                    {
+                                        SetByDay = "MO";
+                                        break;
+                                    }
+
+                                }
+                            case "3":
+                                {
+                                    {
+                                        SetByDay = "TU";
+                                        break;
+                                    }
+
+                                }
+                            case "4":
+                                {
+                                    {
+                                        SetByDay = "WE";
+                                        break;
+                                    }
+                                }
+                            case "5":
+                                {
+                                    {
+                                        SetByDay = "TH";
+                                        break;
+                                    }
+                                }
+                            case "6":
+                                {
+                                    {
+                                        SetByDay = "FR";
+                                        break;
+                                    }
+
+                                }
+                            case "7":
+                                {
+                                    {
+                                        SetByDay = "SA";
+                                        break;
+                                    }
+
+                                }
+
+                        }
+                    }
+                    #endregion
+                }
+
+
+                return SetByDay;
+            }
+
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CalculateWeeklyBDAy() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CalculateWeeklyBDAy() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        //Get Multiple BDay values
+        private string GetMultipleBDayValue(string[] BYDAY)
+        {
+            try
+            {
+               string getvalue = null;
+               for (int j = 0; j < BYDAY.Length; j++)
+               {
+                  if (j == 0)
+                  {
+                     getvalue = (BYDAY[0].ToString());
+
+                  }
+                  else
+                  {
+                     getvalue = getvalue + "," + (BYDAY[0].ToString());
+                  }
+               }
+               return getvalue;
+            }
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetMultipleBDayValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetMultipleBDayValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        //Create Date Values
+        private static string CreateDateValue(string DTSTART, string[] wordstemp)
+        {
+            string createDate;
+            try
+            {
+                if (wordstemp[0].Length < 2)
+                {
+                   wordstemp[0] = '0' + wordstemp[0];
+                   DTSTART = wordstemp[2] + wordstemp[0];
+                }
+                else
+                {
+                   DTSTART = wordstemp[2] + wordstemp[0];
+                }
+                if (wordstemp[1].Length < 2)
+                {
+                   wordstemp[1] = '0' + wordstemp[1];
+                   DTSTART += wordstemp[1];
+                }
+                else
+                {
+                   DTSTART += wordstemp[1];
+                }
+                createDate = DTSTART;
+                return createDate;
+            }
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CreateDateValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CreateDateValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        //Create Recurring Data Values in the rfc2445ical format as per requirements
+
+        private static string CreateRucurData(string DTSTART, string DTEND, string FREQ, string BYDAY, string UNTIL, string RecuranceData, string WKST, string BYMONTHDAY, string BYYEARDAY, string BYWEEKNO, string BYMONTH, string BYSETPOS, string BYMINUTE, string BYHOUR, string COUNT, string INTERVAL, bool IsAllDay)
+        {
+            try
+            {
+                if (!IsAllDay)
+                {
+                   RecuranceData = "DTSTART;VALUE=DATETIME:" + DTSTART + "\r\nDTEND;VALUE=DATETIME:" + DTEND + "\r\n";
+                }
+                else
+                {
+                   RecuranceData = "DTSTART;VALUE=DATE:" + DTSTART + "\r\nDTEND;VALUE=DATE:" + DTEND + "\r\n";
+                }
+                if (!string.IsNullOrEmpty(FREQ))
+                {
+                    RecuranceData = RecuranceData + "RRULE:FREQ=" + FREQ + ";";
+                    if (!string.IsNullOrEmpty(COUNT))
+                    {
+                        RecuranceData = RecuranceData + "COUNT=" + COUNT + ";";
+                    }
+                    if (!string.IsNullOrEmpty(INTERVAL))
+                    {
+                        RecuranceData = RecuranceData + "INTERVAL=" + INTERVAL + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYDAY))
+                    {
+                        RecuranceData = RecuranceData + "BYDAY=" + BYDAY + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYMONTH))
+                    {
+                        RecuranceData = RecuranceData + "BYMONTH=" + BYMONTH + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYMONTHDAY))
+                    {
+                        RecuranceData = RecuranceData + "BYMONTHDAY=" + BYMONTHDAY + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYYEARDAY))
+                    {
+                        RecuranceData = RecuranceData + "BYYEARDAY=" + BYYEARDAY + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYWEEKNO))
+                    {
+                        RecuranceData = RecuranceData + "BYWEEKNO=" + BYWEEKNO + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYSETPOS))
+                    {
+                        RecuranceData = RecuranceData + "BYSETPOS=" + BYSETPOS + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYMINUTE))
+                    {
+                        RecuranceData = RecuranceData + "BYMINUTE=" + BYMINUTE + ";";
+                    }
+                    if (!string.IsNullOrEmpty(BYHOUR))
+                    {
+                        RecuranceData = RecuranceData + "BYHOUR=" + BYHOUR + ";";
+                    }
+                    if (!string.IsNullOrEmpty(WKST))
+                    {
+                        RecuranceData = RecuranceData + "WKST=" + WKST + ";";
+                    }
+                    if (!string.IsNullOrEmpty(UNTIL))
+                    {
+                        RecuranceData = RecuranceData + "UNTIL=" + UNTIL + "\r\n";
+
+                    }
+                    else
+                    {
+                        RecuranceData.Remove(RecuranceData.Length - 1, 1);
+                        RecuranceData = RecuranceData + "\r\n ";
+                    }
+                }
+                return RecuranceData;
+            }
+
+
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> CreateRucurData() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> CreateRucurData() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        //Get Single Entry Bday values
+        private string GetSingleEntryBDayValue(string BYDAY)
+        {
+            try
+            {
+                string dayofWeek = null;
+                string getvalue = null;
+
+
+                switch (dayofWeek)
+                {
+                    case ("Sunday"):
+                        {
+                            {
+                                getvalue = ("SU").Trim();
+                                break;
+                            }
+
+                        }
+                    case ("Monday"):
+                        {
+                            {
+                                getvalue = ("MO").Trim();
+                                break;
+                            }
+
+                        }
+                    case ("Tuesday"):
+                        {
+                            {
+                                getvalue = ("TU").Trim();
+                                break;
+                            }
+
+                        }
+                    case ("Wednesday"):
+                        {
+                            {
+                                getvalue = ("WE").Trim();
+                                break;
+                            }
+                        }
+                    case ("Thursday"):
+                        {
+                            {
+                                getvalue = ("TH").Trim();
+                                break;
+                            }
+                        }
+                    case ("Friday"):
+                        {
+                            {
+                                getvalue = ("FR").Trim();
+                                break;
+                            }
+                        }
+                    case ("Saturday"):
+                        {
+                            {
+                                getvalue = ("SA").Trim();
+                                break;
+                            }
+
+                        }
+
+                }
+                return getvalue;
+            }
+
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetSingleEntryBDayValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetSingleEntryBDayValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+
+
+        private string GetFrequecyValue(string FREQ)
+        {
+            try
+            {
+                string repeateUnit = null;
+
+                switch (FREQ)
+                {
+                    case ("D"):
+                        {
+                            {
+                                repeateUnit = "DAILY";
+                                break;
+                            }
+
+                        }
+                    case ("W"):
+                        {
+                            {
+                                repeateUnit = "WEEKLY";
+                                break;
+                            }
+
+                        }
+                    case ("MD"):
+                        {
+                            {
+                                repeateUnit = "MONTHLY";
+                                break;
+                            }
+                        }
+                    case ("MP"):
+                        {
+                            {
+                                repeateUnit = "MONTHLY";
+                                break;
+                            }
+                        }
+                    case ("M"):
+                        {
+                            {
+                                repeateUnit = "MONTHLY";
+                                break;
+                            }
+                        }
+                    case ("Y"):
+                        {
+                            {
+                                repeateUnit = "YEARLY";
+                                break;
+                            }
+
+                        }
+                    case ("YD"):
+                        {
+                            {
+                                repeateUnit = "YEARLY";
+                                break;
+                            }
+
+                        }
+                }
+
+                return repeateUnit;
+            }
+            catch (System.Exception ex)
+            {
+                m_objLogFile.Error("CalendarCreater class -> GetFrequecyValue() : " + ex.Message);
+                m_objLogFile.Error("CalendarCreater class -> GetFrequecyValue() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,627 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Mail;
+using System.Text;
+using System.Windows.Forms;
+using System.Text.RegularExpressions;
+using Domino;
+using System.IO;
+using AppsStorage;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Xml;
+using Google.GData.Apps;
+using Google.GData.Client;
+using Google.GData.Contacts;
+using Google.GData.Extensions;
+using Google.GData.Calendar;
+using log4net;
+
+
+namespace LotusToCloud
+{
+    internal partial class NsfToEml
+    {
+        #region Contact Migration Code
+
+        /// <summary>
+        /// This method will be used to Migrate the Shared Contacts
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void MigrateSharedContacts()
+        {
+            string m_XmlPath;
+            string ExeFolder = Application.StartupPath;
+
+
+            if (!m_SharedGroup)
+                m_XmlPath = ExeFolder + "\\SharedContact.xml";
+            else
+                m_XmlPath = ExeFolder + "\\SharedGroupContact.xml";
+
+            //Create the XML File For Contact
+            if (!m_SharedGroup)
+                createXmlFile(m_XmlPath);
+            else
+                createXmlSharedGroup(m_XmlPath);
+
+            if (m_XmlCreated)
+            {
+                StreamReader objStreamReader = new StreamReader(new FileStream(m_XmlPath, FileMode.Open, FileAccess.Read));
+                char[] arrayOfChar = new char[objStreamReader.BaseStream.Length];
+                int i = objStreamReader.ReadBlock(arrayOfChar, 0, (int)objStreamReader.BaseStream.Length);
+                string contstring = new string(arrayOfChar);
+
+                string DivideString = "xmlns:gd=\"http://www.w3.org/2005/Atom\"";
+                int len = 0;
+
+                while (len != contstring.Length)
+                {
+                    len = contstring.IndexOf(DivideString);
+
+                    if (contstring.Contains(DivideString) && !(len == 0))
+                    {
+                        contstring = contstring.Remove(len, DivideString.Length);
+                    }
+
+                    if (len == -1)
+                    {
+                        break;
+                    }
+                }
+                byte[] buffer1 = System.Text.Encoding.UTF8.GetBytes(contstring);
+
+                objStreamReader.Close();
+
+
+                ContactsService myService = new ContactsService("");
+
+                myService.setUserCredentials(BulkMigrationUsrCntrl.m_UserEmail, NsfPassword);
+
+                string authSubToken = myService.QueryAuthenticationToken();
+
+                string url = "https://www.google.com/m8/feeds/contacts/" + ObjectHolder.DomainName + "/full";
+
+
+                HttpWebRequest request1 = (HttpWebRequest)HttpWebRequest.Create(url);
+
+                request1.Method = "POST";
+                request1.ContentType = "application/atom+xml";
+                request1.ContentLength = buffer1.Length;
+                request1.Headers.Add("Authorization: GoogleLogin auth=" + authSubToken);
+                request1.Headers.Add("GData-Version: 3.0");
+                Stream reqStream = request1.GetRequestStream();
+                reqStream.Write(buffer1, 0, buffer1.Length);
+                reqStream.Close();
+
+
+                HttpWebResponse objWebResponse = (HttpWebResponse)request1.GetResponse();
+                Stream stream = objWebResponse.GetResponseStream();
+
+                StreamReader objStreamReader1 = new StreamReader(stream);
+                string ss = objStreamReader1.ReadToEnd();
+
+                objStreamReader1.Close();
+                stream.Close();
+                objWebResponse.Close();
+                ContactCnt++;
+                DeleteTheFile(m_XmlPath);
+                m_XmlPath = "";
+                Application.DoEvents();
+                m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), new object[] { ContactCnt.ToString(), NsfPath });
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>
+        /// This method will be used to Delete the XML File, which is Created for Migration Purpose.
+        /// </summary>
+        /// <param name="m_FilePath"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DeleteTheFile(string m_FilePath)
+        {
+            FileInfo fileInfo = new FileInfo(m_FilePath);
+            fileInfo.Delete();
+        }
+
+        /// <summary>
+        /// This method will be used to Create the XML File For Shared Group...
+        /// </summary>
+        /// <param name="m_XmlPath"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void createXmlSharedGroup(string m_XmlPath)
+        {
+            try
+            {
+                if (!m_ArrayList.Contains(m_GroupMember))
+                {
+                    XmlDocument xmldoc = new XmlDocument();
+                    XmlElement Entry = xmldoc.CreateElement("atom", "entry", "http://www.w3.org/2005/Atom");
+                    Entry.SetAttribute("xmlns:atom", "http://www.w3.org/2005/Atom");
+                    Entry.SetAttribute("xmlns:gd", "http://schemas.google.com/g/2005");
+                    xmldoc.AppendChild(Entry);
+
+                    XmlElement Category = xmldoc.CreateElement("atom", "catagory", "http://www.w3.org/2005/Atom");
+                    Category.SetAttribute("scheme", "http://schemas.google.com/g/2005#kind");
+                    Category.SetAttribute("term", "http://schemas.google.com/contact/2008#contact");
+                    Entry.AppendChild(Category);
+
+                    XmlNode name = xmldoc.CreateElement("gd", "name", "http://www.w3.org/2005/Atom");
+                    Entry.AppendChild(name);
+
+                    XmlElement givenName = xmldoc.CreateElement("gd", "givenName", "http://www.w3.org/2005/Atom");
+                    givenName.AppendChild(xmldoc.CreateTextNode(m_GroupMember));
+                    name.AppendChild(givenName);
+
+                    XmlElement familyName = xmldoc.CreateElement("gd", "familyName", "http://www.w3.org/2005/Atom");
+                    familyName.AppendChild(xmldoc.CreateTextNode(m_GroupMember));
+                    name.AppendChild(familyName);
+
+                    XmlElement fullName = xmldoc.CreateElement("gd", "fullName", "http://www.w3.org/2005/Atom");
+                    fullName.AppendChild(xmldoc.CreateTextNode(m_GroupMember));
+                    name.AppendChild(fullName);
+
+                    XmlElement myContent = xmldoc.CreateElement("atom", "content", "http://www.w3.org/2005/Atom");
+                    myContent.SetAttribute("type", "text");
+                    myContent.AppendChild(xmldoc.CreateTextNode("Notes"));
+                    Entry.AppendChild(myContent);
+
+
+                    XmlElement eMail1 = xmldoc.CreateElement("gd", "email", "http://www.w3.org/2005/Atom");
+                    eMail1.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
+                    eMail1.SetAttribute("primary", "true");
+                    eMail1.SetAttribute("address", m_GroupName);
+                    eMail1.SetAttribute("displayName", m_GroupMember);
+                    Entry.AppendChild(eMail1);
+
+                    XmlElement eMail2 = xmldoc.CreateElement("gd", "email", "http://www.w3.org/2005/Atom");
+                    eMail2.SetAttribute("rel", "http://schemas.google.com/g/2005#home");
+                    eMail2.SetAttribute("address", "Not available");
+                    Entry.AppendChild(eMail2);
+
+                    // The primary phone number is the work number
+                    XmlElement phoneNumber1 = xmldoc.CreateElement("gd", "phoneNumber", "http://www.w3.org/2005/Atom");
+                    phoneNumber1.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
+                    phoneNumber1.SetAttribute("primary", "true");
+                    phoneNumber1.AppendChild(xmldoc.CreateTextNode("Not available"));
+                    Entry.AppendChild(phoneNumber1);
+
+                    // An additional phone number is stored as the home number
+                    XmlElement phoneNumber2 = xmldoc.CreateElement("gd", "phoneNumber", "http://www.w3.org/2005/Atom");
+                    phoneNumber2.SetAttribute("rel", "http://schemas.google.com/g/2005#home");
+                    phoneNumber2.AppendChild(xmldoc.CreateTextNode("Not available"));
+                    Entry.AppendChild(phoneNumber2);
+
+                    XmlElement IMaddress = xmldoc.CreateElement("gd", "address", "http://www.w3.org/2005/Atom");
+                    IMaddress.SetAttribute("address", "Not available");
+                    IMaddress.SetAttribute("protocol", "http://schemas.google.com/g/2005#GOOGLE_TALK");
+                    IMaddress.SetAttribute("primary", "true");
+                    IMaddress.SetAttribute("rel", "http://schemas.google.com/g/2005#home");
+                    Entry.AppendChild(IMaddress);
+
+                    XmlElement strPostal = xmldoc.CreateElement("gd", "structuredPostalAddress", "http://www.w3.org/2005/Atom");
+                    strPostal.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
+                    strPostal.SetAttribute("primary", "true");
+                    Entry.AppendChild(strPostal);
+
+                    XmlElement citypart = xmldoc.CreateElement("gd", "city", "http://www.w3.org/2005/Atom");
+                    citypart.AppendChild(xmldoc.CreateTextNode("Not available"));
+                    strPostal.AppendChild(citypart);
+
+                    XmlElement street = xmldoc.CreateElement("gd", "street", "http://www.w3.org/2005/Atom");
+                    street.AppendChild(xmldoc.CreateTextNode("Not available"));
+                    strPostal.AppendChild(street);
+
+                    XmlElement region = xmldoc.CreateElement("gd", "region", "http://www.w3.org/2005/Atom");
+                    region.AppendChild(xmldoc.CreateTextNode("Not available"));
+                    strPostal.AppendChild(region);
+
+                    XmlElement postcode = xmldoc.CreateElement("gd", "postcode", "http://www.w3.org/2005/Atom");
+                    postcode.AppendChild(xmldoc.CreateTextNode("Not available"));
+                    strPostal.AppendChild(postcode);
+
+                    XmlElement country = xmldoc.CreateElement("gd", "country", "http://www.w3.org/2005/Atom");
+                    country.AppendChild(xmldoc.CreateTextNode("Not available"));
+                    strPostal.AppendChild(country);
+
+                    XmlElement formatted = xmldoc.CreateElement("gd", "formattedAddress", "http://www.w3.org/2005/Atom");
+                    formatted.AppendChild(xmldoc.CreateTextNode("Not available"));
+                    strPostal.AppendChild(formatted);
+
+                    xmldoc.Save(m_XmlPath);
+                    m_SharedGroup = false;
+                    m_XmlCreated = true;
+                }
+                else
+                {
+                    m_XmlCreated = false;
+
+                }
+
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// This method will be used to create the XML File from the Details.
+        /// </summary>
+        /// <param name="m_XmlPath"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void createXmlFile(string m_XmlPath)
+        {
+            try
+            {
+                XmlDocument xmldoc = new XmlDocument();
+                XmlElement Entry = xmldoc.CreateElement("atom", "entry", "http://www.w3.org/2005/Atom");
+                Entry.SetAttribute("xmlns:atom", "http://www.w3.org/2005/Atom");
+                Entry.SetAttribute("xmlns:gd", "http://schemas.google.com/g/2005");
+                xmldoc.AppendChild(Entry);
+
+                XmlElement Category = xmldoc.CreateElement("atom", "catagory", "http://www.w3.org/2005/Atom");
+                Category.SetAttribute("scheme", "http://schemas.google.com/g/2005#kind");
+                Category.SetAttribute("term", "http://schemas.google.com/contact/2008#contact");
+                Entry.AppendChild(Category);
+
+                XmlNode name = xmldoc.CreateElement("gd", "name", "http://www.w3.org/2005/Atom");
+                Entry.AppendChild(name);
+
+                XmlElement givenName = xmldoc.CreateElement("gd", "givenName", "http://www.w3.org/2005/Atom");
+
+                if (m_FirstName != "" && m_FirstName != null)
+                {
+                    givenName.AppendChild(xmldoc.CreateTextNode(m_FirstName));
+                }
+                else
+                {
+                    givenName.AppendChild(xmldoc.CreateTextNode("Not available"));
+                }
+                name.AppendChild(givenName);
+
+                XmlElement familyName = xmldoc.CreateElement("gd", "familyName", "http://www.w3.org/2005/Atom");
+
+                if (m_LastName != "" && m_LastName != null)
+                {
+                    familyName.AppendChild(xmldoc.CreateTextNode(m_LastName));
+                }
+                else
+                {
+                    familyName.AppendChild(xmldoc.CreateTextNode("Not Available"));
+
+                }
+                name.AppendChild(familyName);
+
+                XmlElement fullName = xmldoc.CreateElement("gd", "fullName", "http://www.w3.org/2005/Atom");
+
+                if (m_FullName != "" && m_FullName != null)
+                {
+                    fullName.AppendChild(xmldoc.CreateTextNode(m_FullName));
+                }
+                else
+                {
+                    fullName.AppendChild(xmldoc.CreateTextNode("Not available"));
+
+                }
+                name.AppendChild(fullName);
+
+                XmlElement myContent = xmldoc.CreateElement("atom", "content", "http://www.w3.org/2005/Atom");
+                myContent.SetAttribute("type", "text");
+                myContent.AppendChild(xmldoc.CreateTextNode("Notes"));
+                Entry.AppendChild(myContent);
+
+
+                XmlElement eMail1 = xmldoc.CreateElement("gd", "email", "http://www.w3.org/2005/Atom");
+                eMail1.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
+                eMail1.SetAttribute("primary", "true");
+
+
+                if (m_MailAddress1 != "" && m_MailAddress1 != null)
+                {
+                    eMail1.SetAttribute("address", m_MailAddress1);
+                }
+                else
+                {
+                    eMail1.SetAttribute("address", "Not available");
+                }
+                if (m_FullName != "" && m_FullName != null)
+                {
+                    eMail1.SetAttribute("displayName", m_FullName);
+                }
+                else
+                {
+                    eMail1.SetAttribute("displayName", "Not available");
+
+                }
+
+                Entry.AppendChild(eMail1);
+
+                XmlElement eMail2 = xmldoc.CreateElement("gd", "email", "http://www.w3.org/2005/Atom");
+                eMail2.SetAttribute("rel", "http://schemas.google.com/g/2005#home");
+
+                if (m_MailAddress2 != "" && m_MailAddress2 != null)
+                {
+                    eMail2.SetAttribute("address", m_MailAddress2);
+                }
+                else
+                {
+                    eMail2.SetAttribute("address", "Not available");
+
+                }
+
+                Entry.AppendChild(eMail2);
+
+                // The primary phone number is the work number
+                XmlElement phoneNumber1 = xmldoc.CreateElement("gd", "phoneNumber", "http://www.w3.org/2005/Atom");
+                phoneNumber1.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
+                phoneNumber1.SetAttribute("primary", "true");
+                if (m_OfficePhone != "" && m_OfficePhone != null)
+                {
+                    phoneNumber1.AppendChild(xmldoc.CreateTextNode(m_OfficePhone));
+                }
+                else
+                {
+
+                    phoneNumber1.AppendChild(xmldoc.CreateTextNode("Not available"));
+                }
+                Entry.AppendChild(phoneNumber1);
+
+                // An additional phone number is stored as the home number
+                XmlElement phoneNumber2 = xmldoc.CreateElement("gd", "phoneNumber", "http://www.w3.org/2005/Atom");
+                phoneNumber2.SetAttribute("rel", "http://schemas.google.com/g/2005#home");
+                if (m_HomePhone != "" && m_HomePhone != null)
+                {
+                    phoneNumber2.AppendChild(xmldoc.CreateTextNode(m_HomePhone));
+                }
+                else
+                {
+                    phoneNumber2.AppendChild(xmldoc.CreateTextNode("Not available"));
+
+                }
+                Entry.AppendChild(phoneNumber2);
+
+                XmlElement IMaddress = xmldoc.CreateElement("gd", "address", "http://www.w3.org/2005/Atom");
+                if (m_MailAddress3 != "" && m_MailAddress3 != null)
+                {
+                    IMaddress.SetAttribute("address", m_MailAddress3);
+                }
+                else
+                {
+                    IMaddress.SetAttribute("address", "Not available");
+
+                }
+                IMaddress.SetAttribute("protocol", "http://schemas.google.com/g/2005#GOOGLE_TALK");
+                IMaddress.SetAttribute("primary", "true");
+                IMaddress.SetAttribute("rel", "http://schemas.google.com/g/2005#home");
+                Entry.AppendChild(IMaddress);
+
+                XmlElement strPostal = xmldoc.CreateElement("gd", "structuredPostalAddress", "http://www.w3.org/2005/Atom");
+                strPostal.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
+                strPostal.SetAttribute("primary", "true");
+                Entry.AppendChild(strPostal);
+
+                XmlElement citypart = xmldoc.CreateElement("gd", "city", "http://www.w3.org/2005/Atom");
+                if (m_OfficeCity != "" && m_OfficeCity != null)
+                {
+                    citypart.AppendChild(xmldoc.CreateTextNode(m_OfficeCity));
+                }
+                else
+                {
+                    citypart.AppendChild(xmldoc.CreateTextNode("Not available"));
+
+                }
+                strPostal.AppendChild(citypart);
+
+                XmlElement street = xmldoc.CreateElement("gd", "street", "http://www.w3.org/2005/Atom");
+                if (m_OfficeStreetAddress != "" && m_OfficeStreetAddress != null)
+                {
+                    street.AppendChild(xmldoc.CreateTextNode(m_OfficeStreetAddress));
+                }
+                else
+                {
+                    street.AppendChild(xmldoc.CreateTextNode("Not available"));
+
+                }
+                strPostal.AppendChild(street);
+
+                XmlElement region = xmldoc.CreateElement("gd", "region", "http://www.w3.org/2005/Atom");
+                if (m_OfficeState != "" && m_OfficeState != null)
+                {
+                    region.AppendChild(xmldoc.CreateTextNode(m_OfficeState));
+                }
+                else
+                {
+                    region.AppendChild(xmldoc.CreateTextNode("Not available"));
+
+                }
+                strPostal.AppendChild(region);
+
+                XmlElement postcode = xmldoc.CreateElement("gd", "postcode", "http://www.w3.org/2005/Atom");
+                if (m_OfficeZip != "" && m_OfficeZip != null)
+                {
+                    postcode.AppendChild(xmldoc.CreateTextNode(m_OfficeZip));
+                }
+                else
+                {
+                    postcode.AppendChild(xmldoc.CreateTextNode("Not available"));
+
+                }
+                strPostal.AppendChild(postcode);
+
+                XmlElement country = xmldoc.CreateElement("gd", "country", "http://www.w3.org/2005/Atom");
+                if (m_OfficeCountry != "" && m_OfficeCountry != null)
+                {
+                    country.AppendChild(xmldoc.CreateTextNode(m_OfficeCountry));
+                }
+                else
+                {
+                    country.AppendChild(xmldoc.CreateTextNode("Not available"));
+
+                }
+                strPostal.AppendChild(country);
+
+                XmlElement formatted = xmldoc.CreateElement("gd", "formattedAddress", "http://www.w3.org/2005/Atom");
+                if (m_OfficeCountry != "" && m_OfficeCountry != null)
+                {
+                    formatted.AppendChild(xmldoc.CreateTextNode(m_OfficeCountry));
+                }
+                else
+                {
+                    formatted.AppendChild(xmldoc.CreateTextNode("Not available"));
+
+                }
+                strPostal.AppendChild(formatted);
+
+                xmldoc.Save(m_XmlPath);
+                m_XmlCreated = true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml  -> getAttachment() : " + ex.Message);
+                m_objLogFile.Error(" Stack Strace : " + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// This method will be used to Get the Attachment of the Document.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string getAttachment(NotesDocument docAttachment, string FolderName, string p_strAttachmentPath)
+        {
+            string value = null;
+            string attachedFiles = null;
+            string fileName = null;
+
+            try
+            {
+                object[] arrAttachment = docAttachment.Items as object[];
+                string[] arrSplitAttachment = null;
+                if (arrAttachment == null)
+                {
+                    return value;
+                }
+                if (arrAttachment.Length > 0)
+                {
+                    foreach (NotesItem objNotesItem in arrAttachment)
+                    {
+                        if (objNotesItem.Name == "$FILE")
+                        {
+
+                            string strfilename = ((object[])objNotesItem.Values)[0] as string;
+                            foreach (object a in (object[])objNotesItem.Values)
+                            {
+                                if (a == null)
+                                    break;
+                                NotesEmbeddedObject attachFile = docAttachment.GetAttachment(a.ToString());
+
+                                if (attachFile != null)
+                                {
+                                    string strFName = a.ToString();
+
+                                    if (strFName != null && strFName != "")
+                                    {
+
+                                        if (strFName.Contains(","))
+                                        {
+                                            arrSplitAttachment = strFName.Split(new Char[] { ',' });
+                                            strFName = arrSplitAttachment[arrSplitAttachment.Length - 1];
+                                        }
+
+                                        // Replace characters that are not allowed in file names.
+                                        foreach (char CharacterFileName in (Path.GetInvalidFileNameChars()))
+                                        {
+                                            strFName = strFName.Replace(CharacterFileName, '_');
+                                        }
+                                        FileInfo objFileInfo = new FileInfo(Path.Combine(p_strAttachmentPath, strFName));
+
+                                        if (objFileInfo.Exists)
+                                        {
+                                            m_siAttachCnt++;
+                                            string p_strTempAttachFilePath = Path.Combine(p_strAttachmentPath, "Dup_" + m_siAttachCnt);
+                                            System.IO.Directory.CreateDirectory(p_strTempAttachFilePath);
+                                            fileName = System.IO.Path.Combine(p_strTempAttachFilePath, strFName);
+
+                                            try
+                                            {
+                                                attachFile.ExtractFile(fileName);
+                                                attachedFiles = attachedFiles + fileName + ";";
+
+                                            }
+                                            catch (Exception Ex)
+                                            {
+                                                m_objLogFile.Error(" getAttachment()[f_objNotesEmbAttachfile.ExtractFile() in Dup Folder] :: " + Ex.Message);
+                                                m_objLogFile.Error(" Folder Name     :: " + FolderName);
+                                                m_objLogFile.Error(" Attachment Name :: " + strFName);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            fileName = System.IO.Path.Combine(p_strAttachmentPath, strFName);
+
+                                            try
+                                            {
+                                                attachFile.ExtractFile(fileName);
+                                                attachedFiles = attachedFiles + fileName + ";";
+
+                                            }
+                                            catch (Exception Ex)
+                                            {
+                                                m_objLogFile.Error(" getAttachment()[f_objNotesEmbAttachfile.ExtractFile()] :: " + Ex.Message);
+                                                m_objLogFile.Error(" Folder Name     :: " + FolderName);
+                                                m_objLogFile.Error(" Attachment Name :: " + strFName);
+                                            }
+                                        }
+                                    }
+
+                                }
+                                if (attachFile != null)
+                                    Marshal.ReleaseComObject(attachFile);
+                                attachFile = null;
+                            }
+
+                        }
+
+                    }
+                    if (attachedFiles != null && attachedFiles != "")
+                    {
+                        value = attachedFiles.Remove(attachedFiles.Length - 1);
+                    }
+                    else
+                    {
+                        value = null;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml  -> getAttachment() : " + ex.Message);
+                m_objLogFile.Error(" Stack Strace : " + ex.StackTrace);
+                return null;
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// This method will help to Migrate all the List of Contacts from Single User  
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void createContactItem(DataRow p_objDataRow, string p_UserNameCopy, string p_PasswordCopy, ContactsService p_objContactServiceOutlook)
+        {
+            if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
+            {
+                ContactMigration objContactMigration = new ContactMigration(p_objDataRow);
+            }
+            else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
+            {
+                ContactMigration objContactMigration = new ContactMigration(p_objDataRow);
+            }
+        }
+
+        #endregion Contact Migration Code
+    }
+}

@@ -1,0 +1,1594 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Configuration;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Net.NetworkInformation;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using Redemption;
+
+using PrinoVex.Gadgets;
+using System.Runtime.Serialization.Formatters.Binary;
+ 
+namespace LotusToCloud
+{
+    public partial class BulkMigrationUsrCntrl :UserControl 
+    {
+        #region Private Variable
+        private MainForm m_objMainForm = null;
+        
+        private int cnt_invalidRow = 0, m_iDemoPstCnt = 0;
+        private bool m_bIsDemoVersion = false, m_bIsSpecialChar = false, m_bIsDuplicate = false;
+        private bool IsValidChar = false, IsPasswordSet = false, f_bIsPasswordEmpty = false,IsFirstTime = true;
+       
+        public delegate void UpdateDataGridControlDel(DataTable NSFTable);
+        private string m_strOptionSelected = null;
+        public static string m_FileName; 
+        public DataTable m_objSelNsfDataTable,m_objInavalidDataTable;
+        public static string m_UserEmail;
+        private	int checkcount = 0;
+        
+       
+
+        XmlTextWriter objManifestWriter;
+
+        public delegate void AddInitialRowDelegate(string AddInitialRow); 
+ 
+        public static ListDictionary selectedNSF = new ListDictionary();
+        public static ListDictionary selectedPST = new ListDictionary();
+
+        private ArrayList allPassword = new ArrayList();
+        private string password = null;
+        private bool IsValidDomain;
+        private bool IsPreviousSelected;
+
+        private string PreviousDomainValue = null;
+        private bool IsPreviousButtonNotSelected = true;
+        
+
+        TextBox[] txtPassword = new TextBox[1000];
+
+        private AutoCompleteStringCollection namesCollection = null;
+        #endregion
+
+        #region Public Variable
+        public static string m_SpeedLog;
+        public ExportFilterOptions ExportFilter;
+        public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("BulkMigrationCntrl");
+        
+        #endregion
+
+        #region Designer Controls
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.TableLayoutPanel tablelayout_main;
+        private System.Windows.Forms.Panel pnlBulkMigrationHeading;
+        private System.Windows.Forms.Label lblBulkMigrationHeader;
+        private System.Windows.Forms.Panel pnlSelectNsfFiles;
+        public System.Windows.Forms.FolderBrowserDialog selectDestinationFolder;
+        private System.ComponentModel.BackgroundWorker loadNSFThread;
+        private System.Windows.Forms.FolderBrowserDialog NSFFolderBrowserDialog;
+        public System.Windows.Forms.ImageList imageList;
+        public System.Windows.Forms.Panel pnlAction;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnPrevious;
+        private System.Windows.Forms.Button btn_Next;
+        private System.Windows.Forms.TableLayoutPanel tableLayout_Center;
+        private System.Windows.Forms.Panel panel_Select;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Panel panel_DomainName;
+        private System.Windows.Forms.Label label6;
+        public System.Windows.Forms.TextBox txtDomainName;
+        private System.Windows.Forms.Label lbl_DomainName;
+        private System.Windows.Forms.Panel panel_SelectAll;
+        private System.Windows.Forms.CheckBox chk_selectall;
+        public System.Windows.Forms.TableLayoutPanel tableLayout_NsfGrid;
+        private System.Windows.Forms.Button btn_ValidateDomain;
+        private System.Windows.Forms.Label lbl_DomainValidate;
+        private System.Windows.Forms.PictureBox pic_domainValidated;
+        private System.Windows.Forms.PictureBox pic_domainValidatin;
+        private System.Windows.Forms.Label lbl_ValidUserCount;
+        private System.Windows.Forms.Panel pnlInnerRight;
+        private System.Windows.Forms.Button AddNsf_btn;
+        public System.Windows.Forms.Button AddFolder_btn;
+        private System.Windows.Forms.Button Remove_btn;
+        public System.Windows.Forms.DataGridView NSfGridView;
+        private System.Windows.Forms.PictureBox pic_connecting;
+        private System.Windows.Forms.Label lblConnectionStatus;
+        private System.Windows.Forms.Label lbl_changedomain_Name;
+        private System.Windows.Forms.Label lbl_googleInfo;
+        private System.Windows.Forms.OpenFileDialog openNsfFileDialog;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colNsfName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colMailboxName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colpassword;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colvalidityTest;
+        private System.Windows.Forms.DataGridViewImageColumn colConnectionStatus;
+        #endregion
+
+        #region Contructor
+        public BulkMigrationUsrCntrl()
+        {
+            InitializeComponent();
+        }//EOM
+
+       
+        public BulkMigrationUsrCntrl(MainForm p_objMainForm, bool p_bIsDemo,string p_strOptionSelected)
+        {
+            InitializeComponent();
+           
+            this.SetStyle(ControlStyles.UserPaint, true);
+            this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+            this.SetStyle(ControlStyles.DoubleBuffer, true);
+            this.UpdateStyles();
+
+            if (p_strOptionSelected == "NsfToGoogleApps")
+            {
+                lblBulkMigrationHeader.Text = "Step 2: Bulk Conversion for Lotus Notes to Google Apps.";
+            
+            }
+
+            this.m_objMainForm = p_objMainForm;
+            this.m_bIsDemoVersion = p_bIsDemo;
+            log4net.Config.XmlConfigurator.Configure();
+            Remove_btn.Enabled = false;
+            m_strOptionSelected = p_strOptionSelected;
+            m_objSelNsfDataTable = new DataTable();
+            NSfGridView.Columns[4].Visible = false;
+
+            lbl_DomainValidate.Visible = false;
+            pic_domainValidatin.Visible = false;
+            pic_domainValidated.Visible = false;
+            lbl_ValidUserCount.Visible = false;
+
+            m_objSelNsfDataTable.Columns.Add("NSF Name", typeof(string));
+            m_objSelNsfDataTable.Columns.Add("Mailbox Name", typeof(string));
+            m_objSelNsfDataTable.Columns.Add("Password", typeof(string));
+
+           m_objInavalidDataTable = new DataTable();
+
+           m_objInavalidDataTable.Columns.Add("NSF Name", typeof(string));
+           m_objInavalidDataTable.Columns.Add("Mailbox Name", typeof(string));
+           m_objInavalidDataTable.Columns.Add("Password", typeof(string));
+           
+             NSfGridView.CellFormatting
+           += new DataGridViewCellFormattingEventHandler
+           (NSfGridView_CellFormatting);
+
+           if (System.Configuration.ConfigurationManager.AppSettings["Releam"] == "")
+           {
+               Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Missing Google Apps domain name. Plese reinstall the application.",
+                     Choice.OK, IconType.ERROR);
+           }
+           else
+           {
+               if (System.Configuration.ConfigurationManager.AppSettings["Releam"] != "")
+               {
+                   string key1 = System.Configuration.ConfigurationManager.AppSettings["Releam"].ToString();
+                   string key =  BulkMigrationUsrCntrl.Decrypt(key1, true);
+                   txtDomainName.Text = key;
+               }
+           }
+         
+        }//EOM
+
+      
+
+        public static string Decrypt(string cipherString, bool useHashing)
+        {
+            try
+            {
+               byte[] keyArray;
+                byte[] toEncryptArray = Convert.FromBase64String(cipherString);
+
+                System.Configuration.AppSettingsReader settingsReader =
+                                                    new AppSettingsReader();
+                string key = DomainNameValidationForm.key;
+
+                if (useHashing)
+                {
+                    MD5CryptoServiceProvider hashmd5 = new MD5CryptoServiceProvider();
+                    keyArray = hashmd5.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
+
+                    hashmd5.Clear();
+                }
+                else
+                    keyArray = UTF8Encoding.UTF8.GetBytes(key);
+
+                TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider();
+                tdes.Key = keyArray;
+                tdes.Mode = CipherMode.ECB;
+                tdes.Padding = PaddingMode.PKCS7;
+
+                ICryptoTransform cTransform = tdes.CreateDecryptor();
+                byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0,
+                        toEncryptArray.Length);
+                tdes.Clear();
+                return UTF8Encoding.UTF8.GetString(resultArray);
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationCntrl class -> Decrypt() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationCntrl class -> Decrypt() : " + ex.StackTrace);
+                return null;
+            }
+
+        }
+
+
+
+        void getCachedUrl(AutoCompleteStringCollection namesCollection)
+        {
+            try
+            {
+                if (File.Exists(Application.StartupPath + "\\CachedDOMAIN"))
+                {
+                    using (StreamReader sr = new StreamReader(Application.StartupPath + "\\CachedDOMAIN", true))
+                    {
+                        while (sr.Peek() >= 0)
+                        {
+                            string cachedUrl = sr.ReadLine();
+
+                            if (!namesCollection.Contains(cachedUrl))
+                            {
+                                namesCollection.Add(cachedUrl);
+
+                            }
+                        }
+                    }
+
+                }
+
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationCntrl class -> getCachedUrl() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationCntrl class -> getCachedUrl() : " + ex.StackTrace);            
+            }
+        
+        }
+
+        void catchedValidUrl(string url)
+        {
+            try
+            {
+                StreamWriter sr = new StreamWriter(Application.StartupPath + "\\CachedDOMAIN", true);
+                sr.WriteLine(url);
+                sr.Close();    
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationCntrl class -> catchedValidUrl() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationCntrl class -> catchedValidUrl() : " + ex.StackTrace);            
+            }
+        
+        
+        }
+
+
+        private void NSfGridView_CellFormatting
+           (object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            try
+            {
+                if (e.ColumnIndex == 2 && e.Value != null)
+                {
+                NSfGridView.Rows[e.RowIndex].Tag = e.Value;   
+                e.Value = new string ('*', e.Value.ToString().Length);
+               
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationCntrl class -> NSfGridView_CellFormatting() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationCntrl class -> NSfGridView_CellFormatting() : " + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// This is used for constructing bulk control from preview usr control
+        /// </summary>
+        public BulkMigrationUsrCntrl(MainForm p_objMainForm,string p_strOptionSelected,bool m_IsPreviousNotButtonSelected)
+        {
+            InitializeComponent();
+            this.ActiveControl = txtDomainName;
+            this.IsPreviousButtonNotSelected = m_IsPreviousNotButtonSelected;
+            lblBulkMigrationHeader.Text = "Step 2: Bulk Conversion for Google Apps.";
+            
+            try
+            {
+                this.m_objMainForm = p_objMainForm;
+                m_strOptionSelected = p_strOptionSelected;
+                //Serialisation of data
+                SerializeBulkMigrationClass objSerialObject = null;
+                Stream objStreamFile = null;
+                if (File.Exists(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf")))
+                {
+                    objStreamFile = File.Open(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf"), FileMode.Open);
+                
+                }
+                
+                BinaryFormatter binaryFormatterObj = new BinaryFormatter();
+
+                objSerialObject = (SerializeBulkMigrationClass)binaryFormatterObj.Deserialize(objStreamFile);
+                objStreamFile.Close();
+
+
+
+                m_bIsDemoVersion = objSerialObject.b_isDemoVer;
+                //Clearing old Datatable
+                m_objSelNsfDataTable = null;
+                m_objInavalidDataTable = null;
+                PreviousDomainValue = objSerialObject.DomainName;
+                m_objSelNsfDataTable = objSerialObject.objSelNsfDataTable;
+                m_objInavalidDataTable = objSerialObject.objInavalidDataTable;
+                //Passing the NSf DataTable value to Grid
+                NSfGridView.Rows.Clear();
+                foreach (DataRow objDataRow in m_objSelNsfDataTable.Rows)
+                {
+                    NSfGridView.Rows.Add(objDataRow[0].ToString(), objDataRow[1].ToString(), objDataRow[2].ToString());
+                    if (!selectedNSF.Contains(objDataRow[0].ToString()))
+                    {
+                        selectedNSF.Add(objDataRow[0].ToString(), Path.GetFileNameWithoutExtension(objDataRow[0].ToString()));
+                    }
+                    NSfGridView.CellPainting += new DataGridViewCellPaintingEventHandler(NSfGridView_CellPainting);
+                    
+                }
+                txtDomainName.Text = objSerialObject.DomainName;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> BulkMigrationUsrCntrl() [Next_btn_Click]: " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> BulkMigrationUsrCntrl() [Next_btn_Click]: " + ex.StackTrace);
+            }
+
+        }//EOM
+     
+
+       
+
+        #endregion
+
+        #region Events
+
+        /// <summary>
+        /// This function is called when Next Button is Pressed.
+        /// It sets the values in all class Properties like Password and 
+        /// Mailbox name . Validates the Password and checks for errors.
+        /// On Success : Navigates to Next User Control .
+        /// On Fail : Returns with error message.
+        /// </summary>
+        private void ExportToPst_btn_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Cursor = Cursors.WaitCursor;
+
+                if (CheckInternetConnection() == false)
+                {
+
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please check your Internet Connection.", Choice.OK, IconType.ERROR);
+                    Cursor = Cursors.Default;
+                    return;
+                }
+
+                lblConnectionStatus.Visible = true;
+                pic_connecting.Visible = true;
+
+                 if (txtDomainName.Text == PreviousDomainValue)
+                {
+                    IsValidDomain = true;    
+                }
+
+                if (selectedNSF.Count == 0 && selectedPST.Count == 0)
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please select File(s) to proceed further. ",
+                        Choice.OK, IconType.INFORMATION);
+
+                    lblConnectionStatus.Visible = false;
+                    pic_connecting.Visible = false;
+
+                    Cursor = Cursors.Default;
+                    return;
+                }
+
+                bool isEmpty = checkMailBoxNames();
+                if (isEmpty == true)
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter the User Name and Password for each file.",
+                        Choice.OK, IconType.INFORMATION);
+
+                    lblConnectionStatus.Visible = false;
+                    pic_connecting.Visible = false;
+
+                    Cursor = Cursors.Default;
+                    return;
+                 }
+                if (f_bIsPasswordEmpty == true)
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter the Password in the table corresponding to each User Name.",
+                        Choice.OK, IconType.INFORMATION);
+
+                    lblConnectionStatus.Visible = false;
+                    pic_connecting.Visible = false;
+
+                    Cursor = Cursors.Default;
+                    return;
+                }
+
+                if (this.txtDomainName.Text == "")
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter Domain name.",
+                       Choice.OK, IconType.INFORMATION);
+
+                    lblConnectionStatus.Visible = false;
+                    pic_connecting.Visible = false;
+                    Cursor = Cursors.Default;
+                    return;
+                }
+
+
+                String NsfName = "";
+                foreach (DataRow row in m_objSelNsfDataTable.Rows)
+                {
+                    NsfName = row[0].ToString();
+                    if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
+                    {
+
+
+if (System.IO.Path.GetExtension(NsfName).ToLower() != ".nsf")
+{
+Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName,
+"Invalid NSF File " + Path.GetFileName(NsfName), Choice.OK, IconType.ERROR);
+
+lblConnectionStatus.Visible = false;
+pic_connecting.Visible = false;
+ 
+ Cursor = Cursors.Default;
+return;
+}
+
+
+                    }
+                    else if (OptionUsrControls.m_strOptionSelected == "OutlookToGoogleApps")
+                    {
+
+if (System.IO.Path.GetExtension(NsfName).ToLower() != ".pst")
+{
+Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName,
+"Invalid PST File " + Path.GetFileName(NsfName), Choice.OK, IconType.ERROR);
+
+lblConnectionStatus.Visible = false;
+pic_connecting.Visible = false;
+
+ Cursor = Cursors.Default;
+return;
+}
+
+                    }
+
+                }
+
+
+
+                if (IsFirstTime == false)
+                {
+                    m_objSelNsfDataTable.Rows.Clear();
+                }
+                ValidateEachUser();
+                
+                if (cnt_invalidRow > 0)
+                {
+                    if (Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "There are some file(s) with invalid credential do you want to re-enter ?",
+                        Choice.YESNO, IconType.QUESTION) == DialogResult.Yes)
+                    {
+                        
+
+                        lblConnectionStatus.Visible = false;
+                        pic_connecting.Visible = false;
+                        IsFirstTime = false;
+                        NSfGridView.Columns[4].Visible = true;
+
+                        NSfGridView.Rows.Clear();
+
+                        foreach (DataRow row in m_objInavalidDataTable.Rows)
+                        {
+                            NSfGridView.Rows.Add(row[0].ToString(), row[1].ToString(), "",
+                                "Invalid", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
+                        }
+                        m_objInavalidDataTable.Rows.Clear();
+                        if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
+                        {
+                            lbl_ValidUserCount.Text = m_objSelNsfDataTable.Rows.Count.ToString() + "  NSF Files has been added successfully.";
+                            lbl_ValidUserCount.Visible = true;
+                        }
+
+                        Cursor = Cursors.Default;
+                        return;
+                    }
+                    else
+                    {
+                        if (m_objSelNsfDataTable.Rows.Count == 0)
+                        {
+                            Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "None of user selected. Please validate atleast one user to proceed further.", Choice.OK, IconType.INFORMATION);
+                            m_objInavalidDataTable.Rows.Clear();
+                            lblConnectionStatus.Visible = false;
+                            pic_connecting.Visible = false;
+
+                            Cursor = Cursors.Default;
+                            return;
+                        }
+                    }
+                }
+
+               
+                
+
+                if (m_strOptionSelected == "NsfToGoogleApps")
+                {
+                    ObjectHolder.obj_MainForm.cheatSheet.UpdateHelpPanel(System.Windows.Forms.Application.StartupPath + "\\XML\\ApplyFilters.xml");
+                }
+                else if (m_strOptionSelected == "OutlookToGoogleApps")
+                {
+                    ObjectHolder.obj_MainForm.cheatSheet.UpdateHelpPanel(System.Windows.Forms.Application.StartupPath + "\\XML\\ApplyFiltersForOutlook.xml");
+                }
+                createMigrationXmlFile();
+                //Serialisation of data's
+                SerializeBulkMigrationClass objSerializeData = new SerializeBulkMigrationClass();
+                objSerializeData.b_isDemoVer = m_bIsDemoVersion;
+                objSerializeData.objSelNsfDataTable = m_objSelNsfDataTable;
+                if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
+                {
+                    objSerializeData.objLstOfNsf = selectedNSF;
+                }
+                else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
+                {
+                    objSerializeData.objLstOfNsf = selectedPST;
+                }
+                objSerializeData.DomainName = txtDomainName.Text;
+                objSerializeData.objInavalidDataTable = m_objInavalidDataTable;
+                if (File.Exists(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf")))
+                {
+                    File.Delete(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf"));
+                
+                }
+
+
+                Stream objOpenStream = File.Open(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf"), FileMode.Create);
+                BinaryFormatter binaryFormatterObj = new BinaryFormatter();
+
+                binaryFormatterObj.Serialize(objOpenStream, objSerializeData);
+                objOpenStream.Close();
+
+                ObjectHolder.obj_bulkMigrationUsrCntrl = this;
+                ObjectHolder.DomainName = txtDomainName.Text;
+                //Navigation to next Page
+                FilterUsrCntrl objFilterUsrCntrl = new FilterUsrCntrl(this.m_objSelNsfDataTable, m_bIsDemoVersion, m_strOptionSelected, m_objMainForm, txtDomainName.Text);
+
+                Cursor = Cursors.Default;
+                this.m_objMainForm.pnlMainBody.Controls.Clear();
+                objFilterUsrCntrl.Dock = DockStyle.Fill;
+                this.m_objMainForm.pnlMainBody.Controls.Add(objFilterUsrCntrl);
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> ExportToPst_btn_Click() [Next_btn_Click]: " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> ExportToPst_btn_Click() [Next_btn_Click]: " + ex.StackTrace);
+            }
+        }
+
+        private void ValidateEachUser()
+        {
+            try
+            {
+                cnt_invalidRow = 0;
+                string userEmail = null;
+                foreach (DataGridViewRow row in NSfGridView.Rows)
+                {
+                    if (row.Cells[3].Value == null)
+                    {
+                        row.Cells[3].Value = "";
+                    }
+
+                    try
+                    {
+
+
+                        userEmail = (row.Cells[1].Value.ToString().Trim() + "@" + txtDomainName.Text.Trim()).Trim();
+                        BulkMigrationUsrCntrl.m_UserEmail = userEmail;
+                        Google.GData.Contacts.ContactsService service1 = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
+                        service1.setUserCredentials(userEmail, row.Cells[2].Value.ToString().Trim());
+                        string authenticationToken = service1.QueryAuthenticationToken();
+
+                        userEmail = null;
+                        Google.GData.Contacts.ContactsService service = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
+                        service.SetAuthenticationToken(authenticationToken);
+
+                        Google.GData.Contacts.ContactsFeed feed = service.Query(new Google.GData.Contacts.ContactsQuery(Google.GData.Contacts.ContactsQuery.CreateContactsUri("default")));
+                        m_objSelNsfDataTable.Rows.Add(row.Cells[0].Value.ToString().Trim(), row.Cells[1].Value.ToString().Trim(), row.Cells[2].Value.ToString().Trim());
+
+                    }
+                    catch (Exception ex)
+                    {
+                        m_objInavalidDataTable.Rows.Add(row.Cells[0].Value.ToString().Trim(), row.Cells[1].Value.ToString().Trim(), row.Cells[2].Value.ToString().Trim());
+                        cnt_invalidRow++;
+                    } 
+                }
+
+
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationCntrl class -> ValidateEachUser() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationCntrl class -> ValidateEachUser() : " + ex.StackTrace);
+            }
+
+        }//EOM
+       
+        /// <summary>
+        /// Validation for Bulk User Names
+        /// </summary>
+        private bool ValidateCellContents(DataGridViewRow objGridViewRw)
+        {
+            try
+            {
+                //Checking whether Mailboxname and password have any empty texts
+                if (string.IsNullOrEmpty(objGridViewRw.Cells[1].Value.ToString()) ||
+                    string.IsNullOrEmpty(objGridViewRw.Cells[2].Value.ToString()))
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Field can't be empty . ",
+                        Choice.OK, IconType.INFORMATION);
+                    return false;
+                }
+                //Check for Diff validity
+                bool retAns = CheckOtherInavlidCharacters(objGridViewRw.Cells[1].Value.ToString().Trim());
+                retAns = CheckOtherInavlidCharacters(objGridViewRw.Cells[2].Value.ToString().Trim());
+                if (!retAns)
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter only alphabets from {A to Z} or {a to z} .",
+                        Choice.OK, IconType.INFORMATION);
+                    return retAns;
+                }
+
+                //Checking whether Mailbox name is valid or not
+                char[] charsInUsrName = Path.GetInvalidFileNameChars();
+                foreach (char c in charsInUsrName)
+                {
+                    if (objGridViewRw.Cells[1].Value.ToString().Contains(c + "")
+                        || objGridViewRw.Cells[2].Value.ToString().Contains(c + ""))
+                    {
+                        Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter only alphabets from {A to Z} or {a to z}.",
+                            Choice.OK, IconType.INFORMATION);
+                        return false;
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> ValidateCellContents() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> ValidateCellContents() : " + ex.StackTrace);
+                return false;
+            }
+        }//EOM
+
+        private static bool CheckOtherInavlidCharacters(string EntryValue)
+        {
+            try
+            {
+                if ((!EntryValue.Contains(" " ) && !EntryValue.Contains("<") && !EntryValue.Contains(">") && !EntryValue.Contains("@") &&
+                     !EntryValue.Contains("#") && !EntryValue.Contains("$") && !EntryValue.Contains("%") &&
+                     !EntryValue.Contains("&") && !EntryValue.Contains("*") && !EntryValue.Contains("(") &&
+                     !EntryValue.Contains(")") && !EntryValue.Contains("-") && !EntryValue.Contains("^") &&
+                     !EntryValue.Contains("/") && !EntryValue.Contains(@"\") && !EntryValue.Contains("`") &&
+                     !EntryValue.Contains("~") && !EntryValue.Contains(",") && !EntryValue.Contains(".") &&
+                     !EntryValue.Contains("[") && !EntryValue.Contains("]") && !EntryValue.Contains("{") &&
+                     !EntryValue.Contains("}") && !EntryValue.Contains(";") ))
+                {
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> CheckOtherInavlidCharacters() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> CheckOtherInavlidCharacters() : " + ex.StackTrace);
+                return false;
+            }
+        }
+
+
+        private static bool CheckInavlidCharactersInDomainName(string EntryValue)
+        {
+            try
+            {
+                if ((EntryValue.Contains(" ") || EntryValue.Contains("<") || EntryValue.Contains(">") || EntryValue.Contains("@") ||
+                     EntryValue.Contains("#") || EntryValue.Contains("$") || EntryValue.Contains("%") ||
+                     EntryValue.Contains("&") || EntryValue.Contains("*") || EntryValue.Contains("(") ||
+                     EntryValue.Contains(")") || EntryValue.Contains("_") || EntryValue.Contains("^") ||
+                     EntryValue.Contains("/") || EntryValue.Contains(@"\") || EntryValue.Contains("`") ||
+                     EntryValue.Contains("~") || EntryValue.Contains(",") ||
+                     EntryValue.Contains("[") || EntryValue.Contains("]") || EntryValue.Contains("{") ||
+                     EntryValue.Contains("}") || EntryValue.Contains("+") || EntryValue.Contains("=") ||
+                     EntryValue.Contains("!") || EntryValue.Contains("\"") || EntryValue.Contains("?") ||
+                     EntryValue.Contains("£") || EntryValue.Contains("ç") || EntryValue.Contains("°") ||
+                     EntryValue.Contains("§") || EntryValue.Contains(":") || EntryValue.Contains(";")))
+                {
+                    return false;
+                }
+
+
+                if ((EntryValue.StartsWith("-")))
+                {
+                    return false;
+                }
+
+                if ((EntryValue.EndsWith("-")))
+                {
+                    return false;
+                }
+                
+                return true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> CheckInavlidCharactersInDomainName() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> CheckInavlidCharactersInDomainName() : " + ex.StackTrace);
+                return false;
+            }
+        }
+
+
+        private bool checkMailBoxNames()
+        {
+            bool bResult = false;
+            try
+            {
+
+                string pwd = null;
+                string mailAccount = null;
+                foreach (DataGridViewRow gridViewRow in NSfGridView.Rows)
+                {
+                    mailAccount = gridViewRow.Cells[1].Value as string;
+                    if (string.IsNullOrEmpty(mailAccount))
+                    {
+                        bResult = true;
+                    }
+                    else
+                    {
+                        bResult = false;
+                    }
+                    pwd = gridViewRow.Cells[2].Value as string;
+                    if (string.IsNullOrEmpty(pwd))
+                    {
+                        f_bIsPasswordEmpty = true;
+                    }
+                    else
+                    {
+                        f_bIsPasswordEmpty = false;
+                    }
+
+
+                    if (gridViewRow.Cells[1].Value.ToString().Contains(" ") || gridViewRow.Cells[1].Value.ToString().Contains("<") || gridViewRow.Cells[1].Value.ToString().Contains(">") || gridViewRow.Cells[1].Value.ToString().Contains("@") ||
+                     gridViewRow.Cells[1].Value.ToString().Contains("#") || gridViewRow.Cells[1].Value.ToString().Contains("$") || gridViewRow.Cells[1].Value.ToString().Contains("%") ||
+                     gridViewRow.Cells[1].Value.ToString().Contains("&") || gridViewRow.Cells[1].Value.ToString().Contains("*") || gridViewRow.Cells[1].Value.ToString().Contains("(") ||
+                     gridViewRow.Cells[1].Value.ToString().Contains(")") || gridViewRow.Cells[1].Value.ToString().Contains("-") || gridViewRow.Cells[1].Value.ToString().Contains("^") ||
+                     gridViewRow.Cells[1].Value.ToString().Contains("/") || gridViewRow.Cells[1].Value.ToString().Contains(@"\") || gridViewRow.Cells[1].Value.ToString().Contains("`") ||
+                     gridViewRow.Cells[1].Value.ToString().Contains("~") || gridViewRow.Cells[1].Value.ToString().Contains(",") || gridViewRow.Cells[1].Value.ToString().Contains(".") ||
+                     gridViewRow.Cells[1].Value.ToString().Contains("[") || gridViewRow.Cells[1].Value.ToString().Contains("]") || gridViewRow.Cells[1].Value.ToString().Contains("{") ||
+                     gridViewRow.Cells[1].Value.ToString().Contains("}") ||
+                     gridViewRow.Cells[1].Value.ToString().Contains(";"))
+                    {
+                        IsValidChar = true;
+                    
+                    }
+                    
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> checkMailBoxNames() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class -> checkMailBoxNames() : " + ex.StackTrace);
+                return true;
+            }
+            return bResult;
+        }//EOM
+
+
+        /// <summary>
+        /// This is having the functionality of Browasing Folder or .NSF File
+        /// Add .nsf files to datagrid and on click of next take to file processing 
+        /// page
+        /// </summary>
+        private void AddNsf_btn_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                openNsfFileDialog.Multiselect = true;
+                openNsfFileDialog.FileName = "";
+                if (OptionUsrControls.m_strOptionSelected == "OutlookToGoogleApps")
+                {
+                    openNsfFileDialog.DefaultExt = ".pst";
+                    openNsfFileDialog.Filter = "PST Files (*.pst)|*.pst";
+
+                    openNsfFileDialog.ShowDialog();
+                    foreach (string FilePath in openNsfFileDialog.FileNames)
+                    {
+                        if (selectedPST.Contains(FilePath))
+                        {
+                            Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Selected file is already added in the list.",
+                                        Choice.OK, IconType.INFORMATION);
+
+                        }
+                        else
+                        {
+                            FileInfo finfo = new FileInfo(FilePath);
+                            //Adding the file in the list box.
+                            NSfGridView.Rows.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
+                            selectedPST.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath));
+                        }
+
+                    }
+                }
+                else if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
+                {
+                    openNsfFileDialog.DefaultExt = ".nsf";
+                    openNsfFileDialog.Filter = "NSF Files (*.nsf)|*.nsf";
+
+                    if (openNsfFileDialog.ShowDialog(this) == DialogResult.Cancel)
+                        return;
+                    foreach (string FilePath in openNsfFileDialog.FileNames)
+                    {
+
+                        if (selectedNSF.Contains(FilePath))
+                        {
+                            Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Selected file is already added in the list.",
+                                        Choice.OK, IconType.INFORMATION);
+
+                        }
+                        else
+                        {
+                            FileInfo finfo = new FileInfo(FilePath);
+                            //Adding the file in the list box.
+                            NSfGridView.Rows.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
+                            selectedNSF.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath));
+                        }
+
+                    }
+                }
+                Remove_btn.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : AddNsf_btn_Click() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : AddNsf_btn_Click() : " + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Redirects on Add Browse button fucntionality1
+        /// </summary>
+        private void AddFolder_btn_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.NSFFolderBrowserDialog.ShowDialog();
+                if (NSFFolderBrowserDialog.SelectedPath == "")
+                {
+                    //User preseed cancel button
+                    return;
+                }
+                string m_selectedPath = NSFFolderBrowserDialog.SelectedPath;
+                string[] NSfFilesInDirectory;
+
+                if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
+                {
+
+                    NSfFilesInDirectory = Directory.GetFiles(m_selectedPath, "*.nsf"
+                       , SearchOption.AllDirectories);
+                }
+                else
+                {
+
+                    NSfFilesInDirectory = Directory.GetFiles(m_selectedPath, "*.pst"
+                      , SearchOption.AllDirectories);
+                }
+
+
+                foreach (string nsffilename in NSfFilesInDirectory)
+                {
+                    bool duplicate = false;
+                    foreach (DataGridViewRow row in NSfGridView.Rows)
+                    {
+                        if (row.Cells[0].Value.ToString() == nsffilename)
+                        {
+                            duplicate = true;
+                        }
+                    }
+                    if (duplicate == true)
+                    {
+                        Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "File named \"" + nsffilename + "\" is already present in the list.",
+                            Choice.OK, IconType.INFORMATION);
+                    }
+                    else
+                    {
+
+
+                        FileInfo finfo = new FileInfo(nsffilename);
+
+                        NSfGridView.Rows.Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
+                        selectedNSF.Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename));
+                    }
+                }
+                Remove_btn.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : AddFolder_btn_Click() :" + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : AddFolder_btn_Click() : " + ex.StackTrace);
+            }
+        }//EOM
+
+
+
+
+        /// <summary>
+        /// This function removes the selected NSF file from the list
+        /// </summary>
+        private void Remove_btn_Click(System.Object sender, System.EventArgs e)
+        {
+            try
+            {
+                //Make an ArrayList that has all the selected indices.
+                ArrayList arrDeleteIdx = new ArrayList();
+
+                DataGridViewSelectedRowCollection collSelectedRow = NSfGridView.SelectedRows;
+                for (int i = 0; i < collSelectedRow.Count; i++)
+                {
+                    arrDeleteIdx.Add(collSelectedRow[i].Index);
+                }
+                //Loop backwards through all the items in the list box.
+                //For each item, determine if the item is in the list of
+                //selected indices.  If so, remove it from the list box.
+                for (int i = NSfGridView.Rows.Count - 1; i >= 0; i--)
+                {
+                    DataGridViewRow row = NSfGridView.Rows[i];
+                    if (arrDeleteIdx.Contains(i))
+                    {
+                        string nsfName = row.Cells[0].Value as string;
+                        selectedNSF.Remove(nsfName);
+                        selectedPST.Remove(nsfName);
+
+                        NSfGridView.Rows.RemoveAt(i);
+                        NSfGridView.Refresh();
+                        if (!(m_objSelNsfDataTable.Rows.Count <= i) && !(m_objSelNsfDataTable.Rows.Count == 0))
+                        {
+                            m_objSelNsfDataTable.Rows[i].Delete();
+                        }
+                    }
+                }
+                NSfGridView.Refresh();
+                if (NSfGridView.Rows.Count == 0)
+                {
+                    Remove_btn.Enabled = false;
+                    clearDataGrid();
+                }
+
+                if (m_bIsDemoVersion)
+                {
+                    m_iDemoPstCnt = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : Remove_btn_Click() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : Remove_btn_Click() : " + ex.StackTrace);
+            }
+        }//EOM
+
+        /// <summary>
+        /// This function clears the contents in the datagrid view
+        /// </summary>
+        public void clearDataGrid()
+        {
+            try
+            {
+                DataTable tblNsfToDataGrid = new DataTable();
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : clearDataGrid() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : clearDataGrid() : " + ex.StackTrace);
+            }
+
+        }//EOM
+
+        private void pnlBulkMigrationHeading_Click(object sender, EventArgs e)
+        {
+            Remove_btn.Enabled = true;
+        }
+
+        /// <summary>
+        /// This function provides the functionality for the previous button .
+        /// Navigates back to the Option User Control.
+        /// </summary>
+        private void btnPrevious_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ObjectHolder.obj_MainForm.cheatSheet.UpdateHelpPanel(System.Windows.Forms.Application.StartupPath + "\\XML\\OptionControl.xml");
+
+                m_objSelNsfDataTable = null;
+                m_objMainForm.pnlMainBody.Controls.Clear();
+                OptionUsrControls objOptionUsrControls = new OptionUsrControls(m_objMainForm, m_bIsDemoVersion, m_strOptionSelected);
+                objOptionUsrControls.Dock = DockStyle.Fill;
+
+                this.m_objMainForm.pnlMainBody.Controls.Add(objOptionUsrControls);
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : btnPrevious_Click() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : btnPrevious_Click() : " + ex.StackTrace);
+            }
+
+        }//EOM
+
+
+        /// <summary>
+        /// This function is called when View context menu is selected .
+        /// It starts the background worker for the selected NSF file.
+        /// </summary>
+        private void View_NsfContextMenu_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string nsfName = NSfGridView.SelectedRows[0].Cells[0].Value as string;
+
+                loadNSFThread.ProgressChanged += new
+                    ProgressChangedEventHandler(loadNSFThread_ProgressChanged);
+                loadNSFThread.RunWorkerAsync(nsfName);
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : View_NsfContextMenu_Click :  On " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : View_NsfContextMenu_Click :  On " + ex.StackTrace);
+            }
+        }//EOM
+
+        //This is executing on Progess change of background thread
+        void loadNSFThread_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+
+        }//EOM
+
+
+
+        /// <summary>
+        /// Closes the main form after pressing cancel.
+        /// </summary>
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            m_objMainForm.Close();
+
+        }//EOM
+
+        /// <summary>
+        /// Method to create the manifest file, that will be needed by the 
+        /// service to store the progress of each user being migrated
+        /// </summary>
+        private void createMigrationXmlFile()
+        {
+            try
+            {
+                objManifestWriter = new XmlTextWriter(Path.Combine(Application.StartupPath, "Migration.xml"), 
+                    System.Text.Encoding.UTF8);
+                objManifestWriter.WriteStartDocument(true);
+                objManifestWriter.WriteStartElement("Migrator");
+                
+
+                if (m_strOptionSelected == "NsfToGoogleApps")
+                {
+                    objManifestWriter.WriteAttributeString("Type", "NsfToGoogleApps");
+                }
+
+                foreach (DataRow row in m_objSelNsfDataTable.Rows)
+                {                   
+
+                    string nsfPath = row[0].ToString();
+                    string userName = row[1].ToString();
+
+                    objManifestWriter.WriteStartElement("NSF");
+                    objManifestWriter.WriteAttributeString("Path", nsfPath);
+                    objManifestWriter.WriteAttributeString("UserName", userName);
+                    objManifestWriter.WriteAttributeString("Status", "Pending");
+                   
+                    objManifestWriter.WriteEndElement();
+                }
+                
+                objManifestWriter.Close();
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationCntrl class -> createMigrationXmlFile() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationCntrl class -> createMigrationXmlFile() : " + ex.StackTrace);
+            }
+
+        }//EOM
+
+
+
+        private void BulkMigrationUsrCntrl_Load(object sender, EventArgs e)
+        {
+            this.ActiveControl = AddNsf_btn;
+            namesCollection = new AutoCompleteStringCollection();            
+            getCachedUrl(namesCollection);
+
+            
+
+            txtDomainName.AutoCompleteMode = AutoCompleteMode.Suggest;
+            txtDomainName.AutoCompleteSource = AutoCompleteSource.CustomSource;
+            txtDomainName.AutoCompleteCustomSource = namesCollection;
+
+            lblConnectionStatus.Visible = false;
+            pic_connecting.Visible = false;
+
+            NSfGridView.Columns[4].Visible = false;
+
+            lbl_DomainValidate.Visible = false;
+            pic_domainValidatin.Visible = false;
+            pic_domainValidated.Visible = false;
+            lbl_ValidUserCount.Visible = false;
+            lbl_changedomain_Name.Visible = false;
+
+            tableLayout_NsfGrid.Enabled = true;
+            pnlSelectNsfFiles.Enabled = true;
+            panel_SelectAll.Enabled = true;
+
+            btn_Next.Enabled = true;
+
+            m_SpeedLog = System.Configuration.ConfigurationManager.AppSettings.Get("SpeedLog").ToString();
+            if (PrinoVex.Gadgets.Util.IsFullVersion())
+            {
+                AddFolder_btn.Enabled = true;
+            }
+
+            
+        }
+
+        /// <summary>
+        /// Retrieve first password value from grid
+        /// </summary>
+        private string RetrieveFirstPassword()
+        {
+            try
+            {
+                string password = null;
+
+                foreach (DataGridViewRow gridViewRow in NSfGridView.Rows)
+                {
+                    password = gridViewRow.Cells[2].Value as string;
+                    break;
+                }
+                return password;
+            }
+            catch(Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : RetrieveFirstPassword() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : RetrieveFirstPassword() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+
+        private void chk_selectall_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string CommonPassword = RetrieveFirstPassword();
+                if (selectedNSF.Count == 0 && selectedPST.Count == 0)
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please select file(s) to proceed.",
+                        Choice.OK, IconType.INFORMATION);
+                    chk_selectall.Checked = false;
+                    return;
+
+                }
+                if (string.IsNullOrEmpty(CommonPassword))
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter atleast one password field. ",
+                        Choice.OK, IconType.ERROR);
+                    chk_selectall.Checked = false;
+                    return;
+                }
+                if (!IsPasswordSet && chk_selectall.Checked)
+                {
+                    foreach (DataGridViewRow gridRow in NSfGridView.Rows)
+                    {
+                        gridRow.Cells[2].Value = CommonPassword;
+                    }
+                    IsPasswordSet = true;
+                }
+                else
+                {
+                    if (!String.IsNullOrEmpty(CommonPassword) && chk_selectall.Checked)
+                    {
+                        foreach (DataGridViewRow gridRow in NSfGridView.Rows)
+                        {
+                            gridRow.Cells[2].Value = CommonPassword;
+                        }
+
+                    }
+                    else if (String.IsNullOrEmpty(CommonPassword))
+                    {
+                        Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter atleast one password field. ",
+                        Choice.OK, IconType.ERROR);
+                        chk_selectall.Checked = false;
+                        return;
+                    }
+
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : chk_selectall_Click() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : chk_selectall_Click() : " + ex.StackTrace);
+            }
+        }
+
+        private void btn_ValidateDomain_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Cursor = Cursors.WaitCursor;
+
+                if (CheckInternetConnection() == false)
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, 
+                        "Please check your Internet Connection.", 
+                        Choice.OK, IconType.ERROR);
+
+                    lbl_DomainValidate.Visible = false;
+                    pic_domainValidatin.Visible = false;
+
+                    Cursor = Cursors.Default;
+                    return;
+                }
+
+                lbl_DomainValidate.Text = "Validating Domain name.";
+                lbl_DomainValidate.Visible = true;
+                pic_domainValidatin.Visible = true;
+
+                if (CheckInavlidCharactersInDomainName(txtDomainName.Text) == false)
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Domain name contain invalid characters."
+                        + "Please enter valid domain name.",
+                        Choice.OK, IconType.INFORMATION);
+
+                    txtDomainName.Text = "";
+                    lbl_DomainValidate.Visible = false;
+                    pic_domainValidatin.Visible = false;
+
+                    Cursor = Cursors.Default;
+                    return;
+                }
+
+                if (txtDomainName.Text == "")
+                {
+                    Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter domain name .",
+                      Choice.OK, IconType.INFORMATION);
+
+                    lbl_DomainValidate.Visible = false;
+                    pic_domainValidatin.Visible = false;
+
+                    Cursor = Cursors.Default;
+                    return;
+                }
+
+
+                string Url = "http://www.google.com/a/" + txtDomainName.Text + "/";
+                Url = Url.Trim();
+
+                IsValidDomain = CheckDomain(Url);
+
+                if (IsValidDomain == true)
+                {
+                    if (namesCollection.Contains(txtDomainName.Text) == false)
+                    {
+                        namesCollection.Add(txtDomainName.Text);
+
+                        catchedValidUrl(txtDomainName.Text);
+                    }
+
+
+                    txtDomainName.AutoCompleteMode = AutoCompleteMode.Suggest;
+                    txtDomainName.AutoCompleteSource = AutoCompleteSource.CustomSource;
+                    txtDomainName.AutoCompleteCustomSource = namesCollection;
+
+
+                    lbl_DomainValidate.Text = "Domain name validated.";
+                    lbl_DomainValidate.ForeColor = Color.MidnightBlue;
+
+                    txtDomainName.Enabled = false;
+
+                    lbl_DomainValidate.Visible = true;
+                    pic_domainValidatin.Visible = false;
+
+                    pic_domainValidatin.Visible = false;
+                    pic_domainValidated.Visible = true;
+
+                   
+                    tableLayout_NsfGrid.Enabled = true;
+                    panel_SelectAll.Enabled = true;
+
+                    btn_Next.Enabled = true;
+
+                    btn_ValidateDomain.Enabled = false;
+                    lbl_changedomain_Name.Visible = true;
+                    if (PrinoVex.Gadgets.Util.IsFullVersion())
+                    {
+                        AddFolder_btn.Enabled = true;
+                    }
+                }
+                else
+                {
+                    if (IsValidDomain == false)
+                    {
+                        lbl_DomainValidate.ForeColor = Color.Red;
+                        lbl_DomainValidate.Text = "Invalid domain name";
+                        lbl_DomainValidate.Visible = true;
+                        pic_domainValidatin.Visible = true;
+                        pic_domainValidated.Visible = false;
+
+                        pic_domainValidatin.Visible = false;
+                        tableLayout_NsfGrid.Enabled = false;
+                        panel_SelectAll.Enabled = false;
+
+                        btn_Next.Enabled = false;
+                        btn_ValidateDomain.Enabled = true;
+                        lbl_changedomain_Name.Visible = false;
+                    }
+                }
+                Cursor = Cursors.Default;
+            }//EOM try
+
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : btn_ValidateDomain_Click() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : btn_ValidateDomain_Click() : " + ex.StackTrace);
+            }
+        }
+
+        //Checks whether the host name of the given service can be resolved.
+        private bool CheckInternetConnection()
+        {
+            try
+            {
+                System.Net.IPHostEntry myIP1 = System.Net.Dns.GetHostEntry("www.google.com");
+                return true;
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+        }
+
+        private bool CheckDomain(string Domain)
+        {
+            try
+            {
+
+                checkcount++;
+                using (Ping ping = new Ping())
+                {
+                    PingReply r;
+
+                    try
+                    {
+                        r = ping.Send(Domain, 2000);
+
+                        if (r == null)
+                            return false;
+
+                        return r.Status == IPStatus.Success;
+
+                    }
+                    catch (PingException ex)
+                    {
+
+                        string strNoMatch = ConfigurationManager.AppSettings.Get("ServerError");
+                        string msg = null;
+
+                        try
+                        {
+
+                            System.Net.HttpWebRequest myReq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Domain);
+
+                            System.Net.HttpWebResponse myResp = (System.Net.HttpWebResponse)myReq.GetResponse();
+                            System.IO.Stream s = myResp.GetResponseStream();
+
+
+                            System.IO.StreamReader myReader = new System.IO.StreamReader(s, Encoding.UTF8);
+                            msg = myReader.ReadToEnd();
+                            if (msg.Contains(strNoMatch))
+                            {
+                                Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Incorrect domain name,please enter the domain name again",
+                                    Choice.OK, IconType.INFORMATION);
+                                myReader.Close();
+                                return false;
+                            }
+                            myReader.Close();
+
+                            String statusCode = myResp.StatusCode.ToString();
+
+                            // Release the response object resources.
+                            myResp.Close();
+
+                            return true;
+                        }
+                        catch (Exception exUrl)
+                        {
+                            return false;
+                        }
+                    }
+                    
+
+                }
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : CheckDomain() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : CheckDomain() : " + ex.StackTrace);
+                return false;
+            }
+
+        }
+
+        private void NSfGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            try
+            {
+
+                if (e.ColumnIndex == 2)
+                {
+
+                    string password = NSfGridView[e.ColumnIndex, e.RowIndex].Value as string;
+
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : NSfGridView_CellContentClick() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : NSfGridView_CellContentClick() : " + ex.StackTrace);
+            }
+            
+           
+        }
+
+        private void NSfGridView_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            try
+            {
+                if (e.ColumnIndex == 2 && e.RowIndex >= 0)
+                {
+                    e.Paint(e.CellBounds,
+                    DataGridViewPaintParts.ContentBackground |
+                    DataGridViewPaintParts.SelectionBackground | DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.Focus);
+
+                    Graphics g =
+                        e.Graphics;
+
+                    string password = null;
+                    try
+                    {
+                        password = (string)e.Value;
+                    }
+                    catch (Exception excp)
+                    {
+                        m_objLogFile.Error("BulkMigrationUsrCntrl class : NSfGridView_CellPainting() : Inner : " + excp.Message);
+                        m_objLogFile.Error("BulkMigrationUsrCntrl class : NSfGridView_CellPainting() : Inner : " + excp.StackTrace);
+                        return;
+                    }
+                    string data = "";
+
+
+                    for (int indx = 0; indx < password.Length; indx++)
+                    {
+                        data +=  "*";     
+                    }
+
+                    g.DrawString(data, this.Font, new SolidBrush(Color.Black), e.CellBounds);
+                    e.Handled = true;
+                }
+             }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : NSfGridView_CellPainting() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationUsrCntrl class : NSfGridView_CellPainting() : " + ex.StackTrace);
+            }
+            
+        }
+
+        private void NSfGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        private void txtDomainName_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void lbl_changedomain_Name_Click(object sender, EventArgs e)
+        {
+            txtDomainName.Enabled = true;
+            txtDomainName.Clear();
+            btn_ValidateDomain.Enabled = true;
+            IsValidDomain = false;
+            lbl_DomainValidate.Visible = false;
+            pic_domainValidated.Visible = false;
+        }
+
+        private void lbl_DomainValidate_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void NSfGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            int columnIndex = NSfGridView.CurrentCell.ColumnIndex;
+
+            //When the current editing cell is being shown
+            TextBox editingTextBox = e.Control as TextBox;
+
+            if (editingTextBox == null)
+                return;
+
+            if (columnIndex == 2)
+            {               
+                editingTextBox.UseSystemPasswordChar = true;
+            }
+            else
+            {
+                editingTextBox.UseSystemPasswordChar = false;
+            }
+
+        }
+
+        private void NSfGridView_CellContentClick_1(object sender, DataGridViewCellEventArgs e)
+        {
+
+        }
+
+
+        #endregion
+
+        protected override CreateParams CreateParams
+        {
+          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                CreateParams cp = base.CreateParams;
+                cp.Style = cp.Style & ~0x02000000;
+                return cp;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }//EOM
+
+      
+    }
+}

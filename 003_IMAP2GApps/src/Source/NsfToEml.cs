@@ -1,0 +1,611 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using Domino;
+using Google.Contacts;
+using Google.GData.Apps;
+using Google.GData.Apps.Migration;
+using Google.GData.Calendar;
+using Google.GData.Client;
+using Google.GData.Contacts;
+using Google.GData.Extensions;
+using log4net;
+using log4net.Config;
+using Microsoft.Win32;
+using PrinoVex.Gadgets;
+using Regex = System.Text.RegularExpressions.Regex;
+using TimeZone = System.TimeZone;
+
+
+namespace LotusToCloud
+{
+    partial class NsfToEml
+    {
+        #region Variables
+
+        string m_strEmailID;
+        public string m_strAttachmentPath;
+        public string m_EmlPath;
+        public static string m_strNSFName;
+        public static string UserName;
+        public static string NsfPassword;
+        public static string UserEmail;
+        private string NsfPath;
+        public static ExportFilterOptions m_ExportFilter;
+        public static ILog m_objLogFile;
+        public static int m_siAttachCnt;
+        private Stopwatch m_sw = new Stopwatch();
+
+        public event OnMigrationSpeed MigrationSpeed;
+
+        public delegate void OnMigrationSpeed(string nsfFileName, string labelName, string speed);
+
+        public static Dictionary<Contact, string> GoogleContacts;
+        public static MailItemService obj_mailItemService;
+        public static ContactsService obj_ContactService;
+        public static CalendarService obj_CalendarService;
+        public static EmlToGoogleApps m_objNsfToGoogle;
+        private Dictionary<string, string> FolderDictionary;
+        public static DataTable CalendarTable;
+        public static DataTable ContactTable;
+        public static DataTable GroupTable;
+        public static DataRow objCalenderRow;
+        public static DataRow DataRowForOutlook;
+        private string m_FirstName;
+        private string m_MiddleName;
+        private string m_LastName;
+        private string m_FullName;
+        private string m_HomeAddress;
+        private string m_OfficeStreetAddress;
+        private string m_OfficeZip;
+        private string m_OfficeCity;
+        private string m_OfficeCountry;
+        private string m_OfficeState;
+        private string m_MailAddress1;
+        private string m_MailAddress2;
+        private string m_MailAddress3;
+        private string m_OfficePhone;
+        private string m_HomePhone;
+        ArrayList m_ArrayList = new ArrayList();
+        bool m_XmlCreated = false;
+        string m_GroupMember;
+        private string FullName;
+        private string m_GroupName;
+
+        object objMissing = System.Reflection.Missing.Value;
+
+        private NotesDatabase _serverDatabase = null;
+
+        public NotesDocument _DocInbox = null, _DocSent = null, _DocDrafts = null, _DocTrash = null, _DocJunk = null, _DocCalendar = null,
+                                _ContactsDoc = null, _ContactsTempDoc = null, _FolderDoc = null, _EDocInbox = null, _EDocSent = null, _GroupDoc = null;
+
+        public NotesView _InboxView = null, _SentView = null, _DraftsView = null, _TrashView = null, _JunkMailsView = null,
+                          _CalendarView = null, _ContactsView = null, _EInboxView = null, _ESentView = null, _GroupView = null;
+
+        public NotesDatabase _EncryptionDatabase = null;
+
+        public static int MailCnt, CalenderCnt, ContactCnt;
+        int m_iEncryptedCalendar = 0;
+
+        public static ArrayList m_objListOfAppt;
+
+        public static StatusReport m_objStatusReport;
+
+        public static DataRow objDistrGroupRow;
+        private bool m_SharedGroup = false;
+
+        #endregion
+
+        #region Public Function
+
+        public NsfToEml(ExportFilterOptions ExportFilter)
+        {
+            m_strEmailID = null;
+            m_strAttachmentPath = null;
+            m_EmlPath = null;
+            NsfPath = null;
+            m_ExportFilter = ExportFilter;
+
+        }
+
+        public void convertNsfToEml(NotesSession _lotesNotesSession, string p_strSourceNsfPath, StatusReport p_objStatusReport, string p_UserName, string p_Password,bool mailCheck, bool contactCheck, bool calendarCheck
+            )
+        {
+            try
+            {
+                if (_lotesNotesSession == null)
+                {
+                    m_objLogFile.Error("[ConvertNsfToGoogleApps]The Notes Session is null.");
+                    return;
+                }
+
+               
+                _serverDatabase = (NotesDatabase)_lotesNotesSession.GetDatabase("", p_strSourceNsfPath, false);
+
+                NsfPath = p_strSourceNsfPath;
+
+                CalendarTable = new DataTable();
+                ContactTable = new DataTable();
+                GroupTable = new DataTable();
+
+                if (_serverDatabase == null)
+                {
+                    if (ObjectHolder.TotalNsfFilesSelected == 1)
+                    {
+
+                        PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.Caption,
+                                                "Selected Nsf file is either encrypted or damaged.",
+                                                PrinoVex.Gadgets.Choice.OK, IconType.ERROR);
+                        ObjectHolder.obj_MainForm.m_bIsEncrypted = true;
+                        ObjectHolder.IsFileEncrypted = true;
+                        ObjectHolder.obj_MainForm.Enabled = true;
+                        ObjectHolder.obj_MainForm.Close();
+
+                    }
+                    else
+                    {
+                        m_objLogFile.Error("[ConvertNsfToGoogleApps]The Notes Database object is null.");
+                        return;
+
+                    }
+
+                }
+                else
+                {
+                    
+                    UserName = p_UserName;
+                    NsfPassword = p_Password;
+
+                    UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
+                    string strDomain = ObjectHolder.DomainName.Trim();
+                    obj_mailItemService = new MailItemService(strDomain, "");
+                    obj_mailItemService.setUserCredentials(UserEmail, NsfPassword);
+                    obj_ContactService = new ContactsService("");
+                    obj_ContactService.setUserCredentials(UserEmail, NsfPassword);
+                    obj_CalendarService = new CalendarService("");
+                    obj_CalendarService.setUserCredentials(UserEmail, NsfPassword);
+
+                    m_strNSFName = Path.GetFileNameWithoutExtension(p_strSourceNsfPath);
+
+                    m_strAttachmentPath = Path.Combine(Application.StartupPath, m_strNSFName);
+
+                    m_objStatusReport = p_objStatusReport;
+                    if (!(Directory.Exists(m_strAttachmentPath)))
+                    {
+                        Directory.CreateDirectory(m_strAttachmentPath);
+                    }
+
+                
+                    m_sw.Start();
+
+                    Application.DoEvents();
+
+                    Application.DoEvents();
+                    if (mailCheck)
+                    {
+                        MigrateMailData(p_strSourceNsfPath, m_objStatusReport, m_strNSFName);
+                    }
+                    
+                    Application.DoEvents();
+
+                    Application.DoEvents();
+                    if (contactCheck)
+                    {
+                        getContactTable(_lotesNotesSession);
+                        if (_ContactsTempDoc != null)
+                        {
+                        }
+                        getGroupTable(_lotesNotesSession, _serverDatabase);
+                    }
+                    
+                    Application.DoEvents();
+                    Application.DoEvents();
+                    if (calendarCheck)
+                    {
+                        m_objListOfAppt = new ArrayList();
+                        getCalenderTable(_lotesNotesSession, m_strAttachmentPath);
+                    }
+                    
+                    Application.DoEvents();
+
+                    Application.DoEvents();
+                    ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows.Add(Path.GetFileName(p_strSourceNsfPath), MailCnt.ToString
+                                                                            (), ContactCnt.ToString(), CalenderCnt.ToString());
+
+                
+                    ReleaseAllResources();
+                    m_objLogFile.Debug("-------------- Delete Attachment Folder ----------------");
+                    if (m_strAttachmentPath != null)
+                    {
+                        try
+                        {
+                            if (Directory.Exists(m_strAttachmentPath))
+                            {
+                                Directory.Delete(m_strAttachmentPath, true);
+                            }
+
+                        }
+                        catch (Exception ex)
+                        {
+                            m_objLogFile.Error("NsfToEml class -> convertNsfToEml() : " + ex.Message);
+                            m_objLogFile.Error("NsfToEml class -> convertNsfToEml() : " + ex.StackTrace);
+                        }
+                    }
+                    m_sw.Stop();
+
+                }
+            }
+            catch (Exception ex)
+            {
+                if (ex.Message.Contains("Unable to connect to the remote server"))
+                {
+
+                    PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName,
+                                            ex.Message + " . Check your internet connection ",
+                                            PrinoVex.Gadgets.Choice.OK, IconType.ERROR);
+
+                }
+                else if (ex.Message.Contains("The remote name could not be resolved: 'www.google.com'"))
+                {
+
+                    PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName,
+                                            "Please check your internet connection . ",
+                                            PrinoVex.Gadgets.Choice.OK, IconType.ERROR);
+
+                }
+                else
+                {
+                    m_objLogFile.Error("NsfToEml class -> convertNsfToEml() : " + ex.Message);
+                    m_objLogFile.Error("NsfToEml class -> convertNsfToEml() : " + ex.StackTrace);
+                }
+            }
+
+        }
+        private static void CheckException(Exception ex, string InfoString)
+        {
+            bool besNameException = ExceptionClass.CheckRemoteNameException(ex);
+            if (!besNameException)
+            {
+                ObjectHolder.obj_MainForm.m_bIsExeption = true;
+                ObjectHolder.obj_MainForm.Close();
+            }
+            else
+            {
+                besNameException = ExceptionClass.CheckRemoteNameException(ex);
+                if (!besNameException)
+                {
+                    ObjectHolder.obj_MainForm.m_bIsExeption = true;
+                    ObjectHolder.obj_MainForm.Close();
+                }
+                else
+                {
+
+                    besNameException = ExceptionClass.CheckRemoteNameException(ex);
+                    if (!besNameException)
+                    {
+                        ObjectHolder.obj_MainForm.m_bIsExeption = true;
+                        ObjectHolder.obj_MainForm.Close();
+                    }
+                    else
+                    {
+                        m_objLogFile.Error(InfoString + ex.Message);
+                        m_objLogFile.Error(InfoString + ex.StackTrace);
+                    }
+                }
+            }
+        }
+        public static Dictionary<Contact, string> GetGoogleContacts(string p_UserEmail, string p_Password)
+        {
+            try
+            {
+                if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
+                {
+                    GoogleContacts = new Dictionary<Contact, string>();
+
+                    RequestSettings settings = new RequestSettings("", UserEmail, NsfPassword);
+                    settings.AutoPaging = true;
+                    ContactsRequest cRequest = new ContactsRequest(settings);
+
+                    Feed<Contact> f = cRequest.GetContacts();
+
+                    foreach (Contact c in f.Entries)
+                    {
+                        GoogleContacts.Add(c, c.Title);
+                    }
+                }
+                else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
+                {
+                    GoogleContacts = new Dictionary<Contact, string>();
+
+                    RequestSettings settings = new RequestSettings("", p_UserEmail, p_Password);
+                    settings.AutoPaging = true;
+                    ContactsRequest cRequest = new ContactsRequest(settings);
+
+                    Feed<Contact> f = cRequest.GetContacts();
+
+                    foreach (Contact c in f.Entries)
+                    {
+                        GoogleContacts.Add(c, c.Title);
+                    }
+                }
+                return GoogleContacts;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> GetGoogleContacts() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> GetGoogleContacts() : " + ex.StackTrace);
+
+
+                return null;
+            }
+        }
+
+        private void ReleaseAllResources()
+        {
+
+            CalendarTable = null;
+            ContactTable = null;
+            GroupTable = null;
+        }
+
+        private void MigrateMailData(string NsfPath, StatusReport p_objStatusReport, string p_strNSFName)
+        {
+            try
+            {
+
+                m_strNSFName = p_strNSFName;
+                string filepath = CreateEmlFile(NsfPath);
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> MigrateMailData() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> MigrateMailData() : " + ex.StackTrace);
+
+            }
+
+        }
+
+        private string CreateEmlFile(string NsfPath)
+        {
+            try
+            {
+                FolderDictionary = new Dictionary<string, string>();
+
+                NSFReader objNsfRead = new NSFReader(m_ExportFilter, m_strNSFName);
+                string strOutputDir = Application.StartupPath;
+
+                ObjectHolder.obj_NsfReader = objNsfRead;
+
+                m_objNsfToGoogle = new EmlToGoogleApps();
+                m_objNsfToGoogle.MigrationSpeed += new EmlToGoogleApps.OnMigrationSpeed(m_objNsfToGoogle_MigrationSpeed);
+                m_objNsfToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(objNsfToGoogle_GetCountEvent);
+                m_objNsfToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(objNsfToGoogle_GetErrorCountEvent);
+
+                FolderDictionary = objNsfRead.Convert(NsfPath, strOutputDir, UserName,
+                                                         NsfPassword, obj_mailItemService, m_objNsfToGoogle);
+
+                return (Application.StartupPath + "\\" + Path.GetFileNameWithoutExtension(NsfPath) + "_NSF");
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> CreateEmlFile() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> CreateEmlFile() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        private void m_objNsfToGoogle_MigrationSpeed(string nsfFileName, string labelName, string speed)
+        {
+            Application.DoEvents();
+
+            updateMigrationSpeed(speed, labelName, nsfFileName);
+
+            Application.DoEvents();
+        }
+
+        public static void updateMigrationSpeed(string p_strSpeed, string labelName, string p_strMailboxName)
+        {
+
+
+
+            try
+            {
+                foreach (DataGridViewRow row in m_objStatusReport.grdvwCurrent.Rows)
+                {
+                    Application.DoEvents();
+                    if (row.Cells[1].Value.ToString() == p_strMailboxName)
+                    {
+                        row.Cells[6].Value = p_strSpeed;
+                    }
+                    Application.DoEvents();
+                    Application.DoEvents();
+
+                }
+
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + ex.StackTrace);
+
+            }
+
+        }
+
+        public static void objNsfToGoogle_GetErrorCountEvent(string nsfFileName, string count)
+        {
+            Application.DoEvents();
+            updateErrorStatus(count, nsfFileName);
+
+            Application.DoEvents();
+
+        }
+
+        public static void objNsfToGoogle_GetCountEvent(string nsfFileName, string count)
+        {
+            Application.DoEvents();
+
+            updateMailsStatus(count, nsfFileName);
+
+            Application.DoEvents();
+        }
+
+
+        private void MakeCopyOfFolder(string sourcePath, string targetPath)
+        {
+            try
+            {
+                string destFile = null, destinationPath = null;
+                if (Directory.Exists(sourcePath))
+                {
+                    string[] files = Directory.GetFiles(sourcePath);
+
+                    foreach (string s in files)
+                    {
+                        destFile = Path.GetFileName(s);
+                        destinationPath = Path.Combine(targetPath, destFile);
+                        File.Copy(s, destinationPath, true);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> MakeCopyOfFolder() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> MakeCopyOfFolder() : " + ex.StackTrace);
+            }
+        }
+
+        private void getContactTable(NotesSession _lotusNotesServerSession)
+        {
+            createContactTable();
+
+            try
+            {
+                #region declaration
+
+                string strDatabaseFilter = "Contacts";
+                int iContactCount = 0;
+
+                #endregion
+
+                #region Basic Declaration
+
+                string strFilter = strDatabaseFilter;
+
+                ArrayList objArray = null;
+                int iTemp = 0;
+                int iVal;
+
+                #endregion
+
+                _ContactsView = _serverDatabase.GetView("($People)");
+                if (_ContactsView == null)
+                {
+                    _ContactsView = _serverDatabase.GetView("($Contacts)");
+                    if (_ContactsView == null)
+                    {
+                        return;
+                    }
+                }
+                _ContactsDoc = _ContactsView.GetFirstDocument();
+                if (_ContactsDoc == null)
+                {
+                    Marshal.ReleaseComObject(_ContactsView);
+                    _ContactsView = null;
+                    return;
+                }
+                _ContactsTempDoc = _ContactsDoc;
+                iTemp = 0;
+                iVal = 0;
+                if (_ContactsView.AllEntries.Count > 0)
+                {
+                    iTemp = _ContactsView.AllEntries.Count;
+                    objArray = new ArrayList();
+
+                    try
+                    {
+                        while (iVal < iTemp)
+                        {
+                            objArray.Add(_ContactsDoc.NoteID);
+                            NotesDocument previousDoc = _ContactsDoc;
+                            _ContactsDoc = (NotesDocument)_ContactsView.GetNextDocument(_ContactsDoc);
+                            if (_ContactsDoc == null)
+                            {
+                                break;
+                            }
+                            Marshal.ReleaseComObject(previousDoc);
+                            iVal++;
+                        }
+                    }
+
+                    catch (Exception ex)
+                    {
+                        m_objLogFile.Error("getContactTable() : [Contacts While Loop] ::" + ex.Message);
+                        m_objLogFile.Error("Stack Strace ::" + ex.StackTrace);
+                    }
+
+                    if (_ContactsDoc != null)
+                    {
+                        Marshal.ReleaseComObject(_ContactsDoc);
+                    }
+                    _ContactsDoc = null;
+
+                    for (int i = 0; i < objArray.Count; i++)
+                    {
+                        try
+                        {
+                            _ContactsDoc = (NotesDocument)_serverDatabase.GetDocumentByID(objArray[i].ToString());
+                            addContactTableData(_ContactsDoc);
+
+                            iContactCount++;
+                            if (_ContactsDoc != null)
+                            {
+                                Marshal.ReleaseComObject(_ContactsDoc);
+                            }
+                            _ContactsDoc = null;
+                        }
+                        catch (Exception ex)
+                        {
+                            m_objLogFile.Error("getContactTable() : [Contacts For Loop] ::" + ex.Message);
+                            m_objLogFile.Error("Stack Strace ::" + ex.StackTrace);
+                        }
+
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("-------------" + m_strNSFName + "---------------");
+                m_objLogFile.Error("NsfToEml class -> getContactTable() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> getContactTable() : Stack Strace :: " + ex.StackTrace);
+            }
+
+            if (_ContactsDoc != null)
+            {
+                Marshal.ReleaseComObject(_ContactsDoc);
+            }
+            _ContactsDoc = null;
+
+            if (_ContactsView != null)
+            {
+                Marshal.ReleaseComObject(_ContactsView);
+            }
+            _ContactsView = null;
+
+        }
+
+
+        #endregion
+
+    }
+}
