@@ -7,6 +7,7 @@ namespace MailMigration.Store
         internal static string UserTable = "TBL_User";
         internal static string UserLogTable = "TBL_User_Logs";
         internal static string FolderHistoryTable = "FOLDER_HISTORY";
+        internal static string HashCodeTable = "HASH_CODES";
         internal static string LargeAttachmentTable = "Large_Attachment";
         internal static string BlockedAttachmentsTable = "Blocked_Attachments";
         internal static string MalformedMessagesTable = "Malformed_Messages";

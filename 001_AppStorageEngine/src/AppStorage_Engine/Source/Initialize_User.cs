@@ -286,7 +286,7 @@ namespace MailMigration.UserLogs
             try
             {
                 string sConnSrc = ConfigurationManager.AppSettings["ConnectionString"];
-                dataAccessLayer = new DataAccessLayer(sConnSrc, DataAccessLayer.StoreType.SQL);
+                dataAccessLayer = new DataAccessLayer(sConnSrc, DataAccessLayer.StoreType.SQLite);
             }
             catch (Exception exception)
             {
@@ -313,7 +313,19 @@ namespace MailMigration.UserLogs
             return success;
         }
 
-        private static string EscapeSql(string value)
+        /// <summary>
+        /// The data access layer on the store named by the ConnectionString appSetting.
+        /// </summary>
+        internal DataAccessLayer Store
+        {
+            get
+            {
+                ConnectToDatabase();
+                return dataAccessLayer;
+            }
+        }
+
+        internal static string EscapeSql(string value)
         {
             return value == null ? value : value.Replace("'", "''");
         }

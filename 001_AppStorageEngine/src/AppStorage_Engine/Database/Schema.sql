@@ -1,0 +1,42 @@
+-- The store of AppsStorageEngine (SQLite): the tables of MailMigration.Store.TableNames that it reads and writes.
+-- The build creates Database/appy.mdb beside the program (and beside each test assembly) from this file.
+
+CREATE TABLE IF NOT EXISTS TBL_USER (
+    USERID      INTEGER PRIMARY KEY AUTOINCREMENT,
+    DOMAIN      TEXT,
+    USERNAME    TEXT,
+    CREATEDON   TEXT,
+    MACHINENAME TEXT
+);
+
+CREATE TABLE IF NOT EXISTS TBL_USER_LOGS (
+    ID            INTEGER PRIMARY KEY AUTOINCREMENT,
+    USERID        INTEGER,
+    USERNAME      TEXT,
+    FILENAME      TEXT,
+    CREATEDON     TEXT,
+    EMAILCOUNT    INTEGER DEFAULT 0,
+    CONTACTSCOUNT INTEGER DEFAULT 0,
+    CALENDARCOUNT INTEGER DEFAULT 0,
+    ERRORCOUNT    INTEGER DEFAULT 0,
+    STATUS        TEXT,
+    FILESIZE      INTEGER,
+    MACHINENAME   TEXT,
+    SERVERNAME    TEXT
+);
+
+CREATE TABLE IF NOT EXISTS FOLDER_HISTORY (
+    ID               INTEGER PRIMARY KEY AUTOINCREMENT,
+    GAPPSUSERNAME    TEXT,
+    SOURCEOBJECTNAME TEXT,
+    GAPPSLABELNAME   TEXT
+);
+
+-- Hashes of what was sent: KIND is MAIL (per user and label) or NONMAIL (per user).
+CREATE TABLE IF NOT EXISTS HASH_CODES (
+    ID             INTEGER PRIMARY KEY AUTOINCREMENT,
+    KIND           TEXT,
+    GAPPSUSERNAME  TEXT,
+    GAPPSLABELNAME TEXT,
+    HASHCODE       TEXT
+);
