@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Domino;
 using System.IO;
-using AppsStorage;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml;

@@ -64,10 +64,10 @@ namespace LotusToCloud
                 //code for oauth key..
 
                 string encryptedKey = ConfigurationManager.AppSettings["ConsumerKey"].ToString();
-                ConsumerKey = Util.Decrypt(encryptedKey, true);
+                ConsumerKey = BulkMigrationUsrCntrl.Decrypt(encryptedKey, true);
 
                 string encryptedSecret = ConfigurationManager.AppSettings["ConsumerSecret"].ToString();
-                ConsumerSecret = Util.Decrypt(encryptedSecret, true);
+                ConsumerSecret = BulkMigrationUsrCntrl.Decrypt(encryptedSecret, true);
 
                 DomainName = ObjectHolder.DomainName;
 

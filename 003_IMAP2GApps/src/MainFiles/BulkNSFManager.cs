@@ -3,7 +3,6 @@ using Google.GData.Apps;
 using Google.GData.Client;
 using Google.GData.Contacts;
 using Google.GData.Extensions;
-using Google.GData.Apps.GoogleMailSettings;
 using System.Collections;
 using System.Data.OleDb;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using System;
-using Lotus2Cloud;
 
 using PrinoVex.Gadgets;
 

@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Diagnostics;
-using Lotus2Cloud;
-using CalendarEntry = Lotus2Cloud.CalendarEntry;
-using ContactEntry = Lotus2Cloud.ContactEntry;
 using QUARENOR.Migration.Cloud;
 using PrinoVex.Gadgets;
 
@@ -21,7 +18,6 @@ namespace LotusToCloud
         public delegate void UpdateContactDelegate(string strStatus, string strMailboxName);
         public delegate void UpdateErrorDelegate(string strStatus, string strMailboxName);
         public delegate void RemoveRowDelegate(string strMailboxName, string strSourceNsfPath);
-        public delegate void OnMigrationSpeed(string nsfFileName, string speed);
 
         /// <summary>
         /// This method updates the calendar status in the status grid

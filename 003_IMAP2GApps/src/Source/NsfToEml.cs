@@ -39,7 +39,7 @@ namespace LotusToCloud
         public static string UserEmail;
         private string NsfPath;
         public static ExportFilterOptions m_ExportFilter;
-        public static ILog m_objLogFile;
+        public static ILog m_objLogFile = LogManager.GetLogger("NsfToEml class");
         public static int m_siAttachCnt;
         private Stopwatch m_sw = new Stopwatch();
 

@@ -9,19 +9,11 @@ namespace LotusToCloud
     using System.Windows.Forms;
     using Domino;
     using Google.GData.Client;
-    using CHILKATMAILLib;
     using Google.GData.Contacts;
     using Google.GData.Extensions;
-    using Google.GData.Extensions.Location;
     using Google.GData.Calendar;
-    using Google.GData.Client.Batch;
-    using Google.GData.Client.AtomOperationStrategy;
-    using Google.GData.Client.DataSerializers;
-    using LotusToCloud.Google;
     using System.Collections.Generic;
     using System.Data.OleDb;
-    using TabStrip;
-    using AppsStorage;
 
     using Redemption;
     using Google.GData.Apps;

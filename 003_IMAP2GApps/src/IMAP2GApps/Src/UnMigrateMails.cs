@@ -3,7 +3,6 @@ using log4net;
 using System;
 using System.Net.Mail;
 using System.Windows.Forms;
-using Google.GData.Apps.GoogleMailSettings;
 using Google.GData.Apps;
 using Google.GData.Contacts;
 using Google.GData.Calendar;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using Domino;
-using AppsStorage;
 
 namespace LotusToCloud
 {
@@ -85,7 +84,7 @@ namespace LotusToCloud
                                     {
                                         break;
                                     }
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(tmp);
+                                    Marshal.ReleaseComObject(tmp);
                                     readRows++;
                                 }
                             }
@@ -96,7 +95,7 @@ namespace LotusToCloud
                             }
                             if (_DocCalendar != null)
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(_DocCalendar);
+                                Marshal.ReleaseComObject(_DocCalendar);
                             }
                             _DocCalendar = null;
 
@@ -120,7 +119,7 @@ namespace LotusToCloud
                                     }
                                     if (_DocCalendar != null)
                                     {
-                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(_DocCalendar);
+                                        Marshal.ReleaseComObject(_DocCalendar);
                                     }
                                     _DocCalendar = null;
                                 }
@@ -147,13 +146,13 @@ namespace LotusToCloud
             }
             if (_DocCalendar != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(_DocCalendar);
+                Marshal.ReleaseComObject(_DocCalendar);
             }
             _DocCalendar = null;
 
             if (_CalendarView != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(_CalendarView);
+                Marshal.ReleaseComObject(_CalendarView);
             }
             _CalendarView = null;
 

@@ -13,6 +13,11 @@ namespace LotusToCloud
             base.Dispose(disposing);
         }
 
+        // SKELETON: designer to be written (issue 13)
+        private void InitializeComponent()
+        {
+        }
+
         private FarsiLibrary.Win.FATabStrip faTabStrip1;
         private FarsiLibrary.Win.FATabStripItem faTabStripItem1;
         private FarsiLibrary.Win.FATabStripItem faTabStripItem2;

@@ -16,11 +16,8 @@ using Google.GData.Extensions;
 using Google.GData.Contacts;
 using Domino;
 using Google.GData.Calendar;
-using Google.GData.Extensions.MediaRss;
-using Google.GData.Extensions.Location;
 using Redemption;
 
-using TabStrip;
 #endregion
 
 namespace LotusToCloud

@@ -1,0 +1,10 @@
+namespace LotusToCloud
+{
+    // SKELETON: designer to be written
+    partial class BulkMigrationUsrCntrl
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}
