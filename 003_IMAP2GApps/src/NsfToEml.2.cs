@@ -614,10 +614,12 @@ namespace LotusToCloud
             if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
             {
                 ContactMigration objContactMigration = new ContactMigration(p_objDataRow);
+                objContactMigration.ProcessContactMigration(p_UserNameCopy, p_PasswordCopy, p_objContactServiceOutlook, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
             }
             else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
             {
                 ContactMigration objContactMigration = new ContactMigration(p_objDataRow);
+                objContactMigration.ProcessContactMigration(p_UserNameCopy, p_PasswordCopy, p_objContactServiceOutlook, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
             }
         }
 

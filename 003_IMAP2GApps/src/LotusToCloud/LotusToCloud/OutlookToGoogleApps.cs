@@ -766,6 +766,7 @@ namespace LotusToCloud
         {
             try
             {
+                NsfToEml.ContactTable = new System.Data.DataTable();
                 NsfToEml.ContactTable.Columns.Add("Parent_Id", typeof(Int32));
                 NsfToEml.ContactTable.Columns.Add("Folder_Name", typeof(String));
                 NsfToEml.ContactTable.Columns.Add("ADMD", typeof(String));
@@ -1223,6 +1224,7 @@ namespace LotusToCloud
                         m_objLogFile.Error("OutlookToGoogleApps class -> getGroupTable:" + ex.StackTrace);
                     }
                 }
+                f_Concatenate = f_Concatenate.TrimEnd(';');
                 NsfToEml.GroupTable.Rows.Add(0, "Contacts", "Contacts", null, null,
                                                 null, null, null, null,
                                                 null, null, null, null,
@@ -1261,6 +1263,7 @@ namespace LotusToCloud
         {
             try
             {
+                NsfToEml.GroupTable = new System.Data.DataTable();
                 NsfToEml.GroupTable.Columns.Add("Parent_Id", typeof(Int32));
                 NsfToEml.GroupTable.Columns.Add("Folder_Name", typeof(String));
                 NsfToEml.GroupTable.Columns.Add("Folder_Path", typeof(String));
@@ -1337,6 +1340,7 @@ namespace LotusToCloud
         {
             try
             {
+                NsfToEml.CalendarTable = new System.Data.DataTable();
                 NsfToEml.CalendarTable.Columns.Add("Parent_Id", typeof(Int32));
                 NsfToEml.CalendarTable.Columns.Add("Folder_Name", typeof(String));
                 NsfToEml.CalendarTable.Columns.Add("Folder_Path", typeof(String));
@@ -1630,7 +1634,7 @@ namespace LotusToCloud
                     if (patternType.ToString() == "olRecursWeekly") // week
                     {
                         RecurType = "W";
-                        strWeekDays = m_DayOfWeekMask.ToString();
+                        strWeekDays = toWeekDays(m_DayOfWeekMask, "");
                         arrayList.Add(theDateTime);
                         for (int i = 0; i < m_occurence; i++)
                         {
@@ -1656,7 +1660,7 @@ namespace LotusToCloud
                     if (patternType.ToString() == "olRecursMonthNth") // Month -> The pattern
                     {
                         RecurType = "MP";
-                        strWeekDays = m_Instance.ToString() + '.' + m_DayOfWeekMask.ToString();
+                        strWeekDays = toWeekDays(m_DayOfWeekMask, m_Instance.ToString() + '.');
                     }
                     if (patternType.ToString() == "olRecursMonthly") //Month
                     {
@@ -1771,6 +1775,23 @@ namespace LotusToCloud
         #endregion
 
         #region Common Functions..
+        /// <summary>
+        /// Outlook's DayOfWeekMask (Sunday 1, Monday 2, Tuesday 4 ... Saturday 64) as the day numbers that
+        /// CalendarCreater reads (Sunday 1 ... Saturday 7), each after the prefix, separated by ';'.
+        /// </summary>
+        private static string toWeekDays(int p_iDayOfWeekMask, string p_strPrefix)
+        {
+            string weekDays = "";
+            for (int day = 0; day < 7; day++)
+            {
+                if ((p_iDayOfWeekMask & (1 << day)) != 0)
+                {
+                    weekDays += p_strPrefix + (day + 1) + ";";
+                }
+            }
+            return weekDays.TrimEnd(';');
+        }
+
         /// <summary>
         /// Reduces an attachment name to a plain file name within its folder.
         /// </summary>

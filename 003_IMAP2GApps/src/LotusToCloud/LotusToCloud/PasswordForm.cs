@@ -1,11 +1,39 @@
+using System;
 using System.Windows.Forms;
 
 namespace LotusToCloud
 {
-    // SKELETON: to be written (issue 11)
+    /// <summary>
+    /// Asks for the password of a password-protected .pst file; fileNameLbl shows the file.
+    /// OK keeps the typed password in str_PSTPassword, Cancel empties it.
+    /// </summary>
     public partial class PasswordForm : Form
     {
+        #region Variables
         public static string str_PSTPassword = "";
-        public System.Windows.Forms.Label fileNameLbl;
+        #endregion
+
+        #region Constructor
+        public PasswordForm()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
+        #region Event Handlers
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            str_PSTPassword = txtPassword.Text;
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            str_PSTPassword = "";
+            this.DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+        #endregion
     }
 }
