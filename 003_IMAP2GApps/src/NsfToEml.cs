@@ -325,6 +325,7 @@ namespace LotusToCloud
                     DataRow contactRow = ContactTable.Rows[0];
                     if (contactRow != null)
                     {
+                        createContactItem(contactRow, UserName, NsfPassword, obj_ContactService);
                         ContactCnt++;
                         ContactTable.Rows.Remove(contactRow);
                         Application.DoEvents();

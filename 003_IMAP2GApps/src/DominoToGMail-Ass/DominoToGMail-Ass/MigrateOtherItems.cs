@@ -572,6 +572,7 @@ namespace LotusToCloud
         private void createContactItem(DataRow p_objDataRow)
         {
             ContactMigration _objContactMigration = new ContactMigration(p_objDataRow);
+            _objContactMigration.ProcessContactMigration(UserName, NsfPassword, obj_ContactService, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
         }
 
         /// <summary>
@@ -929,6 +930,7 @@ namespace LotusToCloud
             try
             {
                 ContactGroupMigrataion _objGroupMigration = new ContactGroupMigrataion(p_objDataRow);
+                _objGroupMigration.ProcessContactGroupMigration(UserName, NsfPassword, GoogleContacts, obj_ContactService, p_objDataRow["Members"].ToString());
             }
 
             catch (Exception ex)
@@ -1653,6 +1655,15 @@ namespace LotusToCloud
                         p_strAlarmsendTo = "";
                     }
 
+                    //RepeatDates : the last repeat date; RepeateDateCollection : the instance dates, else the repeat dates
+                    object[] p_objRepeatDates = (object[])docCalendarDoc.GetItemValue("RepeatDates");
+                    DateTime p_dtLastRepeatDate = p_objRepeatDates[p_objRepeatDates.Length - 1] is DateTime ? (DateTime)p_objRepeatDates[p_objRepeatDates.Length - 1] : DateTime.MinValue;
+                    string p_strRepeatInstanceDates = string.Join(";", Array.ConvertAll<object, string>((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"), Convert.ToString)).Trim(';');
+                    if (p_strRepeatInstanceDates == "")
+                    {
+                        p_strRepeatInstanceDates = string.Join(";", Array.ConvertAll<object, string>(p_objRepeatDates, Convert.ToString)).Trim(';');
+                    }
+
                     string p_Empty = "Calendar";
 
                     CalendarTable.Rows.Add(0,
@@ -1687,7 +1698,8 @@ namespace LotusToCloud
                                            p_strRepeatUnit, p_strRepeatUntil, p_strRepeatWeekends, p_strRestrictAttendence, p_strRR2, p_strSametimeType, p_strSendto,
                                            p_strSTPermissions, p_strSTPermPresent, p_strSTRecordMeeting, p_strTmpAppttype, p_strTmpWhichList, p_strTxtNum, p_strXMtg,
                                            p_strXtoDo, "False", p_dtLastDate, p_dtCalendarStartDateTime, p_dtCalendarEndDateTime, p_dtRepeatInstStartDateTime,
-                                           p_dtRepeatInstEndDateTime, p_strAlarms, p_strAlarmOffset, p_strAlarmsendTo
+                                           p_dtRepeatInstEndDateTime, p_strAlarms, p_strAlarmOffset, p_strAlarmsendTo, p_dtLastRepeatDate,
+                                           p_strRepeatInstanceDates
                                            );
 
                     DataRow rw = CalendarTable.Rows[0];
@@ -1939,6 +1951,8 @@ namespace LotusToCloud
                 CalendarTable.Columns.Add("AlarmSet", typeof(string));
                 CalendarTable.Columns.Add("AlarmOffset", typeof(int));
                 CalendarTable.Columns.Add("AlarmSendTo", typeof(string));
+                CalendarTable.Columns.Add("RepeatDates", typeof(DateTime));
+                CalendarTable.Columns.Add("RepeateDateCollection", typeof(string));
 
             }
             catch (Exception ex)

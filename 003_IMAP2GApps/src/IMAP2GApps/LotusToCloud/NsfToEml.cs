@@ -31,7 +31,8 @@ namespace LotusToCloud
             {
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
-                    // Not required.
+                    CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
+                    objCalendarMigration.ProcessCalendarMigration(p_UserNameCopy, p_PasswordCopy, objCalendarOutlook);
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {

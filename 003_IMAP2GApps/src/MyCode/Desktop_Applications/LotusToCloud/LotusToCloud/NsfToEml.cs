@@ -403,6 +403,8 @@ namespace LotusToCloud
                                 objDistrGroupRow = GroupTable.Rows[0];
                                 if (objDistrGroupRow != null)
                                 {
+                                    GoogleContacts = GetGoogleContacts(UserEmail, NsfPassword);
+                                    createDistributionItem(objDistrGroupRow, Members, UserName, NsfPassword, obj_ContactService);
                                     ContactCnt++;
                                     m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), ContactCnt.ToString(), NsfPath);
                                     Application.DoEvents();
@@ -530,6 +532,8 @@ namespace LotusToCloud
             {
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
+                    ContactGroupMigrataion objDistributionListItem = new ContactGroupMigrataion(p_objDataRow);
+                    objDistributionListItem.ProcessContactGroupMigration(p_UserNameCopy, p_PasswordCopy, GoogleContacts, p_ObjContactServiceOutlook, p_Concatenated);
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
