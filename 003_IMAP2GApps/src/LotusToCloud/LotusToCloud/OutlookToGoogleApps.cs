@@ -263,6 +263,8 @@ namespace LotusToCloud
                     migrateMail(p_strSourceNsfPath, appPath, UserName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, m_RdoFolder2Object);
                 }
                 SaveAsEmlForFolder(p_strSourceNsfPath, m_FolderObject, appPath, UserName, domainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, mailCheck, contactCheck, calendarCheck);
+                ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows.Add(System.IO.Path.GetFileName(p_strSourceNsfPath), m_objOutlookToGoogle.m_iMailCnt.ToString(),
+                                                                    NsfToEml.ContactCnt.ToString(), NsfToEml.CalenderCnt.ToString());
                 Application.DoEvents();
             }
             catch (Exception ex)
