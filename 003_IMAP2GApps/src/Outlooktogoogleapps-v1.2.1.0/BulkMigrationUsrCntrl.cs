@@ -328,6 +328,8 @@ namespace LotusToCloud
                 PreviousDomainValue = objSerialObject.DomainName;
                 m_objSelNsfDataTable = objSerialObject.objSelNsfDataTable;
                 m_objInavalidDataTable = objSerialObject.objInavalidDataTable;
+                //the table holds the validated files already: Next validates the grid's rows into it afresh
+                IsFirstTime = false;
                 //Passing the NSf DataTable value to Grid
                 NSfGridView.Rows.Clear();
                 foreach (DataRow objDataRow in m_objSelNsfDataTable.Rows)

@@ -127,6 +127,9 @@ namespace LotusToCloud
                 }
 
                
+                MailCnt = 0;
+                CalenderCnt = 0;
+                ContactCnt = 0;
                 _serverDatabase = (NotesDatabase)_lotesNotesSession.GetDatabase("", p_strSourceNsfPath, false);
 
                 NsfPath = p_strSourceNsfPath;

@@ -1,16 +1,182 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using Google.GData.Apps.Migration;
+using Google.GData.Client;
+using Google.GData.Extensions.Apps;
+using QUARENOR.Migration.Cloud;
 
 namespace LotusToCloud
 {
-    // SKELETON: to be written (issue 9)
     public partial class EmlToGoogleApps
     {
+        #region traverse the EML folders
+        /// <summary>
+        /// Migrates EML files into the user's mailbox. emlFilePath is either one EML file of the folder folderPath
+        /// (Outlook) or, with IsParent, the root of a tree of EML folders (NSF) whose folders are walked: an empty
+        /// folder (no mails, no subfolders) is made through CreateEmptyFolder, each EML goes up under the label of its folder.
+        /// </summary>
         private void TraverseFolder(string emlFilePath, string FolderName, DirectoryInfo di, bool IsParent, string domain, MailItemService mailItemService,
             string NsfName, string NsfAttachName, string folderPath, string Subject, int m_mailSize, string p_DummyDeleted, string p_DummyDraft,
             string p_DummyInbox, string p_DummyJunk, string p_DummyOutbox, string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox,
             string p_Junk, string p_Outbox, string p_Sent)
         {
+            try
+            {
+                if (File.Exists(emlFilePath))
+                {
+                    MigrateEmlFile(emlFilePath, GetOriginalFolderName(folderPath) ?? folderPath, Subject, domain, mailItemService, p_DummyDeleted,
+                                   p_DummyDraft, p_DummyInbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Sent);
+                    return;
+                }
+
+                DirectoryInfo[] arrSubFolders = di.GetDirectories();
+                Array.Sort(arrSubFolders, (a, b) => string.CompareOrdinal(a.Name, b.Name));
+                if (!IsParent)
+                {
+                    string strFolderName = GetOriginalFolderName(folderPath) ?? folderPath;
+                    FileInfo[] arrEmlFiles = di.GetFiles("*.eml");
+                    Array.Sort(arrEmlFiles, (a, b) => string.CompareOrdinal(a.Name, b.Name));
+                    if (arrEmlFiles.Length == 0 && arrSubFolders.Length == 0)
+                    {
+                        CreateEmptyFolder(strFolderName, true, domain, mailItemService, NsfUserName, p_DummyDeleted, p_DummyDraft, p_DummyInbox,
+                                          p_DummyJunk, p_DummyOutbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Outbox, p_Sent);
+                    }
+                    foreach (FileInfo objEmlFile in arrEmlFiles)
+                    {
+                        MigrateEmlFile(objEmlFile.FullName, strFolderName, null, domain, mailItemService, p_DummyDeleted,
+                                       p_DummyDraft, p_DummyInbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Sent);
+                    }
+                }
+
+                foreach (DirectoryInfo objSubFolder in arrSubFolders)
+                {
+                    TraverseFolder(emlFilePath, objSubFolder.Name, objSubFolder, false, domain, mailItemService, NsfName, NsfAttachName,
+                                   IsParent ? objSubFolder.Name : folderPath + "\\" + objSubFolder.Name, Subject, m_mailSize, p_DummyDeleted,
+                                   p_DummyDraft, p_DummyInbox, p_DummyJunk, p_DummyOutbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Outbox, p_Sent);
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("EmlToGoogleApps class -> TraverseFolder() : " + ex.Message);
+                m_objLogFile.Error("EmlToGoogleApps class -> TraverseFolder() : " + ex.StackTrace);
+            }
         }
+
+        /// <summary>
+        /// Sends one EML file under the label of its source folder: a duplicate is skipped, a refused mail is kept as
+        /// unmigrated; in the demo edition only the first mails of a mailbox are looked at.
+        /// </summary>
+        private void MigrateEmlFile(string p_strEmlPath, string p_strFolderName, string p_strSubject, string domain, MailItemService mailItemService,
+            string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox, string p_DummySent, string p_Deleted, string p_Draft,
+            string p_Inbox, string p_Junk, string p_Sent)
+        {
+            if (MainForm.m_bIsDemoVersion && m_mailCount >= MessageClass.m_demoCount)
+            {
+                return;
+            }
+            m_mailCount++;
+
+            string strEml = File.ReadAllText(p_strEmlPath);
+            string strSubject = (p_strSubject ?? GetSubject(strEml)).Replace(",", " ");
+            string strLabel = GetLabelName(p_strFolderName, p_DummyDeleted, p_DummyDraft, p_DummyInbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Sent);
+            if (AppsStorageEngine.IsDuplicateMail(domain, NsfUserName, strLabel, strEml))
+            {
+                return;
+            }
+
+            string strCategory = MessageClass.MalFormMsg, strReason = null;
+            try
+            {
+                MailItemEntry[] entries = new MailItemEntry[1];
+                entries[0] = new MailItemEntry();
+                entries[0].Rfc822Msg = new Rfc822MsgElement(strEml);
+                setGAppsLabel(strLabel, ref entries);
+                ((AtomEntry)entries[0]).BatchData = new GDataBatchEntryData();
+                ((AtomEntry)entries[0]).BatchData.Id = "0";
+
+                Stopwatch objStopwatch = Stopwatch.StartNew();
+                MailItemFeed retFeed = mailItemService.Batch(domain, NsfUserName, entries);
+                objStopwatch.Stop();
+                GDataBatchEntryData objBatchData = ((AtomEntry)retFeed.Entries[0]).BatchData;
+                if (objBatchData.Status.Code == 201)
+                {
+                    AppsStorageEngine.Store(domain, NsfUserName, strLabel, strEml);
+                    m_iMailCnt++;
+                    if (GetCountEvent != null)
+                    {
+                        GetCountEvent(m_strMailBoxPath, m_iMailCnt.ToString());
+                    }
+
+                    int iMailSize = strEml.Length;
+                    double dKbps = (iMailSize / 1024.0) / Math.Max(objStopwatch.Elapsed.TotalSeconds, 0.001);
+                    if (BulkMigrationUsrCntrl.m_SpeedLog == "true")
+                    {
+                        WriteSpeedToCsv(p_strFolderName, strSubject, dKbps, iMailSize);
+                    }
+                    if (MigrationSpeed != null)
+                    {
+                        MigrationSpeed(m_strMailBoxPath, strLabel, dKbps.ToString("0.00") + " KB/s");
+                    }
+                    return;
+                }
+                strReason = objBatchData.Status.Code + " " + objBatchData.Status.Reason;
+            }
+            catch (Exception ex)
+            {
+                strCategory = MessageClass.TechIssues;
+                strReason = ex.Message;
+                CheckInternetConnection(ex, "EmlToGoogleApps class -> MigrateEmlFile() : ");
+            }
+
+            //Kept for a later upload from the job list (UploadEMLToGApps reads the folder from the CSV line)
+            string strSavedPath = SaveUnmigratedMail(NsfUserName, m_strMailBoxPath, strEml, Path.GetFileNameWithoutExtension(p_strEmlPath), strCategory, "NEW");
+            m_errorCount++;
+            if (GetErrorCountEvent != null)
+            {
+                GetErrorCountEvent(m_strMailBoxPath, m_errorCount.ToString());
+            }
+            writeToFile(strCategory, p_strFolderName, strSubject, NsfUserName, strSavedPath, strReason.Replace(",", " "), m_strMailBoxPath);
+        }
+
+        /// <summary>
+        /// The label for a source folder: the special folders by the names setGAppsLabel knows; below a special folder
+        /// its dummy name stands first, as CreateEmptyFolder makes it.
+        /// </summary>
+        private static string GetLabelName(string p_strFolderName, string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox,
+            string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox, string p_Junk, string p_Sent)
+        {
+            if (p_strFolderName == p_Inbox) return "Inbox";
+            if (p_strFolderName == p_Sent) return "Sent";
+            if (p_strFolderName == p_Draft) return "Drafts";
+            if (p_strFolderName == p_Deleted) return "Trash";
+            if (p_strFolderName == p_Junk) return "Junk";
+
+            string[] arrFolderTree = p_strFolderName.Split('\\');
+            if (arrFolderTree.Length > 1)
+            {
+                if (arrFolderTree[0] == p_Inbox) arrFolderTree[0] = p_DummyInbox;
+                else if (arrFolderTree[0] == p_Sent) arrFolderTree[0] = p_DummySent;
+                else if (arrFolderTree[0] == p_Draft) arrFolderTree[0] = p_DummyDraft;
+                else if (arrFolderTree[0] == p_Deleted) arrFolderTree[0] = p_DummyDeleted;
+            }
+            return string.Join("\\", arrFolderTree);
+        }
+
+        /// <summary>
+        /// The Subject header of an EML text.
+        /// </summary>
+        private static string GetSubject(string p_strEml)
+        {
+            foreach (string strLine in p_strEml.Split('\n'))
+            {
+                if (strLine.Trim() == "")
+                    break;
+                if (strLine.StartsWith("Subject:", StringComparison.OrdinalIgnoreCase))
+                    return strLine.Substring(8).Trim();
+            }
+            return "";
+        }
+        #endregion
     }
 }
