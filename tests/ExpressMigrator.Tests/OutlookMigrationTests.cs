@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LotusToCloud;
+using Xunit;
+
+namespace ExpressMigrator.Tests
+{
+    /// <summary>
+    /// Outlook PST to Google Apps: Step 3 with a .pst file (Data/Outlook.pst, see the README's .pst format).
+    /// </summary>
+    public class OutlookMigrationTests
+    {
+        private static readonly string Pst = Path.Combine(Step3Run.Bin, "Data", "Outlook.pst");
+
+        private static void Choose(FilterUsrCntrl step3, bool excludeSentAndDeleted, DateTime? from)
+        {
+            Step3Run.Find<CheckBox>(step3, "chkSentItems").Checked = excludeSentAndDeleted;
+            Step3Run.Find<CheckBox>(step3, "chkDeletedItems").Checked = excludeSentAndDeleted;
+            Step3Run.Find<CheckBox>(step3, "chkDateFilter").Checked = from.HasValue;
+            if (from.HasValue)
+            {
+                Step3Run.Find<DateTimePicker>(step3, "dtpFrom").Value = from.Value;
+                Step3Run.Find<DateTimePicker>(step3, "dtpTo").Value = DateTime.Today;
+            }
+        }
+
+        /// <summary>
+        /// The subjects of the mails in the stand-in (not the folders' dummy mails), each with its labels file.
+        /// </summary>
+        private static string[] Mails(string user)
+        {
+            string folder = Path.Combine(Step3Run.Domain, user, "mail");
+            if (!Directory.Exists(folder))
+            {
+                return new string[0];
+            }
+            return Directory.GetFiles(folder, "*.eml").OrderBy(f => f)
+                .Select(f => new { Eml = File.ReadAllText(f), Labels = File.ReadAllText(Path.ChangeExtension(f, ".labels")) })
+                .Where(m => !m.Eml.Contains("Dummy Mail of"))
+                .Select(m => m.Eml.Split('\n').First(l => l.StartsWith("Subject:")).Substring(8).Trim() + " | " + m.Labels.Replace("\r", "").Replace("\n", " ").Trim())
+                .ToArray();
+        }
+
+        [Fact]
+        public void Step3MigratesThePstsMailsContactListAndAppointmentsIntoGoogle()
+        {
+            string bo = Step3Run.NewUser();
+            Step3Run.Run("OutlookToGoogleApps", s => Choose(s, false, null), f => DialogResult.OK, Pst, bo);
+
+            string[] mails = Mails(bo);
+            Assert.Equal(5, mails.Length);
+            Assert.Contains(mails, m => m.StartsWith("[QUARENOR]Quarterly figures |") && m.Contains("IS_INBOX"));
+            Assert.Contains(mails, m => m.StartsWith("[QUARENOR]Kick-off |") && m.Contains("label: Inbox1/Projects"));
+            Assert.Contains(mails, m => m.StartsWith("[QUARENOR]Re: Quarterly figures |") && m.Contains("IS_SENT"));
+            Assert.Contains(mails, m => m.StartsWith("[QUARENOR]Lunch? |") && m.Contains("label: Trash"));
+            string figures = Directory.GetFiles(Path.Combine(Step3Run.Domain, bo, "mail"), "*.eml").Select(File.ReadAllText).Single(e => e.Contains("Subject: [QUARENOR]Quarterly figures"));
+            Assert.Contains("From: Anna Berg <anna@example.org>", figures);
+            Assert.Contains("filename=figures.txt", figures);
+
+            string contacts = string.Join("", Step3Run.Read(bo, "contacts", "*.xml"));
+            Assert.Contains("<fullName>Anna Berg</fullName>", contacts);
+            Assert.Contains("anna@example.org", contacts);
+            Assert.Contains("<title>Carl Holm</title>", contacts);
+            string group = Step3Run.Read(bo, "groups", "0*.xml").Single();
+            Assert.Contains("<title>Team</title>", group);
+            string groupId = System.Text.RegularExpressions.Regex.Match(group, "<group id=\"([^\"]+)\"").Groups[1].Value;
+            Assert.Equal(2, Step3Run.Read(bo, "contacts", "*.xml").Count(c => c.Contains("group=\"" + groupId + "\"")));
+
+            string[] events = Step3Run.Read(bo, "calendar", "*.xml");
+            Assert.Contains(events, e => e.Contains("Budget meeting") && e.Contains("startTime=\"2012-03-05T10:00:00Z\" endTime=\"2012-03-05T11:30:00Z\"")
+                                         && e.Contains("<where>Room 4</where>") && e.Contains("minutes=\"15\""));
+            Assert.Contains(events, e => e.Contains("Team stand-up") && e.Contains("RRULE:FREQ=WEEKLY;INTERVAL=1;BYDAY=TU,TH;"));
+
+            Assert.Equal(new object[] { "Outlook.pst", "5", "2", "2" }, ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows[0].ItemArray);
+        }
+
+        [Fact]
+        public void APasswordProtectedPstOpensOnlyWithThePasswordThatPasswordFormGives()
+        {
+            string pst = Path.Combine(Step3Run.Bin, "Protected.pst");
+            File.WriteAllText(pst, File.ReadAllText(Pst).Replace("<pst name=\"Personal Folders\">", "<pst name=\"Personal Folders\" password=\"s3cret\">"));
+            foreach (string[] typed in new[] { new[] { "", "", "" }, new[] { "wrong", "s3cret" } })
+            {
+                string bo = Step3Run.NewUser();
+                int tries = 0;
+                var seen = Step3Run.Run("OutlookToGoogleApps", s => { Step3Run.Find<CheckBox>(s, "chkContacts").Checked = false; Step3Run.Find<CheckBox>(s, "chkCalendar").Checked = false; }, f =>
+                {
+                    PasswordForm prompt = f as PasswordForm;
+                    if (prompt == null)
+                    {
+                        return DialogResult.Yes;
+                    }
+                    Assert.Equal(pst, prompt.fileNameLbl.Text);
+                    Step3Run.Find<TextBox>(prompt, "txtPassword").Text = typed[tries++];
+                    Step3Run.Find<Button>(prompt, typed[tries - 1] == "" ? "btnCancel" : "btnOk").PerformClick();
+                    return prompt.DialogResult;
+                }, pst, bo);
+
+                Assert.Contains("Is your file password protected", seen);
+                if (typed.Length == 3)
+                {
+                    Assert.Equal(3, seen.Count(s => s == "Please enter the password"));
+                    Assert.Empty(Mails(bo));
+                }
+                else
+                {
+                    Assert.Contains("The entered password is incorrect.", seen);
+                    Assert.Equal(5, Mails(bo).Length);
+                }
+            }
+        }
+
+        [Fact]
+        public void ExcludedSentAndDeletedItemsAndMailsBeforeTheDateFilterStayOut()
+        {
+            string bo = Step3Run.NewUser();
+            Step3Run.Run("OutlookToGoogleApps", s => Choose(s, true, new DateTime(2010, 1, 1)), f => DialogResult.OK, Pst, bo);
+
+            Assert.Equal(new[] { "[QUARENOR]Kick-off", "[QUARENOR]Quarterly figures" }, Mails(bo).Select(m => m.Split('|')[0].Trim()).OrderBy(m => m));
+        }
+    }
+}
