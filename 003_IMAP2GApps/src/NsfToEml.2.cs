@@ -84,7 +84,7 @@ namespace LotusToCloud
 
                 string authSubToken = myService.QueryAuthenticationToken();
 
-                string url = "https://www.google.com/m8/feeds/contacts/" + ObjectHolder.DomainName + "/full";
+                string url = System.Configuration.ConfigurationManager.AppSettings["GoogleAddress"] + "/m8/feeds/contacts/" + ObjectHolder.DomainName + "/full";
 
 
                 HttpWebRequest request1 = (HttpWebRequest)HttpWebRequest.Create(url);

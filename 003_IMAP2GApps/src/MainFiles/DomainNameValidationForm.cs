@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Net;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -128,7 +129,7 @@ namespace LotusToCloud
                     return;
                 }
 
-                string httpcheckString = "http://www.google.com/a/" + DomainNameTxtBox.Text + "/";
+                string httpcheckString = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + DomainNameTxtBox.Text + "/";
                 httpcheckString = httpcheckString.Trim();
 
                 isDomainNameValid = DomainCheck(httpcheckString);
@@ -175,7 +176,7 @@ namespace LotusToCloud
 
                     return (reply.Status == System.Net.NetworkInformation.IPStatus.Success);
                 }
-                catch (System.Net.NetworkInformation.PingException)
+                catch (Exception)
                 {
                     try
                     {
@@ -235,7 +236,7 @@ namespace LotusToCloud
             try
             {
                 Application.DoEvents();
-                System.Net.IPHostEntry ip = System.Net.Dns.GetHostEntry("www.google.com");
+                System.Net.IPHostEntry ip = System.Net.Dns.GetHostEntry(new Uri(ConfigurationManager.AppSettings["GoogleAddress"]).Host);
                 return true;
             }
             catch (Exception ex)
@@ -362,7 +363,7 @@ namespace LotusToCloud
                     return;
                 }
 
-                string httpcheckString = "http://www.google.com/a/" + DomainNameTxtBox.Text + "/";
+                string httpcheckString = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + DomainNameTxtBox.Text + "/";
                 httpcheckString = httpcheckString.Trim();
 
                 isDomainNameValid = DomainCheck(httpcheckString);
@@ -387,6 +388,9 @@ namespace LotusToCloud
 
                     config.Save(ConfigurationSaveMode.Modified);
                     ConfigurationManager.RefreshSection("appSettings");
+                    // Mono's RefreshSection does nothing: drop its cached configuration so that AppSettings reads the saved file
+                    object configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+                    configSystem?.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(configSystem, null);
                     this.Hide();
                     Close();
                 }

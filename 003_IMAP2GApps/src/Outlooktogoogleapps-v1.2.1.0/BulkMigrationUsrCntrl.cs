@@ -1292,7 +1292,7 @@ return;
                 }
 
 
-                string Url = "http://www.google.com/a/" + txtDomainName.Text + "/";
+                string Url = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + txtDomainName.Text + "/";
                 Url = Url.Trim();
 
                 IsValidDomain = CheckDomain(Url);
@@ -1370,7 +1370,7 @@ return;
         {
             try
             {
-                System.Net.IPHostEntry myIP1 = System.Net.Dns.GetHostEntry("www.google.com");
+                System.Net.IPHostEntry myIP1 = System.Net.Dns.GetHostEntry(new Uri(ConfigurationManager.AppSettings["GoogleAddress"]).Host);
                 return true;
             }
             catch (Exception ex)
@@ -1399,7 +1399,7 @@ return;
                         return r.Status == IPStatus.Success;
 
                     }
-                    catch (PingException ex)
+                    catch (Exception ex)
                     {
 
                         string strNoMatch = ConfigurationManager.AppSettings.Get("ServerError");
