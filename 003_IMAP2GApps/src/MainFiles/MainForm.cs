@@ -49,8 +49,8 @@ namespace LotusToCloud
                     new DomainNameValidationForm().ShowDialog();
                     if (string.IsNullOrEmpty(ConfigurationManager.AppSettings["Releam"]))
                     {
-                        Close();
-                        return;
+                        // no domain: the program ends (after the form's Application.Exit, Mono's message loop no longer ends on Close)
+                        Environment.Exit(0);
                     }
                 }
                 ShowOptions();
