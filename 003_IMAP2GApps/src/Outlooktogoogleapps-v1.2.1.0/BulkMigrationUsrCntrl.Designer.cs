@@ -232,6 +232,7 @@ namespace LotusToCloud
             this.NSfGridView.Name = "NSfGridView";
             this.NSfGridView.RowHeadersVisible = false;
             this.NSfGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.NSfGridView.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
             this.NSfGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.NSfGridView_CellContentClick);
             this.NSfGridView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.NSfGridView_CellEndEdit);
             this.NSfGridView.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.NSfGridView_EditingControlShowing);
@@ -279,26 +280,26 @@ namespace LotusToCloud
             // 
             // AddNsf_btn
             // 
-            this.AddNsf_btn.Location = new System.Drawing.Point(6, 0);
+            this.AddNsf_btn.Location = new System.Drawing.Point(2, 0);
             this.AddNsf_btn.Name = "AddNsf_btn";
-            this.AddNsf_btn.Size = new System.Drawing.Size(88, 26);
+            this.AddNsf_btn.Size = new System.Drawing.Size(76, 26);
             this.AddNsf_btn.Text = "Add file(s)";
             this.AddNsf_btn.Click += new System.EventHandler(this.AddNsf_btn_Click);
             // 
             // AddFolder_btn
             // 
             this.AddFolder_btn.Enabled = false;
-            this.AddFolder_btn.Location = new System.Drawing.Point(6, 32);
+            this.AddFolder_btn.Location = new System.Drawing.Point(2, 32);
             this.AddFolder_btn.Name = "AddFolder_btn";
-            this.AddFolder_btn.Size = new System.Drawing.Size(88, 26);
+            this.AddFolder_btn.Size = new System.Drawing.Size(76, 26);
             this.AddFolder_btn.Text = "Add folder";
             this.AddFolder_btn.Click += new System.EventHandler(this.AddFolder_btn_Click);
             // 
             // Remove_btn
             // 
-            this.Remove_btn.Location = new System.Drawing.Point(6, 64);
+            this.Remove_btn.Location = new System.Drawing.Point(2, 64);
             this.Remove_btn.Name = "Remove_btn";
-            this.Remove_btn.Size = new System.Drawing.Size(88, 26);
+            this.Remove_btn.Size = new System.Drawing.Size(76, 26);
             this.Remove_btn.Text = "Remove";
             this.Remove_btn.Click += new System.EventHandler(this.Remove_btn_Click);
             // 

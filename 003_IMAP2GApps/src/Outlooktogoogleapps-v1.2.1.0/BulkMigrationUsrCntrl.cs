@@ -1571,6 +1571,18 @@ return;
 
         #endregion
 
+        /// <summary>
+        /// The grid's status image, read as this class's calls write it (Image.FromFile(StartupPath + "\\Images\\Error.png")):
+        /// Mono's GDI+ opens files natively, where MONO_IOMAP does not turn '\' into '/', so the path is turned here.
+        /// </summary>
+        private static class Image
+        {
+            public static System.Drawing.Image FromFile(string p_strPath)
+            {
+                return System.Drawing.Image.FromFile(p_strPath.Replace('\\', Path.DirectorySeparatorChar));
+            }
+        }
+
         protected override CreateParams CreateParams
         {
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
