@@ -26,9 +26,6 @@ namespace LotusToCloud
             this.chkExcludeFolders = new System.Windows.Forms.CheckBox();
             this.txtExcludeFolders = new System.Windows.Forms.TextBox();
             this.lblExcludeInfo = new System.Windows.Forms.Label();
-            this.pnlNotes = new System.Windows.Forms.Panel();
-            this.lblNotesPassword = new System.Windows.Forms.Label();
-            this.txtNotesPassword = new System.Windows.Forms.TextBox();
             this.pnlAction = new System.Windows.Forms.Panel();
             this.pnlActionButtons = new System.Windows.Forms.Panel();
             this.btnPrevious = new System.Windows.Forms.Button();
@@ -39,7 +36,6 @@ namespace LotusToCloud
             this.pnlBody.SuspendLayout();
             this.grpItems.SuspendLayout();
             this.grpMailFilters.SuspendLayout();
-            this.pnlNotes.SuspendLayout();
             this.pnlAction.SuspendLayout();
             this.pnlActionButtons.SuspendLayout();
             this.SuspendLayout();
@@ -83,7 +79,6 @@ namespace LotusToCloud
             // 
             // pnlBody
             // 
-            this.pnlBody.Controls.Add(this.pnlNotes);
             this.pnlBody.Controls.Add(this.grpMailFilters);
             this.pnlBody.Controls.Add(this.grpItems);
             this.pnlBody.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -213,28 +208,6 @@ namespace LotusToCloud
             this.lblExcludeInfo.Name = "lblExcludeInfo";
             this.lblExcludeInfo.Text = "Folder names separated by ';', e.g. Projects;Archive\\2010";
             // 
-            // pnlNotes
-            // 
-            this.pnlNotes.Controls.Add(this.lblNotesPassword);
-            this.pnlNotes.Controls.Add(this.txtNotesPassword);
-            this.pnlNotes.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnlNotes.Name = "pnlNotes";
-            this.pnlNotes.Size = new System.Drawing.Size(660, 40);
-            // 
-            // lblNotesPassword
-            // 
-            this.lblNotesPassword.AutoSize = true;
-            this.lblNotesPassword.Location = new System.Drawing.Point(8, 14);
-            this.lblNotesPassword.Name = "lblNotesPassword";
-            this.lblNotesPassword.Text = "Lotus Notes password:";
-            // 
-            // txtNotesPassword
-            // 
-            this.txtNotesPassword.Location = new System.Drawing.Point(190, 11);
-            this.txtNotesPassword.Name = "txtNotesPassword";
-            this.txtNotesPassword.Size = new System.Drawing.Size(160, 20);
-            this.txtNotesPassword.UseSystemPasswordChar = true;
-            // 
             // pnlAction
             // 
             this.pnlAction.Controls.Add(this.pnlActionButtons);
@@ -289,8 +262,6 @@ namespace LotusToCloud
             this.grpItems.PerformLayout();
             this.grpMailFilters.ResumeLayout(false);
             this.grpMailFilters.PerformLayout();
-            this.pnlNotes.ResumeLayout(false);
-            this.pnlNotes.PerformLayout();
             this.pnlAction.ResumeLayout(false);
             this.pnlActionButtons.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -319,9 +290,6 @@ namespace LotusToCloud
         private System.Windows.Forms.CheckBox chkExcludeFolders;
         private System.Windows.Forms.TextBox txtExcludeFolders;
         private System.Windows.Forms.Label lblExcludeInfo;
-        private System.Windows.Forms.Panel pnlNotes;
-        private System.Windows.Forms.Label lblNotesPassword;
-        private System.Windows.Forms.TextBox txtNotesPassword;
         private System.Windows.Forms.Panel pnlAction;
         private System.Windows.Forms.Panel pnlActionButtons;
         private System.Windows.Forms.Button btnPrevious;

@@ -23,7 +23,6 @@ namespace LotusToCloud
 
         private MainForm m_objMainForm;
         private DataTable m_objNsfTable;
-        private bool m_bIsDemoVersion;
         private string m_strDomainName;
         private BulkNSFManager m_objBulkNSFManager = new BulkNSFManager();
         private ConfigureDetails m_objConfigureDetails = new ConfigureDetails();
@@ -35,7 +34,6 @@ namespace LotusToCloud
         {
             InitializeComponent();
             m_objNsfTable = p_objNsfTable;
-            m_bIsDemoVersion = p_bIsDemo;
             m_strOptionSelected = p_strOptionSelected;
             m_objMainForm = p_objMainForm;
             m_strDomainName = p_strDomainName;
@@ -56,12 +54,10 @@ namespace LotusToCloud
             chkDeletedItems.Checked = ExportFilter.Email_DeletedItems;
             chkSentItems.Checked = ExportFilter.Email_SentItems;
             chkDateFilter.Checked = ExportFilter.EmailDateFilter;
-            txtNotesPassword.Text = m_objConfigureDetails.NotesPwd;
 
             if (m_strOptionSelected == "OutlookToGoogleApps")
             {
                 lblFilterHeader.Text = "Step 3: Apply filters for Outlook to Google Apps.";
-                pnlNotes.Visible = false;
             }
         }
         #endregion
@@ -133,7 +129,6 @@ namespace LotusToCloud
                 ExportFilter.ExcludeFolders = txtExcludeFolders.Text.Trim();
                 ExportFilter.ShrdCntctsChckBox = chkSharedContacts.Checked;
                 m_SharedCheck = chkSharedContacts.Checked;
-                m_objConfigureDetails.NotesPwd = txtNotesPassword.Text;
 
                 ExportThreadData objThreadData = new ExportThreadData();
                 objThreadData.FiltterOptions = ExportFilter;
