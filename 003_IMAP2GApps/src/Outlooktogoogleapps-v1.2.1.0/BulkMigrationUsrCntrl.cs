@@ -1294,7 +1294,7 @@ return;
                 }
 
 
-                string Url = "http://www.google.com/a/" + txtDomainName.Text + "/";
+                string Url = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + txtDomainName.Text + "/";
                 Url = Url.Trim();
 
                 IsValidDomain = CheckDomain(Url);
@@ -1372,7 +1372,7 @@ return;
         {
             try
             {
-                System.Net.IPHostEntry myIP1 = System.Net.Dns.GetHostEntry("www.google.com");
+                System.Net.IPHostEntry myIP1 = System.Net.Dns.GetHostEntry(new Uri(ConfigurationManager.AppSettings["GoogleAddress"]).Host);
                 return true;
             }
             catch (Exception ex)
@@ -1401,7 +1401,7 @@ return;
                         return r.Status == IPStatus.Success;
 
                     }
-                    catch (PingException ex)
+                    catch (Exception ex)
                     {
 
                         string strNoMatch = ConfigurationManager.AppSettings.Get("ServerError");
