@@ -77,17 +77,17 @@ namespace LotusToCloud
             }
             m_mailCount++;
 
-            string strEml = File.ReadAllText(p_strEmlPath);
-            string strSubject = (p_strSubject ?? GetSubject(strEml)).Replace(",", " ");
+            string strEml = "", strSubject = p_strSubject ?? "", strCategory = MessageClass.MalFormMsg, strReason = null;
             string strLabel = GetLabelName(p_strFolderName, p_DummyDeleted, p_DummyDraft, p_DummyInbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Sent);
-            if (AppsStorageEngine.IsDuplicateMail(domain, NsfUserName, strLabel, strEml))
-            {
-                return;
-            }
-
-            string strCategory = MessageClass.MalFormMsg, strReason = null;
             try
             {
+                strEml = File.ReadAllText(p_strEmlPath);
+                strSubject = (p_strSubject ?? GetSubject(strEml)).Replace(",", " ");
+                if (AppsStorageEngine.IsDuplicateMail(domain, NsfUserName, strLabel, strEml))
+                {
+                    return;
+                }
+
                 MailItemEntry[] entries = new MailItemEntry[1];
                 entries[0] = new MailItemEntry();
                 entries[0].Rfc822Msg = new Rfc822MsgElement(strEml);
@@ -99,6 +99,7 @@ namespace LotusToCloud
                 MailItemFeed retFeed = mailItemService.Batch(domain, NsfUserName, entries);
                 objStopwatch.Stop();
                 GDataBatchEntryData objBatchData = ((AtomEntry)retFeed.Entries[0]).BatchData;
+                strReason = objBatchData.Status.Code + " " + objBatchData.Status.Reason;
                 if (objBatchData.Status.Code == 201)
                 {
                     AppsStorageEngine.Store(domain, NsfUserName, strLabel, strEml);
@@ -107,20 +108,9 @@ namespace LotusToCloud
                     {
                         GetCountEvent(m_strMailBoxPath, m_iMailCnt.ToString());
                     }
-
-                    int iMailSize = strEml.Length;
-                    double dKbps = (iMailSize / 1024.0) / Math.Max(objStopwatch.Elapsed.TotalSeconds, 0.001);
-                    if (BulkMigrationUsrCntrl.m_SpeedLog == "true")
-                    {
-                        WriteSpeedToCsv(p_strFolderName, strSubject, dKbps, iMailSize);
-                    }
-                    if (MigrationSpeed != null)
-                    {
-                        MigrationSpeed(m_strMailBoxPath, strLabel, dKbps.ToString("0.00") + " KB/s");
-                    }
+                    ReportSpeed(p_strFolderName, strSubject, strLabel, strEml.Length, objStopwatch.Elapsed.TotalSeconds);
                     return;
                 }
-                strReason = objBatchData.Status.Code + " " + objBatchData.Status.Reason;
             }
             catch (Exception ex)
             {
@@ -137,6 +127,29 @@ namespace LotusToCloud
                 GetErrorCountEvent(m_strMailBoxPath, m_errorCount.ToString());
             }
             writeToFile(strCategory, p_strFolderName, strSubject, NsfUserName, strSavedPath, strReason.Replace(",", " "), m_strMailBoxPath);
+        }
+
+        /// <summary>
+        /// Speed of one migrated mail: to Speed.csv when the SpeedLog setting says so, and to the status window.
+        /// </summary>
+        private void ReportSpeed(string p_strFolderName, string p_strSubject, string p_strLabel, int p_iMailSize, double p_dSeconds)
+        {
+            try
+            {
+                double dKbps = (p_iMailSize / 1024.0) / Math.Max(p_dSeconds, 0.001);
+                if (BulkMigrationUsrCntrl.m_SpeedLog == "true")
+                {
+                    WriteSpeedToCsv(p_strFolderName, p_strSubject, dKbps, p_iMailSize);
+                }
+                if (MigrationSpeed != null)
+                {
+                    MigrationSpeed(m_strMailBoxPath, p_strLabel, dKbps.ToString("0.00") + " KB/s");
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("EmlToGoogleApps class -> ReportSpeed() : " + ex.Message);
+            }
         }
 
         /// <summary>
