@@ -62,7 +62,7 @@ namespace ExpressMigrator.Tests
                 form.pnlMainBody.Controls.Clear();
                 form.pnlMainBody.Controls.Add(step3);
                 setFilters(step3);
-                typeof(FilterUsrCntrl).GetMethod("btnStart_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(step3, new object[] { null, null });
+                Click(step3, "btnStart_Click");
 
                 using (StatusReport status = Application.OpenForms.OfType<StatusReport>().Single())
                 {
@@ -102,6 +102,46 @@ namespace ExpressMigrator.Tests
             Assert.Equal(new object[] { "Mail.nsf", "5", "0", "0" }, step3.CountTable.Rows.Cast<DataRow>().Single().ItemArray);
             Assert.Equal(new[] { user, Sample, "5", "0", "0", "0" }, statusRow.Take(6).ToArray());
             Assert.Contains("Mail.nsf : 5 mail(s), 0 contact(s), 0 calendar entries", alerts.Last());
+        }
+
+        [Fact]
+        public void Step2ChecksTheMailboxesAndComesBackFromStep3WithTheSameFiles()
+        {
+            string user = NewUser();
+            string saved = Path.Combine(Bin, "MaintainBulkData.lnf");
+            File.Delete(saved);
+            OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
+            BulkMigrationUsrCntrl.selectedNSF.Clear();
+            using (Dialogs.Answer(DialogResult.OK))
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                BulkMigrationUsrCntrl step2 = new BulkMigrationUsrCntrl(form, true, "NsfToGoogleApps");
+                form.pnlMainBody.Controls.Clear();
+                form.pnlMainBody.Controls.Add(step2);
+                // the row that "Add file(s)" makes for the chosen file, with the mailbox and password typed in
+                step2.NSfGridView.Rows.Add(Sample, user, "secret", "", null);
+                BulkMigrationUsrCntrl.selectedNSF.Add(Sample, "Mail");
+
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    Click(step2, "ExportToPst_btn_Click");
+                    FilterUsrCntrl step3 = Assert.IsType<FilterUsrCntrl>(form.pnlMainBody.Controls.Cast<Control>().Single());
+                    DataTable files = (DataTable)typeof(FilterUsrCntrl).GetField("m_objNsfTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(step3);
+                    Assert.Equal(new object[] { Sample, user, "secret" }, files.Rows.Cast<DataRow>().Single().ItemArray);
+
+                    Click(step3, "btnPrevious_Click");
+                    step2 = Assert.IsType<BulkMigrationUsrCntrl>(form.pnlMainBody.Controls.Cast<Control>().Single());
+                    Assert.Equal(user, step2.NSfGridView.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
+                }
+                Assert.Contains("<NSF Path=\"" + Sample + "\" UserName=\"" + user + "\" Status=\"Pending\" />", File.ReadAllText(Path.Combine(Bin, "Migration.xml")));
+            }
+            File.Delete(saved);
+        }
+
+        private static void Click(object screen, string handler)
+        {
+            screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, null });
         }
 
         [Fact]
