@@ -201,7 +201,6 @@ namespace LotusToCloud
                 }
 
                 m_objStatusReport.btnOk.Enabled = true;
-                m_objMainForm.Enabled = true;
                 string strCounts = "";
                 foreach (DataRow objCountRow in CountTable.Rows)
                 {
@@ -214,6 +213,13 @@ namespace LotusToCloud
             {
                 m_objLogFile.Error("FilterUsrCntrl class -> ExportData() : " + ex.Message);
                 m_objLogFile.Error("FilterUsrCntrl class -> ExportData() : " + ex.StackTrace);
+            }
+            finally
+            {
+                if (!m_objMainForm.IsDisposed)
+                {
+                    m_objMainForm.Enabled = true;
+                }
             }
         }
         #endregion
