@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -47,7 +48,7 @@ namespace ExpressMigrator.Tests
         public void Step3MigratesThePstsMailsContactListAndAppointmentsIntoGoogle()
         {
             string bo = Step3Run.NewUser();
-            Step3Run.Run("OutlookToGoogleApps", s => Choose(s, false, null), f => DialogResult.OK, Pst, bo);
+            Step3Run.Result run = Step3Run.Run("OutlookToGoogleApps", s => Choose(s, false, null), f => DialogResult.OK, Pst, bo);
 
             string[] mails = Mails(bo);
             Assert.Equal(5, mails.Length);
@@ -73,6 +74,7 @@ namespace ExpressMigrator.Tests
                                          && e.Contains("<where>Room 4</where>") && e.Contains("minutes=\"15\""));
             Assert.Contains(events, e => e.Contains("Team stand-up") && e.Contains("RRULE:FREQ=WEEKLY;INTERVAL=1;BYDAY=TU,TH;"));
 
+            Assert.Equal(new[] { bo, Pst, "5", "2", "2", "0" }, run.Status.Single().Take(6));
             Assert.Equal(new object[] { "Outlook.pst", "5", "2", "2" }, ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows[0].ItemArray);
         }
 
@@ -85,7 +87,7 @@ namespace ExpressMigrator.Tests
             {
                 string bo = Step3Run.NewUser();
                 int tries = 0;
-                var seen = Step3Run.Run("OutlookToGoogleApps", s => { Step3Run.Find<CheckBox>(s, "chkContacts").Checked = false; Step3Run.Find<CheckBox>(s, "chkCalendar").Checked = false; }, f =>
+                List<string> seen = Step3Run.Run("OutlookToGoogleApps", s => { Step3Run.Find<CheckBox>(s, "chkContacts").Checked = false; Step3Run.Find<CheckBox>(s, "chkCalendar").Checked = false; }, f =>
                 {
                     PasswordForm prompt = f as PasswordForm;
                     if (prompt == null)
@@ -96,7 +98,7 @@ namespace ExpressMigrator.Tests
                     Step3Run.Find<TextBox>(prompt, "txtPassword").Text = typed[tries++];
                     Step3Run.Find<Button>(prompt, typed[tries - 1] == "" ? "btnCancel" : "btnOk").PerformClick();
                     return prompt.DialogResult;
-                }, pst, bo);
+                }, pst, bo).Seen;
 
                 Assert.Contains("Is your file password protected", seen);
                 if (typed.Length == 3)

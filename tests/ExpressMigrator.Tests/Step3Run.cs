@@ -22,9 +22,18 @@ namespace ExpressMigrator.Tests
         internal static readonly string Domain = Path.Combine(Bin, "GoogleApps", "example.com");
 
         /// <summary>
-        /// files: the source file and its mailbox, in pairs. Returns the texts of the alerts that were answered.
+        /// The texts of the alerts that were answered, and the cells of the status window's rows after the run.
         /// </summary>
-        internal static List<string> Run(string option, Action<FilterUsrCntrl> choose, Func<Form, DialogResult> answer, params string[] files)
+        internal sealed class Result
+        {
+            internal List<string> Seen;
+            internal List<string[]> Status;
+        }
+
+        /// <summary>
+        /// files: the source file and its mailbox, in pairs.
+        /// </summary>
+        internal static Result Run(string option, Action<FilterUsrCntrl> choose, Func<Form, DialogResult> answer, params string[] files)
         {
             // The program's calendar code reads dates as the US edition of Windows writes them
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
@@ -37,9 +46,11 @@ namespace ExpressMigrator.Tests
             {
                 step2Files.Rows.Add(files[i], files[i + 1], "secret");
             }
+            // as Step 2's user check leaves it: the last mailbox checked
+            BulkMigrationUsrCntrl.m_UserEmail = files[files.Length - 1] + "@example.com";
 
             Exception failure = null;
-            List<string> seen = null;
+            Result result = new Result();
             using (System.Windows.Forms.Timer started = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 started.Tick += delegate
@@ -60,7 +71,9 @@ namespace ExpressMigrator.Tests
                             main.pnlMainBody.Controls.Add(step3);
                             choose(step3);
                             step3.GetType().GetMethod("btnStart_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(step3, new object[] { null, null });
-                            seen = dialogs.Seen;
+                            result.Seen = dialogs.Seen;
+                            result.Status = Application.OpenForms.OfType<StatusReport>().Single().grdvwCurrent.Rows.Cast<DataGridViewRow>()
+                                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToList();
                         }
                     }
                     catch (Exception ex)
@@ -79,7 +92,7 @@ namespace ExpressMigrator.Tests
             {
                 throw new TargetInvocationException(failure);
             }
-            return seen;
+            return result;
         }
 
         /// <summary>
