@@ -118,5 +118,21 @@ namespace ExpressMigrator.Tests
             Assert.Contains("[QUARENOR]Carl Holm", posted[2]);
             Assert.Empty(Step3Run.Read(user, "contacts", "*.xml"));
         }
+
+        [Fact]
+        public void AContactAndAMeetingInAMailFolderReachGoogleToo()
+        {
+            // a meeting every two weeks becomes its dates, each an event of its own
+            string nsf = Path.Combine(Step3Run.Bin, "Other.nsf");
+            File.WriteAllText(nsf, "<database><folder name=\"($Inbox)\"><document noteid=\"X1\"><item name=\"Form\">Person</item>"
+                + "<item name=\"FirstName\">Eva</item><item name=\"LastName\">Dahl</item><item name=\"MailAddress\">eva@example.org</item></document>"
+                + Meeting("Review", "W", "2", new[] { "3" }, "2012-03-07", "2012-03-21") + "</folder></database>");
+            string user = Step3Run.NewUser();
+            Step3Run.Run("NsfToGoogleApps", s => { }, f => DialogResult.OK, nsf, user);
+
+            Assert.Contains("eva@example.org", Step3Run.Read(user, "contacts", "*.xml").Single());
+            Assert.Equal(new[] { "2012-03-07T09:00:00Z", "2012-03-21T09:00:00Z" },
+                         Step3Run.Read(user, "calendar", "*.xml").Select(e => Regex.Match(e, "startTime=\"([^\"]*)\"").Groups[1].Value));
+        }
     }
 }
