@@ -82,6 +82,12 @@ namespace ExpressMigrator.Tests
         /// </summary>
         public static StatusReportIMAP Run(MainForm form, string server, params string[][] accounts)
         {
+            return Run(form, server, null, accounts);
+        }
+
+        /// <summary>As above; started (if given) sees the status window before its threads' first update.</summary>
+        public static StatusReportIMAP Run(MainForm form, string server, Action<StatusReportIMAP> started, params string[][] accounts)
+        {
             Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GoogleApps", "example.com"));
             form.GetType().GetMethod("lnkNewMigration_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
             OptionUsrControls step1 = (OptionUsrControls)form.pnlMainBody.Controls[0];
@@ -98,6 +104,10 @@ namespace ExpressMigrator.Tests
             Click(step2, "btnNext_Click");
 
             StatusReportIMAP status = Application.OpenForms.OfType<StatusReportIMAP>().Last();
+            if (started != null)
+            {
+                started(status);
+            }
             WaitFor(() => status.btnOk.Enabled);
             return status;
         }

@@ -433,7 +433,7 @@ namespace LotusToCloud
                                 Application.DoEvents();
 
                                 //add User in result set
-                                m_objStatusReport.Invoke(new AddInitialRowDelegate(this.addInitialRow), strUserName, strMailBoxPath);
+                                m_objStatusReport.Invoke(new AddInitialRowDelegate(this.addInitialRow), strMailBoxPath, strUserName);
                                 Application.DoEvents();
 
                                 Resume Res = new Resume();
