@@ -328,6 +328,8 @@ namespace LotusToCloud
                 PreviousDomainValue = objSerialObject.DomainName;
                 m_objSelNsfDataTable = objSerialObject.objSelNsfDataTable;
                 m_objInavalidDataTable = objSerialObject.objInavalidDataTable;
+                //the table holds the validated files already: Next validates the grid's rows into it afresh
+                IsFirstTime = false;
                 //Passing the NSf DataTable value to Grid
                 NSfGridView.Rows.Clear();
                 foreach (DataRow objDataRow in m_objSelNsfDataTable.Rows)
@@ -1292,7 +1294,7 @@ return;
                 }
 
 
-                string Url = "http://www.google.com/a/" + txtDomainName.Text + "/";
+                string Url = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + txtDomainName.Text + "/";
                 Url = Url.Trim();
 
                 IsValidDomain = CheckDomain(Url);
@@ -1370,7 +1372,7 @@ return;
         {
             try
             {
-                System.Net.IPHostEntry myIP1 = System.Net.Dns.GetHostEntry("www.google.com");
+                System.Net.IPHostEntry myIP1 = System.Net.Dns.GetHostEntry(new Uri(ConfigurationManager.AppSettings["GoogleAddress"]).Host);
                 return true;
             }
             catch (Exception ex)
@@ -1399,7 +1401,7 @@ return;
                         return r.Status == IPStatus.Success;
 
                     }
-                    catch (PingException ex)
+                    catch (Exception ex)
                     {
 
                         string strNoMatch = ConfigurationManager.AppSettings.Get("ServerError");
@@ -1568,6 +1570,18 @@ return;
 
 
         #endregion
+
+        /// <summary>
+        /// The grid's status image, read as this class's calls write it (Image.FromFile(StartupPath + "\\Images\\Error.png")):
+        /// Mono's GDI+ opens files natively, where MONO_IOMAP does not turn '\' into '/', so the path is turned here.
+        /// </summary>
+        private static class Image
+        {
+            public static System.Drawing.Image FromFile(string p_strPath)
+            {
+                return System.Drawing.Image.FromFile(p_strPath.Replace('\\', Path.DirectorySeparatorChar));
+            }
+        }
 
         protected override CreateParams CreateParams
         {
