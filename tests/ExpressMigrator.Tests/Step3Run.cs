@@ -36,6 +36,7 @@ namespace ExpressMigrator.Tests
         internal static Result Run(string option, Action<FilterUsrCntrl> choose, Func<Form, DialogResult> answer, params string[] files)
         {
             // The program's calendar code reads dates as the US edition of Windows writes them
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Directory.CreateDirectory(Domain);
             DataTable step2Files = new DataTable();
@@ -86,7 +87,14 @@ namespace ExpressMigrator.Tests
                     }
                 };
                 started.Start();
-                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Bin, "ExpressMigrator.exe"));
+                try
+                {
+                    AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Bin, "ExpressMigrator.exe"));
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             }
             if (failure != null)
             {
@@ -100,7 +108,7 @@ namespace ExpressMigrator.Tests
         /// </summary>
         internal static string NewUser()
         {
-            return "pst" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            return "box" + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
         internal static T Find<T>(Control screen, string name) where T : Control
