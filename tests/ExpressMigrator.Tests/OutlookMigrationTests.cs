@@ -87,6 +87,7 @@ namespace ExpressMigrator.Tests
             {
                 string bo = Step3Run.NewUser();
                 int tries = 0;
+                List<string> prompted = new List<string>();
                 List<string> seen = Step3Run.Run("OutlookToGoogleApps", s => { Step3Run.Find<CheckBox>(s, "chkContacts").Checked = false; Step3Run.Find<CheckBox>(s, "chkCalendar").Checked = false; }, f =>
                 {
                     PasswordForm prompt = f as PasswordForm;
@@ -94,13 +95,14 @@ namespace ExpressMigrator.Tests
                     {
                         return DialogResult.Yes;
                     }
-                    Assert.Equal(pst, prompt.fileNameLbl.Text);
+                    prompted.Add(prompt.fileNameLbl.Text);
                     Step3Run.Find<TextBox>(prompt, "txtPassword").Text = typed[tries++];
                     Step3Run.Find<Button>(prompt, typed[tries - 1] == "" ? "btnCancel" : "btnOk").PerformClick();
                     return prompt.DialogResult;
                 }, pst, bo).Seen;
 
                 Assert.Contains("Is your file password protected", seen);
+                Assert.Equal(Enumerable.Repeat(pst, typed.Length), prompted);
                 if (typed.Length == 3)
                 {
                     Assert.Equal(3, seen.Count(s => s == "Please enter the password"));
