@@ -502,7 +502,7 @@ return;
                         foreach (DataRow row in m_objInavalidDataTable.Rows)
                         {
                             NSfGridView.Rows.Add(row[0].ToString(), row[1].ToString(), "",
-                                "Invalid", Image.FromFile(Path.Combine(Application.StartupPath, "Images", "Error.png")));
+                                "Invalid", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
                         }
                         m_objInavalidDataTable.Rows.Clear();
                         if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
@@ -833,7 +833,7 @@ return;
                         {
                             FileInfo finfo = new FileInfo(FilePath);
                             //Adding the file in the list box.
-                            NSfGridView.Rows.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath), "", "", Image.FromFile(Path.Combine(Application.StartupPath, "Images", "Error.png")));
+                            NSfGridView.Rows.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
                             selectedPST.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath));
                         }
 
@@ -859,7 +859,7 @@ return;
                         {
                             FileInfo finfo = new FileInfo(FilePath);
                             //Adding the file in the list box.
-                            NSfGridView.Rows.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath), "", "", Image.FromFile(Path.Combine(Application.StartupPath, "Images", "Error.png")));
+                            NSfGridView.Rows.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
                             selectedNSF.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath));
                         }
 
@@ -925,7 +925,7 @@ return;
 
                         FileInfo finfo = new FileInfo(nsffilename);
 
-                        NSfGridView.Rows.Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename), "", "", Image.FromFile(Path.Combine(Application.StartupPath, "Images", "Error.png")));
+                        NSfGridView.Rows.Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
                         selectedNSF.Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename));
                     }
                 }
