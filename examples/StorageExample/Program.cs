@@ -25,6 +25,9 @@ namespace StorageExample
             dal.CreateRecord("Contacts", new[] { "NAME", "MAILS" }, new[] { "Ann O'Hara", "12" });
             ListDictionary types = new ListDictionary { { "NAME", "System.String" }, { "MAILS", "System.Int32" } };
             dal.CreateRecord("Contacts", new[] { new Filter { FieldName = "NAME", Value = "Bob" }, new Filter { FieldName = "MAILS", Value = 3 } }, types);
+            int id;
+            dal.CreateRecord("Contacts", new[] { "NAME", "MAILS" }, new[] { "Carol", "7" }, out id);
+            Console.WriteLine("Carol written with id " + id);
             Print(dal, "written", null);
 
             string bigBoxes = dal.prepareFilter(new[] { new Filter { FieldName = "MAILS", Value = 5, Operator = Operator.GREATERTHAN } }, types);

@@ -52,6 +52,20 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void CreateRecordGivesTheNewRowsId()
+        {
+            int first, second;
+            Assert.True(m_dal.CreateRecord("People", new[] { "NAME", "AGE" }, new[] { "Ann", "31" }, out first));
+            Assert.True(m_dal.CreateRecord("People", new[] { new Filter { FieldName = "NAME", Value = "Bob" } },
+                new ListDictionary { { "NAME", "System.String" } }, out second));
+
+            Assert.Equal(1, first);
+            Assert.Equal(2, second);
+            Assert.Equal("Ann", Read("ID=1").Rows[0]["NAME"]);
+            Assert.Equal("Bob", Read("ID=2").Rows[0]["NAME"]);
+        }
+
+        [Fact]
         public void InsertAndUpdateQuoteTextAndLeaveNumbersBare()
         {
             Assert.Equal("INSERT INTO PEOPLE([NAME],[AGE]) values('O''Brien' ,7)",

@@ -668,7 +668,7 @@ namespace PrinoVex.Archiving.Engine
 
                 if (cmd.ExecuteNonQuery() > 0)
                 {
-                    string s = "Select @@Identity";
+                    string s = dbs == StoreType.SQLite ? "Select last_insert_rowid()" : "Select @@Identity";
                     cmd.CommandText = s;
                     id = Convert.ToInt32(cmd.ExecuteScalar());
                     return true;
