@@ -15,7 +15,7 @@ namespace ExpressMigrator.Tests
     {
         private static readonly string Pst = Path.Combine(Step3Run.Bin, "Data", "Outlook.pst");
 
-        private static void Choose(FilterUsrCntrl step3, bool excludeSentAndDeleted, DateTime? from)
+        private static void Choose(FilterUsrCntrl step3, bool excludeSentAndDeleted, DateTime? from, DateTime? to = null)
         {
             Step3Run.Find<CheckBox>(step3, "chkSentItems").Checked = excludeSentAndDeleted;
             Step3Run.Find<CheckBox>(step3, "chkDeletedItems").Checked = excludeSentAndDeleted;
@@ -23,7 +23,7 @@ namespace ExpressMigrator.Tests
             if (from.HasValue)
             {
                 Step3Run.Find<DateTimePicker>(step3, "dtpFrom").Value = from.Value;
-                Step3Run.Find<DateTimePicker>(step3, "dtpTo").Value = DateTime.Today;
+                Step3Run.Find<DateTimePicker>(step3, "dtpTo").Value = to ?? DateTime.Today;
             }
         }
 
@@ -116,11 +116,14 @@ namespace ExpressMigrator.Tests
             }
         }
 
+        /// <summary>
+        /// The range ends on the day of "Kick-off" (received 2012-04-02 14:00), which goes up.
+        /// </summary>
         [Fact]
         public void ExcludedSentAndDeletedItemsAndMailsBeforeTheDateFilterStayOut()
         {
             string bo = Step3Run.NewUser();
-            Step3Run.Run("OutlookToGoogleApps", s => Choose(s, true, new DateTime(2010, 1, 1)), f => DialogResult.OK, Pst, bo);
+            Step3Run.Run("OutlookToGoogleApps", s => Choose(s, true, new DateTime(2010, 1, 1), new DateTime(2012, 4, 2)), f => DialogResult.OK, Pst, bo);
 
             Assert.Equal(new[] { "[QUARENOR]Kick-off", "[QUARENOR]Quarterly figures" }, Mails(bo).Select(m => m.Split('|')[0].Trim()).OrderBy(m => m));
         }

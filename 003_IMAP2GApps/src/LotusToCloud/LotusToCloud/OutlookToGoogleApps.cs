@@ -526,7 +526,7 @@ namespace LotusToCloud
                         if (NsfToEml.m_ExportFilter.EmailDateFilter)
                         {
                             m_DateTime = f_RdoMailObject.ReceivedTime;
-                            if ((m_DateTime >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (m_DateTime <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
+                            if ((m_DateTime >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (m_DateTime.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
                             {
                                 eMLFilePath = destPath + "\\" + f_RdoMailObject.EntryID.ToString() + ".eml";
                                 convertMailToEML(f_RdoMailObject, eMLFilePath);
@@ -1316,7 +1316,7 @@ namespace LotusToCloud
                     objRDOAppointmentItem = (Redemption.RDOAppointmentItem)m_Items[ItemCounter];
                     if (NsfToEml.m_ExportFilter.EmailDateFilter)
                     {
-                        if ((objRDOAppointmentItem.Start >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (objRDOAppointmentItem.Start <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
+                        if ((objRDOAppointmentItem.Start >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (objRDOAppointmentItem.Start.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
                         {
                             AddCalenderTableData(objRDOAppointmentItem);
                         }
