@@ -139,6 +139,46 @@ namespace ExpressMigrator.Tests
             File.Delete(saved);
         }
 
+        [Fact]
+        public void Step2RefusesAnEmptyNameInAnyRowAndKeepsThePassedFilesAfterReEnter()
+        {
+            string user = NewUser();
+            string contacts = Path.Combine(Bin, "Data", "Contacts.nsf");
+            File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
+            OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
+            BulkMigrationUsrCntrl.selectedNSF.Clear();
+            using (Dialogs dialogs = Dialogs.Answer(DialogResult.Yes))
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                BulkMigrationUsrCntrl step2 = new BulkMigrationUsrCntrl(form, true, "NsfToGoogleApps");
+                form.pnlMainBody.Controls.Clear();
+                form.pnlMainBody.Controls.Add(step2);
+                step2.NSfGridView.Rows.Add(Sample, "", "secret", "", null);
+                step2.NSfGridView.Rows.Add(contacts, user, "secret", "", null);
+                BulkMigrationUsrCntrl.selectedNSF.Add(Sample, "Mail");
+                BulkMigrationUsrCntrl.selectedNSF.Add(contacts, "Contacts");
+
+                Click(step2, "ExportToPst_btn_Click");
+                Assert.Equal(new[] { "Please enter the User Name and Password for each file." }, dialogs.Seen);
+                Assert.Equal(0, step2.m_objSelNsfDataTable.Rows.Count);
+
+                // refused at sign-in, re-entered and corrected
+                step2.NSfGridView.Rows[0].Cells[1].Value = "." + user;
+                Click(step2, "ExportToPst_btn_Click");
+                Assert.Contains("There are some file(s) with invalid credential do you want to re-enter ?", dialogs.Seen);
+                DataGridViewRow refused = step2.NSfGridView.Rows.Cast<DataGridViewRow>().Single();
+                refused.Cells[1].Value = user;
+                refused.Cells[2].Value = "secret";
+                Click(step2, "ExportToPst_btn_Click");
+
+                FilterUsrCntrl step3 = Assert.IsType<FilterUsrCntrl>(form.pnlMainBody.Controls.Cast<Control>().Single());
+                DataTable files = (DataTable)typeof(FilterUsrCntrl).GetField("m_objNsfTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(step3);
+                Assert.Equal(new[] { contacts, Sample }, files.Rows.Cast<DataRow>().Select(r => (string)r[0]).OrderBy(f => f));
+            }
+            File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
+        }
+
         private static void Click(object screen, string handler)
         {
             screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, null });

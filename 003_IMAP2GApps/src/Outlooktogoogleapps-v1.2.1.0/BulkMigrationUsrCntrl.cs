@@ -494,7 +494,8 @@ return;
 
                         lblConnectionStatus.Visible = false;
                         pic_connecting.Visible = false;
-                        IsFirstTime = false;
+                        //the table keeps the files that passed: Next adds the re-entered rows to them
+                        IsFirstTime = true;
                         NSfGridView.Columns[4].Visible = true;
 
                         NSfGridView.Rows.Clear();
@@ -756,6 +757,7 @@ return;
 
                 string pwd = null;
                 string mailAccount = null;
+                f_bIsPasswordEmpty = false;
                 foreach (DataGridViewRow gridViewRow in NSfGridView.Rows)
                 {
                     mailAccount = gridViewRow.Cells[1].Value as string;
@@ -763,18 +765,10 @@ return;
                     {
                         bResult = true;
                     }
-                    else
-                    {
-                        bResult = false;
-                    }
                     pwd = gridViewRow.Cells[2].Value as string;
                     if (string.IsNullOrEmpty(pwd))
                     {
                         f_bIsPasswordEmpty = true;
-                    }
-                    else
-                    {
-                        f_bIsPasswordEmpty = false;
                     }
 
 
