@@ -90,13 +90,23 @@ namespace ExpressMigrator.Tests
                 RowOf(unmigrated, "g" + failed).Cells[4].Value = "pw";
                 ImapJob.Click(jobList, "btnMigrateFailed_Click");
                 StatusReportIMAP failedStatus = Application.OpenForms.OfType<StatusReportIMAP>().Last();
-                Assert.Equal(new[] { failed, "g" + failed, "1" }, new[] { Val(failedStatus.grdvwCurrent.Rows[0], 0), Val(failedStatus.grdvwCurrent.Rows[0], 1), Val(failedStatus.grdvwCurrent.Rows[0], 3) });
+                string[] failedRow = ImapJob.Row(failedStatus, "g" + failed);
+                Assert.Equal(new[] { failed, "g" + failed, "1" }, new[] { failedRow[0], failedRow[1], failedRow[3] });
+                Assert.Equal(failedStatus.grdvwCurrent.ColumnCount, failedRow.Length);
                 Assert.Contains(ImapJob.GoogleMails("g" + failed), m => m.Key == "label: INBOX\n" && m.Value.Contains("Subject: Mended"));
                 failedStatus.Close();
 
-                // the interrupted job goes on with both passwords and ends DONE, each mail sent once
+                // a resume with a wrong IMAP password shows its error and leaves the job interrupted
                 RowOf(resume, "g" + active).Cells[0].Value = true;
                 RowOf(resume, "g" + active).Cells[3].Value = "pw";
+                RowOf(resume, "g" + active).Cells[5].Value = "wrong";
+                ImapJob.Click(jobList, "ResumeMigrateBtn_Click");
+                StatusReportIMAP wrongStatus = Application.OpenForms.OfType<StatusReportIMAP>().Last();
+                Assert.StartsWith("Error: ", ImapJob.Row(wrongStatus, active)[4]);
+                Assert.Equal("ACTIVE", Log("g" + active, active)["STATUS"]);
+                wrongStatus.Close();
+
+                // the interrupted job goes on with both passwords and ends DONE, each mail sent once
                 RowOf(resume, "g" + active).Cells[5].Value = "c";
                 ImapJob.Click(jobList, "ResumeMigrateBtn_Click");
                 StatusReportIMAP resumeStatus = Application.OpenForms.OfType<StatusReportIMAP>().Last();
@@ -104,7 +114,7 @@ namespace ExpressMigrator.Tests
                 Assert.Equal(new object[] { "DONE", 3L, 0L }, new[] { Log("g" + active, active)["STATUS"], Log("g" + active, active)["EMAILCOUNT"], Log("g" + active, active)["ERRORCOUNT"] });
                 var mails = ImapJob.GoogleMails("g" + active).Select(m => m.Value.Split('\n').First(l => l.StartsWith("Subject:")).Trim()).OrderBy(s => s);
                 Assert.Equal(new[] { "Subject: Active one", "Subject: Active three", "Subject: Active two", "Subject: System Mail" }, mails);
-                Assert.Equal(new[] { "Migration to Google Apps Done!!", "Migration to Google Apps Done!!" }, dialogs.Seen);
+                Assert.Equal(Enumerable.Repeat("Migration to Google Apps Done!!", 3), dialogs.Seen);
                 resumeStatus.Close();
             }
         }

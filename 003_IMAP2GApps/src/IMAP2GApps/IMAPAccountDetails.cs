@@ -401,6 +401,10 @@ namespace LotusToCloud
                 m_objLogFile.Error("IMAPAccountDetails class -> exportIMAP() : " + strSource + " : " + ex.Message);
                 m_objLogFile.Error("IMAPAccountDetails class -> exportIMAP() : " + ex.StackTrace);
                 updateStatus(p_objThreadData, iMailCount, strFolder, "Error: " + ex.Message, iErrorCount, null);
+                if (strMode == ENUM_Mode.RESUME.ToString())
+                {
+                    throw;
+                }
             }
         }
 

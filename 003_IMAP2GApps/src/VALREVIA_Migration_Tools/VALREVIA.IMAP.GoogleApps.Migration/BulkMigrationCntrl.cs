@@ -345,7 +345,7 @@ namespace LotusToCloud
 
                 Application.DoEvents();
 
-                m_objStatusReport.grdvwCurrent.Rows.Add(p_UserName, strMailBoxPath, strEmailCount, strContactCount, strCalendarCount,0,0,0);
+                m_objStatusReport.grdvwCurrent.Rows.Add(p_UserName, strMailBoxPath, strEmailCount, strContactCount, strCalendarCount,0,0);
 
                 Application.DoEvents();
             }
