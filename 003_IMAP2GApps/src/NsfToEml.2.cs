@@ -54,7 +54,7 @@ namespace LotusToCloud
                 StreamReader objStreamReader = new StreamReader(new FileStream(m_XmlPath, FileMode.Open, FileAccess.Read));
                 char[] arrayOfChar = new char[objStreamReader.BaseStream.Length];
                 int i = objStreamReader.ReadBlock(arrayOfChar, 0, (int)objStreamReader.BaseStream.Length);
-                string contstring = new string(arrayOfChar);
+                string contstring = new string(arrayOfChar, 0, i);
 
                 string DivideString = "xmlns:gd=\"http://www.w3.org/2005/Atom\"";
                 int len = 0;

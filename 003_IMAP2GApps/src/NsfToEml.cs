@@ -216,16 +216,16 @@ namespace LotusToCloud
                 string ou3 = ReadContactText(contactsDoc, "OU3");
                 string ou4 = ReadContactText(contactsDoc, "OU4");
                 string persPager = ReadContactText(contactsDoc, "PersPager");
-                string phone1 = ReadContactText(contactsDoc, "phone_1 ");
-                string phone2 = ReadContactText(contactsDoc, "phone_2 ");
-                string phone3 = ReadContactText(contactsDoc, "phone_3 ");
-                string phone4 = ReadContactText(contactsDoc, "phone_4 ");
-                string phone5 = ReadContactText(contactsDoc, "phone_5 ");
-                string phone6 = ReadContactText(contactsDoc, "phone_6a ");
-                string phone7 = ReadContactText(contactsDoc, "phone_7 ");
-                string phone8 = ReadContactText(contactsDoc, "phone_8 ");
-                string phone9 = ReadContactText(contactsDoc, "phone_9 ");
-                string phone10 = ReadContactText(contactsDoc, "phone_10 ");
+                string phone1 = ReadContactText(contactsDoc, "phone_1");
+                string phone2 = ReadContactText(contactsDoc, "phone_2");
+                string phone3 = ReadContactText(contactsDoc, "phone_3");
+                string phone4 = ReadContactText(contactsDoc, "phone_4");
+                string phone5 = ReadContactText(contactsDoc, "phone_5");
+                string phone6 = ReadContactText(contactsDoc, "phone_6a");
+                string phone7 = ReadContactText(contactsDoc, "phone_7");
+                string phone8 = ReadContactText(contactsDoc, "phone_8");
+                string phone9 = ReadContactText(contactsDoc, "phone_9");
+                string phone10 = ReadContactText(contactsDoc, "phone_10");
                 string phoneNumber = ReadContactText(contactsDoc, "PhoneNumber");
                 string phoneNumber2 = "";
                 object[] phoneValues = (object[])contactsDoc.GetItemValue("PhoneNumber");
@@ -322,7 +322,7 @@ namespace LotusToCloud
                         sortName
                     });
 
-                    DataRow contactRow = ContactTable.Rows[0];
+                    DataRow contactRow = ContactTable.Rows[ContactTable.Rows.Count - 1];
                     if (contactRow != null)
                     {
                         createContactItem(contactRow, UserName, NsfPassword, obj_ContactService);

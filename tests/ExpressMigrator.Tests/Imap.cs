@@ -29,7 +29,8 @@ namespace ExpressMigrator.Tests
         public void Put(string user, string folder, string message)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".eml");
-            File.WriteAllText(file, message);
+            // one byte a character: a mail may hold 8-bit text in ISO-8859-1
+            File.WriteAllText(file, message, System.Text.Encoding.GetEncoding("iso-8859-1"));
             Run("put", m_dir, user, folder, file);
             File.Delete(file);
         }

@@ -32,6 +32,7 @@ namespace ExpressMigrator.Tests
                 imap.Put(anna, "Projects/2024", Mail("Plan"));
                 imap.Put(bob, "INBOX", Mail("Hi bob"));
                 imap.Put(bob, "Archive", Mail("Old note"));
+                imap.Put(bob, "INBOX", "From: Ola <ola@example.org>\nSubject: Kaffe\nContent-Type: text/plain; charset=iso-8859-1\nContent-Transfer-Encoding: 8bit\n\nH\u00e4lsningar fr\u00e5n G\u00f6teborg\n");
                 form.Show();
 
                 StatusReportIMAP status = ImapJob.Run(form, imap.Address, new[] { anna, "secret", annaG, "gpw" }, new[] { bob, "pw", bobG, "gpw" });
@@ -42,14 +43,16 @@ namespace ExpressMigrator.Tests
                 Assert.Equal(new[] { "Plan", "System Mail" }, annaMails.Where(m => m.Key == "label: Projects/2024\n").Select(m => Subject(m.Value)).OrderBy(s => s));
                 Assert.Equal(4, annaMails.Count);
                 var bobMails = ImapJob.GoogleMails(bobG);
-                Assert.Equal(new[] { "Hi bob" }, bobMails.Where(m => m.Key == "property: IS_INBOX\n").Select(m => Subject(m.Value)));
+                Assert.Equal(new[] { "Hi bob", "Kaffe" }, bobMails.Where(m => m.Key == "property: IS_INBOX\n").Select(m => Subject(m.Value)).OrderBy(s => s));
+                // 8-bit text in ISO-8859-1 goes up whole, as quoted-printable in its charset
+                Assert.Contains("H=E4lsningar fr=E5n G=F6teborg", bobMails.Single(m => Subject(m.Value) == "Kaffe").Value);
                 Assert.Equal(new[] { "Old note", "System Mail" }, bobMails.Where(m => m.Key == "label: Archive\n").Select(m => Subject(m.Value)).OrderBy(s => s));
 
                 // one DONE user log per account, with its mail count; the status window shows the same
                 Assert.Equal(new object[] { "DONE", 3L, 0L }, new[] { Log(annaG, anna)["STATUS"], Log(annaG, anna)["EMAILCOUNT"], Log(annaG, anna)["ERRORCOUNT"] });
-                Assert.Equal(new object[] { "DONE", 2L, 0L }, new[] { Log(bobG, bob)["STATUS"], Log(bobG, bob)["EMAILCOUNT"], Log(bobG, bob)["ERRORCOUNT"] });
+                Assert.Equal(new object[] { "DONE", 3L, 0L }, new[] { Log(bobG, bob)["STATUS"], Log(bobG, bob)["EMAILCOUNT"], Log(bobG, bob)["ERRORCOUNT"] });
                 Assert.Equal(new[] { annaG, anna, "3", "", "Done", "0" }, ImapJob.Row(status, anna).Take(6));
-                Assert.Equal(new[] { bobG, bob, "2", "", "Done", "0" }, ImapJob.Row(status, bob).Take(6));
+                Assert.Equal(new[] { bobG, bob, "3", "", "Done", "0" }, ImapJob.Row(status, bob).Take(6));
                 status.Close();
             }
         }

@@ -90,8 +90,8 @@ namespace ExpressMigrator.Tests
                 RowOf(unmigrated, "g" + failed).Cells[4].Value = "pw";
                 ImapJob.Click(jobList, "btnMigrateFailed_Click");
                 StatusReportIMAP failedStatus = Application.OpenForms.OfType<StatusReportIMAP>().Last();
-                string[] failedRow = ImapJob.Row(failedStatus, "g" + failed);
-                Assert.Equal(new[] { failed, "g" + failed, "1" }, new[] { failedRow[0], failedRow[1], failedRow[3] });
+                string[] failedRow = ImapJob.Row(failedStatus, failed);
+                Assert.Equal(new[] { "g" + failed, failed, "1", "1" }, failedRow.Take(4));
                 Assert.Equal(failedStatus.grdvwCurrent.ColumnCount, failedRow.Length);
                 Assert.Contains(ImapJob.GoogleMails("g" + failed), m => m.Key == "label: INBOX\n" && m.Value.Contains("Subject: Mended"));
                 failedStatus.Close();
@@ -138,7 +138,7 @@ namespace ExpressMigrator.Tests
                 RowOf(Field<DataGridView>(jobList, "resumeDataGrid"), active).Cells[0].Value = true;
                 ImapJob.Click(jobList, "ResumeMigrateBtn_Click");
 
-                Assert.Equal(new[] { "Enter the Password for User " + failed, "Enter the Password for User " + active, "Please Select a User to Proceed" }, dialogs.Seen);
+                Assert.Equal(new[] { "Enter the Password for User " + failed, "Enter the Password for User " + active }, dialogs.Seen);
                 Assert.Empty(ImapJob.GoogleMails(failed));
                 Assert.Single(Directory.GetFiles(Path.Combine(Application.StartupPath, "UnmigratedMails", failed), "*.eml", SearchOption.AllDirectories));
                 Assert.Equal("ACTIVE", Log(active, active)["STATUS"]);

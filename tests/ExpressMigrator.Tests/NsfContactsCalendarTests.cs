@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Google.GData.Client;
+using Google.GData.Contacts;
 using LotusToCloud;
 using Xunit;
 
@@ -25,17 +27,23 @@ namespace ExpressMigrator.Tests
         public void Step3MigratesTheContactsGroupAndMeetingsIntoGoogle()
         {
             string user = Step3Run.NewUser();
+            // the user has a first page of groups already: the new group comes after it
+            Google.Contacts.ContactsRequest groups = new Google.Contacts.ContactsRequest(new RequestSettings("", user + "@example.com", "secret"));
+            for (int i = 0; i < 25; i++)
+            {
+                groups.Insert(new Uri(GroupsQuery.CreateGroupsUri("default")), new Google.Contacts.Group { Title = "Old " + i });
+            }
             Step3Run.Result run = Step3Run.Run("NsfToGoogleApps", ContactsAndCalendar, f => DialogResult.OK, Sample, user);
 
             string[] contacts = Step3Run.Read(user, "contacts", "*.xml");
-            string group = Step3Run.Read(user, "groups", "0*.xml").Single();
-            Assert.Contains("<title>Team</title>", group);
+            string group = Step3Run.Read(user, "groups", "0*.xml").Single(g => g.Contains("<title>Team</title>"));
             string groupId = Regex.Match(group, "<group id=\"([^\"]+)\"").Groups[1].Value;
             // Anna Berg is a contact already when the group comes: she is not added twice, she joins the group
             string anna = contacts.Single(c => c.Contains("<title>[QUARENOR]Anna Berg</title>"));
             Assert.Contains("anna@example.org", anna);
             Assert.Contains("group=\"" + groupId + "\"", anna);
             Assert.DoesNotContain("group=\"" + groupId + "\"", contacts.Single(c => c.Contains("<title>[QUARENOR]Bo Lind</title>")));
+            Assert.Contains("+46 70 555 01", contacts.Single(c => c.Contains("<title>[QUARENOR]Bo Lind</title>")));
             Assert.Contains("group=\"" + groupId + "\"", contacts.Single(c => c.Contains("<title>[QUARENOR]Carl Holm</title>")));
             Assert.Equal(3, contacts.Length);
 
@@ -51,18 +59,18 @@ namespace ExpressMigrator.Tests
         }
 
         /// <summary>
-        /// A repeating meeting of the ($Meetings) view: 9:00 to 9:30 on the first and the last date.
+        /// A repeating meeting of the ($Meetings) view: from start to end (9:00 to 9:30) on the first and the last date.
         /// </summary>
-        private static string Meeting(string subject, string unit, string interval, string[] adjust, string first, string last)
+        private static string Meeting(string subject, string unit, string interval, string[] adjust, string first, string last, string start = "09:00", string end = "09:30")
         {
-            string dates = "<value>" + first + "T09:00:00</value><value>" + last + "T09:00:00</value>";
+            string dates = "<value>" + first + "T" + start + ":00</value><value>" + last + "T" + start + ":00</value>";
             return "<document noteid=\"" + unit + "\"><item name=\"Form\">Appointment</item><item name=\"ApptUNID\">" + unit + "</item>"
                 + "<item name=\"AppointmentType\">3</item><item name=\"Subject\">" + subject + "</item><item name=\"Repeats\">1</item>"
                 + "<item name=\"RepeatUnit\">" + unit + "</item><item name=\"RepeatInterval\">" + interval + "</item>"
                 + "<item name=\"RepeatAdjust\">" + string.Concat(adjust.Select(a => "<value>" + a + "</value>")) + "</item>"
-                + "<item name=\"STARTDATETIME\" type=\"datetime\">" + first + "T09:00:00</item><item name=\"EndDateTime\" type=\"datetime\">" + first + "T09:30:00</item>"
-                + "<item name=\"StartTime\" type=\"datetime\">" + first + "T09:00:00</item><item name=\"EndTime\" type=\"datetime\">" + first + "T09:30:00</item>"
-                + "<item name=\"RepeatStartDate\" type=\"datetime\">" + first + "T09:00:00</item>"
+                + "<item name=\"STARTDATETIME\" type=\"datetime\">" + first + "T" + start + ":00</item><item name=\"EndDateTime\" type=\"datetime\">" + first + "T" + end + ":00</item>"
+                + "<item name=\"StartTime\" type=\"datetime\">" + first + "T" + start + ":00</item><item name=\"EndTime\" type=\"datetime\">" + first + "T" + end + ":00</item>"
+                + "<item name=\"RepeatStartDate\" type=\"datetime\">" + first + "T" + start + ":00</item>"
                 + "<item name=\"RepeatDates\" type=\"datetime\">" + dates + "</item><item name=\"RepeatInstanceDates\" type=\"datetime\">" + dates + "</item></document>";
         }
 
@@ -75,17 +83,20 @@ namespace ExpressMigrator.Tests
                 + Meeting("Gym", "W", "1", new[] { "1", "3", "5" }, "2012-03-05", "2012-06-29")
                 + Meeting("Rent", "MD", "1", new[] { "15" }, "2012-03-15", "2012-12-15")
                 + Meeting("Birthday", "Y", "1", new string[0], "2012-05-17", "2021-05-17")
+                + Meeting("Night check", "YD", "1", new string[0], "2012-03-01", "2013-03-01", "00:30", "01:00")
                 + "</view></database>");
             string user = Step3Run.NewUser();
-            Step3Run.Run("NsfToGoogleApps", ContactsAndCalendar, f => DialogResult.OK, nsf, user);
+            // the times are read the same in a culture of another date order and a 24-hour clock
+            Step3Run.RunIn("de-DE", "NsfToGoogleApps", ContactsAndCalendar, f => DialogResult.OK, nsf, user);
 
             string[] rules = Step3Run.Read(user, "calendar", "*.xml").Select(e => Regex.Match(e, "<title>(.*)</title>").Groups[1].Value + " "
                 + Regex.Match(e, "DTSTART;VALUE=DATETIME:(\\S*)").Groups[1].Value + " " + Regex.Match(e, "RRULE:(\\S*)").Groups[1].Value).ToArray();
             Assert.Equal(new[] {
-                "[QUARENOR]Daily check 20120301T090000 FREQ=DAILY;INTERVAL=2;UNTIL=20120331T090000Z",
-                "[QUARENOR]Gym 20120305T090000 FREQ=WEEKLY;INTERVAL=1;BYDAY=MO,WE,FR;UNTIL=20120629T090000Z",
-                "[QUARENOR]Rent 20120315T090000 FREQ=MONTHLY;INTERVAL=1;BYMONTHDAY=15;UNTIL=20121215T090000Z",
-                "[QUARENOR]Birthday 20120517T090000 FREQ=YEARLY;INTERVAL=1;UNTIL=20210517T090000Z" }, rules);
+                "[QUARENOR]Daily check 20120301T090000Z FREQ=DAILY;INTERVAL=2;UNTIL=20120331T090000Z",
+                "[QUARENOR]Gym 20120305T090000Z FREQ=WEEKLY;INTERVAL=1;BYDAY=MO,WE,FR;UNTIL=20120629T090000Z",
+                "[QUARENOR]Rent 20120315T090000Z FREQ=MONTHLY;INTERVAL=1;BYMONTHDAY=15;UNTIL=20121215T090000Z",
+                "[QUARENOR]Birthday 20120517T090000Z FREQ=YEARLY;INTERVAL=1;UNTIL=20210517T090000Z",
+                "[QUARENOR]Night check 20120301T003000Z FREQ=YEARLY;INTERVAL=1;UNTIL=20130301T003000Z" }, rules);
         }
 
         [Fact]
@@ -112,6 +123,7 @@ namespace ExpressMigrator.Tests
             // the contacts, and the group's member who is not one of them
             string[] posted = Directory.GetFiles(shared, "*.xml").OrderBy(f => f).Select(File.ReadAllText).ToArray();
             Assert.Equal(3, posted.Length);
+            Assert.DoesNotContain(posted, p => p.Contains("\0"));
             Assert.Contains("[QUARENOR]Anna Berg", posted[0]);
             Assert.Contains("anna@example.org", posted[0]);
             Assert.Contains("[QUARENOR]Bo Lind", posted[1]);
@@ -128,11 +140,11 @@ namespace ExpressMigrator.Tests
                 + "<item name=\"FirstName\">Eva</item><item name=\"LastName\">Dahl</item><item name=\"MailAddress\">eva@example.org</item></document>"
                 + Meeting("Review", "W", "2", new[] { "3" }, "2012-03-07", "2012-03-21") + "</folder></database>");
             string user = Step3Run.NewUser();
-            Step3Run.Run("NsfToGoogleApps", s => { }, f => DialogResult.OK, nsf, user);
+            Step3Run.RunIn("de-DE", "NsfToGoogleApps", s => { }, f => DialogResult.OK, nsf, user);
 
             Assert.Contains("eva@example.org", Step3Run.Read(user, "contacts", "*.xml").Single());
-            Assert.Equal(new[] { "2012-03-07T09:00:00Z", "2012-03-21T09:00:00Z" },
-                         Step3Run.Read(user, "calendar", "*.xml").Select(e => Regex.Match(e, "startTime=\"([^\"]*)\"").Groups[1].Value));
+            Assert.Equal(new[] { "2012-03-07T09:00:00Z 2012-03-07T09:30:00Z", "2012-03-21T09:00:00Z 2012-03-21T09:30:00Z" },
+                         Step3Run.Read(user, "calendar", "*.xml").Select(e => Regex.Match(e, "startTime=\"([^\"]*)\" endTime=\"([^\"]*)\"").Result("$1 $2")));
         }
     }
 }

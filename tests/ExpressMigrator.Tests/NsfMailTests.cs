@@ -179,6 +179,39 @@ namespace ExpressMigrator.Tests
             File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
         }
 
+        [Fact]
+        public void Step2RemoveTakesOutTheChosenFileOnly()
+        {
+            string user = NewUser();
+            string contacts = Path.Combine(Bin, "Data", "Contacts.nsf");
+            File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
+            OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
+            BulkMigrationUsrCntrl.selectedNSF.Clear();
+            using (Dialogs.Answer(DialogResult.Yes))
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                BulkMigrationUsrCntrl step2 = new BulkMigrationUsrCntrl(form, true, "NsfToGoogleApps");
+                form.pnlMainBody.Controls.Clear();
+                form.pnlMainBody.Controls.Add(step2);
+                step2.NSfGridView.Rows.Add(contacts, user, "secret", "", null);
+                step2.NSfGridView.Rows.Add(Sample, "." + user, "secret", "", null);
+                BulkMigrationUsrCntrl.selectedNSF.Add(contacts, "Contacts");
+                BulkMigrationUsrCntrl.selectedNSF.Add(Sample, "Mail");
+
+                // the refused file, shown alone after "re-enter", is removed: the file that passed stays
+                Click(step2, "ExportToPst_btn_Click");
+                step2.NSfGridView.Rows[0].Selected = true;
+                Click(step2, "Remove_btn_Click");
+                Click(step2, "ExportToPst_btn_Click");
+
+                FilterUsrCntrl step3 = Assert.IsType<FilterUsrCntrl>(form.pnlMainBody.Controls.Cast<Control>().Single());
+                DataTable files = (DataTable)typeof(FilterUsrCntrl).GetField("m_objNsfTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(step3);
+                Assert.Equal(new[] { contacts }, files.Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            }
+            File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
+        }
+
         private static void Click(object screen, string handler)
         {
             screen.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, null });

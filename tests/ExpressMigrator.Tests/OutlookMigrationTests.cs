@@ -79,6 +79,27 @@ namespace ExpressMigrator.Tests
         }
 
         [Fact]
+        public void ASecondContactsFolderWithAListAndAFortnightlyMeetingReachGoogle()
+        {
+            string pst = Path.Combine(Step3Run.Bin, "Partners.pst");
+            File.WriteAllText(pst, "<pst name=\"Personal Folders\"><folder name=\"Contacts\" type=\"contact\">"
+                + "<contact><FirstName>Anna</FirstName><LastName>Berg</LastName></contact><distList><DLName>Team</DLName><member name=\"Anna Berg\"/></distList>"
+                + "<folder name=\"Partners\" type=\"contact\"><contact><FirstName>Dora</FirstName><LastName>Ek</LastName></contact>"
+                + "<distList><DLName>Partners</DLName><member name=\"Dora Ek\"/></distList><contact><FirstName>Erik</FirstName><LastName>Falk</LastName></contact></folder>"
+                + "</folder><folder name=\"Calendar\" type=\"appointment\"><appointment><Subject>Review</Subject><Start>2012-03-07T14:00:00</Start><End>2012-03-07T15:30:00</End>"
+                + "<recurrence><RecurrenceType>olRecursWeekly</RecurrenceType><Interval>2</Interval><DayOfWeekMask>8</DayOfWeekMask><Occurrences>3</Occurrences></recurrence>"
+                + "</appointment></folder></pst>");
+            string bo = Step3Run.NewUser();
+            Step3Run.Run("OutlookToGoogleApps", s => Choose(s, false, null), f => DialogResult.OK, pst, bo);
+
+            Assert.Equal(new[] { "Partners", "Team" }, Step3Run.Read(bo, "groups", "0*.xml").Select(g => System.Text.RegularExpressions.Regex.Match(g, "<title>(.*)</title>").Groups[1].Value).OrderBy(t => t));
+            Assert.Contains(Step3Run.Read(bo, "contacts", "*.xml"), c => c.Contains("<title>Erik Falk</title>"));
+            // every other Wednesday, three times, each from 14:00 to 15:30
+            Assert.Equal(new[] { "2012-03-07T14:00:00Z 2012-03-07T15:30:00Z", "2012-03-21T14:00:00Z 2012-03-21T15:30:00Z", "2012-04-04T14:00:00Z 2012-04-04T15:30:00Z" },
+                         Step3Run.Read(bo, "calendar", "*.xml").Select(e => System.Text.RegularExpressions.Regex.Match(e, "startTime=\"([^\"]*)\" endTime=\"([^\"]*)\"").Result("$1 $2")));
+        }
+
+        [Fact]
         public void APasswordProtectedPstOpensOnlyWithThePasswordThatPasswordFormGives()
         {
             string pst = Path.Combine(Step3Run.Bin, "Protected.pst");

@@ -35,9 +35,16 @@ namespace ExpressMigrator.Tests
         /// </summary>
         internal static Result Run(string option, Action<FilterUsrCntrl> choose, Func<Form, DialogResult> answer, params string[] files)
         {
-            // The program's calendar code reads dates as the US edition of Windows writes them
+            return RunIn("en-US", option, choose, answer, files);
+        }
+
+        /// <summary>
+        /// As Run, with the program's thread in a culture of its own (Run: US English, as ./start runs the program).
+        /// </summary>
+        internal static Result RunIn(string cultureName, string option, Action<FilterUsrCntrl> choose, Func<Form, DialogResult> answer, params string[] files)
+        {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(cultureName);
             Directory.CreateDirectory(Domain);
             DataTable step2Files = new DataTable();
             step2Files.Columns.Add("NSF Name", typeof(string));

@@ -283,10 +283,10 @@ namespace LotusToCloud
             {
                 if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "NsfToGoogleApps")
                 {
-                    string strTime1 = System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString().Split(' ')[1].ToString()
-                                                        + System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString().Split(' ')[2].ToString();
+                    string strTime1 = System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1].ToString()
+                                                        + System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2].ToString();
 
-                    EndDate = System.Convert.ToDateTime(EndDate.ToString().Split(' ')[0].ToString() + " " + strTime1);
+                    EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0].ToString() + " " + strTime1, CalendarCreater.m_objUSCulture);
 
                     StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
                     EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
@@ -371,10 +371,10 @@ namespace LotusToCloud
                 {
                     if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "OutlookToGoogleApps")
                     {
-                        string strTime1 = System.Convert.ToDateTime(DateTime.Now).ToString().Split(' ')[1].ToString()
-                                                            + System.Convert.ToDateTime(DateTime.Now).ToString().Split(' ')[2].ToString();
+                        string strTime1 = System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1].ToString()
+                                                            + System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2].ToString();
 
-                        EndDate = System.Convert.ToDateTime(EndDate.ToString().Split(' ')[0].ToString() + " " + strTime1);
+                        EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0].ToString() + " " + strTime1, CalendarCreater.m_objUSCulture);
 
                         StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
                         EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);

@@ -344,9 +344,29 @@ namespace LotusToCloud
 
                             string strContent;
                             using (Stream objStream = objFolder.GetStream(objMail.UniqueId, string.Empty))
-                            using (StreamReader objReader = new StreamReader(objStream, Encoding.UTF8))
+                            using (MemoryStream objRaw = new MemoryStream())
                             {
-                                strContent = objReader.ReadToEnd();
+                                objStream.CopyTo(objRaw);
+                                strContent = Encoding.UTF8.GetString(objRaw.ToArray());
+                                try
+                                {
+                                    new UTF8Encoding(false, true).GetString(objRaw.ToArray());
+                                }
+                                catch (DecoderFallbackException)
+                                {
+                                    //8-bit text in another charset than UTF-8 goes as 7-bit text (quoted-printable or base64) in its own charset
+                                    try
+                                    {
+                                        objRaw.Position = 0;
+                                        MimeKit.MimeMessage objMessage = MimeKit.MimeMessage.Load(objRaw);
+                                        objMessage.Prepare(MimeKit.EncodingConstraint.SevenBit);
+                                        strContent = objMessage.ToString();
+                                    }
+                                    catch (FormatException ex)
+                                    {
+                                        m_objLogFile.Error("IMAPAccountDetails class -> exportIMAP() : " + strSource + " : " + ex.Message);
+                                    }
+                                }
                             }
                             if (AppsStorageEngine.IsDuplicateMail(strDomain, strUser, strFolder, strContent))
                             {

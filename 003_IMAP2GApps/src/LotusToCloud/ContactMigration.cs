@@ -111,6 +111,7 @@ namespace LotusToCloud
                 }
                 strAccName = RemoveCNValue(strAccName);
                 ContactVal = strAccName;
+                newEntries[0].Title.Text = strAccName;
                 #endregion
 
                 #region "Email-Addr"
@@ -1055,10 +1056,6 @@ namespace LotusToCloud
 
                         Uri feedUri = new Uri(ContactsQuery.CreateContactsUri(UserName));
 
-                        System.IO.Stream present_img;
-                        present_img = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), UserName, DomainName), newEntries[0], GDataRequestType.Insert);
-                        present_img.Close();
-
                         string Check = string.Empty;
                         try
                         {
@@ -1071,6 +1068,10 @@ namespace LotusToCloud
                         {
                             m_objLogFile.Error("NSFReader -> ProcessCalendarMigration ->" + ex.Message + ex.StackTrace);
                         }
+
+                        System.IO.Stream present_img;
+                        present_img = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), UserName, DomainName), newEntries[0], GDataRequestType.Insert);
+                        present_img.Close();
                         present_img.Close();
                         AppsStorageEngine.StoreNonMail(UserName, Check);
                     }
@@ -1078,6 +1079,7 @@ namespace LotusToCloud
                     {
                         m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : createdEntry :" + Ex.Message);
                         m_objLogFile.Error("ContactMigration class -> ProcessContactMigration() : " + Ex.StackTrace);
+                        return false;
                     }
 
                     string strnewEntry = newEntries[0].Title.Text;

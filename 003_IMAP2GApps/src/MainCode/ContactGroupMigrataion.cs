@@ -50,6 +50,7 @@ namespace LotusToCloud
                 }
 
                 GroupsQuery groupsQuery = new GroupsQuery(GroupsQuery.CreateGroupsUri("default"));
+                groupsQuery.NumberToRetrieve = int.MaxValue;
 
                 GroupsFeed groupFeed = null;
                 groupFeed = contactsService.Query(groupsQuery);

@@ -920,7 +920,7 @@ return;
                         FileInfo finfo = new FileInfo(nsffilename);
 
                         NSfGridView.Rows.Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
-                        selectedNSF.Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename));
+                        (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps" ? selectedNSF : selectedPST).Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename));
                     }
                 }
                 Remove_btn.Enabled = true;
@@ -964,9 +964,10 @@ return;
 
                         NSfGridView.Rows.RemoveAt(i);
                         NSfGridView.Refresh();
-                        if (!(m_objSelNsfDataTable.Rows.Count <= i) && !(m_objSelNsfDataTable.Rows.Count == 0))
+                        foreach (DataRow objDataRow in m_objSelNsfDataTable.Select())
                         {
-                            m_objSelNsfDataTable.Rows[i].Delete();
+                            if (objDataRow[0].ToString() == nsfName)
+                                m_objSelNsfDataTable.Rows.Remove(objDataRow);
                         }
                     }
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using CHILKATMAILLib2;
 using Domino;
@@ -82,7 +83,8 @@ namespace LotusToCloud
                     string strFolderPath = strFolderName;
                     foreach (char chInvalid in Path.GetInvalidFileNameChars())
                     {
-                        strFolderPath = strFolderPath.Replace(chInvalid, '_');
+                        if (chInvalid != '\\')
+                            strFolderPath = strFolderPath.Replace(chInvalid, '_');
                     }
                     objFolderDictionary[strFolderName] = strFolderPath;
                     string strEmlFolder = Path.Combine(strEmlRoot, strFolderPath.Replace('\\', Path.DirectorySeparatorChar));
@@ -194,7 +196,7 @@ namespace LotusToCloud
                 DateTime dtMail = DateTime.MinValue;
                 foreach (string strDateItem in new string[] { "DeliveredDate", "PostedDate" })
                 {
-                    object objDate = ((object[])p_objDocument.GetItemValue(strDateItem))[0];
+                    object objDate = ((object[])p_objDocument.GetItemValue(strDateItem)).FirstOrDefault();
                     if (objDate is DateTime)
                     {
                         dtMail = (DateTime)objDate;

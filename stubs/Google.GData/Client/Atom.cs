@@ -130,9 +130,13 @@ namespace Google.GData.Client
         internal FeedQuery(string uri)
         {
             m_uri = uri;
+            NumberToRetrieve = RequestSettings.PageSize;
         }
 
         internal string Address { get { return m_uri; } }
+
+        /// <summary>The entries of the one page that a contacts or groups query answers (default 25).</summary>
+        public int NumberToRetrieve { get; set; }
     }
     #endregion
 

@@ -2,6 +2,7 @@
 // Contacts are kept as <root>/<domain>/<user>/contacts/<id>.xml, groups as .../groups/<id>.xml.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using Google.GData.Client;
 using Google.GData.Extensions;
@@ -207,19 +208,19 @@ namespace Google.GData.Contacts
         {
         }
 
-        /// <summary>All contacts of the feed.</summary>
+        /// <summary>The first page of the contacts of the feed.</summary>
         public ContactsFeed Query(ContactsQuery query)
         {
             ContactsFeed feed = new ContactsFeed();
-            feed.Entries.AddRange(ReadFeed<ContactEntry>(query.Address));
+            feed.Entries.AddRange(ReadFeed<ContactEntry>(query.Address).Take(query.NumberToRetrieve));
             return feed;
         }
 
-        /// <summary>All groups of the feed, with the system group "My Contacts".</summary>
+        /// <summary>The first page of the groups of the feed, with the system group "My Contacts".</summary>
         public GroupsFeed Query(GroupsQuery query)
         {
             GroupsFeed feed = new GroupsFeed();
-            feed.Entries.AddRange(ReadFeed<GroupEntry>(query.Address));
+            feed.Entries.AddRange(ReadFeed<GroupEntry>(query.Address).Take(query.NumberToRetrieve));
             return feed;
         }
     }

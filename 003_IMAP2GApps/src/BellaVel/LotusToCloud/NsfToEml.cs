@@ -987,7 +987,7 @@ namespace LotusToCloud
 						RepeatEndDate,
 						strRepeatInstanceDates
 					});
-					objCalenderRow = CalendarTable.Rows[0];
+					objCalenderRow = CalendarTable.Rows[CalendarTable.Rows.Count - 1];
 					if (objCalenderRow != null)
 					{
 						if (!m_objListOfAppt.Contains(objCalenderRow["ApptUNID"].ToString()))

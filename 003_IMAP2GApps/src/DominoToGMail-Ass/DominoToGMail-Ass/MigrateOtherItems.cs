@@ -357,16 +357,16 @@ namespace LotusToCloud
                 string p_strOU3 = ((object[])contactsDoc.GetItemValue("OU3"))[0] as string;
                 string p_strOU4 = ((object[])contactsDoc.GetItemValue("OU4"))[0] as string;
                 string p_strPersPager = ((object[])contactsDoc.GetItemValue("PersPager"))[0] as string;
-                string p_strPhoneNumber = ((object[])contactsDoc.GetItemValue("phone_1 "))[0] as string;
-                string p_strPhoneNumber2 = ((object[])contactsDoc.GetItemValue("phone_2 "))[0] as string;
-                string p_strPhoneNumber3 = ((object[])contactsDoc.GetItemValue("phone_3 "))[0] as string;
-                string p_strPhoneNumber4 = ((object[])contactsDoc.GetItemValue("phone_4 "))[0] as string;
-                string p_strPhoneNumber5 = ((object[])contactsDoc.GetItemValue("phone_5 "))[0] as string;
-                string p_strPhoneNumber_6a = ((object[])contactsDoc.GetItemValue("phone_6a "))[0] as string;
-                string p_strPhoneNumber7 = ((object[])contactsDoc.GetItemValue("phone_7 "))[0] as string;
-                string p_strPhoneNumber8 = ((object[])contactsDoc.GetItemValue("phone_8 "))[0] as string;
-                string p_strPhoneNumber9 = ((object[])contactsDoc.GetItemValue("phone_9 "))[0] as string;
-                string p_strPhoneNumber10 = ((object[])contactsDoc.GetItemValue("phone_10 "))[0] as string;
+                string p_strPhoneNumber = ((object[])contactsDoc.GetItemValue("phone_1"))[0] as string;
+                string p_strPhoneNumber2 = ((object[])contactsDoc.GetItemValue("phone_2"))[0] as string;
+                string p_strPhoneNumber3 = ((object[])contactsDoc.GetItemValue("phone_3"))[0] as string;
+                string p_strPhoneNumber4 = ((object[])contactsDoc.GetItemValue("phone_4"))[0] as string;
+                string p_strPhoneNumber5 = ((object[])contactsDoc.GetItemValue("phone_5"))[0] as string;
+                string p_strPhoneNumber_6a = ((object[])contactsDoc.GetItemValue("phone_6a"))[0] as string;
+                string p_strPhoneNumber7 = ((object[])contactsDoc.GetItemValue("phone_7"))[0] as string;
+                string p_strPhoneNumber8 = ((object[])contactsDoc.GetItemValue("phone_8"))[0] as string;
+                string p_strPhoneNumber9 = ((object[])contactsDoc.GetItemValue("phone_9"))[0] as string;
+                string p_strPhoneNumber10 = ((object[])contactsDoc.GetItemValue("phone_10"))[0] as string;
                 string p_strPhoneNumber_1 = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[0] as string;
                 string p_strPhoneNumber_Other = "";
                 if (((object[])contactsDoc.GetItemValue("PhoneNumber")).Length > 1)
@@ -449,7 +449,7 @@ namespace LotusToCloud
                                     p_strDspCellPhone, p_strMiscLabel1, p_strMiscLabel2, p_strMiscLabel3, p_strAttachment, sortKey
                                     );
 
-                DataRow rw = ContactTable.Rows[0];
+                DataRow rw = ContactTable.Rows[ContactTable.Rows.Count - 1];
                 if (rw != null)
                 {
 
@@ -867,7 +867,7 @@ namespace LotusToCloud
                                     p_strMNOTE, p_strSavedUpdate, p_strType, "False"
                                     );
 
-                DataRow dr = GroupTable.Rows[0];
+                DataRow dr = GroupTable.Rows[GroupTable.Rows.Count - 1];
                 if (dr != null)
                 {
                     createDistributionItem(dr);
@@ -1702,7 +1702,7 @@ namespace LotusToCloud
                                            p_strRepeatInstanceDates
                                            );
 
-                    DataRow rw = CalendarTable.Rows[0];
+                    DataRow rw = CalendarTable.Rows[CalendarTable.Rows.Count - 1];
                     if (rw != null)
                     {
 

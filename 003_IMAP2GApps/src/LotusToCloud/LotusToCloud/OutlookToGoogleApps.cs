@@ -523,7 +523,7 @@ namespace LotusToCloud
                         }
                         folderPath = folderPath.TrimStart('\\');
 
-                        if (NsfToEml.m_ExportFilter.EmailDateFilter)
+                        if (NsfToEml.m_ExportFilter != null && NsfToEml.m_ExportFilter.EmailDateFilter)
                         {
                             m_DateTime = f_RdoMailObject.ReceivedTime;
                             if ((m_DateTime >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (m_DateTime.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
@@ -717,6 +717,7 @@ namespace LotusToCloud
             {
                 ContactTable();
                 m_arrayListObject = new ArrayList();
+                ArrayListIndex = 0;
                 Redemption.RDOItems m_Items = m_RdoFolder2Object.Items;
                 for (int ItemCounter = 1; ItemCounter <= m_Items.Count; ItemCounter++)
                 {
@@ -1099,7 +1100,7 @@ namespace LotusToCloud
                 NsfToEml.ContactTable.Rows.Add(contactRow);
 
 
-                NsfToEml.DataRowForOutlook = NsfToEml.ContactTable.Rows[0];
+                NsfToEml.DataRowForOutlook = NsfToEml.ContactTable.Rows[NsfToEml.ContactTable.Rows.Count - 1];
                 if (NsfToEml.DataRowForOutlook != null)
                 {
                     NsfToEml.createContactItem(NsfToEml.DataRowForOutlook, UserNameCopy, PasswordCopy, this.obj_ContactServiceForOutlook);
@@ -1235,7 +1236,7 @@ namespace LotusToCloud
                                                 strGroupTitle, null, null, null,
                                                 "False");
 
-                NsfToEml.objDistrGroupRow = NsfToEml.GroupTable.Rows[0];
+                NsfToEml.objDistrGroupRow = NsfToEml.GroupTable.Rows[NsfToEml.GroupTable.Rows.Count - 1];
 
                 NsfToEml.GoogleContacts = NsfToEml.GetGoogleContacts(UserEmail, PasswordCopy);
 
@@ -1314,7 +1315,7 @@ namespace LotusToCloud
                 for (int ItemCounter = 1; ItemCounter <= m_Items.Count; ItemCounter++)
                 {
                     objRDOAppointmentItem = (Redemption.RDOAppointmentItem)m_Items[ItemCounter];
-                    if (NsfToEml.m_ExportFilter.EmailDateFilter)
+                    if (NsfToEml.m_ExportFilter != null && NsfToEml.m_ExportFilter.EmailDateFilter)
                     {
                         if ((objRDOAppointmentItem.Start >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (objRDOAppointmentItem.Start.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
                         {
@@ -1638,7 +1639,7 @@ namespace LotusToCloud
                         RecurType = "W";
                         strWeekDays = toWeekDays(m_DayOfWeekMask, "");
                         arrayList.Add(theDateTime);
-                        for (int i = 0; i < m_occurence; i++)
+                        for (int i = 1; i < m_occurence; i++)
                         {
                             int calWeek = 7 * iInterval;
                             theDateTime = theDateTime.AddDays(calWeek);
@@ -1704,7 +1705,7 @@ namespace LotusToCloud
                     calendarRow[182] = repeatDateCollection;       //RepeateDateCollection
                     NsfToEml.CalendarTable.Rows.Add(calendarRow);
 
-                    NsfToEml.objCalenderRow = NsfToEml.CalendarTable.Rows[0];
+                    NsfToEml.objCalenderRow = NsfToEml.CalendarTable.Rows[NsfToEml.CalendarTable.Rows.Count - 1];
                     if (NsfToEml.objCalenderRow != null)
                     {
                         NsfToEml.createCalenderItem(NsfToEml.objCalenderRow, UserNameCopy, PasswordCopy, obj_CalendarServiceForOutlook);
@@ -1754,7 +1755,7 @@ namespace LotusToCloud
                     calendarRow[180] = LastInstanceDate;           //RepeatDates
                     NsfToEml.CalendarTable.Rows.Add(calendarRow);
 
-                    NsfToEml.objCalenderRow = NsfToEml.CalendarTable.Rows[0];
+                    NsfToEml.objCalenderRow = NsfToEml.CalendarTable.Rows[NsfToEml.CalendarTable.Rows.Count - 1];
                     if (NsfToEml.objCalenderRow != null)
                     {
                         NsfToEml.createCalenderItem(NsfToEml.objCalenderRow, UserNameCopy, PasswordCopy, obj_CalendarServiceForOutlook);

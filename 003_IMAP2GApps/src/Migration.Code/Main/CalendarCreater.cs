@@ -26,6 +26,8 @@ namespace LotusToCloud
          #region DECLARATIONS
 
          public static log4net.ILog m_objLogFile;
+         //the calendar code writes dates and reads them back in the US format (M/d/yyyy h:mm:ss tt)
+         internal static readonly CultureInfo m_objUSCulture = CultureInfo.GetCultureInfo("en-US");
          #endregion
 
          #region STARTUP
@@ -73,7 +75,7 @@ namespace LotusToCloud
 
                 {
 
-                   string[] tempArray = repeatStartDate.ToString().Split(' ');
+                   string[] tempArray = repeatStartDate.ToString(m_objUSCulture).Split(' ');
                    string[] words = tempArray[0].Split('/');
                    DTSTART = CreateDateValue(DTSTART, words);
                    DTEND = DTSTART;
@@ -82,19 +84,19 @@ namespace LotusToCloud
                 ///Check if repeat data is not null(Blank property)
                 if (repeatDate != DateTime.MinValue)
                 {
-                   string[] tempArray = repeatDate.ToString().Split(' ');
+                   string[] tempArray = repeatDate.ToString(m_objUSCulture).Split(' ');
                    string[] words = tempArray[0].Split('/');
                    UNTIL = CreateDateValue(UNTIL, words);
                 }
                 else if (instanceEndDate != DateTime.MinValue)
                 {
-                   string[] tempArray = instanceEndDate.ToString().Split(' ');
+                   string[] tempArray = instanceEndDate.ToString(m_objUSCulture).Split(' ');
                    string[] words = tempArray[0].Split('/');
                    UNTIL = CreateDateValue(UNTIL, words);
                 }
                 else
                 {
-                   string[] tempArray = repeateEndTime.ToString().Split(' ');
+                   string[] tempArray = repeateEndTime.ToString(m_objUSCulture).Split(' ');
                    string[] words = tempArray[0].Split('/');
                    UNTIL = CreateDateValue(UNTIL, words);
                 }
@@ -267,7 +269,7 @@ namespace LotusToCloud
         {
             try
             {
-               string[] wordstemp = TimeValue.ToString().Split(' ');
+               string[] wordstemp = TimeValue.ToString(m_objUSCulture).Split(' ');
                string TimeZone = null;
                string Hours = null;
                string MorningEvening = wordstemp[1];
@@ -280,7 +282,11 @@ namespace LotusToCloud
                   {
                      Hours = ("0" + Hours).Trim();
                   }
-                  TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString()).Trim();
+                  if (Hours == "12")
+                  {
+                     Hours = "00";
+                  }
+                  TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString() + "Z").Trim();
                }
                else
                {
@@ -370,7 +376,7 @@ namespace LotusToCloud
         {
             try
             {
-                string[] wordstemp = RecuranceDate.ToString().Split(' ');
+                string[] wordstemp = RecuranceDate.ToString(m_objUSCulture).Split(' ');
                 string TimeZone = null;
                 string Hours = null;
                 string MorningEvening = wordstemp[1];
@@ -383,6 +389,10 @@ namespace LotusToCloud
                     if (Hours.Length == 1)
                     {
                         Hours = ("0" + Hours).Trim();
+                    }
+                    if (Hours == "12")
+                    {
+                        Hours = "00";
                     }
                     morningEveningHours[2] = "00Z";
                     TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString()).Trim();

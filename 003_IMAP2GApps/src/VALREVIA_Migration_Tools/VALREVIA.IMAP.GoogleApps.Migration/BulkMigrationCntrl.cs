@@ -179,7 +179,7 @@ namespace LotusToCloud
                         }
 
                         //add User in result set
-                        m_objStatusReport.Invoke(new AddInitialRowDelegate(this.addInitialRow), strUserName, strMailBoxPath);
+                        m_objStatusReport.Invoke(new AddInitialRowDelegate(this.addInitialRow), strMailBoxPath, strUserName);
 
                         UnMigratedMails MailThread = new UnMigratedMails();
                         MailThread.Migrate(strUserName, strPassword, strMailBoxPath, m_objStatusReport, m_domainName);
@@ -415,6 +415,7 @@ namespace LotusToCloud
                         {
                             m_objStatusReport.Close();
                             Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Enter the Password for User " + strUserName, Choice.OK, IconType.ERROR);
+                            return;
                         }
                         else
                         {

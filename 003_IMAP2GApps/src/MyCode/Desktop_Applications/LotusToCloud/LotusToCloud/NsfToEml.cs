@@ -400,7 +400,7 @@ namespace LotusToCloud
                                 Type,
                                 "False"
                                 );
-                                objDistrGroupRow = GroupTable.Rows[0];
+                                objDistrGroupRow = GroupTable.Rows[GroupTable.Rows.Count - 1];
                                 if (objDistrGroupRow != null)
                                 {
                                     GoogleContacts = GetGoogleContacts(UserEmail, NsfPassword);
