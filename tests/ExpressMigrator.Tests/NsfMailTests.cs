@@ -108,27 +108,16 @@ namespace ExpressMigrator.Tests
         public void Step2ChecksTheMailboxesAndComesBackFromStep3WithTheSameFiles()
         {
             string user = NewUser();
-            string saved = Path.Combine(Bin, "MaintainBulkData.lnf");
-            File.Delete(saved);
-            OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
-            BulkMigrationUsrCntrl.selectedNSF.Clear();
             using (Dialogs.Answer(DialogResult.OK))
             using (MainForm form = new MainForm())
             {
-                form.Show();
-                BulkMigrationUsrCntrl step2 = new BulkMigrationUsrCntrl(form, true, "NsfToGoogleApps");
-                form.pnlMainBody.Controls.Clear();
-                form.pnlMainBody.Controls.Add(step2);
-                // the row that "Add file(s)" makes for the chosen file, with the mailbox and password typed in
-                step2.NSfGridView.Rows.Add(Sample, user, "secret", "", null);
-                BulkMigrationUsrCntrl.selectedNSF.Add(Sample, "Mail");
+                BulkMigrationUsrCntrl step2 = OpenStep2(form, Sample, user);
 
                 for (int pass = 0; pass < 2; pass++)
                 {
                     Click(step2, "ExportToPst_btn_Click");
                     FilterUsrCntrl step3 = Assert.IsType<FilterUsrCntrl>(form.pnlMainBody.Controls.Cast<Control>().Single());
-                    DataTable files = (DataTable)typeof(FilterUsrCntrl).GetField("m_objNsfTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(step3);
-                    Assert.Equal(new object[] { Sample, user, "secret" }, files.Rows.Cast<DataRow>().Single().ItemArray);
+                    Assert.Equal(new object[] { Sample, user, "secret" }, Step3Files(form).Rows.Cast<DataRow>().Single().ItemArray);
 
                     Click(step3, "btnPrevious_Click");
                     step2 = Assert.IsType<BulkMigrationUsrCntrl>(form.pnlMainBody.Controls.Cast<Control>().Single());
@@ -136,7 +125,7 @@ namespace ExpressMigrator.Tests
                 }
                 Assert.Contains("<NSF Path=\"" + Sample + "\" UserName=\"" + user + "\" Status=\"Pending\" />", File.ReadAllText(Path.Combine(Bin, "Migration.xml")));
             }
-            File.Delete(saved);
+            File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
         }
 
         [Fact]
@@ -144,20 +133,10 @@ namespace ExpressMigrator.Tests
         {
             string user = NewUser();
             string contacts = Path.Combine(Bin, "Data", "Contacts.nsf");
-            File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
-            OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
-            BulkMigrationUsrCntrl.selectedNSF.Clear();
             using (Dialogs dialogs = Dialogs.Answer(DialogResult.Yes))
             using (MainForm form = new MainForm())
             {
-                form.Show();
-                BulkMigrationUsrCntrl step2 = new BulkMigrationUsrCntrl(form, true, "NsfToGoogleApps");
-                form.pnlMainBody.Controls.Clear();
-                form.pnlMainBody.Controls.Add(step2);
-                step2.NSfGridView.Rows.Add(Sample, "", "secret", "", null);
-                step2.NSfGridView.Rows.Add(contacts, user, "secret", "", null);
-                BulkMigrationUsrCntrl.selectedNSF.Add(Sample, "Mail");
-                BulkMigrationUsrCntrl.selectedNSF.Add(contacts, "Contacts");
+                BulkMigrationUsrCntrl step2 = OpenStep2(form, Sample, "", contacts, user);
 
                 Click(step2, "ExportToPst_btn_Click");
                 Assert.Equal(new[] { "Please enter the User Name and Password for each file." }, dialogs.Seen);
@@ -172,9 +151,7 @@ namespace ExpressMigrator.Tests
                 refused.Cells[2].Value = "secret";
                 Click(step2, "ExportToPst_btn_Click");
 
-                FilterUsrCntrl step3 = Assert.IsType<FilterUsrCntrl>(form.pnlMainBody.Controls.Cast<Control>().Single());
-                DataTable files = (DataTable)typeof(FilterUsrCntrl).GetField("m_objNsfTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(step3);
-                Assert.Equal(new[] { contacts, Sample }, files.Rows.Cast<DataRow>().Select(r => (string)r[0]).OrderBy(f => f));
+                Assert.Equal(new[] { contacts, Sample }, Step3Files(form).Rows.Cast<DataRow>().Select(r => (string)r[0]).OrderBy(f => f));
             }
             File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
         }
@@ -184,20 +161,10 @@ namespace ExpressMigrator.Tests
         {
             string user = NewUser();
             string contacts = Path.Combine(Bin, "Data", "Contacts.nsf");
-            File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
-            OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
-            BulkMigrationUsrCntrl.selectedNSF.Clear();
             using (Dialogs.Answer(DialogResult.Yes))
             using (MainForm form = new MainForm())
             {
-                form.Show();
-                BulkMigrationUsrCntrl step2 = new BulkMigrationUsrCntrl(form, true, "NsfToGoogleApps");
-                form.pnlMainBody.Controls.Clear();
-                form.pnlMainBody.Controls.Add(step2);
-                step2.NSfGridView.Rows.Add(contacts, user, "secret", "", null);
-                step2.NSfGridView.Rows.Add(Sample, "." + user, "secret", "", null);
-                BulkMigrationUsrCntrl.selectedNSF.Add(contacts, "Contacts");
-                BulkMigrationUsrCntrl.selectedNSF.Add(Sample, "Mail");
+                BulkMigrationUsrCntrl step2 = OpenStep2(form, contacts, user, Sample, "." + user);
 
                 // the refused file, shown alone after "re-enter", is removed: the file that passed stays
                 Click(step2, "ExportToPst_btn_Click");
@@ -205,11 +172,39 @@ namespace ExpressMigrator.Tests
                 Click(step2, "Remove_btn_Click");
                 Click(step2, "ExportToPst_btn_Click");
 
-                FilterUsrCntrl step3 = Assert.IsType<FilterUsrCntrl>(form.pnlMainBody.Controls.Cast<Control>().Single());
-                DataTable files = (DataTable)typeof(FilterUsrCntrl).GetField("m_objNsfTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(step3);
-                Assert.Equal(new[] { contacts }, files.Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                Assert.Equal(new[] { contacts }, Step3Files(form).Rows.Cast<DataRow>().Select(r => (string)r[0]));
             }
             File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
+        }
+
+        /// <summary>
+        /// Step 2 of the NSF option, shown in the main window (no saved state), with the rows that "Add file(s)" makes
+        /// for the files, each with its mailbox and the password "secret" typed in: file, mailbox, file, mailbox, ...
+        /// </summary>
+        private static BulkMigrationUsrCntrl OpenStep2(MainForm form, params string[] filesAndMailboxes)
+        {
+            File.Delete(Path.Combine(Bin, "MaintainBulkData.lnf"));
+            OptionUsrControls.m_strOptionSelected = "NsfToGoogleApps";
+            BulkMigrationUsrCntrl.selectedNSF.Clear();
+            form.Show();
+            BulkMigrationUsrCntrl step2 = new BulkMigrationUsrCntrl(form, true, "NsfToGoogleApps");
+            form.pnlMainBody.Controls.Clear();
+            form.pnlMainBody.Controls.Add(step2);
+            for (int i = 0; i < filesAndMailboxes.Length; i += 2)
+            {
+                step2.NSfGridView.Rows.Add(filesAndMailboxes[i], filesAndMailboxes[i + 1], "secret", "", null);
+                BulkMigrationUsrCntrl.selectedNSF.Add(filesAndMailboxes[i], Path.GetFileNameWithoutExtension(filesAndMailboxes[i]));
+            }
+            return step2;
+        }
+
+        /// <summary>
+        /// The files that Step 3, the main window's screen now, was given.
+        /// </summary>
+        private static DataTable Step3Files(MainForm form)
+        {
+            FilterUsrCntrl step3 = Assert.IsType<FilterUsrCntrl>(form.pnlMainBody.Controls.Cast<Control>().Single());
+            return (DataTable)typeof(FilterUsrCntrl).GetField("m_objNsfTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(step3);
         }
 
         private static void Click(object screen, string handler)

@@ -347,14 +347,14 @@ namespace LotusToCloud
                             using (MemoryStream objRaw = new MemoryStream())
                             {
                                 objStream.CopyTo(objRaw);
-                                strContent = Encoding.UTF8.GetString(objRaw.ToArray());
                                 try
                                 {
-                                    new UTF8Encoding(false, true).GetString(objRaw.ToArray());
+                                    strContent = new UTF8Encoding(false, true).GetString(objRaw.ToArray());
                                 }
                                 catch (DecoderFallbackException)
                                 {
                                     //8-bit text in another charset than UTF-8 goes as 7-bit text (quoted-printable or base64) in its own charset
+                                    strContent = Encoding.UTF8.GetString(objRaw.ToArray());
                                     try
                                     {
                                         objRaw.Position = 0;
