@@ -111,10 +111,12 @@ namespace ExpressMigrator.Tests
         }
 
         /// <summary>
-        /// A mailbox of its own for each run: the store of migrated mails (duplicate checks) outlives a run.
+        /// A mailbox of its own for each run: the store of migrated mails (duplicate checks) outlives a run. The
+        /// stand-in's example.com folder is made here, as a test may sign the user in before Step 3 runs.
         /// </summary>
         internal static string NewUser()
         {
+            Directory.CreateDirectory(Domain);
             return "box" + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
