@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LotusToCloud;
 using Xunit;
@@ -66,7 +67,7 @@ namespace ExpressMigrator.Tests
             Assert.Contains("<title>Carl Holm</title>", contacts);
             string group = Step3Run.Read(bo, "groups", "0*.xml").Single();
             Assert.Contains("<title>Team</title>", group);
-            string groupId = System.Text.RegularExpressions.Regex.Match(group, "<group id=\"([^\"]+)\"").Groups[1].Value;
+            string groupId = Regex.Match(group, "<group id=\"([^\"]+)\"").Groups[1].Value;
             Assert.Equal(2, Step3Run.Read(bo, "contacts", "*.xml").Count(c => c.Contains("group=\"" + groupId + "\"")));
 
             string[] events = Step3Run.Read(bo, "calendar", "*.xml");
@@ -92,11 +93,11 @@ namespace ExpressMigrator.Tests
             string bo = Step3Run.NewUser();
             Step3Run.Run("OutlookToGoogleApps", s => Choose(s, false, null), f => DialogResult.OK, pst, bo);
 
-            Assert.Equal(new[] { "Partners", "Team" }, Step3Run.Read(bo, "groups", "0*.xml").Select(g => System.Text.RegularExpressions.Regex.Match(g, "<title>(.*)</title>").Groups[1].Value).OrderBy(t => t));
+            Assert.Equal(new[] { "Partners", "Team" }, Step3Run.Read(bo, "groups", "0*.xml").Select(g => Regex.Match(g, "<title>(.*)</title>").Groups[1].Value).OrderBy(t => t));
             Assert.Contains(Step3Run.Read(bo, "contacts", "*.xml"), c => c.Contains("<title>Erik Falk</title>"));
             // every other Wednesday, three times, each from 14:00 to 15:30
             Assert.Equal(new[] { "2012-03-07T14:00:00Z 2012-03-07T15:30:00Z", "2012-03-21T14:00:00Z 2012-03-21T15:30:00Z", "2012-04-04T14:00:00Z 2012-04-04T15:30:00Z" },
-                         Step3Run.Read(bo, "calendar", "*.xml").Select(e => System.Text.RegularExpressions.Regex.Match(e, "startTime=\"([^\"]*)\" endTime=\"([^\"]*)\"").Result("$1 $2")));
+                         Step3Run.Read(bo, "calendar", "*.xml").Select(e => Regex.Match(e, "startTime=\"([^\"]*)\" endTime=\"([^\"]*)\"").Result("$1 $2")));
         }
 
         [Fact]

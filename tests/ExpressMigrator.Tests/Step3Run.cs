@@ -45,7 +45,6 @@ namespace ExpressMigrator.Tests
         {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo(cultureName);
-            Directory.CreateDirectory(Domain);
             DataTable step2Files = new DataTable();
             step2Files.Columns.Add("NSF Name", typeof(string));
             step2Files.Columns.Add("Mailbox Name", typeof(string));

@@ -1072,7 +1072,6 @@ namespace LotusToCloud
                         System.IO.Stream present_img;
                         present_img = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), UserName, DomainName), newEntries[0], GDataRequestType.Insert);
                         present_img.Close();
-                        present_img.Close();
                         AppsStorageEngine.StoreNonMail(UserName, Check);
                     }
                     catch (Exception Ex)
