@@ -135,7 +135,7 @@ namespace Google.GData.Client
 
         internal string Address { get { return m_uri; } }
 
-        /// <summary>The entries of the one page that a contacts or groups query answers (default 25).</summary>
+        /// <summary>The entries of the one page that a groups query answers (default 25).</summary>
         public int NumberToRetrieve { get; set; }
     }
     #endregion

@@ -208,11 +208,11 @@ namespace Google.GData.Contacts
         {
         }
 
-        /// <summary>The first page of the contacts of the feed.</summary>
+        /// <summary>All contacts of the feed.</summary>
         public ContactsFeed Query(ContactsQuery query)
         {
             ContactsFeed feed = new ContactsFeed();
-            feed.Entries.AddRange(ReadFeed<ContactEntry>(query.Address).Take(query.NumberToRetrieve));
+            feed.Entries.AddRange(ReadFeed<ContactEntry>(query.Address));
             return feed;
         }
 
