@@ -347,14 +347,15 @@ namespace LotusToCloud
                             using (MemoryStream objRaw = new MemoryStream())
                             {
                                 objStream.CopyTo(objRaw);
+                                byte[] arrRaw = objRaw.ToArray();
                                 try
                                 {
-                                    strContent = new UTF8Encoding(false, true).GetString(objRaw.ToArray());
+                                    strContent = new UTF8Encoding(false, true).GetString(arrRaw);
                                 }
                                 catch (DecoderFallbackException)
                                 {
                                     //8-bit text in another charset than UTF-8 goes as 7-bit text (quoted-printable or base64) in its own charset
-                                    strContent = Encoding.UTF8.GetString(objRaw.ToArray());
+                                    strContent = Encoding.UTF8.GetString(arrRaw);
                                     try
                                     {
                                         objRaw.Position = 0;
