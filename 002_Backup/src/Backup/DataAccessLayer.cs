@@ -20,14 +20,12 @@ namespace PrinoVex.Archiving.Engine
             MSAccess,
         }
         public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("DAL_Logger");
-        private StoreType dbs;
-        private string ConnectingString;
-        public DataAccessLayer(string ConnectString , StoreType Database)
+        private StoreType m_DatabaseType;
+        private string m_ConnectionString;
+        public DataAccessLayer(string connectionString , StoreType databaseType)
         {
-            dbs = StoreType.SQLite;
-            ConnectingString = null;
-            ConnectingString = ConnectString;
-            dbs = Database;
+            m_ConnectionString = connectionString;
+            m_DatabaseType = databaseType;
             log4net.Config.XmlConfigurator.Configure();
         }
 
@@ -39,12 +37,11 @@ namespace PrinoVex.Archiving.Engine
         {
             get
             {
-                StoreType type = dbs;
-                return type;
+                return m_DatabaseType;
             }
             set
             {
-                dbs = value;
+                m_DatabaseType = value;
             }
         }
 
@@ -58,19 +55,19 @@ namespace PrinoVex.Archiving.Engine
             try
             {
                 IDbConnection con = null;
-                switch (dbs)
+                switch (m_DatabaseType)
                 {
                     case StoreType.SqlServer:
-                        con = new SqlConnection(ConnectingString);
+                        con = new SqlConnection(m_ConnectionString);
                         break;
                     case StoreType.SQLite:
-                        con = new SQLiteConnection(ConnectingString);
+                        con = new SQLiteConnection(m_ConnectionString);
                         break;
                     case StoreType.Oracle:
-                        con = new OracleConnection(ConnectingString);
+                        con = new OracleConnection(m_ConnectionString);
                         break;
                     case StoreType.MSAccess:
-                        con = new OleDbConnection(ConnectingString);
+                        con = new OleDbConnection(m_ConnectionString);
                         break;
                 }
                 return con;
@@ -95,7 +92,7 @@ namespace PrinoVex.Archiving.Engine
             {
                 IDbCommand cmd = null;
 
-                switch (dbs)
+                switch (m_DatabaseType)
                 {
                     case StoreType.SqlServer:
                         cmd = new SqlCommand(query, (SqlConnection)con);
@@ -131,7 +128,7 @@ namespace PrinoVex.Archiving.Engine
             try
             {
                 IDataAdapter da = null;
-                switch (dbs)
+                switch (m_DatabaseType)
                 {
                     case StoreType.SqlServer:
                         da = new SqlDataAdapter((SqlCommand)cmd);
@@ -196,8 +193,7 @@ namespace PrinoVex.Archiving.Engine
                     name = name + "[" + fields[i] + "],";
 
                     //check weather Data Type is Int or not
-                    bool tryParse = int.TryParse(data[i], out value);
-                    if (tryParse == true)
+                    if (int.TryParse(data[i], out value))
                     {
                         val = val + data[i] + ",";
                     }
@@ -206,7 +202,7 @@ namespace PrinoVex.Archiving.Engine
                           string tmpVal = null;
                           if (data[i] != null)
                            {
-                               tmpVal = Convert.ToString(data[i]).Replace("'", "''");
+                               tmpVal = data[i].Replace("'", "''");
                           }
 
                         val = val + "'" + tmpVal + "' ,";
@@ -237,7 +233,7 @@ namespace PrinoVex.Archiving.Engine
         /// </summary>
         /// <param name="data"></param>
         /// <param name="index"></param>
-        private void gc(string[] data, int index)
+        private void utf8Encoding(string[] data, int index)
         {
             try
             {
@@ -330,8 +326,7 @@ namespace PrinoVex.Archiving.Engine
                 int value = 0;
                 for (int i = 0; i < fields.Length; i++)
                 {
-                    bool tryParse = int.TryParse(data[i], out value);
-                    if (tryParse == true)
+                    if (int.TryParse(data[i], out value))
                     {
                         tbl.Append(fields[i] + " =  " + data[i] + "  ,");
                     }
@@ -501,10 +496,10 @@ namespace PrinoVex.Archiving.Engine
 
         public DataTable GetPrimaryKeys(string tablename)
         {
-            OleDbConnection DBCon = new OleDbConnection(ConnectingString);
+            OleDbConnection DBCon = new OleDbConnection(m_ConnectionString);
             DataTable pkTable = null;
             DBCon.Open();
-            switch (dbs)
+            switch (m_DatabaseType)
             {
                 case StoreType.MSAccess:
                     pkTable = DBCon.GetOleDbSchemaTable(OleDbSchemaGuid.Primary_Keys, new object[] { null, null, tablename });
@@ -525,7 +520,6 @@ namespace PrinoVex.Archiving.Engine
             try
             {
                 string query = "SELECT TOP 1 * FROM " + tableName;
-                string[] fields = new string[0];
 
                 con = this.getConnection();
                 cmd = this.getCommand(query, con);
@@ -533,7 +527,6 @@ namespace PrinoVex.Archiving.Engine
 
                 DataSet dset = new DataSet();
                 da.Fill(dset);
-                DataColumn[] keys = dset.Tables[0].PrimaryKey;
 
 
                 DataTable mytble = dset.Tables[0];
@@ -572,9 +565,8 @@ namespace PrinoVex.Archiving.Engine
                 }
                 try
                 {
-                    string filterField = null;
-                    filterField = filterField + filter.FieldName + " ";
-                    string filterValue = (filter.Value).ToString();
+                    string filterField = filter.FieldName + " ";
+                    string filterValue = filter.Value.ToString();
                     switch (filter.Operator)
                     {
                         case Operator.EQUALTO:
@@ -668,8 +660,7 @@ namespace PrinoVex.Archiving.Engine
 
                 if (cmd.ExecuteNonQuery() > 0)
                 {
-                    string s = dbs == StoreType.SQLite ? "Select last_insert_rowid()" : "Select @@Identity";
-                    cmd.CommandText = s;
+                    cmd.CommandText = m_DatabaseType == StoreType.SQLite ? "Select last_insert_rowid()" : "Select @@Identity";
                     id = Convert.ToInt32(cmd.ExecuteScalar());
                     return true;
                 }
@@ -728,8 +719,7 @@ namespace PrinoVex.Archiving.Engine
                 int value = 0;
                 for (int i = 0; i < fields.Length; i++)
                 {
-                    bool tryParse = int.TryParse(data[i], out value);
-                    if (tryParse == true)
+                    if (int.TryParse(data[i], out value))
                     {
                         tbl.Append(fields[i] + " =  " + data[i] + "  ,");
                     }
@@ -759,16 +749,16 @@ namespace PrinoVex.Archiving.Engine
 
 
 
-        public bool DeleteRecord(string tableName, string id)
+        public bool DeleteRecord(string tableName, string p_ConditionExpression)
         {
             StringBuilder tbl = new StringBuilder(100);
             IDbConnection con = null;
             IDbCommand cmd = null;
             bool isDeleted = false;
             tbl.Append("DELETE FROM  " + tableName.ToUpper());
-            if (id != null)
+            if (p_ConditionExpression != null)
             {
-                tbl.Append(" WHERE " + id);
+                tbl.Append(" WHERE " + p_ConditionExpression);
             }
             
             try
@@ -813,7 +803,7 @@ namespace PrinoVex.Archiving.Engine
         }
 
 
-        public DataSet ExecuteRead(System.Text.StringBuilder selectQuery)
+        public DataSet ExecuteRead(StringBuilder selectQuery)
         {
 
             DataSet myds = null;
@@ -935,11 +925,11 @@ namespace PrinoVex.Archiving.Engine
                 con = getConnection();
                 con.Open();
                 query = "DROP INDEX EmailIndex; ";
-                cmd = getCommand(query.ToString(),con);
+                cmd = getCommand(query,con);
                 cmd.ExecuteNonQuery();
 
                 query = "CREATE INDEX [EmailIndex] ON [Email] ([EmailID],[ReceivedTime])";
-                cmdindex = getCommand(query.ToString(),con);
+                cmdindex = getCommand(query,con);
                 cmdindex.ExecuteNonQuery();
 
             }
