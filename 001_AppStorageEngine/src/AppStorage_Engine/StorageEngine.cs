@@ -35,8 +35,7 @@ namespace QUARENOR.Migration.Cloud
         public static bool IsDuplicateMail(string domain, string gAppsUserName, string labelName, string emlContent)
         {
             DuplicateChecker duplicateRepositoryHandlerObject = new DuplicateChecker();
-            bool isDuplicate = duplicateRepositoryHandlerObject.IsDuplicateMail(domain, gAppsUserName, labelName, emlContent);
-            return isDuplicate;
+            return duplicateRepositoryHandlerObject.IsDuplicateMail(domain, gAppsUserName, labelName, emlContent);
         }
 
         /// <summary>
@@ -50,8 +49,7 @@ namespace QUARENOR.Migration.Cloud
         public static string Initiate(string domain, string gAppsUserName, string sourceType, string p_IMAPServerName)
         {
             UserLogRepository storageObject = new UserLogRepository();
-            string userLogID = storageObject.InitiateUser(domain, gAppsUserName, sourceType, p_IMAPServerName);
-            return userLogID;
+            return storageObject.InitiateUser(domain, gAppsUserName, sourceType, p_IMAPServerName);
         }
 
         /// <summary>
@@ -69,8 +67,7 @@ namespace QUARENOR.Migration.Cloud
         public static bool IsDuplicateFolder(string gAppsUserName, string sourceType, string gAppsLabelName)
         {
             FolderRecordStore gAppStorageObject = new FolderRecordStore();
-            bool isDuplicateFolder = gAppStorageObject.IsDuplicateFolder(gAppsUserName, sourceType, gAppsLabelName);
-            return isDuplicateFolder;
+            return gAppStorageObject.IsDuplicateFolder(gAppsUserName, sourceType, gAppsLabelName);
         }
 
         /// <summary>
@@ -85,8 +82,7 @@ namespace QUARENOR.Migration.Cloud
         public static bool UpdateUserLog(string f_userLogID, string f_emailCnt, string f_calCnt, string f_contactCnt, string f_errorCnt)
         {
             UserLogRepository storageObject = new UserLogRepository();
-            bool isSuccess = storageObject.FinishUserLog(f_userLogID, f_emailCnt, f_calCnt, f_contactCnt, f_errorCnt);
-            return isSuccess;
+            return storageObject.FinishUserLog(f_userLogID, f_emailCnt, f_calCnt, f_contactCnt, f_errorCnt);
         }
 
         /// <summary>
@@ -99,8 +95,7 @@ namespace QUARENOR.Migration.Cloud
         public static bool UpdateUserLog(string f_userName, string sourceType, string f_emailCnt, string f_calCnt, string f_contactCnt, string f_errorCnt, string status)
         {
             UserLogRepository storageObject = new UserLogRepository();
-            bool isSuccess = storageObject.UpdateUserLogCounts(f_userName, sourceType, f_emailCnt, f_calCnt, f_contactCnt, f_errorCnt, status);
-            return isSuccess;
+            return storageObject.UpdateUserLogCounts(f_userName, sourceType, f_emailCnt, f_calCnt, f_contactCnt, f_errorCnt, status);
         }
 
         /// <summary>
@@ -110,8 +105,7 @@ namespace QUARENOR.Migration.Cloud
         public static DataTable GetUserLogList()
         {
             UserLogRepository storageObject = new UserLogRepository();
-            DataTable dataTable = storageObject.GetUserLogList();
-            return dataTable;
+            return storageObject.GetUserLogList();
         }
 
         /// <summary>
@@ -121,16 +115,14 @@ namespace QUARENOR.Migration.Cloud
         public static DataTable GetUserLogList(string userName, string sourceType)
         {
             UserLogRepository storageObject = new UserLogRepository();
-            DataTable dataTable = storageObject.GetUserLogByFile(userName, sourceType);
-            return dataTable;
+            return storageObject.GetUserLogByFile(userName, sourceType);
         }
         /// <summary>
         /// Upload the EML files of the source to the user account
         /// </summary>
         public static int UploadEML(string p_domain, string p_UserName, string p_Password, string SourceType, UploadEMLToGApps uploadEMLToGAppsObj)
         {
-            int isSuccess = uploadEMLToGAppsObj.UploadEmlFiles(p_domain, p_UserName, p_Password, SourceType);
-            return isSuccess;
+            return uploadEMLToGAppsObj.UploadEmlFiles(p_domain, p_UserName, p_Password, SourceType);
         }
 
         /// <summary>
@@ -150,8 +142,7 @@ namespace QUARENOR.Migration.Cloud
         public static bool isDuplicateNonMail(string gAppsUserName, string content)
         {
             DuplicateChecker duplicateRepositoryHandlerObject = new DuplicateChecker();
-            bool isDuplicate = duplicateRepositoryHandlerObject.IsDuplicateNonMail(gAppsUserName, content);
-            return isDuplicate;
+            return duplicateRepositoryHandlerObject.IsDuplicateNonMail(gAppsUserName, content);
         }
 
     }

@@ -24,7 +24,6 @@ namespace MailMigration.UserLogs
         public UserLogRepository()
         {
             logger = log4net.LogManager.GetLogger("");
-            dataAccessLayer = null;
         }
 
         
@@ -144,8 +143,7 @@ namespace MailMigration.UserLogs
                 {
                     //  Read the userLogID from the database.
                     string selectQuery = "select [ID] from " + TableNames.UserLogTable + " where [USERID] = " + userID + " and [FILENAME]='" + EscapeSql(sourceType) + "' order by [ID] DESC";
-                    DataSet set;
-                    set = dataAccessLayer.ExecuteRead(new StringBuilder(selectQuery));
+                    DataSet set = dataAccessLayer.ExecuteRead(new StringBuilder(selectQuery));
                     dt = set.Tables[0];
                     if (dt.Rows.Count > 0)
                     {

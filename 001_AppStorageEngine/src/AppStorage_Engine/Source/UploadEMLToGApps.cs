@@ -53,11 +53,11 @@ namespace QUARENOR.Migration.Cloud
                     {
                         entries[0].Labels.Add(new LabelElement(folderName.TrimStart('\\').Replace("\\", "/")));
                     }
-                    ((AtomEntry)entries[0]).BatchData = new GDataBatchEntryData();
-                    ((AtomEntry)entries[0]).BatchData.Id = "0";
+                    entries[0].BatchData = new GDataBatchEntryData();
+                    entries[0].BatchData.Id = "0";
 
                     MailItemFeed retFeed = mailItemService.Batch(p_domain, p_UserName, entries);
-                    if (((AtomEntry)retFeed.Entries[0]).BatchData.Status.Code == 201)
+                    if (retFeed.Entries[0].BatchData.Status.Code == 201)
                     {
                         File.Delete(emlPath);
                         uploaded++;
