@@ -1,358 +1,614 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Data;
-using System.Runtime.CompilerServices;
+using System.Data.OleDb;
+using System.Diagnostics;
+using System.IO;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
+using Domino;
+using Google.Contacts;
+using Google.GData.Apps;
+using Google.GData.Apps.Migration;
+using Google.GData.Calendar;
+using Google.GData.Client;
+using Google.GData.Contacts;
+using Google.GData.Extensions;
+using log4net;
+using log4net.Config;
+using Microsoft.Win32;
+using PrinoVex.Gadgets;
+using Regex = System.Text.RegularExpressions.Regex;
+using TimeZone = System.TimeZone;
+
 
 namespace LotusToCloud
 {
-    internal partial class NsfToEml
+    partial class NsfToEml
     {
-        //Returns the first value of a Notes item as text
-        private static string ReadContactText(Domino.NotesDocument contactsDoc, string itemName)
+        #region Variables
+
+        string m_strEmailID;
+        public string m_strAttachmentPath;
+        public string m_EmlPath;
+        public static string m_strNSFName;
+        public static string UserName;
+        public static string NsfPassword;
+        public static string UserEmail;
+        private string NsfPath;
+        public static ExportFilterOptions m_ExportFilter;
+        public static ILog m_objLogFile = LogManager.GetLogger("NsfToEml class");
+        public static int m_siAttachCnt;
+        private Stopwatch m_sw = new Stopwatch();
+
+        public event OnMigrationSpeed MigrationSpeed;
+
+        public delegate void OnMigrationSpeed(string nsfFileName, string labelName, string speed);
+
+        public static Dictionary<Contact, string> GoogleContacts;
+        public static MailItemService obj_mailItemService;
+        public static ContactsService obj_ContactService;
+        public static CalendarService obj_CalendarService;
+        public static EmlToGoogleApps m_objNsfToGoogle;
+        private Dictionary<string, string> FolderDictionary;
+        public static DataTable CalendarTable;
+        public static DataTable ContactTable;
+        public static DataTable GroupTable;
+        public static DataRow objCalenderRow;
+        public static DataRow DataRowForOutlook;
+        private string m_FirstName;
+        private string m_MiddleName;
+        private string m_LastName;
+        private string m_FullName;
+        private string m_HomeAddress;
+        private string m_OfficeStreetAddress;
+        private string m_OfficeZip;
+        private string m_OfficeCity;
+        private string m_OfficeCountry;
+        private string m_OfficeState;
+        private string m_MailAddress1;
+        private string m_MailAddress2;
+        private string m_MailAddress3;
+        private string m_OfficePhone;
+        private string m_HomePhone;
+        ArrayList m_ArrayList = new ArrayList();
+        bool m_XmlCreated = false;
+        string m_GroupMember;
+        private string FullName;
+        private string m_GroupName;
+
+        object objMissing = System.Reflection.Missing.Value;
+
+        private NotesDatabase _serverDatabase = null;
+
+        public NotesDocument _DocInbox = null, _DocSent = null, _DocDrafts = null, _DocTrash = null, _DocJunk = null, _DocCalendar = null,
+                                _ContactsDoc = null, _ContactsTempDoc = null, _FolderDoc = null, _EDocInbox = null, _EDocSent = null, _GroupDoc = null;
+
+        public NotesView _InboxView = null, _SentView = null, _DraftsView = null, _TrashView = null, _JunkMailsView = null,
+                          _CalendarView = null, _ContactsView = null, _EInboxView = null, _ESentView = null, _GroupView = null;
+
+        public NotesDatabase _EncryptionDatabase = null;
+
+        public static int MailCnt, CalenderCnt, ContactCnt;
+        int m_iEncryptedCalendar = 0;
+
+        public static ArrayList m_objListOfAppt;
+
+        public static StatusReport m_objStatusReport;
+
+        public static DataRow objDistrGroupRow;
+        private bool m_SharedGroup = false;
+
+        #endregion
+
+        #region Public Function
+
+        public NsfToEml(ExportFilterOptions ExportFilter)
         {
-            object[] values = (object[])contactsDoc.GetItemValue(itemName);
-            return values[0] as string;
+            m_strEmailID = null;
+            m_strAttachmentPath = null;
+            m_EmlPath = null;
+            NsfPath = null;
+            m_ExportFilter = ExportFilter;
+
         }
 
-        //Returns the first value of a Notes item as a date, or DateTime.MinValue when it is empty
-        private static DateTime ReadContactDate(Domino.NotesDocument contactsDoc, string itemName)
-        {
-            object value = ((object[])contactsDoc.GetItemValue(itemName))[0];
-            if (value.Equals(DBNull.Value))
-                return DateTime.MinValue;
-            if (string.IsNullOrEmpty(value.ToString()))
-                return DateTime.MinValue;
-            return Convert.ToDateTime(value);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void addContactTableData(Domino.NotesDocument contactsDoc)
+        public void convertNsfToEml(NotesSession _lotesNotesSession, string p_strSourceNsfPath, StatusReport p_objStatusReport, string p_UserName, string p_Password,bool mailCheck, bool contactCheck, bool calendarCheck
+            )
         {
             try
             {
-                string admd = ReadContactText(contactsDoc, "ADMD");
-                string altFullName = ReadContactText(contactsDoc, "AltFullName");
-                string altFullNameLanguage = ReadContactText(contactsDoc, "AltFullNameLanguage");
-                string altFullNameLanguageDisplay = ReadContactText(contactsDoc, "AltFullNameLanguageDisplay_1");
-                string altFullNameSort = ReadContactText(contactsDoc, "AltFullNameSort");
-                DateTime anniversary = ReadContactDate(contactsDoc, "Anniversary");
-                string areaCodeFromLoc = ReadContactText(contactsDoc, "AreaCodeFromLoc");
-                string assistant = ReadContactText(contactsDoc, "Assistant");
-                DateTime birthday = ReadContactDate(contactsDoc, "Birthday");
-                string blogsite = ReadContactText(contactsDoc, "Blogsite");
-                string briefcase = ReadContactText(contactsDoc, "Briefcase");
-                string businessAddress = ReadContactText(contactsDoc, "BusinessAddress");
-                string countryCode = ReadContactText(contactsDoc, "C");
-
-                //Categories are joined into one comma separated value
-                string categories = null;
-                object[] categoryValues = (object[])contactsDoc.GetItemValue("Categories");
-                if (categoryValues[0] != null && categoryValues[0].ToString().Length > 0)
+                if (_lotesNotesSession == null)
                 {
-                    string firstCategory = categoryValues[0] as string;
-                    if (firstCategory != null)
+                    m_objLogFile.Error("[ConvertNsfToGoogleApps]The Notes Session is null.");
+                    return;
+                }
+
+               
+                MailCnt = 0;
+                CalenderCnt = 0;
+                ContactCnt = 0;
+                _serverDatabase = (NotesDatabase)_lotesNotesSession.GetDatabase("", p_strSourceNsfPath, false);
+
+                NsfPath = p_strSourceNsfPath;
+
+                CalendarTable = new DataTable();
+                ContactTable = new DataTable();
+                GroupTable = new DataTable();
+
+                if (_serverDatabase == null)
+                {
+                    if (ObjectHolder.TotalNsfFilesSelected == 1)
                     {
-                        for (int index = 0; index < categoryValues.Length; index++)
-                        {
-                            string category = categoryValues[index] as string;
-                            if (category != null && category != "")
-                            {
-                                categories = categories + category + ",";
-                            }
-                        }
-                        if (categories != null && categories != "")
-                            categories = categories.Remove(categories.Length - 1);
-                        else
-                            categories = "";
+
+                        PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.Caption,
+                                                "Selected Nsf file is either encrypted or damaged.",
+                                                PrinoVex.Gadgets.Choice.OK, IconType.ERROR);
+                        ObjectHolder.obj_MainForm.m_bIsEncrypted = true;
+                        ObjectHolder.IsFileEncrypted = true;
+                        ObjectHolder.obj_MainForm.Enabled = true;
+                        ObjectHolder.obj_MainForm.Close();
+
                     }
                     else
                     {
-                        categories = categoryValues[0] as string;
+                        m_objLogFile.Error("[ConvertNsfToGoogleApps]The Notes Database object is null.");
+                        return;
+
+                    }
+
+                }
+                else
+                {
+                    
+                    UserName = p_UserName;
+                    NsfPassword = p_Password;
+
+                    UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
+                    string strDomain = ObjectHolder.DomainName.Trim();
+                    obj_mailItemService = new MailItemService(strDomain, "");
+                    obj_mailItemService.setUserCredentials(UserEmail, NsfPassword);
+                    obj_ContactService = new ContactsService("");
+                    obj_ContactService.setUserCredentials(UserEmail, NsfPassword);
+                    obj_CalendarService = new CalendarService("");
+                    obj_CalendarService.setUserCredentials(UserEmail, NsfPassword);
+
+                    m_strNSFName = Path.GetFileNameWithoutExtension(p_strSourceNsfPath);
+
+                    m_strAttachmentPath = Path.Combine(Application.StartupPath, m_strNSFName);
+
+                    m_objStatusReport = p_objStatusReport;
+                    if (!(Directory.Exists(m_strAttachmentPath)))
+                    {
+                        Directory.CreateDirectory(m_strAttachmentPath);
+                    }
+
+                
+                    m_sw.Start();
+
+                    Application.DoEvents();
+
+                    Application.DoEvents();
+                    if (mailCheck)
+                    {
+                        MigrateMailData(p_strSourceNsfPath, m_objStatusReport, m_strNSFName);
+                    }
+                    
+                    Application.DoEvents();
+
+                    Application.DoEvents();
+                    if (contactCheck)
+                    {
+                        getContactTable(_lotesNotesSession);
+                        if (_ContactsTempDoc != null)
+                        {
+                        }
+                        getGroupTable(_lotesNotesSession, _serverDatabase);
+                    }
+                    
+                    Application.DoEvents();
+                    Application.DoEvents();
+                    if (calendarCheck)
+                    {
+                        m_objListOfAppt = new ArrayList();
+                        getCalenderTable(_lotesNotesSession, m_strAttachmentPath);
+                    }
+                    
+                    Application.DoEvents();
+
+                    Application.DoEvents();
+                    ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows.Add(Path.GetFileName(p_strSourceNsfPath), MailCnt.ToString
+                                                                            (), ContactCnt.ToString(), CalenderCnt.ToString());
+
+                
+                    ReleaseAllResources();
+                    m_objLogFile.Debug("-------------- Delete Attachment Folder ----------------");
+                    if (m_strAttachmentPath != null)
+                    {
+                        try
+                        {
+                            if (Directory.Exists(m_strAttachmentPath))
+                            {
+                                Directory.Delete(m_strAttachmentPath, true);
+                            }
+
+                        }
+                        catch (Exception ex)
+                        {
+                            m_objLogFile.Error("NsfToEml class -> convertNsfToEml() : " + ex.Message);
+                            m_objLogFile.Error("NsfToEml class -> convertNsfToEml() : " + ex.StackTrace);
+                        }
+                    }
+                    m_sw.Stop();
+
+                }
+            }
+            catch (Exception ex)
+            {
+                if (ex.Message.Contains("Unable to connect to the remote server"))
+                {
+
+                    PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName,
+                                            ex.Message + " . Check your internet connection ",
+                                            PrinoVex.Gadgets.Choice.OK, IconType.ERROR);
+
+                }
+                else if (ex.Message.Contains("The remote name could not be resolved: 'www.google.com'"))
+                {
+
+                    PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName,
+                                            "Please check your internet connection . ",
+                                            PrinoVex.Gadgets.Choice.OK, IconType.ERROR);
+
+                }
+                else
+                {
+                    m_objLogFile.Error("NsfToEml class -> convertNsfToEml() : " + ex.Message);
+                    m_objLogFile.Error("NsfToEml class -> convertNsfToEml() : " + ex.StackTrace);
+                }
+            }
+
+        }
+        private static void CheckException(Exception ex, string InfoString)
+        {
+            bool besNameException = ExceptionClass.CheckRemoteNameException(ex);
+            if (!besNameException)
+            {
+                ObjectHolder.obj_MainForm.m_bIsExeption = true;
+                ObjectHolder.obj_MainForm.Close();
+            }
+            else
+            {
+                besNameException = ExceptionClass.CheckRemoteNameException(ex);
+                if (!besNameException)
+                {
+                    ObjectHolder.obj_MainForm.m_bIsExeption = true;
+                    ObjectHolder.obj_MainForm.Close();
+                }
+                else
+                {
+
+                    besNameException = ExceptionClass.CheckRemoteNameException(ex);
+                    if (!besNameException)
+                    {
+                        ObjectHolder.obj_MainForm.m_bIsExeption = true;
+                        ObjectHolder.obj_MainForm.Close();
+                    }
+                    else
+                    {
+                        m_objLogFile.Error(InfoString + ex.Message);
+                        m_objLogFile.Error(InfoString + ex.StackTrace);
                     }
                 }
-                else
+            }
+        }
+        public static Dictionary<Contact, string> GetGoogleContacts(string p_UserEmail, string p_Password)
+        {
+            try
+            {
+                if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
-                    categories = "";
-                }
+                    GoogleContacts = new Dictionary<Contact, string>();
 
-                string cellPhoneNumber = ReadContactText(contactsDoc, "CellPhoneNumber");
-                string dspCellPhone = ReadContactText(contactsDoc, "dspCellPhone");
-                string certificate = ReadContactText(contactsDoc, "Certificate");
-                string children = ReadContactText(contactsDoc, "Children");
-                string city = ReadContactText(contactsDoc, "City");
-                string comment = ReadContactText(contactsDoc, "Comment");
-                string companyName = ReadContactText(contactsDoc, "CompanyName");
-                string country = ReadContactText(contactsDoc, "Country");
-                string custom1 = ReadContactText(contactsDoc, "Custom1");
-                string custom2 = ReadContactText(contactsDoc, "Custom2");
-                string custom3 = ReadContactText(contactsDoc, "Custom3");
-                string dda1 = ReadContactText(contactsDoc, "DDA1");
-                string dda2 = ReadContactText(contactsDoc, "DDA2");
-                string dda3 = ReadContactText(contactsDoc, "DDA3");
-                string dda4 = ReadContactText(contactsDoc, "DDA4");
-                string defaultELabelList = ReadContactText(contactsDoc, "DefaultELabelList");
-                string department = ReadContactText(contactsDoc, "Department");
-                string documentAccess = ReadContactText(contactsDoc, "DocumentAccess");
-                string dspAltName = ReadContactText(contactsDoc, "dspAltName");
-                string dspAnniversary = ReadContactText(contactsDoc, "dspAnniversary");
-                string dspAssistant = ReadContactText(contactsDoc, "dspAssistant");
-                string dspBirthday = ReadContactText(contactsDoc, "dspBirthday");
-                string dspBlogsite = ReadContactText(contactsDoc, "dspBlogsite");
-                string dspCategories = ReadContactText(contactsDoc, "dspCategories");
-                string dspCertificate = ReadContactText(contactsDoc, "dspCertificate");
-                string dspChildren = ReadContactText(contactsDoc, "dspChildren");
-                string dspCompany = ReadContactText(contactsDoc, "dspCompany");
-                string dspCustom1 = ReadContactText(contactsDoc, "dspCustom1");
-                string dspCustom2 = ReadContactText(contactsDoc, "dspCustom2");
-                string dspCustom3 = ReadContactText(contactsDoc, "dspCustom3");
-                string dspDefaultPhone10 = ReadContactText(contactsDoc, "dspDefaultPhone10");
-                string dspDefaultPhone2 = ReadContactText(contactsDoc, "dspDefaultPhone2");
-                string dspDefaultPhone3 = ReadContactText(contactsDoc, "dspDefaultPhone3");
-                string dspDefaultPhone4 = ReadContactText(contactsDoc, "dspDefaultPhone4");
-                string dspDefaultPhone5 = ReadContactText(contactsDoc, "dspDefaultPhone5");
-                string dspDefaultPhone6 = ReadContactText(contactsDoc, "dspDefaultPhone6");
-                string dspDefaultPhone7 = ReadContactText(contactsDoc, "dspDefaultPhone7");
-                string dspDefaultPhone8 = ReadContactText(contactsDoc, "dspDefaultPhone8");
-                string dspDefaultPhone9 = ReadContactText(contactsDoc, "dspDefaultPhone9");
-                string dspDepartment = ReadContactText(contactsDoc, "dspDepartment");
-                string dspEmail1 = ReadContactText(contactsDoc, "dspEmail1");
-                string dspEmail2 = ReadContactText(contactsDoc, "dspEmail2");
-                string dspEmail3 = ReadContactText(contactsDoc, "dspEmail3");
-                string dspEmail4 = ReadContactText(contactsDoc, "dspEmail4");
-                string dspEmail5 = ReadContactText(contactsDoc, "dspEmail5");
-                string dspFullName = ReadContactText(contactsDoc, "dspFullName");
-                string dspFullNameAdv = ReadContactText(contactsDoc, "dspFullNameAdv");
-                string displayJobTitle = ReadContactText(contactsDoc, "DisplyJobTitle");
-                string dspLocation = ReadContactText(contactsDoc, "dspLocation");
-                string dspMailDomain = ReadContactText(contactsDoc, "dspMailDomain");
-                string dspManager = ReadContactText(contactsDoc, "dspManager");
-                string dspNameDisplayPref = ReadContactText(contactsDoc, "dspNameDisplayPref");
-                string dspOfficePhone = ReadContactText(contactsDoc, "dspOfficePhone");
-                string dspPublicKey = ReadContactText(contactsDoc, "dspPublicKey");
-                string dspSametimeLogin = ReadContactText(contactsDoc, "dspSametimeLogin");
-                string dspShortName = ReadContactText(contactsDoc, "dspShortName");
-                string dspSpouse = ReadContactText(contactsDoc, "dspSpouse");
-                string dspUserCert = ReadContactText(contactsDoc, "dspUserCert");
-                string dspWebSite = ReadContactText(contactsDoc, "dspWebSite");
-                string dspX509 = ReadContactText(contactsDoc, "dspX509");
-                string dspPager = ReadContactText(contactsDoc, "dspPager");
-                string eLabel1 = ReadContactText(contactsDoc, "ELabel1");
-                string eLabel2 = ReadContactText(contactsDoc, "ELabel2");
-                string eLabel3 = ReadContactText(contactsDoc, "ELabel3");
-                string eLabel4 = ReadContactText(contactsDoc, "ELabel4");
-                string eLabel5 = ReadContactText(contactsDoc, "Elabel5");
-                string email1 = ReadContactText(contactsDoc, "email_1");
-                string email5 = ReadContactText(contactsDoc, "email_5");
+                    RequestSettings settings = new RequestSettings("", UserEmail, NsfPassword);
+                    settings.AutoPaging = true;
+                    ContactsRequest cRequest = new ContactsRequest(settings);
 
-                //The demo edition marks the migrated names
-                string firstName = null;
-                if (MainForm.m_bIsDemoVersion)
-                {
-                    firstName = "[QUARENOR]" + ((object[])contactsDoc.GetItemValue("FirstName"))[0];
-                    m_FirstName = firstName;
-                }
-                else
-                {
-                    firstName = ReadContactText(contactsDoc, "FirstName");
-                    m_FirstName = firstName;
-                }
-                string lastName = ReadContactText(contactsDoc, "LastName");
-                string form = ReadContactText(contactsDoc, "Form");
-                if (MainForm.m_bIsDemoVersion)
-                {
-                    FullName = "[QUARENOR]" + ((object[])contactsDoc.GetItemValue("FullName"))[0];
-                }
-                else
-                {
-                    FullName = ReadContactText(contactsDoc, "FullName");
-                }
-                string fullNameInput = ReadContactText(contactsDoc, "FullNameInput");
-                string homeAddress = ReadContactText(contactsDoc, "HomeAddress");
-                string homeFaxPhoneNumber = ReadContactText(contactsDoc, "HomeFaxPhoneNumber");
-                string internetAddress = ReadContactText(contactsDoc, "InternetAddress");
-                string internetAddress1 = ReadContactText(contactsDoc, "InternetAddress1");
-                string jobTitle = ReadContactText(contactsDoc, "JobTitle");
-                string location = ReadContactText(contactsDoc, "Location");
-                string logo = ReadContactText(contactsDoc, "Logo");
-                string mailAddress = ReadContactText(contactsDoc, "MailAddress");
-                string miscPhone1 = ReadContactText(contactsDoc, "miscPhone1");
-                string miscPhone2 = ReadContactText(contactsDoc, "miscPhone2");
-                string miscPhone3 = ReadContactText(contactsDoc, "miscPhone3");
-                string mailDomain = ReadContactText(contactsDoc, "MailDomain");
-                string mailSystem = ReadContactText(contactsDoc, "MailSystem");
-                string manager = ReadContactText(contactsDoc, "Manager");
-                string middleInitial = ReadContactText(contactsDoc, "MiddleInitial");
-                string msEmail1 = ReadContactText(contactsDoc, "MS_email_1");
-                string msEmail5 = ReadContactText(contactsDoc, "MS_email_5");
-                string msMiscPhone1 = ReadContactText(contactsDoc, "MS_miscphone1");
-                string msMiscPhone2 = ReadContactText(contactsDoc, "MS_miscphone2");
-                string msMiscPhone3 = ReadContactText(contactsDoc, "MS_miscphone3");
-                string nameDisplayPref = ReadContactText(contactsDoc, "NameDisplayPref");
-                string nameHelperInput = ReadContactText(contactsDoc, "NameHelperInput");
-                string organization = ReadContactText(contactsDoc, "O");
-                string officeCity = ReadContactText(contactsDoc, "OfficeCity");
-                string officeCountry = ReadContactText(contactsDoc, "OfficeCountry");
-                string officeFaxPhoneNumber = ReadContactText(contactsDoc, "OfficeFAXPhoneNumber");
-                string dspFax = ReadContactText(contactsDoc, "dspFax");
-                string officePhoneNumber = ReadContactText(contactsDoc, "OfficePhoneNumber");
-                string dspPhone = ReadContactText(contactsDoc, "dspPhone");
-                string officePhoneNumber2 = "";
-                object[] officePhoneValues = (object[])contactsDoc.GetItemValue("OfficePhoneNumber");
-                if (officePhoneValues.Length > 1)
-                {
-                    officePhoneNumber2 = officePhoneValues[1] as string;
-                }
-                string officeState = ReadContactText(contactsDoc, "OfficeState");
-                string officeStreetAddress = ReadContactText(contactsDoc, "OfficeStreetAddress");
-                string officeZip = ReadContactText(contactsDoc, "OfficeZip");
-                string otherCity = ReadContactText(contactsDoc, "OtherCity");
-                string otherCountry = ReadContactText(contactsDoc, "OtherCountry");
-                string otherState = ReadContactText(contactsDoc, "OtherState");
-                string otherStreetAddress = ReadContactText(contactsDoc, "OtherStreetAddress");
-                string otherZip = ReadContactText(contactsDoc, "OtherZip");
-                string ou1 = ReadContactText(contactsDoc, "OU1");
-                string ou2 = ReadContactText(contactsDoc, "OU2");
-                string ou3 = ReadContactText(contactsDoc, "OU3");
-                string ou4 = ReadContactText(contactsDoc, "OU4");
-                string persPager = ReadContactText(contactsDoc, "PersPager");
-                string phone1 = ReadContactText(contactsDoc, "phone_1");
-                string phone2 = ReadContactText(contactsDoc, "phone_2");
-                string phone3 = ReadContactText(contactsDoc, "phone_3");
-                string phone4 = ReadContactText(contactsDoc, "phone_4");
-                string phone5 = ReadContactText(contactsDoc, "phone_5");
-                string phone6 = ReadContactText(contactsDoc, "phone_6a");
-                string phone7 = ReadContactText(contactsDoc, "phone_7");
-                string phone8 = ReadContactText(contactsDoc, "phone_8");
-                string phone9 = ReadContactText(contactsDoc, "phone_9");
-                string phone10 = ReadContactText(contactsDoc, "phone_10");
-                string phoneNumber = ReadContactText(contactsDoc, "PhoneNumber");
-                string phoneNumber2 = "";
-                object[] phoneValues = (object[])contactsDoc.GetItemValue("PhoneNumber");
-                if (phoneValues.Length > 1)
-                {
-                    phoneNumber2 = phoneValues[1] as string;
-                }
-                string phoneNumber10 = ReadContactText(contactsDoc, "PhoneNumber_10");
-                string phoneNumber6 = ReadContactText(contactsDoc, "PhoneNumber_6");
-                string phoneNumber8 = ReadContactText(contactsDoc, "PhoneNumber_8");
-                string phoneNumber9 = ReadContactText(contactsDoc, "PhoneNumber_9");
-                string photo = ReadContactText(contactsDoc, "Photo");
-                string photoUrl = ReadContactText(contactsDoc, "PhotoURL");
-                string primaryAddress = ReadContactText(contactsDoc, "primaryAddress");
-                string primaryPhoneNumber = ReadContactText(contactsDoc, "primaryPhoneNumber");
-                string primaryPick = ReadContactText(contactsDoc, "PrimaryPick");
-                string prmd = ReadContactText(contactsDoc, "PRMD");
-                string publicKey = ReadContactText(contactsDoc, "PublicKey");
-                string sametimeLogin = ReadContactText(contactsDoc, "SametimeLogin");
-                string savedUpdate = ReadContactText(contactsDoc, "SavedUpdate");
-                string setField = ReadContactText(contactsDoc, "setField");
-                string shimmerFields = ReadContactText(contactsDoc, "ShimmerFields");
-                string shortName = ReadContactText(contactsDoc, "ShortName");
-                string spouse = ReadContactText(contactsDoc, "Spouse");
-                string state = ReadContactText(contactsDoc, "State");
-                string streetAddress = ReadContactText(contactsDoc, "StreetAddress");
-                string suffix = ReadContactText(contactsDoc, "Suffix");
-                string title = ReadContactText(contactsDoc, "Title");
-                string type = ReadContactText(contactsDoc, "Type");
-                string unmappedData = ReadContactText(contactsDoc, "UnmappedData");
-                string userCertificateDisplay = ReadContactText(contactsDoc, "userCertificateDisplay");
-                string website = ReadContactText(contactsDoc, "Website");
-                string x121 = ReadContactText(contactsDoc, "X121");
-                string x509Issuers = ReadContactText(contactsDoc, "X509Issuers");
-                string zip = ReadContactText(contactsDoc, "Zip");
+                    Feed<Contact> f = cRequest.GetContacts();
 
-                //Attachments are returned as a ';' separated list, the first one is the contact picture
-                string attachments = getAttachment(contactsDoc, null, m_strAttachmentPath);
-                string firstAttachment = string.Empty;
-                if (attachments != "" && attachments != null)
-                {
-                    string[] attachmentParts = attachments.Split(new char[] { ';' });
-                    if (attachmentParts.Length > 0)
+                    foreach (Contact c in f.Entries)
                     {
-                        firstAttachment = attachmentParts[0];
+                        GoogleContacts.Add(c, c.Title);
                     }
                 }
-                string miscLabel1 = ReadContactText(contactsDoc, "MiscLabel1");
-                string miscLabel2 = ReadContactText(contactsDoc, "MiscLabel2");
-                string miscLabel3 = ReadContactText(contactsDoc, "MiscLabel3");
-                string sortName = ReadContactText(contactsDoc, "AltFullNameSort");
-
-                m_OfficeState = officeState;
-                m_LastName = lastName;
-                m_FullName = FullName;
-                m_HomeAddress = homeAddress;
-                m_OfficeCity = officeCity;
-                m_OfficeCountry = officeCountry;
-                m_OfficeZip = officeZip;
-                m_OfficeStreetAddress = officeStreetAddress;
-                m_MailAddress1 = mailAddress;
-                m_MailAddress2 = miscPhone1;
-                m_MailAddress3 = miscPhone2;
-                m_OfficePhone = cellPhoneNumber;
-                m_HomePhone = persPager;
-
-                if (!FilterUsrCntrl.m_SharedCheck)
+                else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
-                    ContactTable.Rows.Add(new object[]
-                    {
-                        0, "Contact", admd, altFullName, altFullNameLanguage, altFullNameLanguageDisplay, altFullNameSort,
-                        anniversary, areaCodeFromLoc, assistant, birthday, blogsite, briefcase, businessAddress, countryCode,
-                        categories, cellPhoneNumber, certificate, children, city, comment, companyName, country,
-                        custom1, custom2, custom3, dda1, dda2, dda3, dda4, defaultELabelList, department, documentAccess,
-                        dspAltName, dspAnniversary, dspAssistant, dspBirthday, dspBlogsite, dspCategories, dspCertificate,
-                        dspChildren, dspCompany, dspCustom1, dspCustom2, dspCustom3, dspDefaultPhone10, dspDefaultPhone2,
-                        dspDefaultPhone3, dspDefaultPhone4, dspDefaultPhone5, dspDefaultPhone6, dspDefaultPhone7,
-                        dspDefaultPhone8, dspDefaultPhone9, dspDepartment, dspEmail1, dspEmail2, dspEmail3, dspEmail4,
-                        dspEmail5, dspFullName, dspFullNameAdv, displayJobTitle, dspLocation, dspMailDomain, dspManager,
-                        dspNameDisplayPref, dspOfficePhone, dspPublicKey, dspSametimeLogin, dspShortName, dspSpouse,
-                        dspUserCert, dspWebSite, dspX509, eLabel1, eLabel2, eLabel3, eLabel4, eLabel5, email1, email5,
-                        firstName, form, FullName, fullNameInput, homeAddress, homeFaxPhoneNumber, internetAddress,
-                        internetAddress1, jobTitle, lastName, location, logo, mailAddress, mailDomain, mailSystem, manager,
-                        middleInitial, miscPhone1, miscPhone2, miscPhone3, msEmail1, msEmail5, msMiscPhone1, msMiscPhone2,
-                        msMiscPhone3, nameDisplayPref, nameHelperInput, organization, officeCity, officeCountry,
-                        officeFaxPhoneNumber, officePhoneNumber, officeState, officeStreetAddress, officeZip, otherCity,
-                        otherCountry, otherState, otherStreetAddress, otherZip, ou1, ou2, ou3, ou4, persPager, phoneNumber,
-                        phoneNumber10, phoneNumber6, phoneNumber8, phoneNumber9, photo, photoUrl, primaryAddress,
-                        primaryPhoneNumber, primaryPick, prmd, publicKey, sametimeLogin, savedUpdate, setField,
-                        shimmerFields, shortName, spouse, state, streetAddress, suffix, title, type, unmappedData,
-                        userCertificateDisplay, website, x121, x509Issuers, zip, phone1, phone2, phone3, phone4, phone5,
-                        phone6, phone7, phone8, phone9, phone10, "False", officePhoneNumber2, phoneNumber2, dspPager,
-                        firstAttachment, dspFax, dspPhone, dspCellPhone, miscLabel1, miscLabel2, miscLabel3, attachments,
-                        sortName
-                    });
+                    GoogleContacts = new Dictionary<Contact, string>();
 
-                    DataRow contactRow = ContactTable.Rows[ContactTable.Rows.Count - 1];
-                    if (contactRow != null)
+                    RequestSettings settings = new RequestSettings("", p_UserEmail, p_Password);
+                    settings.AutoPaging = true;
+                    ContactsRequest cRequest = new ContactsRequest(settings);
+
+                    Feed<Contact> f = cRequest.GetContacts();
+
+                    foreach (Contact c in f.Entries)
                     {
-                        createContactItem(contactRow, UserName, NsfPassword, obj_ContactService);
-                        ContactCnt++;
-                        ContactTable.Rows.Remove(contactRow);
-                        Application.DoEvents();
-                        m_objStatusReport.Invoke(new NsfToEml.UpdateContactDelegate(updateContactsStatus), new object[] { ContactCnt.ToString(), NsfPath });
-                        Application.DoEvents();
+                        GoogleContacts.Add(c, c.Title);
                     }
                 }
-                else
+                return GoogleContacts;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> GetGoogleContacts() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> GetGoogleContacts() : " + ex.StackTrace);
+
+
+                return null;
+            }
+        }
+
+        private void ReleaseAllResources()
+        {
+
+            CalendarTable = null;
+            ContactTable = null;
+            GroupTable = null;
+        }
+
+        private void MigrateMailData(string NsfPath, StatusReport p_objStatusReport, string p_strNSFName)
+        {
+            try
+            {
+
+                m_strNSFName = p_strNSFName;
+                string filepath = CreateEmlFile(NsfPath);
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> MigrateMailData() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> MigrateMailData() : " + ex.StackTrace);
+
+            }
+
+        }
+
+        private string CreateEmlFile(string NsfPath)
+        {
+            try
+            {
+                FolderDictionary = new Dictionary<string, string>();
+
+                NSFReader objNsfRead = new NSFReader(m_ExportFilter, m_strNSFName);
+                string strOutputDir = Application.StartupPath;
+
+                ObjectHolder.obj_NsfReader = objNsfRead;
+
+                m_objNsfToGoogle = new EmlToGoogleApps();
+                m_objNsfToGoogle.MigrationSpeed += new EmlToGoogleApps.OnMigrationSpeed(m_objNsfToGoogle_MigrationSpeed);
+                m_objNsfToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(objNsfToGoogle_GetCountEvent);
+                m_objNsfToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(objNsfToGoogle_GetErrorCountEvent);
+
+                FolderDictionary = objNsfRead.Convert(NsfPath, strOutputDir, UserName,
+                                                         NsfPassword, obj_mailItemService, m_objNsfToGoogle);
+
+                return (Application.StartupPath + "\\" + Path.GetFileNameWithoutExtension(NsfPath) + "_NSF");
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> CreateEmlFile() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> CreateEmlFile() : " + ex.StackTrace);
+                return null;
+            }
+        }
+
+        private void m_objNsfToGoogle_MigrationSpeed(string nsfFileName, string labelName, string speed)
+        {
+            Application.DoEvents();
+
+            updateMigrationSpeed(speed, labelName, nsfFileName);
+
+            Application.DoEvents();
+        }
+
+        public static void updateMigrationSpeed(string p_strSpeed, string labelName, string p_strMailboxName)
+        {
+
+
+
+            try
+            {
+                foreach (DataGridViewRow row in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    m_ArrayList.Add(m_FullName);
-                    MigrateSharedContacts();
+                    Application.DoEvents();
+                    if (row.Cells[1].Value.ToString() == p_strMailboxName)
+                    {
+                        row.Cells[6].Value = p_strSpeed;
+                    }
+                    Application.DoEvents();
+                    Application.DoEvents();
+
+                }
+
+
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> updateMailsStatus() : " + ex.StackTrace);
+
+            }
+
+        }
+
+        public static void objNsfToGoogle_GetErrorCountEvent(string nsfFileName, string count)
+        {
+            Application.DoEvents();
+            updateErrorStatus(count, nsfFileName);
+
+            Application.DoEvents();
+
+        }
+
+        public static void objNsfToGoogle_GetCountEvent(string nsfFileName, string count)
+        {
+            Application.DoEvents();
+
+            updateMailsStatus(count, nsfFileName);
+
+            Application.DoEvents();
+        }
+
+
+        private void MakeCopyOfFolder(string sourcePath, string targetPath)
+        {
+            try
+            {
+                string destFile = null, destinationPath = null;
+                if (Directory.Exists(sourcePath))
+                {
+                    string[] files = Directory.GetFiles(sourcePath);
+
+                    foreach (string s in files)
+                    {
+                        destFile = Path.GetFileName(s);
+                        destinationPath = Path.Combine(targetPath, destFile);
+                        File.Copy(s, destinationPath, true);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToEml class -> MakeCopyOfFolder() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> MakeCopyOfFolder() : " + ex.StackTrace);
+            }
+        }
+
+        private void getContactTable(NotesSession _lotusNotesServerSession)
+        {
+            createContactTable();
+
+            try
+            {
+                #region declaration
+
+                string strDatabaseFilter = "Contacts";
+                int iContactCount = 0;
+
+                #endregion
+
+                #region Basic Declaration
+
+                string strFilter = strDatabaseFilter;
+
+                ArrayList objArray = null;
+                int iTemp = 0;
+                int iVal;
+
+                #endregion
+
+                _ContactsView = _serverDatabase.GetView("($People)");
+                if (_ContactsView == null)
+                {
+                    _ContactsView = _serverDatabase.GetView("($Contacts)");
+                    if (_ContactsView == null)
+                    {
+                        return;
+                    }
+                }
+                _ContactsDoc = _ContactsView.GetFirstDocument();
+                if (_ContactsDoc == null)
+                {
+                    Marshal.ReleaseComObject(_ContactsView);
+                    _ContactsView = null;
+                    return;
+                }
+                _ContactsTempDoc = _ContactsDoc;
+                iTemp = 0;
+                iVal = 0;
+                if (_ContactsView.AllEntries.Count > 0)
+                {
+                    iTemp = _ContactsView.AllEntries.Count;
+                    objArray = new ArrayList();
+
+                    try
+                    {
+                        while (iVal < iTemp)
+                        {
+                            objArray.Add(_ContactsDoc.NoteID);
+                            NotesDocument previousDoc = _ContactsDoc;
+                            _ContactsDoc = (NotesDocument)_ContactsView.GetNextDocument(_ContactsDoc);
+                            if (_ContactsDoc == null)
+                            {
+                                break;
+                            }
+                            Marshal.ReleaseComObject(previousDoc);
+                            iVal++;
+                        }
+                    }
+
+                    catch (Exception ex)
+                    {
+                        m_objLogFile.Error("getContactTable() : [Contacts While Loop] ::" + ex.Message);
+                        m_objLogFile.Error("Stack Strace ::" + ex.StackTrace);
+                    }
+
+                    if (_ContactsDoc != null)
+                    {
+                        Marshal.ReleaseComObject(_ContactsDoc);
+                    }
+                    _ContactsDoc = null;
+
+                    for (int i = 0; i < objArray.Count; i++)
+                    {
+                        try
+                        {
+                            _ContactsDoc = (NotesDocument)_serverDatabase.GetDocumentByID(objArray[i].ToString());
+                            addContactTableData(_ContactsDoc);
+
+                            iContactCount++;
+                            if (_ContactsDoc != null)
+                            {
+                                Marshal.ReleaseComObject(_ContactsDoc);
+                            }
+                            _ContactsDoc = null;
+                        }
+                        catch (Exception ex)
+                        {
+                            m_objLogFile.Error("getContactTable() : [Contacts For Loop] ::" + ex.Message);
+                            m_objLogFile.Error("Stack Strace ::" + ex.StackTrace);
+                        }
+
+                    }
                 }
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("-------------" + m_strNSFName + "---------------");
-                m_objLogFile.Error("NsfToEml class -> addContactTableData() : " + ex.Message);
-                m_objLogFile.Error("Stack Strace ::" + ex.StackTrace);
+                m_objLogFile.Error("NsfToEml class -> getContactTable() : " + ex.Message);
+                m_objLogFile.Error("NsfToEml class -> getContactTable() : Stack Strace :: " + ex.StackTrace);
             }
-            finally
+
+            if (_ContactsDoc != null)
             {
-                if (contactsDoc != null)
-                {
-                    Marshal.ReleaseComObject(contactsDoc);
-                }
-                contactsDoc = null;
+                Marshal.ReleaseComObject(_ContactsDoc);
             }
+            _ContactsDoc = null;
+
+            if (_ContactsView != null)
+            {
+                Marshal.ReleaseComObject(_ContactsView);
+            }
+            _ContactsView = null;
+
         }
+
+
+        #endregion
+
     }
 }
