@@ -23,7 +23,7 @@ namespace LotusToCloud
         public Dictionary<string, String> OutlookFolderDictionary;
         public static Redemption.RDOAttachments f_AttachmentObject;
         public static Redemption.RDODistListItem m_DistList;
-        public string f_Concatenate = "";
+        public string m_strMemberNames = "";
         public string[] m_folderPathSplit = null;
         public string f_modifiedPath = null;
 
@@ -55,7 +55,7 @@ namespace LotusToCloud
 
         #region Local Variables
         private string m_strAttachmentPath = "";
-        private string m_strNSFName = "";
+        private string m_strPSTName = "";
         private string f_FullName;
         private string f_Subject;
         private int m_DefaultFolderType;
@@ -109,7 +109,7 @@ namespace LotusToCloud
         /// Get Migration Speed...
         /// </summary>
         /// <param name="speed"></param>
-        private void m_objNsfToGoogle_MigrationSpeed(string nsfFileName, string labelName, string speed)
+        private void m_objOutlookToGoogle_MigrationSpeed(string nsfFileName, string labelName, string speed)
         {
             Application.DoEvents();
             updateMigrationSpeed(speed, labelName, nsfFileName);
@@ -145,7 +145,7 @@ namespace LotusToCloud
         /// <summary>
         /// Convert the PST file to EML
         /// </summary>   
-        public void convertPSTToEml(string p_strSourceNsfPath,
+        public void convertPSTToEml(string p_strSourcePstPath,
                                    StatusReport p_objStatusReport,
                                    string UserName,
                                    string Password,
@@ -158,15 +158,15 @@ namespace LotusToCloud
                 NsfToEml.MailCnt = 0;
                 NsfToEml.CalenderCnt = 0;
                 NsfToEml.ContactCnt = 0;
-                m_Path = p_strSourceNsfPath;
+                m_Path = p_strSourcePstPath;
                 NsfToEml.m_objStatusReport = p_objStatusReport;
                 UserNameCopy = UserName;
                 PasswordCopy = Password;
-                m_strNSFName = System.IO.Path.GetFileNameWithoutExtension(p_strSourceNsfPath);
+                m_strPSTName = System.IO.Path.GetFileNameWithoutExtension(p_strSourcePstPath);
 
                 m_strAttachmentPath = System.IO.Path.Combine(
                                                             Application.StartupPath,
-                                                            m_strNSFName);
+                                                            m_strPSTName);
                 if (!System.IO.Directory.Exists(m_strAttachmentPath))
                     System.IO.Directory.CreateDirectory(m_strAttachmentPath);
 
@@ -174,7 +174,7 @@ namespace LotusToCloud
                 if (!System.IO.Directory.Exists(unmigratedMailsPath))
                     System.IO.Directory.CreateDirectory(unmigratedMailsPath);
                 string currentDate = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");
-                unmigratedMailsPath = unmigratedMailsPath + "\\" + m_strNSFName + currentDate;
+                unmigratedMailsPath = unmigratedMailsPath + "\\" + m_strPSTName + currentDate;
                 if (!System.IO.Directory.Exists(unmigratedMailsPath))
                     System.IO.Directory.CreateDirectory(unmigratedMailsPath);
                 ObjectHolder.CurrentFilePath = unmigratedMailsPath;
@@ -182,7 +182,7 @@ namespace LotusToCloud
                 m_RDOSessionObject = new Redemption.RDOSessionClass();
                 try
                 {
-                    m_RDOStores = m_RDOSessionObject.LogonPstStore(p_strSourceNsfPath, 1, this.m_FileNameOnly, null, null);
+                    m_RDOStores = m_RDOSessionObject.LogonPstStore(p_strSourcePstPath, 1, this.m_FileNameOnly, null, null);
                 }
                 catch
                 {
@@ -194,11 +194,11 @@ namespace LotusToCloud
                             try
                             {
                                 PasswordForm frmShowPassword = new PasswordForm();
-                                frmShowPassword.fileNameLbl.Text = p_strSourceNsfPath;
+                                frmShowPassword.fileNameLbl.Text = p_strSourcePstPath;
                                 frmShowPassword.ShowDialog();
                                 if (PasswordForm.str_PSTPassword != "")
                                 {
-                                    m_RDOStores = m_RDOSessionObject.LogonPstStore(p_strSourceNsfPath, 1, this.m_FileNameOnly, PasswordForm.str_PSTPassword, null);
+                                    m_RDOStores = m_RDOSessionObject.LogonPstStore(p_strSourcePstPath, 1, this.m_FileNameOnly, PasswordForm.str_PSTPassword, null);
                                     m_flag = 1;
                                     break;
                                 }
@@ -225,17 +225,15 @@ namespace LotusToCloud
 
                 }
                 OutlookFolderDictionary = new Dictionary<string, string>();
-                NSFReader objNsfReader = new NSFReader();
-                ObjectHolder.obj_NsfReader = objNsfReader;
+                ObjectHolder.obj_NsfReader = new NSFReader();
                 m_objOutlookToGoogle = new EmlToGoogleApps();
                 m_objOutlookToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(m_objOutlookToGoogle_GetCountEvent);
                 m_objOutlookToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(m_objOutlookToGoogle_GetErrorCountEvent);
-                m_objOutlookToGoogle.MigrationSpeed += new EmlToGoogleApps.OnMigrationSpeed(m_objNsfToGoogle_MigrationSpeed);
+                m_objOutlookToGoogle.MigrationSpeed += new EmlToGoogleApps.OnMigrationSpeed(m_objOutlookToGoogle_MigrationSpeed);
                 m_FolderObject = m_RDOStores.IPMRootFolder;
 
                 //Get the path...
-                System.Reflection.Assembly assem = System.Reflection.Assembly.GetEntryAssembly();
-                string appPath = System.IO.Path.GetDirectoryName(assem.Location);
+                string appPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
 
                 appPath += "\\AllMails";
                 if (!System.IO.Directory.Exists(appPath))
@@ -253,17 +251,17 @@ namespace LotusToCloud
                 obj_CalendarServiceForOutlook = new Google.GData.Calendar.CalendarService("");
                 obj_CalendarServiceForOutlook.setUserCredentials(UserEmail, Password);
 
-                Redemption.RDOFolder2 m_RdoFolder2Object = (Redemption.RDOFolder2)m_FolderObject;
+                Redemption.RDOFolder2 rootFolder2 = (Redemption.RDOFolder2)m_FolderObject;
 
                 //Creating the dictionary...
 
-                CreatingTheDictionary(OutlookFolderDictionary, m_RdoFolder2Object);
+                CreatingTheDictionary(OutlookFolderDictionary, rootFolder2);
                 if (mailCheck)
                 {
-                    migrateMail(p_strSourceNsfPath, appPath, UserName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, m_RdoFolder2Object);
+                    migrateMail(p_strSourcePstPath, appPath, UserName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, rootFolder2);
                 }
-                SaveAsEmlForFolder(p_strSourceNsfPath, m_FolderObject, appPath, UserName, domainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, mailCheck, contactCheck, calendarCheck);
-                ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows.Add(System.IO.Path.GetFileName(p_strSourceNsfPath), m_objOutlookToGoogle.m_iMailCnt.ToString(),
+                SaveAsEmlForFolder(p_strSourcePstPath, m_FolderObject, appPath, UserName, domainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, mailCheck, contactCheck, calendarCheck);
+                ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows.Add(System.IO.Path.GetFileName(p_strSourcePstPath), m_objOutlookToGoogle.m_iMailCnt.ToString(),
                                                                     NsfToEml.ContactCnt.ToString(), NsfToEml.CalenderCnt.ToString());
                 Application.DoEvents();
             }
@@ -290,9 +288,9 @@ namespace LotusToCloud
         /// <summary>
         /// Creating the dictionary...
         /// </summary>
-        /// <param name="m_Folder2RootDicObject"></param>
+        /// <param name="p_FolderDictionary"></param>
         /// <param name="rdoFolder"></param>
-        private void CreatingTheDictionary(Dictionary<string, string> m_Folder2RootDicObject, Redemption.RDOFolder2 rdoFolder)
+        private void CreatingTheDictionary(Dictionary<string, string> p_FolderDictionary, Redemption.RDOFolder2 rdoFolder)
         {
             string path = "";
             try
@@ -329,7 +327,7 @@ namespace LotusToCloud
 
                     if (SubFolderObj.Folders.Count > 0)
                     {
-                        CreatingTheDictionary(m_Folder2RootDicObject, rdoSubfolder2Obj);
+                        CreatingTheDictionary(p_FolderDictionary, rdoSubfolder2Obj);
                     }
                 }
             }
@@ -500,10 +498,9 @@ namespace LotusToCloud
                                     Dictionary<string, string> OutlookFolderDictionary, string Password, Redemption.RDOFolder2 rdoSubFolder2Obj)
         {
             string folderPath = "", eMLFilePath = null;
-            DateTime m_DateTime;
+            DateTime receivedTime;
             try
             {
-                folderPath = "";
                 foreach (Redemption.RDOMail f_RdoMailObject in rdoSubFolder2Obj.Items)
                 {
                     try
@@ -525,8 +522,8 @@ namespace LotusToCloud
 
                         if (NsfToEml.m_ExportFilter != null && NsfToEml.m_ExportFilter.EmailDateFilter)
                         {
-                            m_DateTime = f_RdoMailObject.ReceivedTime;
-                            if ((m_DateTime >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (m_DateTime.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
+                            receivedTime = f_RdoMailObject.ReceivedTime;
+                            if ((receivedTime >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (receivedTime.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
                             {
                                 eMLFilePath = destPath + "\\" + f_RdoMailObject.EntryID.ToString() + ".eml";
                                 convertMailToEML(f_RdoMailObject, eMLFilePath);
@@ -606,39 +603,39 @@ namespace LotusToCloud
                 objCreateEmail.ReplyTo = f_RdoMailObject.ReplyRecipientNames;
 
                 //Get the recepient address
-                string m_strTOList = null, m_strCCList = null;
+                string strTOList = null, strCCList = null;
 
-                foreach (Redemption.RDORecipient m_RdoRecepientObject in f_RdoMailObject.Recipients)
+                foreach (Redemption.RDORecipient rdoRecepientObject in f_RdoMailObject.Recipients)
                 {
-                    String recepientAddress = generateCNEmailAddress(m_RdoRecepientObject.Address);
-                    switch (m_RdoRecepientObject.Type)
+                    String recepientAddress = generateCNEmailAddress(rdoRecepientObject.Address);
+                    switch (rdoRecepientObject.Type)
                     {
                         case 1:
                             if (String.IsNullOrEmpty(recepientAddress))
                             {
-                                m_strTOList = m_strTOList + m_RdoRecepientObject.Name + ";";
+                                strTOList = strTOList + rdoRecepientObject.Name + ";";
                             }
                             else
                             {
-                                m_strTOList = m_strTOList + m_RdoRecepientObject.Name + "<" + recepientAddress + ">;";
+                                strTOList = strTOList + rdoRecepientObject.Name + "<" + recepientAddress + ">;";
                             }
                             break;
                         case 2:
                             if (String.IsNullOrEmpty(recepientAddress))
                             {
-                                m_strCCList = m_strCCList + m_RdoRecepientObject.Name + ";";
+                                strCCList = strCCList + rdoRecepientObject.Name + ";";
                             }
                             else
                             {
-                                m_strCCList = m_strCCList + m_RdoRecepientObject.Name + "<" + recepientAddress + ">;";
+                                strCCList = strCCList + rdoRecepientObject.Name + "<" + recepientAddress + ">;";
                             }
                             break;
 
                     }
                 }
 
-                objCreateEmail.AddMultipleTo(m_strTOList);
-                objCreateEmail.AddMultipleCC(m_strCCList);
+                objCreateEmail.AddMultipleTo(strTOList);
+                objCreateEmail.AddMultipleCC(strCCList);
 
                 objCreateEmail.AddMultipleBcc(f_RdoMailObject.BCC);
                 if (!String.IsNullOrEmpty(f_RdoMailObject.HTMLBody))
@@ -691,8 +688,7 @@ namespace LotusToCloud
                         m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + ex.StackTrace);
                         m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + cnEmail);
                     }
-                    cnEmail = arr[arr.Length - 1].Trim() + "@" + ObjectHolder.DomainName;
-                    return cnEmail;
+                    return arr[arr.Length - 1].Trim() + "@" + ObjectHolder.DomainName;
                 }
                 else
                 {
@@ -710,25 +706,25 @@ namespace LotusToCloud
         /// <summary>
         /// Used to migrate the contacts
         /// </summary>
-        /// <param name="m_RdoFolder2Object"></param>
-        private void GetContactTableForOutlook(Redemption.RDOFolder2 m_RdoFolder2Object)
+        /// <param name="p_objFolder"></param>
+        private void GetContactTableForOutlook(Redemption.RDOFolder2 p_objFolder)
         {
             try
             {
                 ContactTable();
                 m_arrayListObject = new ArrayList();
                 ArrayListIndex = 0;
-                Redemption.RDOItems m_Items = m_RdoFolder2Object.Items;
-                for (int ItemCounter = 1; ItemCounter <= m_Items.Count; ItemCounter++)
+                Redemption.RDOItems items = p_objFolder.Items;
+                for (int ItemCounter = 1; ItemCounter <= items.Count; ItemCounter++)
                 {
-                    if (m_Items[ItemCounter].MessageClass.ToString() != "IPM.DistList")
+                    if (items[ItemCounter].MessageClass.ToString() != "IPM.DistList")
                     {
-                        objContactItem = (Redemption.RDOContactItem)m_Items[ItemCounter];
+                        objContactItem = (Redemption.RDOContactItem)items[ItemCounter];
                         AddContactTableData(objContactItem);
                     }
                     else
                     {
-                        m_arrayListObject.Insert(ArrayListIndex, m_Items[ItemCounter]);
+                        m_arrayListObject.Insert(ArrayListIndex, items[ItemCounter]);
                         ArrayListIndex++;
                     }
                 }
@@ -744,15 +740,15 @@ namespace LotusToCloud
         /// <summary>
         /// Used to retrive DistributedObjects if any
         /// </summary>
-        /// <param name="m_ArrayList"></param>
-        private void RetrieveDistributedListObject(ArrayList m_ArrayList)
+        /// <param name="p_arrDistLists"></param>
+        private void RetrieveDistributedListObject(ArrayList p_arrDistLists)
         {
             try
             {
                 CreateGroupTableForOutlook();
-                for (int i = 0; i < m_ArrayList.Count; i++)
+                for (int i = 0; i < p_arrDistLists.Count; i++)
                 {
-                    m_DistList = (Redemption.RDODistListItem)m_ArrayList[i];
+                    m_DistList = (Redemption.RDODistListItem)p_arrDistLists[i];
                     GetGroupTableOutlook(m_DistList);
                 }
             }
@@ -960,36 +956,36 @@ namespace LotusToCloud
         /// <summary>
         /// Used to Add ContactTableData
         /// </summary>
-        /// <param name="m_objContactItem"></param>
-        private void AddContactTableData(Redemption.RDOContactItem m_objContactItem)
+        /// <param name="p_objContactItem"></param>
+        private void AddContactTableData(Redemption.RDOContactItem p_objContactItem)
         {
             try
             {
-                string _FirstName = m_objContactItem.FirstName;
-                string _Middlename = m_objContactItem.MiddleName;
-                string _LastName = m_objContactItem.LastName;
-                string _InternetFreeBusyAddress = m_objContactItem.InternetFreeBusyAddress;
-                string _AssistantPhoneNumber = m_objContactItem.AssistantTelephoneNumber;
-                string _BusinessPhoneNumber = m_objContactItem.BusinessTelephoneNumber;
-                string _Business2PhoneNumber = m_objContactItem.Business2TelephoneNumber;
-                string _BusinessAddress = m_objContactItem.BusinessAddress;
-                string _BusinessCity = m_objContactItem.BusinessAddressCity;
-                string _BusinessCountry = m_objContactItem.BusinessAddressCountry;
-                string _BusinessPostalCode = m_objContactItem.BusinessAddressPostalCode;
-                string _BusinessState = m_objContactItem.BusinessAddressState;
-                string _BusinessStreet = m_objContactItem.BusinessAddressStreet;
-                string _BusinessFaxNumber = m_objContactItem.BusinessFaxNumber;
-                string _CarPhone = m_objContactItem.Home2TelephoneNumber;
-                string _HomeAddress = m_objContactItem.HomeAddress;
-                string _HomeAddressCountry = m_objContactItem.HomeAddressCountry;
-                string _HomeAddressCity = m_objContactItem.HomeAddressCity;
-                string _HomeAddressPostalCode = m_objContactItem.HomeAddressPostalCode;
-                string _HomeAddressState = m_objContactItem.HomeAddressState;
-                string _HomeAddressStreet = m_objContactItem.HomeAddressStreet;
-                string _HomeTelephoneNumber = m_objContactItem.HomeTelephoneNumber;
-                string _HomeFaxNumber = m_objContactItem.HomeFaxNumber;
-                string _Email1Address = m_objContactItem.Email1Address;
-                string _Email1DisplayName = m_objContactItem.Email1DisplayName;
+                string _FirstName = p_objContactItem.FirstName;
+                string _Middlename = p_objContactItem.MiddleName;
+                string _LastName = p_objContactItem.LastName;
+                string _InternetFreeBusyAddress = p_objContactItem.InternetFreeBusyAddress;
+                string _AssistantPhoneNumber = p_objContactItem.AssistantTelephoneNumber;
+                string _BusinessPhoneNumber = p_objContactItem.BusinessTelephoneNumber;
+                string _Business2PhoneNumber = p_objContactItem.Business2TelephoneNumber;
+                string _BusinessAddress = p_objContactItem.BusinessAddress;
+                string _BusinessCity = p_objContactItem.BusinessAddressCity;
+                string _BusinessCountry = p_objContactItem.BusinessAddressCountry;
+                string _BusinessPostalCode = p_objContactItem.BusinessAddressPostalCode;
+                string _BusinessState = p_objContactItem.BusinessAddressState;
+                string _BusinessStreet = p_objContactItem.BusinessAddressStreet;
+                string _BusinessFaxNumber = p_objContactItem.BusinessFaxNumber;
+                string _Home2PhoneNumber = p_objContactItem.Home2TelephoneNumber;
+                string _HomeAddress = p_objContactItem.HomeAddress;
+                string _HomeAddressCountry = p_objContactItem.HomeAddressCountry;
+                string _HomeAddressCity = p_objContactItem.HomeAddressCity;
+                string _HomeAddressPostalCode = p_objContactItem.HomeAddressPostalCode;
+                string _HomeAddressState = p_objContactItem.HomeAddressState;
+                string _HomeAddressStreet = p_objContactItem.HomeAddressStreet;
+                string _HomeTelephoneNumber = p_objContactItem.HomeTelephoneNumber;
+                string _HomeFaxNumber = p_objContactItem.HomeFaxNumber;
+                string _Email1Address = p_objContactItem.Email1Address;
+                string _Email1DisplayName = p_objContactItem.Email1DisplayName;
 
                 if (_Email1Address.Contains("@") == false)
                 {
@@ -1002,46 +998,46 @@ namespace LotusToCloud
                     }
                 }
 
-                string _Email2Address = m_objContactItem.Email2Address;
-                string _Email3Address = m_objContactItem.Email3Address;
-                string _HomePage = m_objContactItem.PersonalHomePage;
-                string _PrimaryPhone = m_objContactItem.PrimaryTelephoneNumber;
-                string _PagerNumber = m_objContactItem.PagerNumber;
-                string _CellPhoneNumber = m_objContactItem.MobileTelephoneNumber;
-                string _MailAddress = m_objContactItem.MailingAddress;
-                string _Nickname = m_objContactItem.NickName;
-                string _ISDN = m_objContactItem.ISDNNumber;
-                string _OtherAddress = m_objContactItem.OtherAddress;
-                string _OtherCity = m_objContactItem.OtherAddressCity;
-                string _OtherPostalCode = m_objContactItem.OtherAddressPostalCode;
-                string _OtherCountry = m_objContactItem.OtherAddressCountry;
-                string _OtherState = m_objContactItem.OtherAddressState;
-                string _OtherStreet = m_objContactItem.OtherAddressStreet;
-                string _OtherFaxNumber = m_objContactItem.OtherFaxNumber;
-                string _OtherPhoneNumber = m_objContactItem.OtherTelephoneNumber;
-                DateTime _Anniversary = m_objContactItem.Anniversary;
-                DateTime _Birthday = m_objContactItem.Birthday;
-                string _Spouse = m_objContactItem.Spouse;
-                string _Assistant = m_objContactItem.AssistantName;
-                string _Manager = m_objContactItem.ManagerName;
-                string _Children = m_objContactItem.Children;
-                string _WebPage = m_objContactItem.WebPage;
-                string _Department = m_objContactItem.Department;
-                string _Company = m_objContactItem.CompanyName;
-                string _Body = m_objContactItem.Body;
-                string _Location = m_objContactItem.OfficeLocation;
-                string _Categories = m_objContactItem.Categories;
-                string _JobTitle = m_objContactItem.JobTitle;
-                string _MessageCodepage = m_objContactItem.Language;
+                string _Email2Address = p_objContactItem.Email2Address;
+                string _Email3Address = p_objContactItem.Email3Address;
+                string _HomePage = p_objContactItem.PersonalHomePage;
+                string _PrimaryPhone = p_objContactItem.PrimaryTelephoneNumber;
+                string _PagerNumber = p_objContactItem.PagerNumber;
+                string _CellPhoneNumber = p_objContactItem.MobileTelephoneNumber;
+                string _MailAddress = p_objContactItem.MailingAddress;
+                string _Nickname = p_objContactItem.NickName;
+                string _ISDN = p_objContactItem.ISDNNumber;
+                string _OtherAddress = p_objContactItem.OtherAddress;
+                string _OtherCity = p_objContactItem.OtherAddressCity;
+                string _OtherPostalCode = p_objContactItem.OtherAddressPostalCode;
+                string _OtherCountry = p_objContactItem.OtherAddressCountry;
+                string _OtherState = p_objContactItem.OtherAddressState;
+                string _OtherStreet = p_objContactItem.OtherAddressStreet;
+                string _OtherFaxNumber = p_objContactItem.OtherFaxNumber;
+                string _OtherPhoneNumber = p_objContactItem.OtherTelephoneNumber;
+                DateTime _Anniversary = p_objContactItem.Anniversary;
+                DateTime _Birthday = p_objContactItem.Birthday;
+                string _Spouse = p_objContactItem.Spouse;
+                string _Assistant = p_objContactItem.AssistantName;
+                string _Manager = p_objContactItem.ManagerName;
+                string _Children = p_objContactItem.Children;
+                string _WebPage = p_objContactItem.WebPage;
+                string _Department = p_objContactItem.Department;
+                string _Company = p_objContactItem.CompanyName;
+                string _Body = p_objContactItem.Body;
+                string _Location = p_objContactItem.OfficeLocation;
+                string _Categories = p_objContactItem.Categories;
+                string _JobTitle = p_objContactItem.JobTitle;
+                string _Language = p_objContactItem.Language;
                 if (MainForm.m_bIsDemoVersion)
                 {
-                    f_FullName = "[QUARENOR]" + (m_objContactItem.FullName);
+                    f_FullName = "[QUARENOR]" + (p_objContactItem.FullName);
                 }
                 else
                 {
-                    f_FullName = m_objContactItem.FullName;
+                    f_FullName = p_objContactItem.FullName;
                 }
-                string attachment = getAttachment((Redemption.RDOMail)m_objContactItem, m_strAttachmentPath);
+                string attachment = getAttachment(p_objContactItem, m_strAttachmentPath);
                 String profileImage = String.Empty;
                 if (attachment != "" && attachment != null)
                 {
@@ -1055,7 +1051,7 @@ namespace LotusToCloud
                 object[] contactRow = new object[179];
                 contactRow[0] = 0;
                 contactRow[1] = "Contact";
-                contactRow[4] = _MessageCodepage;           //AltFullNameLanguage
+                contactRow[4] = _Language;                  //AltFullNameLanguage
                 contactRow[7] = _Anniversary;
                 contactRow[9] = _Assistant;
                 contactRow[10] = _Birthday;
@@ -1094,7 +1090,7 @@ namespace LotusToCloud
                 contactRow[135] = _PrimaryPhone;            //primaryPhoneNumber
                 contactRow[144] = _Spouse;
                 contactRow[166] = "False";                  //Empty
-                contactRow[168] = _CarPhone;                //HomePhoneNumber2
+                contactRow[168] = _Home2PhoneNumber;        //HomePhoneNumber2
                 contactRow[170] = profileImage;             //ContactImage
                 contactRow[177] = attachment;               //AttachmentString
                 NsfToEml.ContactTable.Rows.Add(contactRow);
@@ -1141,7 +1137,6 @@ namespace LotusToCloud
                     {
                         try
                         {
-                            objAttach = null;
                             try
                             {
                                 objAttach = objColAttachments.Item(i);
@@ -1152,8 +1147,8 @@ namespace LotusToCloud
                             }
                             string filename = toAttachmentFileName(objAttach.FileName);
 
-                            System.IO.FileInfo fs = new System.IO.FileInfo(System.IO.Path.Combine(p_strAttachmentPath, filename));
-                            if (fs.Exists)
+                            System.IO.FileInfo fileInfo = new System.IO.FileInfo(System.IO.Path.Combine(p_strAttachmentPath, filename));
+                            if (fileInfo.Exists)
                             {
                                 m_AttachCnt = m_AttachCnt + 1;
                                 string NewAttachPath = System.IO.Path.Combine(p_strAttachmentPath, "Dup_" + m_AttachCnt);
@@ -1205,21 +1200,20 @@ namespace LotusToCloud
         /// <summary>
         /// Used to get distribution table Data for each and every DistObject
         /// </summary>
-        /// <param name="m_DistItemObj"></param>
-        private void GetGroupTableOutlook(Redemption.RDODistListItem m_DistItemObj)
+        /// <param name="p_objDistList"></param>
+        private void GetGroupTableOutlook(Redemption.RDODistListItem p_objDistList)
         {
             try
             {
-                int j = 0;
-                string WriteDistributionName = ((Redemption.RDODistListItem)m_DistItemObj).DLName;
-                string strGroupTitle = null;
-                f_Concatenate = "";
-                for (int i = 0; i < (((Redemption.RDODistListItem)m_DistItemObj).MemberCount); i++)
+                string strDistributionListName = p_objDistList.DLName;
+                string strMemberName = null;
+                m_strMemberNames = "";
+                for (int i = 0; i < p_objDistList.MemberCount; i++)
                 {
                     try
                     {
-                        strGroupTitle = ((Redemption.RDOAddressEntry)((Redemption.RDODistListItem)m_DistItemObj).Members[i + 1]).Name;
-                        f_Concatenate = f_Concatenate + strGroupTitle + ";";
+                        strMemberName = p_objDistList.Members[i + 1].Name;
+                        m_strMemberNames = m_strMemberNames + strMemberName + ";";
                     }
                     catch (Exception ex)
                     {
@@ -1227,13 +1221,13 @@ namespace LotusToCloud
                         m_objLogFile.Error("OutlookToGoogleApps class -> getGroupTable:" + ex.StackTrace);
                     }
                 }
-                f_Concatenate = f_Concatenate.TrimEnd(';');
+                m_strMemberNames = m_strMemberNames.TrimEnd(';');
                 NsfToEml.GroupTable.Rows.Add(0, "Contacts", "Contacts", null, null,
                                                 null, null, null, null,
                                                 null, null, null, null,
                                                 null, null, null, null,
-                                                null, null, WriteDistributionName, null,
-                                                strGroupTitle, null, null, null,
+                                                null, null, strDistributionListName, null,
+                                                strMemberName, null, null, null,
                                                 "False");
 
                 NsfToEml.objDistrGroupRow = NsfToEml.GroupTable.Rows[NsfToEml.GroupTable.Rows.Count - 1];
@@ -1242,7 +1236,7 @@ namespace LotusToCloud
 
                 if (NsfToEml.objDistrGroupRow != null)
                 {
-                    NsfToEml.createDistributionItem(NsfToEml.objDistrGroupRow, f_Concatenate, UserNameCopy, PasswordCopy, this.obj_ContactServiceForOutlook);
+                    NsfToEml.createDistributionItem(NsfToEml.objDistrGroupRow, m_strMemberNames, UserNameCopy, PasswordCopy, this.obj_ContactServiceForOutlook);
                     NsfToEml.ContactCnt++;
                     NsfToEml.GroupTable.Rows.Remove(NsfToEml.objDistrGroupRow);
                     Application.DoEvents();
@@ -1311,10 +1305,10 @@ namespace LotusToCloud
             {
                 CalenderTable();
                 Redemption.RDOAppointmentItem objRDOAppointmentItem = null;
-                Redemption.RDOItems m_Items = obj_RdoFolder2.Items;
-                for (int ItemCounter = 1; ItemCounter <= m_Items.Count; ItemCounter++)
+                Redemption.RDOItems items = obj_RdoFolder2.Items;
+                for (int ItemCounter = 1; ItemCounter <= items.Count; ItemCounter++)
                 {
-                    objRDOAppointmentItem = (Redemption.RDOAppointmentItem)m_Items[ItemCounter];
+                    objRDOAppointmentItem = (Redemption.RDOAppointmentItem)items[ItemCounter];
                     if (NsfToEml.m_ExportFilter != null && NsfToEml.m_ExportFilter.EmailDateFilter)
                     {
                         if ((objRDOAppointmentItem.Start >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (objRDOAppointmentItem.Start.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
@@ -1538,38 +1532,38 @@ namespace LotusToCloud
         /// <summary>
         /// Used to add CalenderTableData
         /// </summary>
-        /// <param name="m_RdoAppointObj"></param>
-        private void AddCalenderTableData(Redemption.RDOAppointmentItem m_RdoAppointObj)
+        /// <param name="p_objAppointment"></param>
+        private void AddCalenderTableData(Redemption.RDOAppointmentItem p_objAppointment)
         {
             try
             {
-                int m_DayOfWeekMask = 0, m_Instance = 0;
+                int dayOfWeekMask = 0, instance = 0;
                 String strWeekDays = "";
-                DateTime LastInstanceDate = new DateTime(), PatternEndDate = new DateTime(), StartTime = new DateTime(), EndTime = new DateTime(), PatternStartDate = new DateTime(), m_EndInEndTimeZone = new DateTime();
+                DateTime LastInstanceDate = new DateTime(), StartTime = new DateTime(), EndTime = new DateTime(), PatternStartDate = new DateTime(), endInEndTimeZone = new DateTime();
                 ArrayList arrayList = new ArrayList();
-                int m_DayOfMonth = 0;
+                int dayOfMonth = 0;
                 string repeatDateCollection = null;
                 String RecurType = null;
                 int iInterval = 0;
                 String RepeatString = null;
-                string m_Body = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Body;
-                string m_Categories = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Categories;
-                DateTime m_StartDateTime = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Start;
-                DateTime m_EndDateTime = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).End;
-                Redemption.RDOTimeZone m_StartTimeZone = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).StartTimeZone;
-                Redemption.RDOTimeZone m_EndTimeZone = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).EndTimeZone;
-                string m_Location = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Location;
+                string body = p_objAppointment.Body;
+                string categories = p_objAppointment.Categories;
+                DateTime startDateTime = p_objAppointment.Start;
+                DateTime endDateTime = p_objAppointment.End;
+                Redemption.RDOTimeZone startTimeZone = p_objAppointment.StartTimeZone;
+                Redemption.RDOTimeZone endTimeZone = p_objAppointment.EndTimeZone;
+                string location = p_objAppointment.Location;
                 if (MainForm.m_bIsDemoVersion)
                 {
-                    f_Subject = "[QUARENOR]" + (((Redemption.RDOAppointmentItem)m_RdoAppointObj).Subject);
+                    f_Subject = "[QUARENOR]" + (p_objAppointment.Subject);
                 }
                 else
                 {
-                    f_Subject = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Subject;
+                    f_Subject = p_objAppointment.Subject;
                 }
-                bool m_blEvent = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).AllDayEvent;
+                bool blEvent = p_objAppointment.AllDayEvent;
                 string blEventString;
-                if (m_blEvent == true)
+                if (blEvent == true)
                 {
                     blEventString = "1";
                 }
@@ -1577,69 +1571,66 @@ namespace LotusToCloud
                 {
                     blEventString = "0";
                 }
-                string m_StrOrganizer = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Organizer;
-                string m_StrSender = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Sender.ToString();
-                string m_StrOptionalAttendees = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).OptionalAttendees;
-                string m_StrRequiredAttendees = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).RequiredAttendees;
-                string m_intDuration = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Duration.ToString();
-                string m_strBodyFormat = "Plain Text";
-                string m_StrResources = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).Resources;
-                bool m_IsRecurring = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).IsRecurring;
-                System.DateTime m_ReminderTime = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).ReminderTime;
-                m_DateTime = m_EndDateTime;
-                String m_Display = "0";
-                if (((Redemption.RDOAppointmentItem)m_RdoAppointObj).Sensitivity != 0)
-                { m_Display = "1"; }
+                string strOrganizer = p_objAppointment.Organizer;
+                string strSender = p_objAppointment.Sender.ToString();
+                string strOptionalAttendees = p_objAppointment.OptionalAttendees;
+                string strRequiredAttendees = p_objAppointment.RequiredAttendees;
+                string strDuration = p_objAppointment.Duration.ToString();
+                string strBodyFormat = "Plain Text";
+                string strResources = p_objAppointment.Resources;
+                bool isRecurring = p_objAppointment.IsRecurring;
+                System.DateTime reminderTime = p_objAppointment.ReminderTime;
+                m_DateTime = endDateTime;
+                String strConfidential;
+                if (p_objAppointment.Sensitivity != 0)
+                { strConfidential = "1"; }
                 else
-                { m_Display = "0"; }
+                { strConfidential = "0"; }
 
                 int reminderSet = 0;
                 String reminderSound = null;
                 int reminderMinBeforeStart = 0;
-                Boolean isReminderStringAvailable = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).ReminderSet;
-                if (isReminderStringAvailable != false)
+                Boolean isReminderSet = p_objAppointment.ReminderSet;
+                if (isReminderSet != false)
                 {
                     reminderSet = 1;
-                    reminderMinBeforeStart = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).ReminderMinutesBeforeStart;
+                    reminderMinBeforeStart = p_objAppointment.ReminderMinutesBeforeStart;
                 }
-                if (m_IsRecurring != false)
+                if (isRecurring != false)
                 {
-                    RepeatString = m_IsRecurring.ToString();
                     RepeatString = "1";
-                    Redemption.RDORecurrencePattern m_RdoApptpattern;
-                    m_RdoApptpattern = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).GetRecurrencePattern();
-                    Redemption.rdoRecurrenceType patternType = m_RdoApptpattern.RecurrenceType;
+                    Redemption.RDORecurrencePattern rdoApptpattern;
+                    rdoApptpattern = p_objAppointment.GetRecurrencePattern();
+                    Redemption.rdoRecurrenceType patternType = rdoApptpattern.RecurrenceType;
 
-                    Redemption.RDOMail m_RdoMail = null;
-                    iInterval = m_RdoApptpattern.Interval;
-                    EndTime = m_RdoApptpattern.EndTime;
-                    m_EndInEndTimeZone = ((Redemption.RDOAppointmentItem)m_RdoAppointObj).EndInEndTimeZone;
-                    PatternStartDate = m_RdoApptpattern.PatternStartDate;
-                    LastInstanceDate = (DateTime)((Redemption.RDOAppointmentItem)m_RdoAppointObj).Fields["http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/82360040"];
-                    if (LastInstanceDate < m_RdoApptpattern.PatternEndDate)
+                    iInterval = rdoApptpattern.Interval;
+                    EndTime = rdoApptpattern.EndTime;
+                    endInEndTimeZone = p_objAppointment.EndInEndTimeZone;
+                    PatternStartDate = rdoApptpattern.PatternStartDate;
+                    LastInstanceDate = (DateTime)p_objAppointment.Fields["http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/82360040"];
+                    if (LastInstanceDate < rdoApptpattern.PatternEndDate)
                     {
-                        LastInstanceDate = m_RdoApptpattern.PatternEndDate;
+                        LastInstanceDate = rdoApptpattern.PatternEndDate;
                     }
                     LastInstanceDate = LastInstanceDate.AddDays(1);
-                    StartTime = m_RdoApptpattern.StartTime;
-                    patternType = m_RdoApptpattern.RecurrenceType;
-                    m_DayOfMonth = m_RdoApptpattern.DayOfMonth;
-                    m_DayOfWeekMask = m_RdoApptpattern.DayOfWeekMask;
-                    m_Instance = m_RdoApptpattern.Instance;
-                    int m_occurence = m_RdoApptpattern.Occurrences;
-                    DateTime theDateTime = m_RdoApptpattern.StartTime;
-                    string pattern = m_RdoApptpattern.Description;
+                    StartTime = rdoApptpattern.StartTime;
+                    dayOfMonth = rdoApptpattern.DayOfMonth;
+                    dayOfWeekMask = rdoApptpattern.DayOfWeekMask;
+                    instance = rdoApptpattern.Instance;
+                    int occurence = rdoApptpattern.Occurrences;
+                    DateTime theDateTime = rdoApptpattern.StartTime;
+                    string pattern = rdoApptpattern.Description;
 
-                    if (patternType.ToString() == "olRecursDaily")//Day
+                    if (patternType == Redemption.rdoRecurrenceType.olRecursDaily)//Day
                     {
                         RecurType = "D";
                     }
-                    if (patternType.ToString() == "olRecursWeekly") // week
+                    if (patternType == Redemption.rdoRecurrenceType.olRecursWeekly) // week
                     {
                         RecurType = "W";
-                        strWeekDays = toWeekDays(m_DayOfWeekMask, "");
+                        strWeekDays = toWeekDays(dayOfWeekMask, "");
                         arrayList.Add(theDateTime);
-                        for (int i = 1; i < m_occurence; i++)
+                        for (int i = 1; i < occurence; i++)
                         {
                             int calWeek = 7 * iInterval;
                             theDateTime = theDateTime.AddDays(calWeek);
@@ -1650,46 +1641,46 @@ namespace LotusToCloud
                             repeatDateCollection = repeatDateCollection + arrayList[j].ToString() + ";";
                         }
                     }
-                    if (patternType.ToString() == "olRecursYearly")// Year
+                    if (patternType == Redemption.rdoRecurrenceType.olRecursYearly)// Year
                     {
                         iInterval = 1;
                         RecurType = "Y";
                     }
-                    if (patternType.ToString() == "olRecursYearNth")// Month->The Pattern
+                    if (patternType == Redemption.rdoRecurrenceType.olRecursYearNth)// Month->The Pattern
                     {
                         iInterval = 1;
                         RecurType = "YD";
                     }
-                    if (patternType.ToString() == "olRecursMonthNth") // Month -> The pattern
+                    if (patternType == Redemption.rdoRecurrenceType.olRecursMonthNth) // Month -> The pattern
                     {
                         RecurType = "MP";
-                        strWeekDays = toWeekDays(m_DayOfWeekMask, m_Instance.ToString() + '.');
+                        strWeekDays = toWeekDays(dayOfWeekMask, instance.ToString() + '.');
                     }
-                    if (patternType.ToString() == "olRecursMonthly") //Month
+                    if (patternType == Redemption.rdoRecurrenceType.olRecursMonthly) //Month
                     {
                         RecurType = "MD";
-                        strWeekDays = m_DayOfMonth.ToString();
+                        strWeekDays = dayOfMonth.ToString();
                     }
                     string folderName = "Calendar";
                     object[] calendarRow = new object[183];
                     calendarRow[0] = 0;
                     calendarRow[1] = folderName;
                     calendarRow[2] = folderName;
-                    calendarRow[6] = m_Body;
-                    calendarRow[7] = m_strBodyFormat;
-                    calendarRow[8] = m_Display;                    //OrgConfidential
-                    calendarRow[12] = m_Categories;
+                    calendarRow[6] = body;
+                    calendarRow[7] = strBodyFormat;
+                    calendarRow[8] = strConfidential;              //OrgConfidential
+                    calendarRow[12] = categories;
                     calendarRow[14] = f_Subject;
-                    calendarRow[21] = m_intDuration;               //DispDuration
-                    calendarRow[32] = m_EndDateTime;               //EndDate
-                    calendarRow[34] = m_EndTimeZone;
-                    calendarRow[44] = m_Location;
-                    calendarRow[64] = m_StartDateTime;             //StartDate
+                    calendarRow[21] = strDuration;                 //DispDuration
+                    calendarRow[32] = endDateTime;                 //EndDate
+                    calendarRow[34] = endTimeZone;
+                    calendarRow[44] = location;
+                    calendarRow[64] = startDateTime;               //StartDate
                     calendarRow[66] = StartTime;
-                    calendarRow[67] = m_StartTimeZone;
-                    calendarRow[105] = m_StrRequiredAttendees;     //tmpRequiredAttendees
-                    calendarRow[106] = m_StrResources;             //tmpResources
-                    calendarRow[138] = m_EndInEndTimeZone;         //EndTime
+                    calendarRow[67] = startTimeZone;
+                    calendarRow[105] = strRequiredAttendees;       //tmpRequiredAttendees
+                    calendarRow[106] = strResources;               //tmpResources
+                    calendarRow[138] = endInEndTimeZone;           //EndTime
                     calendarRow[149] = strWeekDays;                //RepeatAdjust
                     calendarRow[153] = iInterval.ToString();       //RepeatInterval
                     calendarRow[154] = RepeatString;               //Repeats
@@ -1726,20 +1717,20 @@ namespace LotusToCloud
                     calendarRow[1] = folderName;
                     calendarRow[2] = folderName;
                     calendarRow[4] = blEventString;                //AppointmentType
-                    calendarRow[6] = m_Body;
-                    calendarRow[7] = m_strBodyFormat;
-                    calendarRow[8] = m_Display;                    //OrgConfidential
-                    calendarRow[12] = m_Categories;
+                    calendarRow[6] = body;
+                    calendarRow[7] = strBodyFormat;
+                    calendarRow[8] = strConfidential;              //OrgConfidential
+                    calendarRow[12] = categories;
                     calendarRow[14] = f_Subject;
-                    calendarRow[21] = m_intDuration;               //DispDuration
-                    calendarRow[32] = m_EndDateTime;               //EndDate
-                    calendarRow[34] = m_EndTimeZone;
-                    calendarRow[44] = m_Location;
-                    calendarRow[64] = m_StartDateTime;             //StartDate
+                    calendarRow[21] = strDuration;                 //DispDuration
+                    calendarRow[32] = endDateTime;                 //EndDate
+                    calendarRow[34] = endTimeZone;
+                    calendarRow[44] = location;
+                    calendarRow[64] = startDateTime;               //StartDate
                     calendarRow[66] = StartTime;
-                    calendarRow[67] = m_StartTimeZone;
-                    calendarRow[105] = m_StrRequiredAttendees;     //tmpRequiredAttendees
-                    calendarRow[106] = m_StrResources;             //tmpResources
+                    calendarRow[67] = startTimeZone;
+                    calendarRow[105] = strRequiredAttendees;       //tmpRequiredAttendees
+                    calendarRow[106] = strResources;               //tmpResources
                     calendarRow[138] = EndTime;
                     calendarRow[149] = strWeekDays;                //RepeatAdjust
                     calendarRow[153] = iInterval.ToString();       //RepeatInterval
@@ -1821,30 +1812,29 @@ namespace LotusToCloud
         /// <returns></returns>
         private string replaceInvalidChars(string p_strFilePath)
         {
-            string m_strCreatedFoldername = "";
+            string strCreatedFoldername = "";
             try
             {
-                string[] m_strSplittedPath = p_strFilePath.Split('\\');
-                char[] m_charArrayInvalidFileNameChars = System.IO.Path.GetInvalidFileNameChars();
+                string[] strSplittedPath = p_strFilePath.Split('\\');
+                char[] charArrayInvalidFileNameChars = System.IO.Path.GetInvalidFileNameChars();
 
-                for (int i = 0; i < m_strSplittedPath.Length; i++)
+                for (int i = 0; i < strSplittedPath.Length; i++)
                 {
-                    string m_strTempFileName = "";
-                    m_strTempFileName = m_strSplittedPath[i];
-                    foreach (char f_CharInvalidFileChar in m_charArrayInvalidFileNameChars)
+                    string strTempFileName = strSplittedPath[i];
+                    foreach (char f_CharInvalidFileChar in charArrayInvalidFileNameChars)
                     {
-                        m_strTempFileName = m_strTempFileName.Replace(f_CharInvalidFileChar, '_');
+                        strTempFileName = strTempFileName.Replace(f_CharInvalidFileChar, '_');
                     }
 
-                    m_strTempFileName = m_strTempFileName.Replace('.', '_');
-                    m_strCreatedFoldername = m_strCreatedFoldername + m_strTempFileName.Trim() + "\\";
+                    strTempFileName = strTempFileName.Replace('.', '_');
+                    strCreatedFoldername = strCreatedFoldername + strTempFileName.Trim() + "\\";
                 }
-                m_strCreatedFoldername = m_strCreatedFoldername.TrimEnd('\\');
+                strCreatedFoldername = strCreatedFoldername.TrimEnd('\\');
 
-                m_strCreatedFoldername = m_strCreatedFoldername.Replace("%2F", "_");
-                m_strCreatedFoldername = m_strCreatedFoldername.Replace("%25", "%");
-                m_strCreatedFoldername = m_strCreatedFoldername.Replace("%5C", "_");
-                m_strCreatedFoldername = m_strCreatedFoldername.Replace("^", "_");
+                strCreatedFoldername = strCreatedFoldername.Replace("%2F", "_");
+                strCreatedFoldername = strCreatedFoldername.Replace("%25", "%");
+                strCreatedFoldername = strCreatedFoldername.Replace("%5C", "_");
+                strCreatedFoldername = strCreatedFoldername.Replace("^", "_");
 
             }
             catch (Exception ex)
@@ -1852,7 +1842,7 @@ namespace LotusToCloud
                 m_objLogFile.Error("OutlookToGoogleApps class -> OutlookToGoogleApps: " + ex.Message);
                 m_objLogFile.Error("OutlookToGoogleApps class -> OutlookToGoogleApps:" + ex.StackTrace);
             }
-            return m_strCreatedFoldername.Trim();
+            return strCreatedFoldername.Trim();
         }
 
         #endregion
