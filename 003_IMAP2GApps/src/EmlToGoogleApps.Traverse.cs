@@ -92,13 +92,13 @@ namespace LotusToCloud
                 entries[0] = new MailItemEntry();
                 entries[0].Rfc822Msg = new Rfc822MsgElement(strEml);
                 setGAppsLabel(strLabel, ref entries);
-                ((AtomEntry)entries[0]).BatchData = new GDataBatchEntryData();
-                ((AtomEntry)entries[0]).BatchData.Id = "0";
+                entries[0].BatchData = new GDataBatchEntryData();
+                entries[0].BatchData.Id = "0";
 
                 Stopwatch objStopwatch = Stopwatch.StartNew();
                 MailItemFeed retFeed = mailItemService.Batch(domain, NsfUserName, entries);
                 objStopwatch.Stop();
-                GDataBatchEntryData objBatchData = ((AtomEntry)retFeed.Entries[0]).BatchData;
+                GDataBatchEntryData objBatchData = retFeed.Entries[0].BatchData;
                 strReason = objBatchData.Status.Code + " " + objBatchData.Status.Reason;
                 if (objBatchData.Status.Code == 201)
                 {

@@ -101,19 +101,19 @@ namespace LotusToCloud
                 {
                     MailItemEntry[] entries = new MailItemEntry[1];
 
-                    string m_Data = createDummyEmlFile();
+                    string strEml = createDummyEmlFile();
 
                     entries[0] = new MailItemEntry();
-                    entries[0].Rfc822Msg = new Rfc822MsgElement(m_Data);
+                    entries[0].Rfc822Msg = new Rfc822MsgElement(strEml);
 
                     FolderName = FolderName.TrimStart('\\').TrimStart('\\');
                     FolderName = FolderName.Replace("\\", "/");
 
                     entries[0].Labels.Add(new LabelElement(FolderName));
 
-                    ((AtomEntry)entries[0]).BatchData = new GDataBatchEntryData();
-                    ((AtomEntry)entries[0]).BatchData.Id = System.Convert.ToString("0");
-                    MailItemFeed retFeed = mailItemService.Batch(domain, UserName, entries);
+                    entries[0].BatchData = new GDataBatchEntryData();
+                    entries[0].BatchData.Id = "0";
+                    mailItemService.Batch(domain, UserName, entries);
                                        
 
                 }
@@ -195,11 +195,11 @@ namespace LotusToCloud
         /// <param name="UserName"></param>
         /// <param name="p_password"></param>
         /// <param name="obj_MailItemService"></param>
-        /// <param name="m_FolderDictionary"></param>
+        /// <param name="p_FolderDictionary"></param>
         /// <param name="folderPath"></param>
         /// <param name="mailBoxPath"></param>
         /// <param name="Subject"></param>
-        /// <param name="m_MailSize"></param>
+        /// <param name="p_iMailSize"></param>
         /// <param name="p_DummyDeleted"></param>
         /// <param name="p_DummyDraft"></param>
         /// <param name="p_DummyInbox"></param>
@@ -213,12 +213,11 @@ namespace LotusToCloud
         /// <param name="p_Outbox"></param>
         /// <param name="p_Sent"></param>
         /// <returns></returns>
-        public int ProcessNsfMailMigration(string NsfEmlPath, string UserName, string p_password, MailItemService obj_MailItemService, Dictionary<string, string> m_FolderDictionary, string folderPath, string mailBoxPath, string Subject, int m_MailSize, string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox, string p_DummyJunk, string p_DummyOutbox, string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox, string p_Junk, string p_Outbox, string p_Sent)
+        public int ProcessNsfMailMigration(string NsfEmlPath, string UserName, string p_password, MailItemService obj_MailItemService, Dictionary<string, string> p_FolderDictionary, string folderPath, string mailBoxPath, string Subject, int p_iMailSize, string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox, string p_DummyJunk, string p_DummyOutbox, string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox, string p_Junk, string p_Outbox, string p_Sent)
         {
             try
             {
-                int m_mailSize = m_MailSize;
-                FolderDictionary = m_FolderDictionary;
+                FolderDictionary = p_FolderDictionary;
                 NsfUserName = UserName;
                 userEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
                 Password = p_password;
@@ -230,11 +229,10 @@ namespace LotusToCloud
                 string NsfAttachName = names[0] + "_Attach";
                 mailItemService = obj_MailItemService;
                 bool IsParent = true;
-                string emlFilePath = NsfEmlPath;
                 DirectoryInfo di = new DirectoryInfo(folderPath);
                 string FolderName = di.Name;
                 
-                TraverseFolder(emlFilePath, FolderName, di, IsParent, domain, mailItemService, NsfName, NsfAttachName, folderPath, Subject, m_mailSize, p_DummyDeleted, p_DummyDraft, p_DummyInbox, p_DummyJunk, p_DummyOutbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Outbox, p_Sent);
+                TraverseFolder(NsfEmlPath, FolderName, di, IsParent, domain, mailItemService, NsfName, NsfAttachName, folderPath, Subject, p_iMailSize, p_DummyDeleted, p_DummyDraft, p_DummyInbox, p_DummyJunk, p_DummyOutbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Outbox, p_Sent);
                 return m_iMailCnt;
             }
             catch (Exception ex)
@@ -248,11 +246,11 @@ namespace LotusToCloud
         /// <summary>
         /// this method writeSpeedToCsv is to write speed to csv
         /// </summary>
-        /// <param name="m_FolderName"></param>
-        /// <param name="m_MailSubject"></param>
-        /// <param name="m_Kbps"></param>
-        /// <param name="m_MailSize"></param>
-        private void WriteSpeedToCsv(string m_FolderName, string m_MailSubject, double m_Kbps, int m_MailSize)
+        /// <param name="p_strFolderName"></param>
+        /// <param name="p_strSubject"></param>
+        /// <param name="p_dKbps"></param>
+        /// <param name="p_iMailSize"></param>
+        private void WriteSpeedToCsv(string p_strFolderName, string p_strSubject, double p_dKbps, int p_iMailSize)
         {
             StreamWriter writer;
             string path = Application.StartupPath;
@@ -270,7 +268,7 @@ namespace LotusToCloud
                 //If it does exist, append the line at the end
                 writer = new StreamWriter(path, true);
             }
-            writer.WriteLine(m_FolderName + "," + m_MailSubject + "," + m_Kbps.ToString() + "," + m_MailSize);
+            writer.WriteLine(p_strFolderName + "," + p_strSubject + "," + p_dKbps.ToString() + "," + p_iMailSize);
             writer.Close();
         }
         #endregion
@@ -339,9 +337,9 @@ namespace LotusToCloud
                     MailItemEntry[] entries = new MailItemEntry[1];
                     ObjectHolder.obj_NsfReader.CreateDummyEmlFile("Dummy Mail of : " + FolderName + "  Folder");
                     string dummyEMLPath = (Application.StartupPath + "\\dummy.eml").Trim();
-                    string m_Data = File.ReadAllText(dummyEMLPath);
+                    string strEml = File.ReadAllText(dummyEMLPath);
                     entries[0] = new MailItemEntry();
-                    entries[0].Rfc822Msg = new Rfc822MsgElement(m_Data);
+                    entries[0].Rfc822Msg = new Rfc822MsgElement(strEml);
 
                     if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                     {
@@ -392,9 +390,9 @@ namespace LotusToCloud
                     }
                     FolderName = FolderName.Replace("\\", "/");
                     entries[0].Labels.Add(new LabelElement(FolderName));
-                    ((AtomEntry)entries[0]).BatchData = new GDataBatchEntryData();
-                    ((AtomEntry)entries[0]).BatchData.Id = System.Convert.ToString("0");
-                    MailItemFeed retFeed = mailItemService.Batch(domain, UserName, entries);
+                    entries[0].BatchData = new GDataBatchEntryData();
+                    entries[0].BatchData.Id = "0";
+                    mailItemService.Batch(domain, UserName, entries);
 
                     IsParent = false;
                     if (File.Exists(Path.Combine(Application.StartupPath, "dummy.eml")))
@@ -468,7 +466,7 @@ namespace LotusToCloud
                 {
                     foreach (KeyValuePair<string, string> val in FolderDictionary)
                     {
-                        if (val.Value.ToUpper().Trim() == folderPath.ToString().ToUpper())
+                        if (val.Value.ToUpper().Trim() == folderPath.ToUpper())
                         {
                             FolderName = val.Key;
                             break;
@@ -611,36 +609,36 @@ namespace LotusToCloud
         {
             string ext = "";
             string FileNameWithoutExt = "";
-            string MailBoxPath = "";
+            string strUnmigratedPath = "";
             try
             {
-                MailBoxPath = Path.Combine(Application.StartupPath, "UnmigratedMails");
-                if (!Directory.Exists(MailBoxPath))
+                strUnmigratedPath = Path.Combine(Application.StartupPath, "UnmigratedMails");
+                if (!Directory.Exists(strUnmigratedPath))
                 {
-                    Directory.CreateDirectory(MailBoxPath);
+                    Directory.CreateDirectory(strUnmigratedPath);
                 }
                 ext = Path.GetExtension(SourceType);
                 ext = ext.TrimStart('.');
                 FileNameWithoutExt = Path.GetFileNameWithoutExtension(SourceType);
                 if (category != null && category != "")
                 {
-                    MailBoxPath = MailBoxPath + "\\" + userName + "\\" + FileNameWithoutExt + "_" + ext + "\\" + category;
+                    strUnmigratedPath = strUnmigratedPath + "\\" + userName + "\\" + FileNameWithoutExt + "_" + ext + "\\" + category;
                 }
                 else
                 {
-                    MailBoxPath = MailBoxPath + "\\" + userName + "\\" + FileNameWithoutExt + "_" + ext;
+                    strUnmigratedPath = strUnmigratedPath + "\\" + userName + "\\" + FileNameWithoutExt + "_" + ext;
                 }
 
-                if (!Directory.Exists(MailBoxPath))
+                if (!Directory.Exists(strUnmigratedPath))
                 {
-                    Directory.CreateDirectory(MailBoxPath);
+                    Directory.CreateDirectory(strUnmigratedPath);
                 }
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("EMLToGApps class -> UnmigratedMailsPath() : " + ex.Message + ex.StackTrace);
             }
-            return MailBoxPath;
+            return strUnmigratedPath;
         }
 
         /// <summary>
