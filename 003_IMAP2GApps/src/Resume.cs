@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -17,9 +16,9 @@ namespace LotusToCloud
         private IMAPAccountDetails m_objIMAPAccDetails = new IMAPAccountDetails();
         private string mode = "";
 
-        internal void Migrate(string userName,string password,string sourceType,string p_SourcePass,string userLogID, string p_IMAPMailServerName, StatusReportIMAP p_objStatusReport, string m_domainName)
+        internal void Migrate(string userName,string password,string sourceType,string p_SourcePass,string userLogID, string p_IMAPMailServerName, StatusReportIMAP p_objStatusReport, string p_domainName)
         {
-            string txtSend = "0", txtReceive = "0", txtSkipped = "0", strTotalmailMigrated = "0";
+            string txtSend = "0", txtReceive = "0", txtSkipped = "0", strErrorCount = "0";
             try
             {
                 mode = IMAPAccountDetails.ENUM_Mode.RESUME.ToString();
@@ -34,10 +33,10 @@ namespace LotusToCloud
                 threaddata.AppsUserID = userLogID;
                 threaddata.obj_StatusReportIMAP = m_objStatusReport;
 
-                ObjectHolder.DomainName = m_domainName;
+                ObjectHolder.DomainName = p_domainName;
                 m_objIMAPAccDetails.exportIMAP(threaddata);
 
-                foreach (DataGridViewRow drRow in (IEnumerable)m_objStatusReport.grdvwCurrent.Rows)
+                foreach (DataGridViewRow drRow in m_objStatusReport.grdvwCurrent.Rows)
                 {
                     if (drRow.Cells[1].Value.ToString() == sourceType)
                     {
@@ -58,14 +57,14 @@ namespace LotusToCloud
                             txtSkipped = "0";
 
                         if (!string.IsNullOrEmpty(drRow.Cells[5].Value.ToString()))
-                            strTotalmailMigrated = drRow.Cells[5].Value.ToString();
+                            strErrorCount = drRow.Cells[5].Value.ToString();
                         else
-                            strTotalmailMigrated = "0";
+                            strErrorCount = "0";
 
                     }
                 }
 
-                AppsStorageEngine.UpdateUserLog(userName, sourceType, "0",txtSkipped,txtReceive,strTotalmailMigrated.ToString(), "DONE");
+                AppsStorageEngine.UpdateUserLog(userName, sourceType, "0",txtSkipped,txtReceive,strErrorCount, "DONE");
              
             }
             catch (Exception ex)
