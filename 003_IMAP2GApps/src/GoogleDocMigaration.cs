@@ -20,16 +20,16 @@ namespace LotusToCloud
                 request.Method = "POST";
                 request.Headers.Add("GData-Version", "3.0");
                 
-                FileStream eml = new FileStream("E:\\url.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                request.ContentLength = eml.Length;
+                FileStream inputFile = new FileStream("E:\\url.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                request.ContentLength = inputFile.Length;
                 request.SendChunked = true;
                 Stream stream = request.GetRequestStream();
-                WriteInputStreamToRequest(eml, stream);
+                WriteInputStreamToRequest(inputFile, stream);
 
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 stream.Close();
-                eml.Close();
+                inputFile.Close();
                 if (response == null)
                     MessageBox.Show("No response");
                     StreamReader sreader = new StreamReader(response.GetResponseStream());

@@ -36,7 +36,7 @@ namespace LotusToCloud
                 info.AddValue("SelectedNsfFiles", objSelNsfDataTable);
                 info.AddValue("InavalidDataTable", objInavalidDataTable);
                 info.AddValue("IsDemoVersion", b_isDemoVer);
-                info.AddValue("LstOfNsfFiles", (object)objLstOfNsf);
+                info.AddValue("LstOfNsfFiles", objLstOfNsf);
                 info.AddValue("DomainName", DomainName);
             }
             catch (Exception objExp)
