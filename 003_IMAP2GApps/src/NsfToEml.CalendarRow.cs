@@ -72,7 +72,7 @@ namespace LotusToCloud
 					//Chair
 					string Chair = ((object[])docCalendarDoc.GetItemValue("Chair"))[0] as string;
 					//Subject
-					string Subject = null;
+					string Subject;
 					if (MainForm.m_bIsDemoVersion)
 					{
 						Subject = string.Concat("[QUARENOR]", ((object[])docCalendarDoc.GetItemValue("Subject"))[0]);
@@ -99,17 +99,17 @@ namespace LotusToCloud
 								CalendarDateTime1 = System.DateTime.MinValue;
 						}
 					}
-					int CDTCount = ((object[])docCalendarDoc.GetItemValue("CalendarDateTime")).Length;
-					CDTCount = CDTCount - 1;
-					if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[CDTCount] != System.DBNull.Value)
+					int iLastCalendarDateTime = ((object[])docCalendarDoc.GetItemValue("CalendarDateTime")).Length;
+					iLastCalendarDateTime = iLastCalendarDateTime - 1;
+					if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime] != System.DBNull.Value)
 					{
-						if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[CDTCount].ToString()))
+						if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime].ToString()))
 						{
-							CalendarDateTime2 = (System.DateTime)((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[CDTCount];
+							CalendarDateTime2 = (System.DateTime)((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime];
 						}
 						else
 						{
-							if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[CDTCount].ToString() != null)
+							if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime].ToString() != null)
 							{
 								CalendarDateTime2 = System.DateTime.MinValue;
 							}
@@ -124,7 +124,7 @@ namespace LotusToCloud
 						{
 							for (int i = 0; i < ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length; i++)
 							{
-								strRepeatInstanceDates = strRepeatInstanceDates + Convert.ToString(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[i]).ToString() + ";";
+								strRepeatInstanceDates = strRepeatInstanceDates + Convert.ToString(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[i]) + ";";
 							}
 							//Remove ";" in last
 							if (!string.IsNullOrEmpty(strRepeatInstanceDates))
@@ -146,7 +146,7 @@ namespace LotusToCloud
 							{
 								for (int i = 0; i < ((object[])docCalendarDoc.GetItemValue("RepeatDates")).Length; i++)
 								{
-									strRepeatInstanceDates = strRepeatInstanceDates + Convert.ToString(((object[])docCalendarDoc.GetItemValue("RepeatDates"))[i]).ToString() + ";";
+									strRepeatInstanceDates = strRepeatInstanceDates + Convert.ToString(((object[])docCalendarDoc.GetItemValue("RepeatDates"))[i]) + ";";
 								}
 								//Remove ";" in last
 								if (!string.IsNullOrEmpty(strRepeatInstanceDates))
@@ -160,7 +160,7 @@ namespace LotusToCloud
 							}
 						}
 					}
-					int RepIncDateCount = 0;
+					int iLastRepeatInstanceDate;
 					if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0] != System.DBNull.Value)
 					{
 						if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].ToString()))
@@ -177,17 +177,17 @@ namespace LotusToCloud
 								CalendarDateTime3 = System.DateTime.MinValue;
 						}
 					}
-					RepIncDateCount = ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length;
-					RepIncDateCount = RepIncDateCount - 1;
-					if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[RepIncDateCount] != System.DBNull.Value)
+					iLastRepeatInstanceDate = ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length;
+					iLastRepeatInstanceDate = iLastRepeatInstanceDate - 1;
+					if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceDate] != System.DBNull.Value)
 					{
-						if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[RepIncDateCount].ToString()))
+						if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceDate].ToString()))
 						{
-							CalendarDateTime4 = (System.DateTime)((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[RepIncDateCount];
+							CalendarDateTime4 = (System.DateTime)((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceDate];
 						}
 						else
 						{
-							if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[RepIncDateCount].ToString() != null)
+							if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceDate].ToString() != null)
 							{
 								CalendarDateTime4 = System.DateTime.MinValue;
 							}
@@ -620,7 +620,7 @@ namespace LotusToCloud
 					string WhiteBoardContent = ((object[])docCalendarDoc.GetItemValue("WhiteBoardContent"))[0] as string;
 					string AudioVideoFlags = ((object[])docCalendarDoc.GetItemValue("AudioVideoFlags"))[0] as string;
 					string BlindCopyTo = ((object[])docCalendarDoc.GetItemValue("BlindCopyTo"))[0] as string;
-					string CopyTo = null;
+					string CopyTo;
 					if (((object[])docCalendarDoc.GetItemValue("CopyTo")).Length > 0)
 					{
 						CopyTo = ((object[])docCalendarDoc.GetItemValue("CopyTo"))[0] as string;
@@ -738,7 +738,7 @@ namespace LotusToCloud
 						}
 					}
 					//STRepeats : repeat count
-					int STRepeats = 0;
+					int STRepeats;
 					if (((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0].ToString() == "")
 					{
 						STRepeats = 0;
@@ -762,8 +762,8 @@ namespace LotusToCloud
 						if (strAlarmoffset != null && strAlarmoffset != "")
 						{
 							strAlarmoffset = strAlarmoffset.Trim();
-							decimal doAlar = Convert.ToDecimal(strAlarmoffset);
-							AlarmOffset = Convert.ToInt32(doAlar);
+							decimal decAlarmOffset = Convert.ToDecimal(strAlarmoffset);
+							AlarmOffset = Convert.ToInt32(decAlarmOffset);
 						}
 					}
 					//sendAlarms
