@@ -25,21 +25,21 @@ namespace LotusToCloud
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void createCalenderItem(DataRow p_objDataRow, string p_UserNameCopy, string p_PasswordCopy,
 
-            Google.GData.Calendar.CalendarService objCalendarOutlook)
+            Google.GData.Calendar.CalendarService p_objCalendarService)
         {
             try
             {
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
                     CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
-                    objCalendarMigration.ProcessCalendarMigration(p_UserNameCopy, p_PasswordCopy, objCalendarOutlook);
+                    objCalendarMigration.ProcessCalendarMigration(p_UserNameCopy, p_PasswordCopy, p_objCalendarService);
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
                     // Exchange. (outlook to google Apps).//
 
                     CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
-                    objCalendarMigration.ProcessCalendarMigration(p_UserNameCopy, p_PasswordCopy, objCalendarOutlook);
+                    objCalendarMigration.ProcessCalendarMigration(p_UserNameCopy, p_PasswordCopy, p_objCalendarService);
                 }
             }
             catch (System.Exception ex)
@@ -60,7 +60,6 @@ namespace LotusToCloud
             catch (Exception ex)
             {
                 m_objLogFile.Error("NsfToEml class -> getAttachmentPaths() :  On " + ex.StackTrace + ex.Message);
-                strAttachments = null;
                 return null;
             }
             return strAttachments;
@@ -275,36 +274,36 @@ namespace LotusToCloud
         {
             try
             {
-                _CalendarView = (NotesView)_serverDatabase.GetView("Calendar");
+                _CalendarView = _serverDatabase.GetView("Calendar");
                 int iCalendarCount = 0;
 
                 if (_CalendarView != null)
                 {
-                    _DocCalendar = (NotesDocument)_CalendarView.GetFirstDocument();
+                    _DocCalendar = _CalendarView.GetFirstDocument();
                     if (_DocCalendar != null)
                     {
-                        int iStart = 0;
-                        int iIncrement = 0;
-                        ArrayList ar = null;
+                        int iEntryCount = 0;
+                        int iReadCount = 0;
+                        ArrayList arrNoteIds = null;
                         if (_CalendarView.AllEntries.Count > 0)
                         {
-                            iStart = _CalendarView.AllEntries.Count;
-                            ar = new ArrayList();
+                            iEntryCount = _CalendarView.AllEntries.Count;
+                            arrNoteIds = new ArrayList();
                             try
                             {
                                 do
                                 {
-                                    ar.Add(_DocCalendar.NoteID);
+                                    arrNoteIds.Add(_DocCalendar.NoteID);
                                     NotesDocument _tempDoc = _DocCalendar;
-                                    _DocCalendar = (NotesDocument)_CalendarView.GetNextDocument(_DocCalendar);
+                                    _DocCalendar = _CalendarView.GetNextDocument(_DocCalendar);
                                     if (_DocCalendar == null)
                                     {
                                         break;
                                     }
                                     Marshal.ReleaseComObject(_tempDoc);
-                                    iIncrement++;
+                                    iReadCount++;
                                 }
-                                while (iIncrement < iStart);
+                                while (iReadCount < iEntryCount);
                             }
                             catch (System.Exception ex)
                             {
@@ -316,11 +315,11 @@ namespace LotusToCloud
                                 Marshal.ReleaseComObject(_DocCalendar);
                             _DocCalendar = null;
 
-                            for (int i = 0; i < ar.Count; i++)
+                            for (int i = 0; i < arrNoteIds.Count; i++)
                             {
                                 try
                                 {
-                                    _DocCalendar = (NotesDocument)_serverDatabase.GetDocumentByID(ar[i].ToString());
+                                    _DocCalendar = _serverDatabase.GetDocumentByID(arrNoteIds[i].ToString());
                                     if (_DocCalendar != null)
                                     {
                                         addScheduleCalenderData(_DocCalendar); iCalendarCount++;
