@@ -22,7 +22,6 @@ namespace LotusToCloud
             try
             {           
                 Hashtable hashCalendar = new Hashtable();             
-                string strModified = "Calendar";                                            
                 createCalendarTable();
                 _CalendarView = _serverDatabase.GetView("($Meetings)");
                 int iRows = 0;
@@ -45,30 +44,30 @@ namespace LotusToCloud
                                 {
                                     if (m_ExportFilter.CalendarDateFilter == true)
                                     {
-                                        DateTime dtCalCreateOn = DateTime.MinValue;
+                                        DateTime dtStartDate = DateTime.MinValue;
                                         if (!(((object[])_DocCalendar.GetItemValue("StartDate"))[0].Equals(DBNull.Value)))
                                         {
                                             if (String.IsNullOrEmpty(((object[])_DocCalendar.GetItemValue("StartDate"))[0].ToString()) == false)
                                             {
                                                 try
                                                 {
-                                                    dtCalCreateOn = (DateTime)((object[])_DocCalendar.GetItemValue("StartDate"))[0];
+                                                    dtStartDate = (DateTime)((object[])_DocCalendar.GetItemValue("StartDate"))[0];
                                                 }
                                                 catch(Exception ex)
                                                 {
-                                                    string strdtCalCreate = ((object[])_DocCalendar.GetItemValue("StartDate"))[0].ToString();
-                                                    string[] spldtCalCreateOn = strdtCalCreate.Split('-');
-                                                    dtCalCreateOn = new DateTime(Convert.ToInt32(spldtCalCreateOn[0]), Convert.ToInt32(spldtCalCreateOn[1]), Convert.ToInt32(spldtCalCreateOn[2]));
+                                                    string strStartDate = ((object[])_DocCalendar.GetItemValue("StartDate"))[0].ToString();
+                                                    string[] arrStartDateParts = strStartDate.Split('-');
+                                                    dtStartDate = new DateTime(Convert.ToInt32(arrStartDateParts[0]), Convert.ToInt32(arrStartDateParts[1]), Convert.ToInt32(arrStartDateParts[2]));
                                                 }
 
                                             }
                                             else
                                             {
-                                                dtCalCreateOn = DateTime.MinValue;
+                                                dtStartDate = DateTime.MinValue;
                                             }
                                         }
 
-                                        if (dtCalCreateOn.Date >= m_ExportFilter.Calendar_CreatedOn_From.Date && dtCalCreateOn.Date <= m_ExportFilter.Calendar_CreatedOn_To.Date)
+                                        if (dtStartDate.Date >= m_ExportFilter.Calendar_CreatedOn_From.Date && dtStartDate.Date <= m_ExportFilter.Calendar_CreatedOn_To.Date)
                                         {
                                             arrCalendar.Add(_DocCalendar.NoteID);
                                         }
@@ -109,12 +108,12 @@ namespace LotusToCloud
 
                                     if (_DocCalendar != null)
                                     {
-                                        string fromLocation = readCalendarAttribute(_DocCalendar, "ApptUNID");
-                                        if (!(hashCalendar.Contains(fromLocation)))
+                                        string strApptUNID = readCalendarAttribute(_DocCalendar, "ApptUNID");
+                                        if (!(hashCalendar.Contains(strApptUNID)))
                                         {
                                             addCalendarTableData(_DocCalendar, p_strAttachmentPath);
                                             iRows++;
-                                            hashCalendar.Add(fromLocation,fromLocation);
+                                            hashCalendar.Add(strApptUNID,strApptUNID);
                                         }
                                     }
                                     if (_DocCalendar != null)
@@ -173,79 +172,68 @@ namespace LotusToCloud
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, bool OnlyDate)
         {
-            int dd = 0;
-            int mm = 0;
-            int hh = 0;
-            int mi = 0;
-            int ss = 0;
-            string stss = "";
-            string stmm = "";
-            string stdd = "";
-            string stname = "";
-            string stname1 = "";
-            string stname2 = "";
-            string stname3 = "";
+            string strSecond = "";
+            string strMinute = "";
+            string strYear = "";
+            string strDay = "";
+            string strMonth = "";
+            string strHour = "";
             string strReturn = "";
 
             try
             {
-                mm = p_iMonth;
-                dd = p_iDay;
-                hh = p_iHr;
-                mi = p_iMin;
-                ss = p_iSec;
-                stname = p_iYear.ToString();
-                if (mm < 10)
+                strYear = p_iYear.ToString();
+                if (p_iMonth < 10)
                 {
-                    stname2 = "0" + mm.ToString();
+                    strMonth = "0" + p_iMonth.ToString();
                 }
                 else
                 {
-                    stname2 = mm.ToString();
+                    strMonth = p_iMonth.ToString();
                 }
 
-                if (dd < 10)
+                if (p_iDay < 10)
                 {
-                    stname1 = "0" + dd.ToString();
+                    strDay = "0" + p_iDay.ToString();
                 }
                 else
                 {
-                    stname1 = dd.ToString();
+                    strDay = p_iDay.ToString();
                 }
-                if (hh < 10)
+                if (p_iHr < 10)
                 {
-                    stname3 = "0" + hh.ToString();
+                    strHour = "0" + p_iHr.ToString();
                 }
                 else
                 {
-                    stname3 = hh.ToString();
+                    strHour = p_iHr.ToString();
                 }
 
-                if (mi < 10)
+                if (p_iMin < 10)
                 {
-                    stmm = "0" + mi.ToString();
+                    strMinute = "0" + p_iMin.ToString();
                 }
                 else
                 {
-                    stmm = mi.ToString();
+                    strMinute = p_iMin.ToString();
                 }
 
-                if (ss < 10)
+                if (p_iSec < 10)
                 {
-                    stss = "0" + ss.ToString();
+                    strSecond = "0" + p_iSec.ToString();
                 }
                 else
                 {
-                    stss = ss.ToString();
+                    strSecond = p_iSec.ToString();
                 }
                 StringBuilder objSB = new StringBuilder(100);
                 if (OnlyDate)
                 {
-                    objSB.AppendFormat("{0}-{1}-{2}", stname, stname2, stname1);
+                    objSB.AppendFormat("{0}-{1}-{2}", strYear, strMonth, strDay);
                 }
                 else
                 {
-                    objSB.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", stname, stname2, stname1, stname3, stmm, stss);
+                    objSB.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMonth, strDay, strHour, strMinute, strSecond);
                 }
                 strReturn = objSB.ToString();
             }
