@@ -417,8 +417,7 @@ namespace LotusToCloud
                                 {                                                                        
                                     if(Members != "" && Members != "[QUARENOR]")
                                         {
-                                            string[] GroupList = null;
-                                            GroupList = MemberListForSharedGroup(Members);
+                                            string[] GroupList = MemberListForSharedGroup(Members);
                                             for (int lCnt = 0; lCnt < GroupList.Length; lCnt++)
                                             {
                                                 m_GroupMember = GroupList[lCnt];
@@ -456,11 +455,9 @@ namespace LotusToCloud
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string[] MemberListForSharedGroup(string p_strMembers)
         {
-            string[] ArrayMembers = null;
             try
             {
-                ArrayMembers = p_strMembers.Split(';');
-                return ArrayMembers;
+                return p_strMembers.Split(';');
             }
             catch (Exception ex)
             {
@@ -526,19 +523,19 @@ namespace LotusToCloud
 
         #endregion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void createDistributionItem(DataRow p_objDataRow, string p_Concatenated, string p_UserNameCopy, string p_PasswordCopy, Google.GData.Contacts.ContactsService p_ObjContactServiceOutlook)
+        public static void createDistributionItem(DataRow p_objDataRow, string p_strMembers, string p_UserNameCopy, string p_PasswordCopy, Google.GData.Contacts.ContactsService p_ObjContactServiceOutlook)
         {
             try
             {
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
                     ContactGroupMigrataion objDistributionListItem = new ContactGroupMigrataion(p_objDataRow);
-                    objDistributionListItem.ProcessContactGroupMigration(p_UserNameCopy, p_PasswordCopy, GoogleContacts, p_ObjContactServiceOutlook, p_Concatenated);
+                    objDistributionListItem.ProcessContactGroupMigration(p_UserNameCopy, p_PasswordCopy, GoogleContacts, p_ObjContactServiceOutlook, p_strMembers);
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
                         ContactGroupMigrataion objDistributionListItem = new ContactGroupMigrataion(p_objDataRow);
-                        objDistributionListItem.ProcessContactGroupMigration(p_UserNameCopy, p_PasswordCopy, GoogleContacts, p_ObjContactServiceOutlook, p_Concatenated);
+                        objDistributionListItem.ProcessContactGroupMigration(p_UserNameCopy, p_PasswordCopy, GoogleContacts, p_ObjContactServiceOutlook, p_strMembers);
                     
                 }
 
