@@ -146,7 +146,7 @@ namespace LotusToCloud
                 string email5 = ReadContactText(contactsDoc, "email_5");
 
                 //The demo edition marks the migrated names
-                string firstName = null;
+                string firstName;
                 if (MainForm.m_bIsDemoVersion)
                 {
                     firstName = "[QUARENOR]" + ((object[])contactsDoc.GetItemValue("FirstName"))[0];
@@ -335,7 +335,7 @@ namespace LotusToCloud
                 }
                 else
                 {
-                    m_ArrayList.Add(m_FullName);
+                    m_arrSharedContactNames.Add(m_FullName);
                     MigrateSharedContacts();
                 }
             }

@@ -34,38 +34,38 @@ namespace LotusToCloud
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MigrateSharedContacts()
         {
-            string m_XmlPath;
+            string strXmlPath;
             string ExeFolder = Application.StartupPath;
 
 
             if (!m_SharedGroup)
-                m_XmlPath = ExeFolder + "\\SharedContact.xml";
+                strXmlPath = ExeFolder + "\\SharedContact.xml";
             else
-                m_XmlPath = ExeFolder + "\\SharedGroupContact.xml";
+                strXmlPath = ExeFolder + "\\SharedGroupContact.xml";
 
             //Create the XML File For Contact
             if (!m_SharedGroup)
-                createXmlFile(m_XmlPath);
+                createXmlFile(strXmlPath);
             else
-                createXmlSharedGroup(m_XmlPath);
+                createXmlSharedGroup(strXmlPath);
 
             if (m_XmlCreated)
             {
-                StreamReader objStreamReader = new StreamReader(new FileStream(m_XmlPath, FileMode.Open, FileAccess.Read));
+                StreamReader objStreamReader = new StreamReader(new FileStream(strXmlPath, FileMode.Open, FileAccess.Read));
                 char[] arrayOfChar = new char[objStreamReader.BaseStream.Length];
                 int i = objStreamReader.ReadBlock(arrayOfChar, 0, (int)objStreamReader.BaseStream.Length);
-                string contstring = new string(arrayOfChar, 0, i);
+                string strXmlText = new string(arrayOfChar, 0, i);
 
-                string DivideString = "xmlns:gd=\"http://www.w3.org/2005/Atom\"";
+                string strAtomNamespaceAttribute = "xmlns:gd=\"http://www.w3.org/2005/Atom\"";
                 int len = 0;
 
-                while (len != contstring.Length)
+                while (len != strXmlText.Length)
                 {
-                    len = contstring.IndexOf(DivideString);
+                    len = strXmlText.IndexOf(strAtomNamespaceAttribute);
 
-                    if (contstring.Contains(DivideString) && !(len == 0))
+                    if (strXmlText.Contains(strAtomNamespaceAttribute) && !(len == 0))
                     {
-                        contstring = contstring.Remove(len, DivideString.Length);
+                        strXmlText = strXmlText.Remove(len, strAtomNamespaceAttribute.Length);
                     }
 
                     if (len == -1)
@@ -73,7 +73,7 @@ namespace LotusToCloud
                         break;
                     }
                 }
-                byte[] buffer1 = System.Text.Encoding.UTF8.GetBytes(contstring);
+                byte[] arrXmlBytes = System.Text.Encoding.UTF8.GetBytes(strXmlText);
 
                 objStreamReader.Close();
 
@@ -82,35 +82,35 @@ namespace LotusToCloud
 
                 myService.setUserCredentials(BulkMigrationUsrCntrl.m_UserEmail, NsfPassword);
 
-                string authSubToken = myService.QueryAuthenticationToken();
+                string strAuthToken = myService.QueryAuthenticationToken();
 
                 string url = System.Configuration.ConfigurationManager.AppSettings["GoogleAddress"] + "/m8/feeds/contacts/" + ObjectHolder.DomainName + "/full";
 
 
-                HttpWebRequest request1 = (HttpWebRequest)HttpWebRequest.Create(url);
+                HttpWebRequest objWebRequest = (HttpWebRequest)HttpWebRequest.Create(url);
 
-                request1.Method = "POST";
-                request1.ContentType = "application/atom+xml";
-                request1.ContentLength = buffer1.Length;
-                request1.Headers.Add("Authorization: GoogleLogin auth=" + authSubToken);
-                request1.Headers.Add("GData-Version: 3.0");
-                Stream reqStream = request1.GetRequestStream();
-                reqStream.Write(buffer1, 0, buffer1.Length);
+                objWebRequest.Method = "POST";
+                objWebRequest.ContentType = "application/atom+xml";
+                objWebRequest.ContentLength = arrXmlBytes.Length;
+                objWebRequest.Headers.Add("Authorization: GoogleLogin auth=" + strAuthToken);
+                objWebRequest.Headers.Add("GData-Version: 3.0");
+                Stream reqStream = objWebRequest.GetRequestStream();
+                reqStream.Write(arrXmlBytes, 0, arrXmlBytes.Length);
                 reqStream.Close();
 
 
-                HttpWebResponse objWebResponse = (HttpWebResponse)request1.GetResponse();
+                HttpWebResponse objWebResponse = (HttpWebResponse)objWebRequest.GetResponse();
                 Stream stream = objWebResponse.GetResponseStream();
 
                 StreamReader objStreamReader1 = new StreamReader(stream);
-                string ss = objStreamReader1.ReadToEnd();
+                string strResponse = objStreamReader1.ReadToEnd();
 
                 objStreamReader1.Close();
                 stream.Close();
                 objWebResponse.Close();
                 ContactCnt++;
-                DeleteTheFile(m_XmlPath);
-                m_XmlPath = "";
+                DeleteTheFile(strXmlPath);
+                strXmlPath = "";
                 Application.DoEvents();
                 m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), new object[] { ContactCnt.ToString(), NsfPath });
                 Application.DoEvents();
@@ -120,24 +120,24 @@ namespace LotusToCloud
         /// <summary>
         /// This method will be used to Delete the XML File, which is Created for Migration Purpose.
         /// </summary>
-        /// <param name="m_FilePath"></param>
+        /// <param name="p_strFilePath"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DeleteTheFile(string m_FilePath)
+        private void DeleteTheFile(string p_strFilePath)
         {
-            FileInfo fileInfo = new FileInfo(m_FilePath);
+            FileInfo fileInfo = new FileInfo(p_strFilePath);
             fileInfo.Delete();
         }
 
         /// <summary>
         /// This method will be used to Create the XML File For Shared Group...
         /// </summary>
-        /// <param name="m_XmlPath"></param>
+        /// <param name="p_strXmlPath"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void createXmlSharedGroup(string m_XmlPath)
+        private void createXmlSharedGroup(string p_strXmlPath)
         {
             try
             {
-                if (!m_ArrayList.Contains(m_GroupMember))
+                if (!m_arrSharedContactNames.Contains(m_GroupMember))
                 {
                     XmlDocument xmldoc = new XmlDocument();
                     XmlElement Entry = xmldoc.CreateElement("atom", "entry", "http://www.w3.org/2005/Atom");
@@ -203,36 +203,36 @@ namespace LotusToCloud
                     IMaddress.SetAttribute("rel", "http://schemas.google.com/g/2005#home");
                     Entry.AppendChild(IMaddress);
 
-                    XmlElement strPostal = xmldoc.CreateElement("gd", "structuredPostalAddress", "http://www.w3.org/2005/Atom");
-                    strPostal.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
-                    strPostal.SetAttribute("primary", "true");
-                    Entry.AppendChild(strPostal);
+                    XmlElement postalAddress = xmldoc.CreateElement("gd", "structuredPostalAddress", "http://www.w3.org/2005/Atom");
+                    postalAddress.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
+                    postalAddress.SetAttribute("primary", "true");
+                    Entry.AppendChild(postalAddress);
 
                     XmlElement citypart = xmldoc.CreateElement("gd", "city", "http://www.w3.org/2005/Atom");
                     citypart.AppendChild(xmldoc.CreateTextNode("Not available"));
-                    strPostal.AppendChild(citypart);
+                    postalAddress.AppendChild(citypart);
 
                     XmlElement street = xmldoc.CreateElement("gd", "street", "http://www.w3.org/2005/Atom");
                     street.AppendChild(xmldoc.CreateTextNode("Not available"));
-                    strPostal.AppendChild(street);
+                    postalAddress.AppendChild(street);
 
                     XmlElement region = xmldoc.CreateElement("gd", "region", "http://www.w3.org/2005/Atom");
                     region.AppendChild(xmldoc.CreateTextNode("Not available"));
-                    strPostal.AppendChild(region);
+                    postalAddress.AppendChild(region);
 
                     XmlElement postcode = xmldoc.CreateElement("gd", "postcode", "http://www.w3.org/2005/Atom");
                     postcode.AppendChild(xmldoc.CreateTextNode("Not available"));
-                    strPostal.AppendChild(postcode);
+                    postalAddress.AppendChild(postcode);
 
                     XmlElement country = xmldoc.CreateElement("gd", "country", "http://www.w3.org/2005/Atom");
                     country.AppendChild(xmldoc.CreateTextNode("Not available"));
-                    strPostal.AppendChild(country);
+                    postalAddress.AppendChild(country);
 
                     XmlElement formatted = xmldoc.CreateElement("gd", "formattedAddress", "http://www.w3.org/2005/Atom");
                     formatted.AppendChild(xmldoc.CreateTextNode("Not available"));
-                    strPostal.AppendChild(formatted);
+                    postalAddress.AppendChild(formatted);
 
-                    xmldoc.Save(m_XmlPath);
+                    xmldoc.Save(p_strXmlPath);
                     m_SharedGroup = false;
                     m_XmlCreated = true;
                 }
@@ -251,9 +251,9 @@ namespace LotusToCloud
         /// <summary>
         /// This method will be used to create the XML File from the Details.
         /// </summary>
-        /// <param name="m_XmlPath"></param>
+        /// <param name="p_strXmlPath"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void createXmlFile(string m_XmlPath)
+        private void createXmlFile(string p_strXmlPath)
         {
             try
             {
@@ -399,10 +399,10 @@ namespace LotusToCloud
                 IMaddress.SetAttribute("rel", "http://schemas.google.com/g/2005#home");
                 Entry.AppendChild(IMaddress);
 
-                XmlElement strPostal = xmldoc.CreateElement("gd", "structuredPostalAddress", "http://www.w3.org/2005/Atom");
-                strPostal.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
-                strPostal.SetAttribute("primary", "true");
-                Entry.AppendChild(strPostal);
+                XmlElement postalAddress = xmldoc.CreateElement("gd", "structuredPostalAddress", "http://www.w3.org/2005/Atom");
+                postalAddress.SetAttribute("rel", "http://schemas.google.com/g/2005#work");
+                postalAddress.SetAttribute("primary", "true");
+                Entry.AppendChild(postalAddress);
 
                 XmlElement citypart = xmldoc.CreateElement("gd", "city", "http://www.w3.org/2005/Atom");
                 if (m_OfficeCity != "" && m_OfficeCity != null)
@@ -414,7 +414,7 @@ namespace LotusToCloud
                     citypart.AppendChild(xmldoc.CreateTextNode("Not available"));
 
                 }
-                strPostal.AppendChild(citypart);
+                postalAddress.AppendChild(citypart);
 
                 XmlElement street = xmldoc.CreateElement("gd", "street", "http://www.w3.org/2005/Atom");
                 if (m_OfficeStreetAddress != "" && m_OfficeStreetAddress != null)
@@ -426,7 +426,7 @@ namespace LotusToCloud
                     street.AppendChild(xmldoc.CreateTextNode("Not available"));
 
                 }
-                strPostal.AppendChild(street);
+                postalAddress.AppendChild(street);
 
                 XmlElement region = xmldoc.CreateElement("gd", "region", "http://www.w3.org/2005/Atom");
                 if (m_OfficeState != "" && m_OfficeState != null)
@@ -438,7 +438,7 @@ namespace LotusToCloud
                     region.AppendChild(xmldoc.CreateTextNode("Not available"));
 
                 }
-                strPostal.AppendChild(region);
+                postalAddress.AppendChild(region);
 
                 XmlElement postcode = xmldoc.CreateElement("gd", "postcode", "http://www.w3.org/2005/Atom");
                 if (m_OfficeZip != "" && m_OfficeZip != null)
@@ -450,7 +450,7 @@ namespace LotusToCloud
                     postcode.AppendChild(xmldoc.CreateTextNode("Not available"));
 
                 }
-                strPostal.AppendChild(postcode);
+                postalAddress.AppendChild(postcode);
 
                 XmlElement country = xmldoc.CreateElement("gd", "country", "http://www.w3.org/2005/Atom");
                 if (m_OfficeCountry != "" && m_OfficeCountry != null)
@@ -462,7 +462,7 @@ namespace LotusToCloud
                     country.AppendChild(xmldoc.CreateTextNode("Not available"));
 
                 }
-                strPostal.AppendChild(country);
+                postalAddress.AppendChild(country);
 
                 XmlElement formatted = xmldoc.CreateElement("gd", "formattedAddress", "http://www.w3.org/2005/Atom");
                 if (m_OfficeCountry != "" && m_OfficeCountry != null)
@@ -474,9 +474,9 @@ namespace LotusToCloud
                     formatted.AppendChild(xmldoc.CreateTextNode("Not available"));
 
                 }
-                strPostal.AppendChild(formatted);
+                postalAddress.AppendChild(formatted);
 
-                xmldoc.Save(m_XmlPath);
+                xmldoc.Save(p_strXmlPath);
                 m_XmlCreated = true;
             }
             catch (Exception ex)
@@ -512,15 +512,15 @@ namespace LotusToCloud
                         {
 
                             string strfilename = ((object[])objNotesItem.Values)[0] as string;
-                            foreach (object a in (object[])objNotesItem.Values)
+                            foreach (object objFileName in (object[])objNotesItem.Values)
                             {
-                                if (a == null)
+                                if (objFileName == null)
                                     break;
-                                NotesEmbeddedObject attachFile = docAttachment.GetAttachment(a.ToString());
+                                NotesEmbeddedObject attachFile = docAttachment.GetAttachment(objFileName.ToString());
 
                                 if (attachFile != null)
                                 {
-                                    string strFName = a.ToString();
+                                    string strFName = objFileName.ToString();
 
                                     if (strFName != null && strFName != "")
                                     {
@@ -532,18 +532,18 @@ namespace LotusToCloud
                                         }
 
                                         // Replace characters that are not allowed in file names.
-                                        foreach (char CharacterFileName in (Path.GetInvalidFileNameChars()))
+                                        foreach (char chInvalid in (Path.GetInvalidFileNameChars()))
                                         {
-                                            strFName = strFName.Replace(CharacterFileName, '_');
+                                            strFName = strFName.Replace(chInvalid, '_');
                                         }
                                         FileInfo objFileInfo = new FileInfo(Path.Combine(p_strAttachmentPath, strFName));
 
                                         if (objFileInfo.Exists)
                                         {
                                             m_siAttachCnt++;
-                                            string p_strTempAttachFilePath = Path.Combine(p_strAttachmentPath, "Dup_" + m_siAttachCnt);
-                                            System.IO.Directory.CreateDirectory(p_strTempAttachFilePath);
-                                            fileName = System.IO.Path.Combine(p_strTempAttachFilePath, strFName);
+                                            string strDupFolderPath = Path.Combine(p_strAttachmentPath, "Dup_" + m_siAttachCnt);
+                                            System.IO.Directory.CreateDirectory(strDupFolderPath);
+                                            fileName = System.IO.Path.Combine(strDupFolderPath, strFName);
 
                                             try
                                             {
@@ -589,10 +589,6 @@ namespace LotusToCloud
                     if (attachedFiles != null && attachedFiles != "")
                     {
                         value = attachedFiles.Remove(attachedFiles.Length - 1);
-                    }
-                    else
-                    {
-                        value = null;
                     }
                 }
             }

@@ -73,7 +73,7 @@ namespace LotusToCloud
         private string m_MailAddress3;
         private string m_OfficePhone;
         private string m_HomePhone;
-        ArrayList m_ArrayList = new ArrayList();
+        ArrayList m_arrSharedContactNames = new ArrayList();
         bool m_XmlCreated = false;
         string m_GroupMember;
         private string FullName;
