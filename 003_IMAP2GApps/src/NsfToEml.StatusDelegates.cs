@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -29,11 +28,11 @@ namespace LotusToCloud
             try
             {
                 Application.DoEvents();
-                foreach (DataGridViewRow drRow in (IEnumerable)m_objStatusReport.grdvwCurrent.Rows)
+                foreach (DataGridViewRow row in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    if (drRow.Cells[1].Value.ToString() == p_strMailboxName)
+                    if (row.Cells[1].Value.ToString() == p_strMailboxName)
                     {
-                        drRow.Cells[4].Value = p_strStatus;
+                        row.Cells[4].Value = p_strStatus;
                     }
                 }
                 Application.DoEvents();
