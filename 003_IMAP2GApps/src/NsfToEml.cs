@@ -130,7 +130,7 @@ namespace LotusToCloud
                 MailCnt = 0;
                 CalenderCnt = 0;
                 ContactCnt = 0;
-                _serverDatabase = (NotesDatabase)_lotesNotesSession.GetDatabase("", p_strSourceNsfPath, false);
+                _serverDatabase = _lotesNotesSession.GetDatabase("", p_strSourceNsfPath, false);
 
                 NsfPath = p_strSourceNsfPath;
 
@@ -358,13 +358,13 @@ namespace LotusToCloud
             GroupTable = null;
         }
 
-        private void MigrateMailData(string NsfPath, StatusReport p_objStatusReport, string p_strNSFName)
+        private void MigrateMailData(string p_strNsfPath, StatusReport p_objStatusReport, string p_strNSFName)
         {
             try
             {
 
                 m_strNSFName = p_strNSFName;
-                string filepath = CreateEmlFile(NsfPath);
+                CreateEmlFile(p_strNsfPath);
 
             }
             catch (Exception ex)
@@ -376,12 +376,10 @@ namespace LotusToCloud
 
         }
 
-        private string CreateEmlFile(string NsfPath)
+        private string CreateEmlFile(string p_strNsfPath)
         {
             try
             {
-                FolderDictionary = new Dictionary<string, string>();
-
                 NSFReader objNsfRead = new NSFReader(m_ExportFilter, m_strNSFName);
                 string strOutputDir = Application.StartupPath;
 
@@ -392,10 +390,10 @@ namespace LotusToCloud
                 m_objNsfToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(objNsfToGoogle_GetCountEvent);
                 m_objNsfToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(objNsfToGoogle_GetErrorCountEvent);
 
-                FolderDictionary = objNsfRead.Convert(NsfPath, strOutputDir, UserName,
+                FolderDictionary = objNsfRead.Convert(p_strNsfPath, strOutputDir, UserName,
                                                          NsfPassword, obj_mailItemService, m_objNsfToGoogle);
 
-                return (Application.StartupPath + "\\" + Path.GetFileNameWithoutExtension(NsfPath) + "_NSF");
+                return (Application.StartupPath + "\\" + Path.GetFileNameWithoutExtension(p_strNsfPath) + "_NSF");
 
             }
             catch (Exception ex)
@@ -496,18 +494,15 @@ namespace LotusToCloud
             {
                 #region declaration
 
-                string strDatabaseFilter = "Contacts";
                 int iContactCount = 0;
 
                 #endregion
 
                 #region Basic Declaration
 
-                string strFilter = strDatabaseFilter;
-
-                ArrayList objArray = null;
-                int iTemp = 0;
-                int iVal;
+                ArrayList arrNoteIds = null;
+                int iEntryCount = 0;
+                int iReadCount;
 
                 #endregion
 
@@ -528,26 +523,25 @@ namespace LotusToCloud
                     return;
                 }
                 _ContactsTempDoc = _ContactsDoc;
-                iTemp = 0;
-                iVal = 0;
+                iReadCount = 0;
                 if (_ContactsView.AllEntries.Count > 0)
                 {
-                    iTemp = _ContactsView.AllEntries.Count;
-                    objArray = new ArrayList();
+                    iEntryCount = _ContactsView.AllEntries.Count;
+                    arrNoteIds = new ArrayList();
 
                     try
                     {
-                        while (iVal < iTemp)
+                        while (iReadCount < iEntryCount)
                         {
-                            objArray.Add(_ContactsDoc.NoteID);
+                            arrNoteIds.Add(_ContactsDoc.NoteID);
                             NotesDocument previousDoc = _ContactsDoc;
-                            _ContactsDoc = (NotesDocument)_ContactsView.GetNextDocument(_ContactsDoc);
+                            _ContactsDoc = _ContactsView.GetNextDocument(_ContactsDoc);
                             if (_ContactsDoc == null)
                             {
                                 break;
                             }
                             Marshal.ReleaseComObject(previousDoc);
-                            iVal++;
+                            iReadCount++;
                         }
                     }
 
@@ -563,11 +557,11 @@ namespace LotusToCloud
                     }
                     _ContactsDoc = null;
 
-                    for (int i = 0; i < objArray.Count; i++)
+                    for (int i = 0; i < arrNoteIds.Count; i++)
                     {
                         try
                         {
-                            _ContactsDoc = (NotesDocument)_serverDatabase.GetDocumentByID(objArray[i].ToString());
+                            _ContactsDoc = _serverDatabase.GetDocumentByID(arrNoteIds[i].ToString());
                             addContactTableData(_ContactsDoc);
 
                             iContactCount++;
