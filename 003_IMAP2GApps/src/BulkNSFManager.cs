@@ -50,11 +50,11 @@ namespace LotusToCloud
 
       
 
-        public void AssignVaueToFilter(object threadData)
+        public void AssignVaueToFilter(object p_objExportFilter)
         {
             try
             {
-                ExportFilterOptions objExportFilter = (ExportFilterOptions)threadData;
+                ExportFilterOptions objExportFilter = (ExportFilterOptions)p_objExportFilter;
                 objExportFilter.MailSelected = true;
                 objExportFilter.CalendarSelected = true;
                 objExportFilter.ContactSelected = true;
@@ -86,8 +86,8 @@ namespace LotusToCloud
                 }
                 else if (OptionUsrControls.m_strOptionSelected == "OutlookToGoogleApps")
                 {
-                    OutlookToGoogleApps p_objPstToEml = new OutlookToGoogleApps(p_objExportFilter);
-                    p_objPstToEml.convertPSTToEml(p_strSourceNsfPath,  p_objStatusReport, UserName, Password, mailCheck, contactCheck, calendarCheck);
+                    OutlookToGoogleApps objOutlookToGoogleApps = new OutlookToGoogleApps(p_objExportFilter);
+                    objOutlookToGoogleApps.convertPSTToEml(p_strSourceNsfPath,  p_objStatusReport, UserName, Password, mailCheck, contactCheck, calendarCheck);
                 }
                 
                 
