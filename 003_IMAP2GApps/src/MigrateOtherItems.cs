@@ -47,12 +47,12 @@ namespace LotusToCloud
             this.NsfPassword = p_Password;
         }
 
-        public void MigrateOtherContactItems(string p_strAttachmentPath, NotesDocument FolderDoc, NotesSession _lotesNotesSession)
+        public void MigrateOtherContactItems(string p_strAttachmentPath, NotesDocument p_objContactDoc, NotesSession _lotesNotesSession)
         {
             try
             {
                 UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
-                _ContactsDoc = FolderDoc;
+                _ContactsDoc = p_objContactDoc;
                 obj_ContactService = new ContactsService("");
                 obj_ContactService.setUserCredentials(UserEmail, this.NsfPassword);
                 m_strAttachmentPath = p_strAttachmentPath;
@@ -63,7 +63,7 @@ namespace LotusToCloud
                     this.GoogleContacts = this.GetGoogleContacts();
 
                 }
-                getGroupTable(_lotesNotesSession, FolderDoc, m_strAttachmentPath);
+                getGroupTable(_lotesNotesSession, p_objContactDoc, m_strAttachmentPath);
 
                 ReleaseAllResources();
 
@@ -75,7 +75,7 @@ namespace LotusToCloud
             }
         }
 
-        public void MigrateOtherCalendarItems(string p_strAttachmentPath, NotesDocument FolderDoc, NotesSession _lotesNotesSession, string p_strNSFName)
+        public void MigrateOtherCalendarItems(string p_strAttachmentPath, NotesDocument p_objCalendarDoc, NotesSession _lotesNotesSession, string p_strNSFName)
         {
             try
             {
@@ -83,7 +83,7 @@ namespace LotusToCloud
                 obj_CalendarService = new CalendarService("");
                 obj_CalendarService.setUserCredentials(UserEmail, NsfPassword);
                 m_objListOfAppt = new ArrayList();
-                getCalenderTable(_lotesNotesSession, m_strAttachmentPath, FolderDoc);
+                getCalenderTable(_lotesNotesSession, m_strAttachmentPath, p_objCalendarDoc);
             }
             catch (Exception ex)
             {
@@ -104,9 +104,9 @@ namespace LotusToCloud
                 RequestSettings _Settings = new RequestSettings("", UserEmail, NsfPassword);
                 _Settings.AutoPaging = true;
                 Google.Contacts.ContactsRequest _ContRequest = new Google.Contacts.ContactsRequest(_Settings);
-                Google.GData.Client.Feed<Google.Contacts.Contact> f = _ContRequest.GetContacts();
+                Google.GData.Client.Feed<Google.Contacts.Contact> _ContactsFeed = _ContRequest.GetContacts();
 
-                foreach (Google.Contacts.Contact entry in f.Entries)
+                foreach (Google.Contacts.Contact entry in _ContactsFeed.Entries)
                 {
                     this.GoogleContacts.Add(entry, entry.Title);
                 }
@@ -415,7 +415,7 @@ namespace LotusToCloud
                 string p_strMiscLabel2 = ((object[])contactsDoc.GetItemValue("MiscLabel2"))[0] as string;
                 string p_strMiscLabel3 = ((object[])contactsDoc.GetItemValue("MiscLabel3"))[0] as string;
 
-                string sortKey = ((object[])contactsDoc.GetItemValue("AltFullNameSort"))[0] as string;
+                string p_strPhoneticName = ((object[])contactsDoc.GetItemValue("AltFullNameSort"))[0] as string;
 
                 ContactTable.Rows.Add(0,
                                     "Contact", p_strADMD, p_strAltFullName, p_strAltFullNameLanguage, p_strAltFullNameLanguageDisplay_1,
@@ -446,7 +446,7 @@ namespace LotusToCloud
                                     p_strPhoneNumber, p_strPhoneNumber2, p_strPhoneNumber3, p_strPhoneNumber4,
                                     p_strPhoneNumber5, p_strPhoneNumber_6a, p_strPhoneNumber7, p_strPhoneNumber8, p_strPhoneNumber9, p_strPhoneNumber10,
                                     "False", p_strOfficePhoneNumber2, p_strPhoneNumber_Other, p_strDspPager, p_strImagepath, p_strDspFax, p_strDspPhone,
-                                    p_strDspCellPhone, p_strMiscLabel1, p_strMiscLabel2, p_strMiscLabel3, p_strAttachment, sortKey
+                                    p_strDspCellPhone, p_strMiscLabel1, p_strMiscLabel2, p_strMiscLabel3, p_strAttachment, p_strPhoneticName
                                     );
 
                 DataRow rw = ContactTable.Rows[ContactTable.Rows.Count - 1];
@@ -770,7 +770,7 @@ namespace LotusToCloud
             }
         }
 
-        private void getGroupTable(NotesSession _NotesSession, NotesDocument _GroupDoc, string File)
+        private void getGroupTable(NotesSession _NotesSession, NotesDocument _GroupDoc, string p_strAttachmentPath)
         {
             try
             {
@@ -943,7 +943,7 @@ namespace LotusToCloud
         /// <summary>
         /// To Get Calender Item
         /// </summary>
-        private void getCalenderTable(NotesSession _lotusNotesServerSession, string p_strAttachmentPath, NotesDocument _DocCalendar)
+        private void getCalenderTable(NotesSession _lotusNotesServerSession, string p_strAttachmentPath, NotesDocument p_objCalendarDoc)
         {
             try
             {
@@ -951,9 +951,9 @@ namespace LotusToCloud
 
                 try
                 {
-                    if (_DocCalendar != null)
+                    if (p_objCalendarDoc != null)
                     {
-                        addCalendarTableData(_DocCalendar, p_strAttachmentPath);
+                        addCalendarTableData(p_objCalendarDoc, p_strAttachmentPath);
                     }
                 }
                 catch (Exception ex)
@@ -1118,29 +1118,29 @@ namespace LotusToCloud
                     string p_strDispRepeateText = ((object[])docCalendarDoc.GetItemValue("dispRepeateText"))[0] as string;
                     string p_strDispRestrictAttendence = ((object[])docCalendarDoc.GetItemValue("dispRestrictAttendence"))[0] as string;
                     string p_strEncrypt = ((object[])docCalendarDoc.GetItemValue("Encrypt"))[0] as string;
-                    DateTime p_strEndDate = DateTime.MinValue;
+                    DateTime p_dtEndDate = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("EndDate"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("EndDate"))[0].ToString()))
                         {
-                            p_strEndDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndDate"))[0]);
+                            p_dtEndDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndDate"))[0]);
                         }
                         else
                         {
-                            p_strEndDate = DateTime.MinValue;
+                            p_dtEndDate = DateTime.MinValue;
                         }
 
                     }
-                    DateTime p_strEndDateTime = DateTime.MinValue;
+                    DateTime p_dtEndDateTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("EndDateTime"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[0].ToString()))
                         {
-                            p_strEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[0]);
+                            p_dtEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[0]);
                         }
                         else
                         {
-                            p_strEndDateTime = DateTime.MinValue;
+                            p_dtEndDateTime = DateTime.MinValue;
                         }
 
                     }
@@ -1174,43 +1174,43 @@ namespace LotusToCloud
                     string p_strSaveOptions = ((object[])docCalendarDoc.GetItemValue("SaveOptions"))[0] as string;
                     string p_strSchedulerSwitcher = ((object[])docCalendarDoc.GetItemValue("SchedulerSwitcher"))[0] as string;
                     string p_strSign = ((object[])docCalendarDoc.GetItemValue("Sign"))[0] as string;
-                    DateTime p_strStartDate = DateTime.MinValue;
+                    DateTime p_dtStartDate = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("StartDate"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("StartDate"))[0].ToString()))
                         {
-                            p_strStartDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("StartDate"))[0]);
+                            p_dtStartDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("StartDate"))[0]);
                         }
                         else
                         {
-                            p_strStartDate = DateTime.MinValue;
+                            p_dtStartDate = DateTime.MinValue;
                         }
 
                     }
-                    DateTime p_strSTARTDATETIME = DateTime.MinValue;
+                    DateTime p_dtStartDateTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0].ToString()))
                         {
-                            p_strSTARTDATETIME = (DateTime)(((object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0]);
+                            p_dtStartDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0]);
                         }
                         else
                         {
-                            p_strSTARTDATETIME = DateTime.MinValue;
+                            p_dtStartDateTime = DateTime.MinValue;
                         }
                     }
-                    DateTime p_strStartTime = DateTime.MinValue;
+                    DateTime p_dtStartTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("StartTime"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("StartTime"))[0].ToString())
                             && ((object[])docCalendarDoc.GetItemValue("StartTime"))[0].GetType().ToString().Equals("System.DateTime"))
                         {
-                            p_strStartTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("StartTime"))[0]);
+                            p_dtStartTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("StartTime"))[0]);
                         }
 
                         else
                         {
-                            p_strStartTime = DateTime.MinValue; ;
+                            p_dtStartTime = DateTime.MinValue;
                         }
                     }
                     string p_strStartTimeZone = ((object[])docCalendarDoc.GetItemValue("StartTimeZone"))[0] as string;
@@ -1464,43 +1464,43 @@ namespace LotusToCloud
                     {
                         p_strRepeatAdjust = "";
                     }
-                    int p_strRepeatFor = 0;
+                    int p_iRepeatFor = 0;
                     if (((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0].ToString() == "")
                     {
-                        p_strRepeatFor = 0;
+                        p_iRepeatFor = 0;
 
                     }
                     else
                     {
-                        p_strRepeatFor = Convert.ToInt32(((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0]);
+                        p_iRepeatFor = Convert.ToInt32(((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0]);
                     }
                     string p_strRepeatForUnit = ((object[])docCalendarDoc.GetItemValue("RepeatForUnit"))[0] as string;
                     string p_strRepeatHow = ((object[])docCalendarDoc.GetItemValue("RepeatHow"))[0] as string;
                     string p_strRepeatInterval = ((object[])docCalendarDoc.GetItemValue("RepeatInterval"))[0] as string;
                     string p_strRepeats = ((object[])docCalendarDoc.GetItemValue("Repeats"))[0] as string;
-                    DateTime p_strRepeatStartDate = DateTime.MinValue;
+                    DateTime p_dtRepeatStartDate = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("RepeatStartDate"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatStartDate"))[0].ToString()))
                         {
-                            p_strRepeatStartDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatStartDate"))[0]);
+                            p_dtRepeatStartDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatStartDate"))[0]);
                         }
                         else
                         {
-                            p_strRepeatStartDate = DateTime.MinValue;
+                            p_dtRepeatStartDate = DateTime.MinValue;
                         }
                     }
                     string p_strRepeatUnit = ((object[])docCalendarDoc.GetItemValue("RepeatUnit"))[0] as string;
-                    DateTime p_strRepeatUntil = DateTime.MinValue;
+                    DateTime p_dtRepeatUntil = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("RepeatUntil"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatUntil"))[0].ToString()))
                         {
-                            p_strRepeatUntil = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatUntil"))[0]);
+                            p_dtRepeatUntil = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatUntil"))[0]);
                         }
                         else
                         {
-                            p_strRepeatUntil = DateTime.MinValue;
+                            p_dtRepeatUntil = DateTime.MinValue;
                         }
                     }
                     string p_strRepeatWeekends = ((object[])docCalendarDoc.GetItemValue("RepeatWeekends"))[0] as string;
@@ -1530,7 +1530,7 @@ namespace LotusToCloud
                         }
                     }
                     DateTime p_dtCalendarStartDateTime = DateTime.MinValue;
-                    int c = 0;
+                    int p_iLastCalendarDateIndex;
                     if (!((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].ToString()))
@@ -1539,32 +1539,32 @@ namespace LotusToCloud
                         }
                         else if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].ToString() != null)
                         {
-                            p_dtCalendarStartDateTime = (DateTime)DateTime.MinValue;
+                            p_dtCalendarStartDateTime = DateTime.MinValue;
                         }
                         else
                         {
-                            p_dtCalendarStartDateTime = (DateTime)DateTime.MinValue;
+                            p_dtCalendarStartDateTime = DateTime.MinValue;
                         }
                     }
-                    c = ((object[])(docCalendarDoc.GetItemValue("CalendarDateTime"))).Length;
-                    c--;
+                    p_iLastCalendarDateIndex = ((object[])(docCalendarDoc.GetItemValue("CalendarDateTime"))).Length;
+                    p_iLastCalendarDateIndex--;
                     DateTime p_dtCalendarEndDateTime = DateTime.MinValue;
-                    if (!((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[c].Equals(System.DBNull.Value))
+                    if (!((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[p_iLastCalendarDateIndex].Equals(System.DBNull.Value))
                     {
-                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[c].ToString()))
+                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[p_iLastCalendarDateIndex].ToString()))
                         {
-                            p_dtCalendarEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[c]);
+                            p_dtCalendarEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[p_iLastCalendarDateIndex]);
                         }
-                        else if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[c].ToString() != null)
+                        else if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[p_iLastCalendarDateIndex].ToString() != null)
                         {
-                            p_dtCalendarEndDateTime = (DateTime)DateTime.MinValue;
+                            p_dtCalendarEndDateTime = DateTime.MinValue;
                         }
                         else
                         {
-                            p_dtCalendarEndDateTime = (DateTime)DateTime.MinValue;
+                            p_dtCalendarEndDateTime = DateTime.MinValue;
                         }
                     }
-                    int s = 0;
+                    int p_iLastRepeatInstanceIndex;
                     DateTime p_dtRepeatInstStartDateTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].Equals(System.DBNull.Value))
                     {
@@ -1574,29 +1574,29 @@ namespace LotusToCloud
                         }
                         else if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].ToString() != null)
                         {
-                            p_dtRepeatInstStartDateTime = (DateTime)DateTime.MinValue;
+                            p_dtRepeatInstStartDateTime = DateTime.MinValue;
                         }
                         else
                         {
-                            p_dtRepeatInstStartDateTime = (DateTime)DateTime.MinValue;
+                            p_dtRepeatInstStartDateTime = DateTime.MinValue;
                         }
                     }
-                    s = ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length;
-                    s--;
+                    p_iLastRepeatInstanceIndex = ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length;
+                    p_iLastRepeatInstanceIndex--;
                     DateTime p_dtRepeatInstEndDateTime = DateTime.MinValue;
-                    if (!((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[s].Equals(System.DBNull.Value))
+                    if (!((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[p_iLastRepeatInstanceIndex].Equals(System.DBNull.Value))
                     {
-                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[s].ToString()))
+                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[p_iLastRepeatInstanceIndex].ToString()))
                         {
-                            p_dtRepeatInstEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[s]);
+                            p_dtRepeatInstEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[p_iLastRepeatInstanceIndex]);
                         }
-                        else if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[s].ToString() != null)
+                        else if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[p_iLastRepeatInstanceIndex].ToString() != null)
                         {
-                            p_dtRepeatInstEndDateTime = (DateTime)DateTime.MinValue;
+                            p_dtRepeatInstEndDateTime = DateTime.MinValue;
                         }
                         else
                         {
-                            p_dtRepeatInstEndDateTime = (DateTime)DateTime.MinValue;
+                            p_dtRepeatInstEndDateTime = DateTime.MinValue;
                         }
                     }
 
@@ -1607,7 +1607,7 @@ namespace LotusToCloud
                     }
 
                     string p_strAlarmOffsetDateTime = null;
-                    int p_strAlarmOffset = 0;
+                    int p_iAlarmOffset = 0;
 
                     if (!((object[])docCalendarDoc.GetItemValue("$AlarmOffset"))[0].Equals(System.DBNull.Value))
                     {
@@ -1615,7 +1615,7 @@ namespace LotusToCloud
                         if (p_strAlarmOffsetDateTime != null && p_strAlarmOffsetDateTime != "")
                         {
                             p_strAlarmOffsetDateTime = p_strAlarmOffsetDateTime.Trim();
-                            p_strAlarmOffset = Convert.ToInt32(p_strAlarmOffsetDateTime);
+                            p_iAlarmOffset = Convert.ToInt32(p_strAlarmOffsetDateTime);
 
                         }
                     }
@@ -1664,21 +1664,21 @@ namespace LotusToCloud
                         p_strRepeatInstanceDates = string.Join(";", Array.ConvertAll<object, string>(p_objRepeatDates, Convert.ToString)).Trim(';');
                     }
 
-                    string p_Empty = "Calendar";
+                    string p_strFolderName = "Calendar";
 
                     CalendarTable.Rows.Add(0,
-                                           p_Empty, p_Empty, p_strAltChair, p_strAppointmentType, p_strApptUNID, p_strBody,
+                                           p_strFolderName, p_strFolderName, p_strAltChair, p_strAppointmentType, p_strApptUNID, p_strBody,
                                            p_strBodyFormat, p_strBookFreeTime, p_strBroadcast, p_strAltChair2, p_strCommaCategories, p_strChair,
                                            p_strConfSubject, p_strConferenceCallInfo, p_strDispAlarms, p_strDispAlarmsRd, p_strDispAppointmentType,
                                            p_strDispBodyDocLink, p_strDispDuplicateEntry, p_strDispDuration, p_strDispDuration_1, p_strDispMeetingPassword,
                                            p_strDispMeetingPassword_1, p_strDispReadRepeadDateList, p_strDispRepeatAdjust, p_strDispRepeatDtaeList,
-                                           p_strDispRepeatDates, p_strDispRepeateText, p_strDispRestrictAttendence, p_strEncrypt, p_strEndDate, p_strEndDateTime,
+                                           p_strDispRepeatDates, p_strDispRepeateText, p_strDispRestrictAttendence, p_strEncrypt, p_dtEndDate, p_dtEndDateTime,
                                            p_strEndTimeZone, p_strEnterBlindCopyTo, p_strEnterCopyTo, p_strEnterSendTo, p_strExclueFromView, p_strForm,
                                            p_strFrom, p_strIsBroadcast, p_strLanguagePreference, p_strLocalTimeZone, p_strLocation1, p_strLogo,
                                            p_strMailOptions, p_strNamePreference, p_strNotes, p_strOnlineLocation, p_strOnlineMeeting, p_strOnlinePlace,
                                            p_strOrgConfidential, p_strOrgTable, p_strPreventCounter, p_strPreventDelegate, p_strPrincipal, p_strR5Track,
                                            p_strReadOnlineLocation, p_strResources, p_strReturnReceipt, p_strRoomToReserve, p_strSaveOptions,
-                                           p_strSchedulerSwitcher, p_strSign, p_strStartDate, p_strSTARTDATETIME, p_strStartTime, p_strStartTimeZone,
+                                           p_strSchedulerSwitcher, p_strSign, p_dtStartDate, p_dtStartDateTime, p_dtStartTime, p_strStartTimeZone,
                                            p_strClientSupportsAltName, p_strTmpAdditionalInviteeButton, p_strTmpAdditionalRoomsButton,
                                            p_strTmpAppointmentType, p_strTmpBroadcast, p_strTmpChair, p_strTmpConfCallInfo, p_strTmpDefDuration,
                                            p_strTmpDelegee, p_strTmpDuration, p_strTmpEndDate1, p_strTmpEndDateTZText, p_strTmpEndTime1,
@@ -1694,11 +1694,11 @@ namespace LotusToCloud
                                            p_strWebDateTimeInit, p_strWhiteBoardContent, p_strAudioVideoFlags, p_strBlindCopyTo, p_strCopyTo, p_strDeliveryReport,
                                            p_strDispReatDateList, p_strDispNum, p_dtEndTime, p_strINetBlindCopyTo, p_strINetCopyTo, p_strINetSendto, p_strIsExternal,
                                            p_strMeetingPassword, p_strMeetingType, p_strModerator, p_strOnlineToReserve, p_strOrgRepeadt, p_strPresenters,
-                                           p_strRepeatAdjust, p_strRepeatFor, p_strRepeatForUnit, p_strRepeatHow, p_strRepeatInterval, p_strRepeats, p_strRepeatStartDate,
-                                           p_strRepeatUnit, p_strRepeatUntil, p_strRepeatWeekends, p_strRestrictAttendence, p_strRR2, p_strSametimeType, p_strSendto,
+                                           p_strRepeatAdjust, p_iRepeatFor, p_strRepeatForUnit, p_strRepeatHow, p_strRepeatInterval, p_strRepeats, p_dtRepeatStartDate,
+                                           p_strRepeatUnit, p_dtRepeatUntil, p_strRepeatWeekends, p_strRestrictAttendence, p_strRR2, p_strSametimeType, p_strSendto,
                                            p_strSTPermissions, p_strSTPermPresent, p_strSTRecordMeeting, p_strTmpAppttype, p_strTmpWhichList, p_strTxtNum, p_strXMtg,
                                            p_strXtoDo, "False", p_dtLastDate, p_dtCalendarStartDateTime, p_dtCalendarEndDateTime, p_dtRepeatInstStartDateTime,
-                                           p_dtRepeatInstEndDateTime, p_strAlarms, p_strAlarmOffset, p_strAlarmsendTo, p_dtLastRepeatDate,
+                                           p_dtRepeatInstEndDateTime, p_strAlarms, p_iAlarmOffset, p_strAlarmsendTo, p_dtLastRepeatDate,
                                            p_strRepeatInstanceDates
                                            );
 
