@@ -28,7 +28,6 @@ namespace LotusToCloud
 
         public ContactMigration(DataRow f_objDataRow)
         {
-            m_objDataRow = null;
             ContactVal = null;
             MigrationSpeed = null;
             MigSpeed = null;
@@ -55,7 +54,7 @@ namespace LotusToCloud
             string DomainName;
             try
             {
-                Name PName = new Name();
+                Name objName = new Name();
                 if (UserName.Contains("@"))
                 {
                     UserName = UserName.Substring(0, UserName.IndexOf("@"));
@@ -74,12 +73,12 @@ namespace LotusToCloud
 
                 RequestSettings objRequestSetting = new RequestSettings("OutlookToGoogleApps", ConsumerKey, ConsumerSecret, UserName, DomainName);
                 objRequestSetting.AutoPaging = true;
-                ContactsService SoidService = new ContactsService("NotesToGoogleApps");
+                ContactsService objOAuthService = new ContactsService("NotesToGoogleApps");
                 GOAuthRequestFactory authFactory = new GOAuthRequestFactory("ContactsService", "NotesToGoogleApps");
                 authFactory.ConsumerKey = ConsumerKey;
                 authFactory.ConsumerSecret = ConsumerSecret;
-                SoidService.RequestFactory = authFactory;
-                service = SoidService;
+                objOAuthService.RequestFactory = authFactory;
+                service = objOAuthService;
 
                 ContactsRequest cr = new ContactsRequest(objRequestSetting);
 
@@ -92,22 +91,22 @@ namespace LotusToCloud
                 if (!string.IsNullOrEmpty(m_objDataRow["FirstName"].ToString()))
                 {
                     strAccName = m_objDataRow["FirstName"].ToString();
-                    PName.GivenName = m_objDataRow["FirstName"].ToString();
+                    objName.GivenName = m_objDataRow["FirstName"].ToString();
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["MiddleInitial"].ToString()))
                 {
                     strAccName = strAccName + " " + m_objDataRow["MiddleInitial"].ToString();
-                    PName.GivenName = PName.GivenName + " " + m_objDataRow["MiddleInitial"].ToString();
+                    objName.GivenName = objName.GivenName + " " + m_objDataRow["MiddleInitial"].ToString();
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["LastName"].ToString()))
                 {
-                    PName.FamilyName = m_objDataRow["LastName"].ToString();
+                    objName.FamilyName = m_objDataRow["LastName"].ToString();
                     strAccName = strAccName + " " + m_objDataRow["LastName"].ToString();
                 }
                 if (!string.IsNullOrEmpty(strAccName))
                 {
-                    PName.FullName = strAccName;
-                    newEntries[0].Name = PName;
+                    objName.FullName = strAccName;
+                    newEntries[0].Name = objName;
                 }
                 strAccName = RemoveCNValue(strAccName);
                 ContactVal = strAccName;
@@ -718,66 +717,66 @@ namespace LotusToCloud
                 #endregion "Workfax,DSP Fax18"
                 #region "add business address"
 
-                string m_strOfficeAddr = null;
+                string strOfficeAddr = null;
 
                 if (!string.IsNullOrEmpty(m_objDataRow["OfficeCity"].ToString()))
                 {
-                    if (m_strOfficeAddr != null)
+                    if (strOfficeAddr != null)
                     {
-                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeCity"].ToString();
+                        strOfficeAddr = strOfficeAddr + "," + m_objDataRow["OfficeCity"].ToString();
                     }
                     else
                     {
-                        m_strOfficeAddr = m_objDataRow["OfficeCity"].ToString();
+                        strOfficeAddr = m_objDataRow["OfficeCity"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["OfficeCountry"].ToString()))
                 {
-                    if (m_strOfficeAddr != null)
+                    if (strOfficeAddr != null)
                     {
-                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeCountry"].ToString();
+                        strOfficeAddr = strOfficeAddr + "," + m_objDataRow["OfficeCountry"].ToString();
                     }
                     else
                     {
-                        m_strOfficeAddr = m_objDataRow["OfficeCountry"].ToString();
+                        strOfficeAddr = m_objDataRow["OfficeCountry"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["OfficeZip"].ToString()))
                 {
-                    if (m_strOfficeAddr != null)
+                    if (strOfficeAddr != null)
                     {
-                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeZip"].ToString();
+                        strOfficeAddr = strOfficeAddr + "," + m_objDataRow["OfficeZip"].ToString();
                     }
                     else
                     {
-                        m_strOfficeAddr = m_objDataRow["OfficeZip"].ToString();
+                        strOfficeAddr = m_objDataRow["OfficeZip"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["OfficeState"].ToString()))
                 {
-                    if (m_strOfficeAddr != null)
+                    if (strOfficeAddr != null)
                     {
-                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeState"].ToString();
+                        strOfficeAddr = strOfficeAddr + "," + m_objDataRow["OfficeState"].ToString();
                     }
                     else
                     {
-                        m_strOfficeAddr = m_objDataRow["OfficeState"].ToString();
+                        strOfficeAddr = m_objDataRow["OfficeState"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["OfficeStreetAddress"].ToString()))
                 {
-                    if (m_strOfficeAddr != null)
+                    if (strOfficeAddr != null)
                     {
-                        m_strOfficeAddr = m_strOfficeAddr + "," + m_objDataRow["OfficeStreetAddress"].ToString();
+                        strOfficeAddr = strOfficeAddr + "," + m_objDataRow["OfficeStreetAddress"].ToString();
                     }
                     else
                     {
-                        m_strOfficeAddr = m_objDataRow["OfficeStreetAddress"].ToString();
+                        strOfficeAddr = m_objDataRow["OfficeStreetAddress"].ToString();
                     }
                 }
-                if (!string.IsNullOrEmpty(m_strOfficeAddr))
+                if (!string.IsNullOrEmpty(strOfficeAddr))
                 {
-                    if (m_strOfficeAddr.Trim() != "")
+                    if (strOfficeAddr.Trim() != "")
                     {
                         StructuredPostalAddress add = new StructuredPostalAddress();
                         if (!string.IsNullOrEmpty(m_objDataRow["OfficeCity"].ToString()))
@@ -850,65 +849,65 @@ namespace LotusToCloud
 
                 #region "add home address"
 
-                string m_strHomeAddr = null;
+                string strHomeAddr = null;
                 if (!string.IsNullOrEmpty(m_objDataRow["City"].ToString()))
                 {
-                    if (m_strHomeAddr != null)
+                    if (strHomeAddr != null)
                     {
-                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["City"].ToString();
+                        strHomeAddr = strHomeAddr + "," + m_objDataRow["City"].ToString();
                     }
                     else
                     {
-                        m_strHomeAddr = m_objDataRow["City"].ToString();
+                        strHomeAddr = m_objDataRow["City"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["Country"].ToString()))
                 {
-                    if (m_strHomeAddr != null)
+                    if (strHomeAddr != null)
                     {
-                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["Country"].ToString();
+                        strHomeAddr = strHomeAddr + "," + m_objDataRow["Country"].ToString();
                     }
                     else
                     {
-                        m_strHomeAddr = m_objDataRow["Country"].ToString();
+                        strHomeAddr = m_objDataRow["Country"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["Zip"].ToString()))
                 {
-                    if (m_strHomeAddr != null)
+                    if (strHomeAddr != null)
                     {
-                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["Zip"].ToString();
+                        strHomeAddr = strHomeAddr + "," + m_objDataRow["Zip"].ToString();
                     }
                     else
                     {
-                        m_strHomeAddr = m_objDataRow["Zip"].ToString();
+                        strHomeAddr = m_objDataRow["Zip"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["State"].ToString()))
                 {
-                    if (m_strHomeAddr != null)
+                    if (strHomeAddr != null)
                     {
-                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["State"].ToString();
+                        strHomeAddr = strHomeAddr + "," + m_objDataRow["State"].ToString();
                     }
                     else
                     {
-                        m_strHomeAddr = m_objDataRow["State"].ToString();
+                        strHomeAddr = m_objDataRow["State"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["StreetAddress"].ToString()))
                 {
-                    if (m_strHomeAddr != null)
+                    if (strHomeAddr != null)
                     {
-                        m_strHomeAddr = m_strHomeAddr + "," + m_objDataRow["StreetAddress"].ToString();
+                        strHomeAddr = strHomeAddr + "," + m_objDataRow["StreetAddress"].ToString();
                     }
                     else
                     {
-                        m_strHomeAddr = m_objDataRow["StreetAddress"].ToString();
+                        strHomeAddr = m_objDataRow["StreetAddress"].ToString();
                     }
                 }
-                if (!string.IsNullOrEmpty(m_strHomeAddr))
+                if (!string.IsNullOrEmpty(strHomeAddr))
                 {
-                    if (m_strHomeAddr.Trim() != "")
+                    if (strHomeAddr.Trim() != "")
                     {
                         StructuredPostalAddress add = new StructuredPostalAddress();
                         if (!string.IsNullOrEmpty(m_objDataRow["City"].ToString()))
@@ -939,65 +938,65 @@ namespace LotusToCloud
                 #endregion
 
                 #region "add other address"
-                string m_strOtherAddr = null;
+                string strOtherAddr = null;
                 if (!string.IsNullOrEmpty(m_objDataRow["OtherCity"].ToString()))
                 {
-                    if (m_strOtherAddr != null)
+                    if (strOtherAddr != null)
                     {
-                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherCity"].ToString();
+                        strOtherAddr = strOtherAddr + "," + m_objDataRow["OtherCity"].ToString();
                     }
                     else
                     {
-                        m_strOtherAddr = m_objDataRow["OtherCity"].ToString();
+                        strOtherAddr = m_objDataRow["OtherCity"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["OtherCountry"].ToString()))
                 {
-                    if (m_strOtherAddr != null)
+                    if (strOtherAddr != null)
                     {
-                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherCountry"].ToString();
+                        strOtherAddr = strOtherAddr + "," + m_objDataRow["OtherCountry"].ToString();
                     }
                     else
                     {
-                        m_strOtherAddr = m_objDataRow["OtherCountry"].ToString();
+                        strOtherAddr = m_objDataRow["OtherCountry"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["OtherZip"].ToString()))
                 {
-                    if (m_strOtherAddr != null)
+                    if (strOtherAddr != null)
                     {
-                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherZip"].ToString();
+                        strOtherAddr = strOtherAddr + "," + m_objDataRow["OtherZip"].ToString();
                     }
                     else
                     {
-                        m_strOtherAddr = m_objDataRow["OtherZip"].ToString();
+                        strOtherAddr = m_objDataRow["OtherZip"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["OtherState"].ToString()))
                 {
-                    if (m_strOtherAddr != null)
+                    if (strOtherAddr != null)
                     {
-                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherState"].ToString();
+                        strOtherAddr = strOtherAddr + "," + m_objDataRow["OtherState"].ToString();
                     }
                     else
                     {
-                        m_strOtherAddr = m_objDataRow["OtherState"].ToString();
+                        strOtherAddr = m_objDataRow["OtherState"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["OtherStreetAddress"].ToString()))
                 {
-                    if (m_strOtherAddr != null)
+                    if (strOtherAddr != null)
                     {
-                        m_strOtherAddr = m_strOtherAddr + "," + m_objDataRow["OtherStreetAddress"].ToString();
+                        strOtherAddr = strOtherAddr + "," + m_objDataRow["OtherStreetAddress"].ToString();
                     }
                     else
                     {
-                        m_strOtherAddr = m_objDataRow["OtherStreetAddress"].ToString();
+                        strOtherAddr = m_objDataRow["OtherStreetAddress"].ToString();
                     }
                 }
-                if (m_strOtherAddr != null && m_strOtherAddr != "")
+                if (strOtherAddr != null && strOtherAddr != "")
                 {
-                    if (m_strOtherAddr.Trim() != "")
+                    if (strOtherAddr.Trim() != "")
                     {
                         StructuredPostalAddress add = new StructuredPostalAddress();
                         if (!string.IsNullOrEmpty(m_objDataRow["OtherCity"].ToString()))
@@ -1056,12 +1055,12 @@ namespace LotusToCloud
 
                         Uri feedUri = new Uri(ContactsQuery.CreateContactsUri(UserName));
 
-                        string Check = string.Empty;
+                        string strDuplicateKey = string.Empty;
                         try
                         {
-                            Check = m_objDataRow["MailAddress"].ToString() + strAccName + UserName;
-                            if (p_mode.ToUpper() == "RESUME")
-                                if (AppsStorageEngine.isDuplicateNonMail(UserName, Check))
+                            strDuplicateKey = m_objDataRow["MailAddress"].ToString() + strAccName + UserName;
+                            if (p_mode.ToUpper() == IMAPAccountDetails.ENUM_Mode.RESUME.ToString())
+                                if (AppsStorageEngine.isDuplicateNonMail(UserName, strDuplicateKey))
                                     return false;
                         }
                         catch (Exception ex)
@@ -1069,10 +1068,10 @@ namespace LotusToCloud
                             m_objLogFile.Error("NSFReader -> ProcessCalendarMigration ->" + ex.Message + ex.StackTrace);
                         }
 
-                        System.IO.Stream present_img;
-                        present_img = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), UserName, DomainName), newEntries[0], GDataRequestType.Insert);
-                        present_img.Close();
-                        AppsStorageEngine.StoreNonMail(UserName, Check);
+                        System.IO.Stream objResponseStream;
+                        objResponseStream = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), UserName, DomainName), newEntries[0], GDataRequestType.Insert);
+                        objResponseStream.Close();
+                        AppsStorageEngine.StoreNonMail(UserName, strDuplicateKey);
                     }
                     catch (Exception Ex)
                     {
@@ -1145,11 +1144,11 @@ namespace LotusToCloud
                     }
                     if (ContactName.Contains("/O="))
                     {
-                        ContactName = ContactName.Split('/')[0].ToString();
+                        ContactName = ContactName.Split('/')[0];
                     }
                     if (ContactName.Contains("/OU="))
                     {
-                        ContactName = ContactName.Split('/')[0].ToString();
+                        ContactName = ContactName.Split('/')[0];
                     }
                 }
                 return ContactName;
