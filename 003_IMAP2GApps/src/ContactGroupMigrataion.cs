@@ -22,7 +22,6 @@ namespace LotusToCloud
 
         public ContactGroupMigrataion(DataRow f_objDataRow)
         {
-            m_objDataRow = null;
             GroupExist = false;
             IsInvalidGroupName = false;
             GroupTitle = null;
@@ -30,14 +29,13 @@ namespace LotusToCloud
             m_objDataRow = f_objDataRow;
         }
 
-        public void ProcessContactGroupMigration(string UserName, string Password, Dictionary<Contact,string> GoogleContacts, ContactsService m_ContactService, string p_Concatenated)
+        public void ProcessContactGroupMigration(string UserName, string Password, Dictionary<Contact,string> GoogleContacts, ContactsService p_objContactService, string p_Concatenated)
         {
             try
             {
-                UserEmail = null;
                 UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
 
-                ContactsService contactsService = m_ContactService;
+                ContactsService contactsService = p_objContactService;
 
                 RequestSettings settings = new RequestSettings("", UserEmail, Password);
                 settings.AutoPaging = true;
@@ -52,17 +50,16 @@ namespace LotusToCloud
                 GroupsQuery groupsQuery = new GroupsQuery(GroupsQuery.CreateGroupsUri("default"));
                 groupsQuery.NumberToRetrieve = int.MaxValue;
 
-                GroupsFeed groupFeed = null;
-                groupFeed = contactsService.Query(groupsQuery);
+                GroupsFeed groupFeed = contactsService.Query(groupsQuery);
 
-                String melistid = "";
+                String strGroupId = "";
                 if (GroupExist == true)
                 {
                     foreach (GroupEntry entry in groupFeed.Entries)
                     {
                         if (entry.Title.Text == GroupTitle)
                         {
-                            melistid = entry.Id.AbsoluteUri;
+                            strGroupId = entry.Id.AbsoluteUri;
                         }
                     }
                 }
@@ -72,17 +69,17 @@ namespace LotusToCloud
                       {
                           if (entry.Title.Text == group.Title)
                           {
-                              melistid = entry.Id.AbsoluteUri;
+                              strGroupId = entry.Id.AbsoluteUri;
                           }
                       }
                 }
 
                 GroupMembership gmembership = new GroupMembership();
-                gmembership.HRef = melistid;
+                gmembership.HRef = strGroupId;
 
                 string[] ContactArrayString = null;
 
-                bool Flag = false;
+                bool bFoundInGoogle = false;
 
                 string strMembers = "";
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
@@ -103,34 +100,34 @@ namespace LotusToCloud
                         {
                             foreach (KeyValuePair<Contact, string> kp in GoogleContacts)
                             {
-                                if (kp.Value.ToUpper().Trim() == ContactArrayString[i].ToString().ToUpper())
+                                if (kp.Value.ToUpper().Trim() == ContactArrayString[i].ToUpper())
                                 {
                                     kp.Key.GroupMembership.Add(gmembership);
-                                    Contact updatedcontact = contactsRequest.Update<Contact>(kp.Key);
+                                    contactsRequest.Update<Contact>(kp.Key);
 
-                                    Flag = true;
+                                    bFoundInGoogle = true;
                                     break;
                                 }
                             }
                         }
 
-                        if (Flag == false)
+                        if (bFoundInGoogle == false)
                         {
-                                string Str = ContactArrayString[i];
+                                string strMemberName = ContactArrayString[i];
 
                                 ContactEntry[] contactArray = new ContactEntry[1];
                                 contactArray[0] = new ContactEntry();
-                                Str = ReplaceCNValue(Str);
-                                contactArray[0].Title.Text = Str.Trim();
+                                strMemberName = ReplaceCNValue(strMemberName);
+                                contactArray[0].Title.Text = strMemberName.Trim();
 
                                 contactArray[0].GroupMembership.Add(gmembership);
 
-                                m_objLogFile.Debug("Contact Name:: " + Str + " Started ....");
+                                m_objLogFile.Debug("Contact Name:: " + strMemberName + " Started ....");
 
                                 Uri postUri = new Uri(ContactsQuery.CreateContactsUri("default"));
                                 try
                                 {
-                                    ContactEntry ContactEntry = contactsService.Insert<ContactEntry>(postUri, contactArray[0]);
+                                    contactsService.Insert<ContactEntry>(postUri, contactArray[0]);
                                 }
                                 catch (Exception ex)
                                 {
@@ -140,9 +137,9 @@ namespace LotusToCloud
  
                                 Thread.Sleep(3000);
 
-                                m_objLogFile.Debug("Contact Name::" + Str + " Done....");
+                                m_objLogFile.Debug("Contact Name::" + strMemberName + " Done....");
                         }
-                        Flag = false;
+                        bFoundInGoogle = false;
                     }
                 }
             }
@@ -162,11 +159,11 @@ namespace LotusToCloud
                 }
                 if (ContactName.Contains("/O="))
                 {
-                    ContactName = ContactName.Split('/')[0].ToString();
+                    ContactName = ContactName.Split('/')[0];
                 }
                 if (ContactName.Contains("/OU="))
                 {
-                    ContactName = ContactName.Split('/')[0].ToString();
+                    ContactName = ContactName.Split('/')[0];
                 }
 
                 return ContactName;
@@ -180,12 +177,9 @@ namespace LotusToCloud
         }
         string[] getMemberList(string p_strMembers)
         {
-            string[] strSplitMembers = null;
-
             try
             {
-                strSplitMembers = p_strMembers.Split(';');
-                return strSplitMembers;
+                return p_strMembers.Split(';');
             }
             catch (Exception ex)
             {
@@ -194,18 +188,18 @@ namespace LotusToCloud
                 return null;
             }
         }
-        public Group CreateContactGroup(DataRow p_objDataRow, string UserEmail, string Password, ContactsRequest contactsRequest)
+        public Group CreateContactGroup(DataRow p_objDataRow, string p_strUserEmail, string Password, ContactsRequest contactsRequest)
         {
             try
             {
-                string g_strUrl = ("http://www.google.com/m8/feeds/groups/" + UserEmail + "/full").Trim();
-                if (g_strUrl.Contains(" "))
+                string strGroupsUrl = ("http://www.google.com/m8/feeds/groups/" + p_strUserEmail + "/full").Trim();
+                if (strGroupsUrl.Contains(" "))
                 {
-                    g_strUrl = g_strUrl.Replace(" ", "");
+                    strGroupsUrl = strGroupsUrl.Replace(" ", "");
                 }
 
-                Uri feedUri = new Uri(g_strUrl);
-                RequestSettings settings = new RequestSettings("", UserEmail, Password);
+                Uri feedUri = new Uri(strGroupsUrl);
+                RequestSettings settings = new RequestSettings("", p_strUserEmail, Password);
                 settings.AutoPaging = true;
                 ContactsRequest groupsRequest = new ContactsRequest(settings);
                 Google.GData.Client.Feed<Group> groups = groupsRequest.GetGroups();
@@ -257,7 +251,7 @@ namespace LotusToCloud
                     }
                 }
 
-                Group insertedGroup = contactsRequest.Insert(feedUri, newGroup);
+                contactsRequest.Insert(feedUri, newGroup);
 
                 return newGroup;
             }
