@@ -13,7 +13,7 @@ namespace LotusToCloud
     class CalendarMigration
     {
         private System.Data.DataRow m_objDataRow;
-        private string UserName = null;
+        private string m_strUserEmail = null;
         //static log saves log of user
         public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("CalendarMigration class");
         private Google.GData.Calendar.CalendarService obj_CalendarService;
@@ -24,14 +24,14 @@ namespace LotusToCloud
             
         }
         //Funtion for calendar migration
-        public void ProcessCalendarMigration(string m_UserName, string Password, Google.GData.Calendar.CalendarService p_objCalendarService)
+        public void ProcessCalendarMigration(string p_strUserName, string Password, Google.GData.Calendar.CalendarService p_objCalendarService)
         {
             try
             {
                 //If NSF to Google Apps selected then perform migration
-                if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "NsfToGoogleApps")
+                if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
-                    UserName = (m_UserName + "@" + ObjectHolder.DomainName).Trim();
+                    m_strUserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
 
                     this.obj_CalendarService = p_objCalendarService;
 
@@ -59,12 +59,12 @@ namespace LotusToCloud
                         }
                     }
 
-                    string postUri = ("http://www.google.com/calendar/feeds/" + UserName + "/private/full").Trim();
-                    if (postUri.Contains(" "))
+                    string strPostUrl = ("http://www.google.com/calendar/feeds/" + m_strUserEmail + "/private/full").Trim();
+                    if (strPostUrl.Contains(" "))
                     {
-                        postUri = postUri.Replace(" ", "");
+                        strPostUrl = strPostUrl.Replace(" ", "");
                     }
-                    Uri postURi = new Uri(postUri);
+                    Uri postURi = new Uri(strPostUrl);
 
                     string recurData = null;
 
@@ -78,7 +78,7 @@ namespace LotusToCloud
 
                         //Call Recurring migration class
                         CalendarCreater recurring = new CalendarCreater(m_objDataRow);
-                        recurData = recurring.GenerateRecurData(anniversarry, m_objDataRow, this.obj_CalendarService, UserName);
+                        recurData = recurring.GenerateRecurData(anniversarry, m_objDataRow, this.obj_CalendarService, m_strUserEmail);
                         if (recurData != null)
                         {
                             //Call to create recurring entries
@@ -135,7 +135,7 @@ namespace LotusToCloud
 
                         if (entry != null)
                         {
-                            Google.GData.Client.AtomEntry newEntry = this.obj_CalendarService.Insert(postURi, entry);
+                            this.obj_CalendarService.Insert(postURi, entry);
                         }
 
                     }
@@ -144,9 +144,9 @@ namespace LotusToCloud
                 //If User selectd to migrate Outlook pst to Google apps
                 else
                 {
-                    if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "OutlookToGoogleApps")
+                    if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                     {
-                        UserName = (m_UserName + "@" + ObjectHolder.DomainName).Trim();
+                        m_strUserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
 
                         this.obj_CalendarService = p_objCalendarService;
 
@@ -184,12 +184,12 @@ namespace LotusToCloud
                         }
 
 
-                        string postUri = ("http://www.google.com/calendar/feeds/" + UserName + "/private/full").Trim();
-                        if (postUri.Contains(" "))
+                        string strPostUrl = ("http://www.google.com/calendar/feeds/" + m_strUserEmail + "/private/full").Trim();
+                        if (strPostUrl.Contains(" "))
                         {
-                            postUri = postUri.Replace(" ", "");
+                            strPostUrl = strPostUrl.Replace(" ", "");
                         }
-                        Uri postURi = new Uri(postUri);
+                        Uri postURi = new Uri(strPostUrl);
 
                         string recurData = null;
 
@@ -203,7 +203,7 @@ namespace LotusToCloud
 
                             //Call Recurring migration class
                             CalendarCreater recurring = new CalendarCreater(NsfToEml.objCalenderRow);
-                            recurData = recurring.GenerateRecurData(anniversarry, NsfToEml.objCalenderRow, this.obj_CalendarService, UserName);
+                            recurData = recurring.GenerateRecurData(anniversarry, NsfToEml.objCalenderRow, this.obj_CalendarService, m_strUserEmail);
                             if (recurData != null)
                             {
                                 //Call to create recurring entries
@@ -260,7 +260,7 @@ namespace LotusToCloud
 
                             if (entry != null)
                             {
-                                Google.GData.Client.AtomEntry newEntry = this.obj_CalendarService.Insert(postURi, entry);
+                                this.obj_CalendarService.Insert(postURi, entry);
                             }
 
                         }
@@ -277,16 +277,16 @@ namespace LotusToCloud
 
 
         //Function to create non recurance items
-        public void CreateNonRecurranceItem(System.DateTime StartDate, System.DateTime EndDate, Google.GData.Calendar.CalendarService m_obj_CalendarService, String UserNm)
+        public void CreateNonRecurranceItem(System.DateTime StartDate, System.DateTime EndDate, Google.GData.Calendar.CalendarService p_objCalendarService, String p_strUserEmail)
         {
             try
             {
-                if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "NsfToGoogleApps")
+                if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
-                    string strTime1 = System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1].ToString()
-                                                        + System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2].ToString();
+                    string strTime1 = System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1]
+                                                        + System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2];
 
-                    EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0].ToString() + " " + strTime1, CalendarCreater.m_objUSCulture);
+                    EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strTime1, CalendarCreater.m_objUSCulture);
 
                     StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
                     EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
@@ -314,13 +314,13 @@ namespace LotusToCloud
                         }
                     }
 
-                    string postUri = ("http://www.google.com/calendar/feeds/" + UserNm + "/private/full").Trim();
-                    if (postUri.Contains(" "))
+                    string strPostUrl = ("http://www.google.com/calendar/feeds/" + p_strUserEmail + "/private/full").Trim();
+                    if (strPostUrl.Contains(" "))
                     {
-                        postUri = postUri.Replace(" ", "");
+                        strPostUrl = strPostUrl.Replace(" ", "");
                     }
 
-                    Uri postURi = new Uri(postUri);
+                    Uri postURi = new Uri(strPostUrl);
                     Google.GData.Extensions.When eventTime;
                     if (m_objDataRow["AppointmentType"].ToString() == "2")
                     {
@@ -364,17 +364,17 @@ namespace LotusToCloud
 
                     if (entry != null)
                     {
-                        Google.GData.Client.AtomEntry newEntry = m_obj_CalendarService.Insert(postURi, entry);
+                        p_objCalendarService.Insert(postURi, entry);
                     }
                 }
                 else
                 {
-                    if (Convert.ToString(FilterUsrCntrl.m_strOptionSelected) == "OutlookToGoogleApps")
+                    if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                     {
-                        string strTime1 = System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1].ToString()
-                                                            + System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2].ToString();
+                        string strTime1 = System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1]
+                                                            + System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2];
 
-                        EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0].ToString() + " " + strTime1, CalendarCreater.m_objUSCulture);
+                        EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strTime1, CalendarCreater.m_objUSCulture);
 
                         StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
                         EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
@@ -402,13 +402,13 @@ namespace LotusToCloud
                             }
                         }
 
-                        string postUri = ("http://www.google.com/calendar/feeds/" + UserNm + "/private/full").Trim();
-                        if (postUri.Contains(" "))
+                        string strPostUrl = ("http://www.google.com/calendar/feeds/" + p_strUserEmail + "/private/full").Trim();
+                        if (strPostUrl.Contains(" "))
                         {
-                            postUri = postUri.Replace(" ", "");
+                            strPostUrl = strPostUrl.Replace(" ", "");
                         }
 
-                        Uri postURi = new Uri(postUri);
+                        Uri postURi = new Uri(strPostUrl);
                         Google.GData.Extensions.When eventTime;
                         if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2")
                         {
@@ -452,7 +452,7 @@ namespace LotusToCloud
 
                         if (entry != null)
                         {
-                            Google.GData.Client.AtomEntry newEntry = m_obj_CalendarService.Insert(postURi, entry);
+                            p_objCalendarService.Insert(postURi, entry);
                         }
                     }
                 }
@@ -467,7 +467,7 @@ namespace LotusToCloud
         }
 
         //function to create recurrance item
-        public void CreateRecuranceItem(Google.GData.Calendar.EventEntry entry, Uri postUri, string recurData, Google.GData.Calendar.CalendarService m_obj_CalendarService)
+        public void CreateRecuranceItem(Google.GData.Calendar.EventEntry entry, Uri postUri, string recurData, Google.GData.Calendar.CalendarService p_objCalendarService)
         {
             try
             {
@@ -493,7 +493,7 @@ namespace LotusToCloud
 
                 if (entry != null)
                 {
-                    Google.GData.Client.AtomEntry newEntry = m_obj_CalendarService.Insert(postUri, entry);
+                    p_objCalendarService.Insert(postUri, entry);
                 }
             }
             catch (Exception ex)
@@ -510,18 +510,16 @@ namespace LotusToCloud
             try
             {
                 // calling the reminder..
-                int minutes = 0;
-                int alarmRegion;
+                int minutes;
+                int iReminderMinutes;
 
                 minutes = (int)m_objDataRow["AlarmOffset"];
 
                 if (minutes >= 0)
                 {
-                    alarmRegion = System.Math.Abs(minutes);
-                    Google.GData.Extensions.Reminder reminder = null;
-
-                    reminder = new Google.GData.Extensions.Reminder();
-                    reminder.Minutes = alarmRegion;
+                    iReminderMinutes = System.Math.Abs(minutes);
+                    Google.GData.Extensions.Reminder reminder = new Google.GData.Extensions.Reminder();
+                    reminder.Minutes = iReminderMinutes;
 
                     if (!(string.IsNullOrEmpty(m_objDataRow["AlarmSendTo"].ToString())))
                     {
@@ -536,11 +534,9 @@ namespace LotusToCloud
                 }
                 else
                 {
-                    alarmRegion = System.Math.Abs(minutes);
-                    Google.GData.Extensions.Reminder reminder = null;
-
-                    reminder = new Google.GData.Extensions.Reminder();
-                    reminder.Minutes = alarmRegion;
+                    iReminderMinutes = System.Math.Abs(minutes);
+                    Google.GData.Extensions.Reminder reminder = new Google.GData.Extensions.Reminder();
+                    reminder.Minutes = iReminderMinutes;
 
                     if (!(string.IsNullOrEmpty(m_objDataRow["AlarmSendTo"].ToString())))
                     {
