@@ -46,7 +46,7 @@ namespace LotusToCloud
 
          #region CREATE TIMEZONE VALUE
 
-         public string GenerateRecurData(bool IsAllDay, DataRow m_objDataRow, Google.GData.Calendar.CalendarService obj_CalendarService, string UserName)
+         public string GenerateRecurData(bool IsAllDay, DataRow p_objDataRow, Google.GData.Calendar.CalendarService obj_CalendarService, string p_strUserEmail)
          {
              string DTSTART = null;
              string DTEND = null;
@@ -71,7 +71,6 @@ namespace LotusToCloud
                 DateTime repeateEndTime = (DateTime)objDataRow["RepeatUntil"];
                 DateTime instanceEndDate = (DateTime)objDataRow["RepeatInstEndDateTime"];
                 DateTime repeatDate = (DateTime)objDataRow["RepeatDates"];
-                string repeatUntilType = objDataRow["RepeatHow"] as string;
 
                 {
 
@@ -240,11 +239,11 @@ namespace LotusToCloud
                   {
                      for (int i = 0; i < repeatDates.Length; i++)
                      {
-                        if (!string.IsNullOrEmpty(repeatDates[i].ToString()))
+                        if (!string.IsNullOrEmpty(repeatDates[i]))
                         {                                                           
-                            CalendarMigration objCalendarMigration = new CalendarMigration(m_objDataRow);
+                            CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
                             
-                            objCalendarMigration.CreateNonRecurranceItem(Convert.ToDateTime(repeatDates[i].ToString()), Convert.ToDateTime(repeatDates[i].ToString()), obj_CalendarService, UserName);
+                            objCalendarMigration.CreateNonRecurranceItem(Convert.ToDateTime(repeatDates[i]), Convert.ToDateTime(repeatDates[i]), obj_CalendarService, p_strUserEmail);
                         }
                      }
                      return null;
@@ -270,14 +269,14 @@ namespace LotusToCloud
             try
             {
                string[] wordstemp = TimeValue.ToString(m_objUSCulture).Split(' ');
-               string TimeZone = null;
+               string strTimeValue = null;
                string Hours = null;
-               string MorningEvening = wordstemp[1];
-               string afternoonampm = wordstemp[2];
-               string[] morningEveningHours = MorningEvening.Split(':');
-               if (afternoonampm == "AM")
+               string strClockTime = wordstemp[1];
+               string strAmPm = wordstemp[2];
+               string[] strTimeParts = strClockTime.Split(':');
+               if (strAmPm == "AM")
                {
-                  Hours = morningEveningHours[0].ToString();
+                  Hours = strTimeParts[0];
                   if (Hours.Length == 1)
                   {
                      Hours = ("0" + Hours).Trim();
@@ -286,80 +285,80 @@ namespace LotusToCloud
                   {
                      Hours = "00";
                   }
-                  TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString() + "Z").Trim();
+                  strTimeValue = (Hours + strTimeParts[1] + strTimeParts[2] + "Z").Trim();
                }
                else
                {
-                  switch (morningEveningHours[0].ToString())
+                  switch (strTimeParts[0])
                   {
 
                      #region PM HOURS CONVERSION
                      case ("1"):
                      {
-                        Hours = ("13").Trim();
+                        Hours = "13";
                         break;
                      }
                      case ("2"):
                      {
-                        Hours = ("14").Trim();
+                        Hours = "14";
                         break;
                      }
                      case ("3"):
                      {
-                        Hours = ("15").Trim();
+                        Hours = "15";
                         break;
                      }
                      case ("4"):
                      {
-                        Hours = ("16").Trim();
+                        Hours = "16";
                         break;
                      }
                      case ("5"):
                      {
-                        Hours = ("17").Trim();
+                        Hours = "17";
                         break;
                      }
                      case ("6"):
                      {
-                        Hours = ("18").Trim();
+                        Hours = "18";
                         break;
                      }
                      case ("7"):
                      {
-                        Hours = ("19").Trim();
+                        Hours = "19";
                         break;
                      }
                      case ("8"):
                      {
-                        Hours = ("20").Trim();
+                        Hours = "20";
                         break;
                      }
                      case ("9"):
                      {
-                        Hours = ("21").Trim();
+                        Hours = "21";
                         break;
                      }
                      case ("10"):
                      {
-                        Hours = ("22").Trim();
+                        Hours = "22";
                         break;
                      }
                      case ("11"):
                      {
-                        Hours = ("23").Trim();
+                        Hours = "23";
                         break;
                      }
                      case ("12"):
                      {
-                        Hours = ("12").Trim();
+                        Hours = "12";
                         break;
                      }
                      #endregion
                     
                   }
-                  TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString() + "Z").Trim();
+                  strTimeValue = (Hours + strTimeParts[1] + strTimeParts[2] + "Z").Trim();
                }
-               return TimeZone;
+               return strTimeValue;
            
             }
 
@@ -377,15 +376,15 @@ namespace LotusToCloud
             try
             {
                 string[] wordstemp = RecuranceDate.ToString(m_objUSCulture).Split(' ');
-                string TimeZone = null;
+                string strTimeValue = null;
                 string Hours = null;
-                string MorningEvening = wordstemp[1];
-                string afternoonampm = wordstemp[2];
-                string[] morningEveningHours = MorningEvening.Split(':');
-                if (afternoonampm == "AM")
+                string strClockTime = wordstemp[1];
+                string strAmPm = wordstemp[2];
+                string[] strTimeParts = strClockTime.Split(':');
+                if (strAmPm == "AM")
                 {
 
-                    Hours = morningEveningHours[0].ToString();
+                    Hours = strTimeParts[0];
                     if (Hours.Length == 1)
                     {
                         Hours = ("0" + Hours).Trim();
@@ -394,13 +393,13 @@ namespace LotusToCloud
                     {
                         Hours = "00";
                     }
-                    morningEveningHours[2] = "00Z";
-                    TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString()).Trim();
+                    strTimeParts[2] = "00Z";
+                    strTimeValue = (Hours + strTimeParts[1] + strTimeParts[2]).Trim();
                 }
                 else
                 {
 
-                    switch (morningEveningHours[0].ToString())
+                    switch (strTimeParts[0])
                     {
 
                         #region PM HOURS CONVERSION
@@ -408,93 +407,93 @@ namespace LotusToCloud
                         case ("1"):
                             {
                                 {
-                                    Hours = ("13").Trim();
+                                    Hours = "13";
                                 }
                                 break;
                             }
                         case ("2"):
                             {
                                 {
-                                    Hours = ("14").Trim();
+                                    Hours = "14";
                                 }
                                 break;
                             }
                         case ("3"):
                             {
                                 {
-                                    Hours = ("15").Trim();
+                                    Hours = "15";
                                 }
                                 break;
                             }
                         case ("4"):
                             {
                                 {
-                                    Hours = ("16").Trim();
+                                    Hours = "16";
                                 }
                                 break;
                             }
                         case ("5"):
                             {
                                 {
-                                    Hours = ("17").Trim();
+                                    Hours = "17";
                                 }
                                 break;
                             }
                         case ("6"):
                             {
                                 {
-                                    Hours = ("18").Trim();
+                                    Hours = "18";
                                 }
                                 break;
                             }
                         case ("7"):
                             {
                                 {
-                                    Hours = ("19").Trim();
+                                    Hours = "19";
                                 }
                                 break;
                             }
                         case ("8"):
                             {
                                 {
-                                    Hours = ("20").Trim();
+                                    Hours = "20";
                                 }
                                 break;
                             }
                         case ("9"):
                             {
                                 {
-                                    Hours = ("21").Trim();
+                                    Hours = "21";
                                 }
                                 break;
                             }
                         case ("10"):
                             {
                                 {
-                                    Hours = ("22").Trim();
+                                    Hours = "22";
                                 }
                                 break;
                             }
                         case ("11"):
                             {
                                 {
-                                    Hours = ("23").Trim();
+                                    Hours = "23";
                                 }
                                 break;
                             }
                         case ("12"):
                             {
                                 {
-                                    Hours = ("12").Trim();
+                                    Hours = "12";
                                 }
                                 break;
                             }
                         #endregion
 
                     }
-                    TimeZone = (Hours + morningEveningHours[1].ToString() + morningEveningHours[2].ToString() + "Z").Trim();
+                    strTimeValue = (Hours + strTimeParts[1] + strTimeParts[2] + "Z").Trim();
                 }
-                return TimeZone;
+                return strTimeValue;
             }
             catch (System.Exception ex)
             {
@@ -509,7 +508,7 @@ namespace LotusToCloud
         {
             try
             {
-               string[] wordshlp = { };
+               string[] wordshlp;
                string getvalue = null;
 
                for (int j = 0; j < BYDAY.Length; j++)
@@ -521,11 +520,11 @@ namespace LotusToCloud
                       if (BYDAY[j].Contains("5."))
                       {
                           getvalue = ("4") + (this.CalculateWeeklyBDAy(wordshlp[1]));
-                          getvalue = getvalue + "," + (wordshlp[0].ToString()) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                          getvalue = getvalue + "," + (wordshlp[0]) + (this.CalculateWeeklyBDAy(wordshlp[1]));
                       }
                       else
                       {
-                        getvalue = (wordshlp[0].ToString()) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                        getvalue = (wordshlp[0]) + (this.CalculateWeeklyBDAy(wordshlp[1]));
                       }
 
 
@@ -535,11 +534,11 @@ namespace LotusToCloud
                       if (BYDAY[j].Contains("5."))
                       {
                           getvalue = getvalue + ",4" + (this.CalculateWeeklyBDAy(wordshlp[1]));
-                          getvalue = getvalue + "," + (wordshlp[0].ToString()) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                          getvalue = getvalue + "," + (wordshlp[0]) + (this.CalculateWeeklyBDAy(wordshlp[1]));
                       }
                       else
                       {
-                          getvalue = getvalue + "," + (wordshlp[0].ToString()) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                          getvalue = getvalue + "," + (wordshlp[0]) + (this.CalculateWeeklyBDAy(wordshlp[1]));
                       }
                   }
                }
@@ -738,12 +737,12 @@ namespace LotusToCloud
                {
                   if (j == 0)
                   {
-                     getvalue = (BYDAY[0].ToString());
+                     getvalue = (BYDAY[0]);
 
                   }
                   else
                   {
-                     getvalue = getvalue + "," + (BYDAY[0].ToString());
+                     getvalue = getvalue + "," + (BYDAY[0]);
                   }
                }
                return getvalue;
@@ -757,31 +756,29 @@ namespace LotusToCloud
         }
 
         //Create Date Values
-        private static string CreateDateValue(string DTSTART, string[] wordstemp)
+        private static string CreateDateValue(string strDate, string[] strDateParts)
         {
-            string createDate;
             try
             {
-                if (wordstemp[0].Length < 2)
+                if (strDateParts[0].Length < 2)
                 {
-                   wordstemp[0] = '0' + wordstemp[0];
-                   DTSTART = wordstemp[2] + wordstemp[0];
+                   strDateParts[0] = '0' + strDateParts[0];
+                   strDate = strDateParts[2] + strDateParts[0];
                 }
                 else
                 {
-                   DTSTART = wordstemp[2] + wordstemp[0];
+                   strDate = strDateParts[2] + strDateParts[0];
                 }
-                if (wordstemp[1].Length < 2)
+                if (strDateParts[1].Length < 2)
                 {
-                   wordstemp[1] = '0' + wordstemp[1];
-                   DTSTART += wordstemp[1];
+                   strDateParts[1] = '0' + strDateParts[1];
+                   strDate += strDateParts[1];
                 }
                 else
                 {
-                   DTSTART += wordstemp[1];
+                   strDate += strDateParts[1];
                 }
-                createDate = DTSTART;
-                return createDate;
+                return strDate;
             }
             catch (System.Exception ex)
             {
@@ -791,7 +788,7 @@ namespace LotusToCloud
             }
         }
 
-        //Create Recurring Data Values in the rfc2445ical format as per requirements
+        //Create Recurring Data Values in the RFC 2445 (iCalendar) format as per requirements
 
         private static string CreateRucurData(string DTSTART, string DTEND, string FREQ, string BYDAY, string UNTIL, string RecuranceData, string WKST, string BYMONTHDAY, string BYYEARDAY, string BYWEEKNO, string BYMONTH, string BYSETPOS, string BYMINUTE, string BYHOUR, string COUNT, string INTERVAL, bool IsAllDay)
         {
@@ -889,7 +886,7 @@ namespace LotusToCloud
                     case ("Sunday"):
                         {
                             {
-                                getvalue = ("SU").Trim();
+                                getvalue = "SU";
                                 break;
                             }
 
@@ -897,7 +894,7 @@ namespace LotusToCloud
                     case ("Monday"):
                         {
                             {
-                                getvalue = ("MO").Trim();
+                                getvalue = "MO";
                                 break;
                             }
 
@@ -905,7 +902,7 @@ namespace LotusToCloud
                     case ("Tuesday"):
                         {
                             {
-                                getvalue = ("TU").Trim();
+                                getvalue = "TU";
                                 break;
                             }
 
@@ -913,28 +910,28 @@ namespace LotusToCloud
                     case ("Wednesday"):
                         {
                             {
-                                getvalue = ("WE").Trim();
+                                getvalue = "WE";
                                 break;
                             }
                         }
                     case ("Thursday"):
                         {
                             {
-                                getvalue = ("TH").Trim();
+                                getvalue = "TH";
                                 break;
                             }
                         }
                     case ("Friday"):
                         {
                             {
-                                getvalue = ("FR").Trim();
+                                getvalue = "FR";
                                 break;
                             }
                         }
                     case ("Saturday"):
                         {
                             {
-                                getvalue = ("SA").Trim();
+                                getvalue = "SA";
                                 break;
                             }
 
@@ -954,18 +951,18 @@ namespace LotusToCloud
 
 
 
-        private string GetFrequecyValue(string FREQ)
+        private string GetFrequecyValue(string p_strRepeatUnit)
         {
             try
             {
-                string repeateUnit = null;
+                string strFrequency = null;
 
-                switch (FREQ)
+                switch (p_strRepeatUnit)
                 {
                     case ("D"):
                         {
                             {
-                                repeateUnit = "DAILY";
+                                strFrequency = "DAILY";
                                 break;
                             }
 
@@ -973,7 +970,7 @@ namespace LotusToCloud
                     case ("W"):
                         {
                             {
-                                repeateUnit = "WEEKLY";
+                                strFrequency = "WEEKLY";
                                 break;
                             }
 
@@ -981,28 +978,28 @@ namespace LotusToCloud
                     case ("MD"):
                         {
                             {
-                                repeateUnit = "MONTHLY";
+                                strFrequency = "MONTHLY";
                                 break;
                             }
                         }
                     case ("MP"):
                         {
                             {
-                                repeateUnit = "MONTHLY";
+                                strFrequency = "MONTHLY";
                                 break;
                             }
                         }
                     case ("M"):
                         {
                             {
-                                repeateUnit = "MONTHLY";
+                                strFrequency = "MONTHLY";
                                 break;
                             }
                         }
                     case ("Y"):
                         {
                             {
-                                repeateUnit = "YEARLY";
+                                strFrequency = "YEARLY";
                                 break;
                             }
 
@@ -1010,14 +1007,14 @@ namespace LotusToCloud
                     case ("YD"):
                         {
                             {
-                                repeateUnit = "YEARLY";
+                                strFrequency = "YEARLY";
                                 break;
                             }
 
                         }
                 }
 
-                return repeateUnit;
+                return strFrequency;
             }
             catch (System.Exception ex)
             {
