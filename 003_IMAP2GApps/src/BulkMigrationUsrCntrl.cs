@@ -26,7 +26,7 @@ namespace LotusToCloud
         
         private int cnt_invalidRow = 0, m_iDemoPstCnt = 0;
         private bool m_bIsDemoVersion = false, m_bIsSpecialChar = false, m_bIsDuplicate = false;
-        private bool IsValidChar = false, IsPasswordSet = false, f_bIsPasswordEmpty = false,IsFirstTime = true;
+        private bool HasInvalidChar = false, IsPasswordSet = false, f_bIsPasswordEmpty = false,IsFirstTime = true;
        
         public delegate void UpdateDataGridControlDel(DataTable NSFTable);
         private string m_strOptionSelected = null;
@@ -186,8 +186,6 @@ namespace LotusToCloud
                byte[] keyArray;
                 byte[] toEncryptArray = Convert.FromBase64String(cipherString);
 
-                System.Configuration.AppSettingsReader settingsReader =
-                                                    new AppSettingsReader();
                 string key = DomainNameValidationForm.key;
 
                 if (useHashing)
@@ -294,11 +292,11 @@ namespace LotusToCloud
         /// <summary>
         /// This is used for constructing bulk control from preview usr control
         /// </summary>
-        public BulkMigrationUsrCntrl(MainForm p_objMainForm,string p_strOptionSelected,bool m_IsPreviousNotButtonSelected)
+        public BulkMigrationUsrCntrl(MainForm p_objMainForm,string p_strOptionSelected,bool p_bIsPreviousButtonNotSelected)
         {
             InitializeComponent();
             this.ActiveControl = txtDomainName;
-            this.IsPreviousButtonNotSelected = m_IsPreviousNotButtonSelected;
+            this.IsPreviousButtonNotSelected = p_bIsPreviousButtonNotSelected;
             lblBulkMigrationHeader.Text = "Step 2: Bulk Conversion for Google Apps.";
             
             try
@@ -322,9 +320,6 @@ namespace LotusToCloud
 
 
                 m_bIsDemoVersion = objSerialObject.b_isDemoVer;
-                //Clearing old Datatable
-                m_objSelNsfDataTable = null;
-                m_objInavalidDataTable = null;
                 PreviousDomainValue = objSerialObject.DomainName;
                 m_objSelNsfDataTable = objSerialObject.objSelNsfDataTable;
                 m_objInavalidDataTable = objSerialObject.objInavalidDataTable;
@@ -609,11 +604,10 @@ return;
                         service1.setUserCredentials(userEmail, row.Cells[2].Value.ToString().Trim());
                         string authenticationToken = service1.QueryAuthenticationToken();
 
-                        userEmail = null;
                         Google.GData.Contacts.ContactsService service = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
                         service.SetAuthenticationToken(authenticationToken);
 
-                        Google.GData.Contacts.ContactsFeed feed = service.Query(new Google.GData.Contacts.ContactsQuery(Google.GData.Contacts.ContactsQuery.CreateContactsUri("default")));
+                        service.Query(new Google.GData.Contacts.ContactsQuery(Google.GData.Contacts.ContactsQuery.CreateContactsUri("default")));
                         m_objSelNsfDataTable.Rows.Add(row.Cells[0].Value.ToString().Trim(), row.Cells[1].Value.ToString().Trim(), row.Cells[2].Value.ToString().Trim());
 
                     }
@@ -782,7 +776,7 @@ return;
                      gridViewRow.Cells[1].Value.ToString().Contains("}") ||
                      gridViewRow.Cells[1].Value.ToString().Contains(";"))
                     {
-                        IsValidChar = true;
+                        HasInvalidChar = true;
                     
                     }
                     
@@ -881,19 +875,19 @@ return;
                     //User preseed cancel button
                     return;
                 }
-                string m_selectedPath = NSFFolderBrowserDialog.SelectedPath;
+                string strSelectedPath = NSFFolderBrowserDialog.SelectedPath;
                 string[] NSfFilesInDirectory;
 
                 if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
                 {
 
-                    NSfFilesInDirectory = Directory.GetFiles(m_selectedPath, "*.nsf"
+                    NSfFilesInDirectory = Directory.GetFiles(strSelectedPath, "*.nsf"
                        , SearchOption.AllDirectories);
                 }
                 else
                 {
 
-                    NSfFilesInDirectory = Directory.GetFiles(m_selectedPath, "*.pst"
+                    NSfFilesInDirectory = Directory.GetFiles(strSelectedPath, "*.pst"
                       , SearchOption.AllDirectories);
                 }
 
@@ -1367,7 +1361,7 @@ return;
         {
             try
             {
-                System.Net.IPHostEntry myIP1 = System.Net.Dns.GetHostEntry(new Uri(ConfigurationManager.AppSettings["GoogleAddress"]).Host);
+                System.Net.Dns.GetHostEntry(new Uri(ConfigurationManager.AppSettings["GoogleAddress"]).Host);
                 return true;
             }
             catch (Exception ex)
@@ -1376,7 +1370,7 @@ return;
             }
         }
 
-        private bool CheckDomain(string Domain)
+        private bool CheckDomain(string Url)
         {
             try
             {
@@ -1388,7 +1382,7 @@ return;
 
                     try
                     {
-                        r = ping.Send(Domain, 2000);
+                        r = ping.Send(Url, 2000);
 
                         if (r == null)
                             return false;
@@ -1400,12 +1394,12 @@ return;
                     {
 
                         string strNoMatch = ConfigurationManager.AppSettings.Get("ServerError");
-                        string msg = null;
+                        string msg;
 
                         try
                         {
 
-                            System.Net.HttpWebRequest myReq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Domain);
+                            System.Net.HttpWebRequest myReq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Url);
 
                             System.Net.HttpWebResponse myResp = (System.Net.HttpWebResponse)myReq.GetResponse();
                             System.IO.Stream s = myResp.GetResponseStream();
@@ -1421,8 +1415,6 @@ return;
                                 return false;
                             }
                             myReader.Close();
-
-                            String statusCode = myResp.StatusCode.ToString();
 
                             // Release the response object resources.
                             myResp.Close();
