@@ -161,7 +161,7 @@ namespace LotusToCloud
 
         #region *********** Performing Domain check operation ***********
 
-        private bool DomainCheck(string Domain)
+        private bool DomainCheck(string url)
         {
             try
             {
@@ -169,7 +169,7 @@ namespace LotusToCloud
                 System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
                 try
                 {
-                    System.Net.NetworkInformation.PingReply reply = ping.Send(Domain, 2000);
+                    System.Net.NetworkInformation.PingReply reply = ping.Send(url, 2000);
 
                     if (reply == null)
                         return false;
@@ -182,8 +182,8 @@ namespace LotusToCloud
                     {
                         string validationStringCheck = System.Configuration.ConfigurationManager.AppSettings.Get("ServerError");
 
-                        string responsevalidationString = null;
-                        HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(Domain);
+                        string responsevalidationString;
+                        HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
 
 
                         HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse();
@@ -201,7 +201,6 @@ namespace LotusToCloud
                         }
 
                         stmstreamreader.Close();
-                        string responsestatuscode = Convert.ToString(response.StatusCode);
                         response.Close();
                         return true;
 
@@ -236,7 +235,7 @@ namespace LotusToCloud
             try
             {
                 Application.DoEvents();
-                System.Net.IPHostEntry ip = System.Net.Dns.GetHostEntry(new Uri(ConfigurationManager.AppSettings["GoogleAddress"]).Host);
+                System.Net.Dns.GetHostEntry(new Uri(ConfigurationManager.AppSettings["GoogleAddress"]).Host);
                 return true;
             }
             catch (Exception ex)
@@ -287,22 +286,19 @@ namespace LotusToCloud
                 byte[] tdesKey;
                 byte[] results;
                 byte[] originalPass = System.Text.Encoding.UTF8.GetBytes(originalPassword);
-                System.Configuration.AppSettingsReader settingsReader = new System.Configuration.AppSettingsReader();
 
 
-
-                String key2 = key;
 
                 if (useHashing)
                 {
                     MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-                    tdesKey = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(key2));
+                    tdesKey = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
                     md5.Clear();
                 }
 
                 else
                 {
-                    tdesKey = UTF8Encoding.UTF8.GetBytes(key2);
+                    tdesKey = UTF8Encoding.UTF8.GetBytes(key);
                 }
 
                 TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider();
@@ -383,8 +379,8 @@ namespace LotusToCloud
                     Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                     config.AppSettings.Settings.Add("Releam", encyDomainName);
 
-                    string fullPath1 = Application.StartupPath + @"\Database\appy.mdb";
-                    config.AppSettings.Settings["ConnectionString"].Value = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fullPath1;
+                    string strDatabasePath = Application.StartupPath + @"\Database\appy.mdb";
+                    config.AppSettings.Settings["ConnectionString"].Value = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDatabasePath;
 
                     config.Save(ConfigurationSaveMode.Modified);
                     ConfigurationManager.RefreshSection("appSettings");
