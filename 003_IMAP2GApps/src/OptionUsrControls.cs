@@ -51,8 +51,8 @@ namespace LotusToCloud
         public OptionUsrControls(MainForm p_objMainForm, bool p_bIsDemo, string p_strOptionSel)
         {
             InitializeComponent();
-            string strFolderFoundPath = Application.StartupPath + "\\" + MessageClass.MigrationOption;
-            if (File.Exists(strFolderFoundPath))
+            string strOptionFilePath = Application.StartupPath + "\\" + MessageClass.MigrationOption;
+            if (File.Exists(strOptionFilePath))
             {
                 OuterPanel.Controls.Clear();
                 OutlookPanel.Visible = true;
@@ -88,7 +88,7 @@ namespace LotusToCloud
                 if (rbtnNsfToGoogle.Checked == true)
                 {
                     m_strOptionSelected = "NsfToGoogleApps";
-                    BulkMigrationUsrCntrl objBulkUC = null;
+                    BulkMigrationUsrCntrl objBulkUC;
 
                     if (File.Exists(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf")))
                     {
@@ -106,7 +106,7 @@ namespace LotusToCloud
                 else if (rbtnOutlookToGoogle.Checked == true)
                 {
                     m_strOptionSelected = "OutlookToGoogleApps";
-                    BulkMigrationUsrCntrl objBulkUC = null;
+                    BulkMigrationUsrCntrl objBulkUC;
 
                     if (File.Exists(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf")))
                     {
