@@ -385,12 +385,12 @@ namespace LotusToCloud
                             {
                                 entries[0].Labels.Add(new LabelElement(strFolder));
                             }
-                            ((AtomEntry)entries[0]).BatchData = new GDataBatchEntryData();
-                            ((AtomEntry)entries[0]).BatchData.Id = "0";
+                            entries[0].BatchData = new GDataBatchEntryData();
+                            entries[0].BatchData.Id = "0";
 
                             DateTime dtStart = DateTime.Now;
                             MailItemFeed retFeed = mailItemService.Batch(strDomain, strUser, entries);
-                            GDataBatchStatus objBatchStatus = ((AtomEntry)retFeed.Entries[0]).BatchData.Status;
+                            GDataBatchStatus objBatchStatus = retFeed.Entries[0].BatchData.Status;
                             string strSpeed = (strContent.Length / 1024.0 / Math.Max((DateTime.Now - dtStart).TotalSeconds, 0.001)).ToString("0.00") + " KB/s";
 
                             if (objBatchStatus.Code == 201)
