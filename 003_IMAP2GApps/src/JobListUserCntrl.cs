@@ -181,8 +181,8 @@ namespace LotusToCloud
                         //add User in result set
                         m_objStatusReport.Invoke(new AddInitialRowDelegate(this.addInitialRow), strMailBoxPath, strUserName);
 
-                        UnMigratedMails MailThread = new UnMigratedMails();
-                        MailThread.Migrate(strUserName, strPassword, strMailBoxPath, m_objStatusReport, m_domainName);
+                        UnMigratedMails objUnMigratedMails = new UnMigratedMails();
+                        objUnMigratedMails.Migrate(strUserName, strPassword, strMailBoxPath, m_objStatusReport, m_domainName);
                        
 
                     }
@@ -257,7 +257,7 @@ namespace LotusToCloud
 
         private bool ValidateEachUser(string UserName, string password)
         {
-            string strUserName = null;
+            string strUserName;
             try
             {
                 if (!UserName.Contains("@"))
@@ -273,12 +273,11 @@ namespace LotusToCloud
                 originalService.setUserCredentials(strUserName, password.Trim());
 
                 string authToken = originalService.QueryAuthenticationToken();
-                strUserName = null;
 
 
                 Google.GData.Contacts.ContactsService authenticatedService = new Google.GData.Contacts.ContactsService("");
                 authenticatedService.SetAuthenticationToken(authToken);
-                Google.GData.Contacts.ContactsFeed feed = authenticatedService.Query(new Google.GData.Contacts.ContactsQuery(Google.GData.Contacts.ContactsQuery.CreateContactsUri("default")));
+                authenticatedService.Query(new Google.GData.Contacts.ContactsQuery(Google.GData.Contacts.ContactsQuery.CreateContactsUri("default")));
 
                 return true;
             }
@@ -337,7 +336,7 @@ namespace LotusToCloud
                     }
                     else
                     {
-                        strErrCount = dtUserTable.Rows[0]["ERRORCOUNT"].ToString(); ;
+                        strErrCount = dtUserTable.Rows[0]["ERRORCOUNT"].ToString();
                     }
 
                 }
@@ -364,8 +363,8 @@ namespace LotusToCloud
                 string strMailBoxPath = "";
                 string strUserName = "";
                 string strPassword = "";
-                string strDistinguishedName = "";
-                string Orgunit = "";
+                string strUserLogID = "";
+                string strSourcePassword = "";
                 string serverName = "";
 
                 bool IsUserSelected = false;
@@ -397,12 +396,12 @@ namespace LotusToCloud
 
                         if (resumeDataGrid.Rows[i].Cells[4].Value != null)
                         {
-                            strDistinguishedName = resumeDataGrid.Rows[i].Cells[4].Value.ToString();
+                            strUserLogID = resumeDataGrid.Rows[i].Cells[4].Value.ToString();
                         }
 
                         if (resumeDataGrid.Rows[i].Cells[5].Value != null)
                         {
-                            Orgunit = resumeDataGrid.Rows[i].Cells[5].Value.ToString();
+                            strSourcePassword = resumeDataGrid.Rows[i].Cells[5].Value.ToString();
                         }
 
                         if (resumeDataGrid.Rows[i].Cells[6].Value != null)
@@ -437,8 +436,8 @@ namespace LotusToCloud
                                 m_objStatusReport.Invoke(new AddInitialRowDelegate(this.addInitialRow), strMailBoxPath, strUserName);
                                 Application.DoEvents();
 
-                                Resume Res = new Resume();
-                               Res.Migrate(strUserName, strPassword, strMailBoxPath, Orgunit, strDistinguishedName, serverName, m_objStatusReport, m_domainName);
+                                Resume objResume = new Resume();
+                               objResume.Migrate(strUserName, strPassword, strMailBoxPath, strSourcePassword, strUserLogID, serverName, m_objStatusReport, m_domainName);
                             }
                         }
                     }
