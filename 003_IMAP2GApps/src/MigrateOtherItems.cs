@@ -161,292 +161,292 @@ namespace LotusToCloud
         {
             try
             {
-                string p_strADMD = ((object[])contactsDoc.GetItemValue("ADMD"))[0] as string;
-                string p_strAltFullName = ((object[])contactsDoc.GetItemValue("AltFullName"))[0] as string;
-                string p_strAltFullNameLanguage = ((object[])contactsDoc.GetItemValue("AltFullNameLanguage"))[0] as string;
-                string p_strAltFullNameLanguageDisplay_1 = ((object[])contactsDoc.GetItemValue("AltFullNameLanguageDisplay_1"))[0] as string;
-                string p_strAltFullNameSort = ((object[])contactsDoc.GetItemValue("AltFullNameSort"))[0] as string;
-                DateTime p_dtAnniversary = DateTime.MinValue;
+                string strADMD = ((object[])contactsDoc.GetItemValue("ADMD"))[0] as string;
+                string strAltFullName = ((object[])contactsDoc.GetItemValue("AltFullName"))[0] as string;
+                string strAltFullNameLanguage = ((object[])contactsDoc.GetItemValue("AltFullNameLanguage"))[0] as string;
+                string strAltFullNameLanguageDisplay_1 = ((object[])contactsDoc.GetItemValue("AltFullNameLanguageDisplay_1"))[0] as string;
+                string strAltFullNameSort = ((object[])contactsDoc.GetItemValue("AltFullNameSort"))[0] as string;
+                DateTime dtAnniversary = DateTime.MinValue;
                 if (!((object[])contactsDoc.GetItemValue("Anniversary"))[0].Equals(System.DBNull.Value))
                 {
                     if (!string.IsNullOrEmpty(((object[])contactsDoc.GetItemValue("Anniversary"))[0].ToString()))
                     {
-                        p_dtAnniversary = Convert.ToDateTime(((object[])contactsDoc.GetItemValue("Anniversary"))[0]);
+                        dtAnniversary = Convert.ToDateTime(((object[])contactsDoc.GetItemValue("Anniversary"))[0]);
                     }
                     else
                     {
-                        p_dtAnniversary = DateTime.MinValue;
+                        dtAnniversary = DateTime.MinValue;
                     }
                 }
-                string p_strAreaCodeFromLoc = ((object[])contactsDoc.GetItemValue("AreaCodeFromLoc"))[0] as string;
-                string p_strAssistant = ((object[])contactsDoc.GetItemValue("Assistant"))[0] as string;
-                DateTime p_dtBirthday = DateTime.MinValue;
+                string strAreaCodeFromLoc = ((object[])contactsDoc.GetItemValue("AreaCodeFromLoc"))[0] as string;
+                string strAssistant = ((object[])contactsDoc.GetItemValue("Assistant"))[0] as string;
+                DateTime dtBirthday = DateTime.MinValue;
                 if (!((object[])contactsDoc.GetItemValue("Birthday"))[0].Equals(System.DBNull.Value))
                 {
                     if (!string.IsNullOrEmpty(((object[])contactsDoc.GetItemValue("Birthday"))[0].ToString()))
                     {
-                        p_dtBirthday = Convert.ToDateTime(((object[])contactsDoc.GetItemValue("Birthday"))[0]);
+                        dtBirthday = Convert.ToDateTime(((object[])contactsDoc.GetItemValue("Birthday"))[0]);
                     }
                     else
                     {
-                        p_dtBirthday = DateTime.MinValue;
+                        dtBirthday = DateTime.MinValue;
                     }
                 }
-                string p_strBlogsite = ((object[])contactsDoc.GetItemValue("Blogsite"))[0] as string;
-                string p_strBriefcase = ((object[])contactsDoc.GetItemValue("Briefcase"))[0] as string;
-                string p_strBusinessAddress = ((object[])contactsDoc.GetItemValue("BusinessAddress"))[0] as string;
-                string p_strC = ((object[])contactsDoc.GetItemValue("C"))[0] as string;
-                string p_strCategories = null;
-                string p_strCommaCategories = null;
-                string p_temp = null;
+                string strBlogsite = ((object[])contactsDoc.GetItemValue("Blogsite"))[0] as string;
+                string strBriefcase = ((object[])contactsDoc.GetItemValue("Briefcase"))[0] as string;
+                string strBusinessAddress = ((object[])contactsDoc.GetItemValue("BusinessAddress"))[0] as string;
+                string strC = ((object[])contactsDoc.GetItemValue("C"))[0] as string;
+                string strCategories = null;
+                string strCommaCategories = null;
+                string strCategory = null;
                 if (((object[])contactsDoc.GetItemValue("Categories"))[0] != null)
                 {
                     if (((object[])contactsDoc.GetItemValue("Categories"))[0].ToString().Length > 0)
                     {
-                        p_strCategories = ((object[])contactsDoc.GetItemValue("Categories"))[0] as string;
-                        if (p_strCategories != null)
+                        strCategories = ((object[])contactsDoc.GetItemValue("Categories"))[0] as string;
+                        if (strCategories != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])contactsDoc.GetItemValue("Categories")).Length; iCnt++)
                             {
-                                p_temp = (((object[])contactsDoc.GetItemValue("Categories"))[iCnt] as string);
-                                if (p_temp != null && p_temp != "")
+                                strCategory = (((object[])contactsDoc.GetItemValue("Categories"))[iCnt] as string);
+                                if (strCategory != null && strCategory != "")
                                 {
-                                    p_strCommaCategories += p_temp + ",";
+                                    strCommaCategories += strCategory + ",";
                                 }
 
                             }
 
-                            if (p_strCommaCategories != null && p_strCommaCategories != "")
+                            if (strCommaCategories != null && strCommaCategories != "")
                             {
-                                p_strCommaCategories = p_strCommaCategories.Remove(p_strCommaCategories.Length - 1);
+                                strCommaCategories = strCommaCategories.Remove(strCommaCategories.Length - 1);
                             }
                             else
-                            { p_strCommaCategories = ""; }
+                            { strCommaCategories = ""; }
                         }
                         else
                         {
-                            p_strCommaCategories = ((object[])contactsDoc.GetItemValue("Categories"))[0] as string;
+                            strCommaCategories = ((object[])contactsDoc.GetItemValue("Categories"))[0] as string;
                         }
                     }
                     else
                     {
-                        p_strCommaCategories = "";
+                        strCommaCategories = "";
                     }
                 }
                 else
                 {
-                    p_strCommaCategories = "";
+                    strCommaCategories = "";
                 }
-                string p_strCellPhoneNumber = ((object[])contactsDoc.GetItemValue("CellPhoneNumber"))[0] as string;
-                string p_strDspCellPhone = ((object[])contactsDoc.GetItemValue("dspCellPhone"))[0] as string;
-                string p_strCertificate = ((object[])contactsDoc.GetItemValue("Certificate"))[0] as string;
-                string p_strChildren = ((object[])contactsDoc.GetItemValue("Children"))[0] as string;
-                string p_strCity = ((object[])contactsDoc.GetItemValue("City"))[0] as string;
-                string p_strComment = ((object[])contactsDoc.GetItemValue("Comment"))[0] as string;
-                string p_strCompanyName = ((object[])contactsDoc.GetItemValue("CompanyName"))[0] as string;
-                string p_strCountry = ((object[])contactsDoc.GetItemValue("Country"))[0] as string;
-                string p_strCustom1 = ((object[])contactsDoc.GetItemValue("Custom1"))[0] as string;
-                string p_strCustom2 = ((object[])contactsDoc.GetItemValue("Custom2"))[0] as string;
-                string p_strCustom3 = ((object[])contactsDoc.GetItemValue("Custom3"))[0] as string;
-                string p_strDDA1 = ((object[])contactsDoc.GetItemValue("DDA1"))[0] as string;
-                string p_strDDA2 = ((object[])contactsDoc.GetItemValue("DDA2"))[0] as string;
-                string p_strDDA3 = ((object[])contactsDoc.GetItemValue("DDA3"))[0] as string;
-                string p_strDDA4 = ((object[])contactsDoc.GetItemValue("DDA4"))[0] as string;
-                string p_DefaultELabelList = ((object[])contactsDoc.GetItemValue("DefaultELabelList"))[0] as string;
-                string p_strDepartment = ((object[])contactsDoc.GetItemValue("Department"))[0] as string;
-                string p_strDocumentAccess = ((object[])contactsDoc.GetItemValue("DocumentAccess"))[0] as string;
-                string p_strDspAltName = ((object[])contactsDoc.GetItemValue("dspAltName"))[0] as string;
-                string p_strDspAnniversary = ((object[])contactsDoc.GetItemValue("dspAnniversary"))[0] as string;
-                string p_strDspAssistant = ((object[])contactsDoc.GetItemValue("dspAssistant"))[0] as string;
-                string p_strDspBirthday = ((object[])contactsDoc.GetItemValue("dspBirthday"))[0] as string;
-                string p_strDspBlogsite = ((object[])contactsDoc.GetItemValue("dspBlogsite"))[0] as string;
-                string p_strDspCategories = ((object[])contactsDoc.GetItemValue("dspCategories"))[0] as string;
-                string p_strDspCertificate = ((object[])contactsDoc.GetItemValue("dspCertificate"))[0] as string;
-                string p_strDspChildren = ((object[])contactsDoc.GetItemValue("dspChildren"))[0] as string;
-                string p_strDspCompany = ((object[])contactsDoc.GetItemValue("dspCompany"))[0] as string;
-                string p_strDspCustom1 = ((object[])contactsDoc.GetItemValue("dspCustom1"))[0] as string;
-                string p_strDspCustom2 = ((object[])contactsDoc.GetItemValue("dspCustom2"))[0] as string;
-                string p_strDspCustom3 = ((object[])contactsDoc.GetItemValue("dspCustom3"))[0] as string;
-                string p_strDspDefaultPhone10 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone10"))[0] as string;
-                string p_strDspDefaultPhone2 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone2"))[0] as string;
-                string p_strDspDefaultPhone3 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone3"))[0] as string;
-                string p_strDspDefaultPhone4 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone4"))[0] as string;
-                string p_strDspDefaultPhone5 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone5"))[0] as string;
-                string p_strDspDefaultPhone6 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone6"))[0] as string;
-                string p_strDspDefaultPhone7 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone7"))[0] as string;
-                string p_strDspDefaultPhone8 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone8"))[0] as string;
-                string p_strDspDefaultPhone9 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone9"))[0] as string;
-                string p_strDspDepartment = ((object[])contactsDoc.GetItemValue("dspDepartment"))[0] as string;
-                string p_strDspEmail1 = ((object[])contactsDoc.GetItemValue("dspEmail1"))[0] as string;
-                string p_strDspEmail2 = ((object[])contactsDoc.GetItemValue("dspEmail2"))[0] as string;
-                string p_strDspEmail3 = ((object[])contactsDoc.GetItemValue("dspEmail3"))[0] as string;
-                string p_strDspEmail4 = ((object[])contactsDoc.GetItemValue("dspEmail4"))[0] as string;
-                string p_strDspEmail5 = ((object[])contactsDoc.GetItemValue("dspEmail5"))[0] as string;
-                string p_strDspFullName = ((object[])contactsDoc.GetItemValue("dspFullName"))[0] as string;
-                string p_strDspFullNameAdv = ((object[])contactsDoc.GetItemValue("dspFullNameAdv"))[0] as string;
-                string p_strDspJobTitle = ((object[])contactsDoc.GetItemValue("DisplyJobTitle"))[0] as string;
-                string p_strDspLocation = ((object[])contactsDoc.GetItemValue("dspLocation"))[0] as string;
-                string p_strDspMailDomain = ((object[])contactsDoc.GetItemValue("dspMailDomain"))[0] as string;
-                string p_strDspManager = ((object[])contactsDoc.GetItemValue("dspManager"))[0] as string;
-                string p_strDspNameDisplayPref = ((object[])contactsDoc.GetItemValue("dspNameDisplayPref"))[0] as string;
-                string p_strDspOfficePhone = ((object[])contactsDoc.GetItemValue("dspOfficePhone"))[0] as string;
-                string p_strDspPublicKey = ((object[])contactsDoc.GetItemValue("dspPublicKey"))[0] as string;
-                string p_strDspSametimeLogin = ((object[])contactsDoc.GetItemValue("dspSametimeLogin"))[0] as string;
-                string p_strDspShortName = ((object[])contactsDoc.GetItemValue("dspShortName"))[0] as string;
-                string p_strDspSpouse = ((object[])contactsDoc.GetItemValue("dspSpouse"))[0] as string;
-                string p_strDspUserCert = ((object[])contactsDoc.GetItemValue("dspUserCert"))[0] as string;
-                string p_strDspWebSite = ((object[])contactsDoc.GetItemValue("dspWebSite"))[0] as string;
-                string p_strDspX509 = ((object[])contactsDoc.GetItemValue("dspX509"))[0] as string;
-                string p_strDspPager = ((object[])contactsDoc.GetItemValue("dspPager"))[0] as string;
-                string p_strELabel1 = ((object[])contactsDoc.GetItemValue("ELabel1"))[0] as string;
-                string p_strELabel2 = ((object[])contactsDoc.GetItemValue("ELabel2"))[0] as string;
-                string p_strELabel3 = ((object[])contactsDoc.GetItemValue("ELabel3"))[0] as string;
-                string p_strELabel4 = ((object[])contactsDoc.GetItemValue("ELabel4"))[0] as string;
-                string p_strELabel5 = ((object[])contactsDoc.GetItemValue("Elabel5"))[0] as string;
-                string p_strEmail_1 = ((object[])contactsDoc.GetItemValue("email_1"))[0] as string;
-                string p_strEmail_5 = ((object[])contactsDoc.GetItemValue("email_5"))[0] as string;
-                string p_strFirstName = ((object[])contactsDoc.GetItemValue("FirstName"))[0] as string;
-                string p_strForm = ((object[])contactsDoc.GetItemValue("Form"))[0] as string;
-                string p_strFullName = ((object[])contactsDoc.GetItemValue("FullName"))[0] as string;
-                string p_strFullNameInput = ((object[])contactsDoc.GetItemValue("FullNameInput"))[0] as string;
-                string p_strHomeAddress = ((object[])contactsDoc.GetItemValue("HomeAddress"))[0] as string;
-                string p_strHomeFaxPhoneNumber = ((object[])contactsDoc.GetItemValue("HomeFaxPhoneNumber"))[0] as string;
-                string p_strInternetAddress = ((object[])contactsDoc.GetItemValue("InternetAddress"))[0] as string;
-                string p_strInternetAddress1 = ((object[])contactsDoc.GetItemValue("InternetAddress1"))[0] as string;
-                string p_strJobTitle = ((object[])contactsDoc.GetItemValue("JobTitle"))[0] as string;
-                string p_strLastName = ((object[])contactsDoc.GetItemValue("LastName"))[0] as string;
-                string p_strLocation = ((object[])contactsDoc.GetItemValue("Location"))[0] as string;
-                string p_strLogo = ((object[])contactsDoc.GetItemValue("Logo"))[0] as string;
-                string p_strMailAddress = ((object[])contactsDoc.GetItemValue("MailAddress"))[0] as string;
-                string p_strMailDomain = ((object[])contactsDoc.GetItemValue("MailDomain"))[0] as string;
-                string p_strMailSystem = ((object[])contactsDoc.GetItemValue("MailSystem"))[0] as string;
-                string p_strManager = ((object[])contactsDoc.GetItemValue("Manager"))[0] as string;
-                string p_strMiddleInitial = ((object[])contactsDoc.GetItemValue("MiddleInitial"))[0] as string;
-                string p_strMiscPhone1 = ((object[])contactsDoc.GetItemValue("miscPhone1"))[0] as string;
-                string p_strMiscPhone2 = ((object[])contactsDoc.GetItemValue("miscPhone2"))[0] as string;
-                string p_strMiscPhone3 = ((object[])contactsDoc.GetItemValue("miscPhone3"))[0] as string;
-                string p_strMS_email_1 = ((object[])contactsDoc.GetItemValue("MS_email_1"))[0] as string;
-                string p_strMS_email_5 = ((object[])contactsDoc.GetItemValue("MS_email_5"))[0] as string;
-                string p_strMS_miscphone1 = ((object[])contactsDoc.GetItemValue("MS_miscphone1"))[0] as string;
-                string p_strMS_miscphone2 = ((object[])contactsDoc.GetItemValue("MS_miscphone2"))[0] as string;
-                string p_strMS_miscphone3 = ((object[])contactsDoc.GetItemValue("MS_miscphone3"))[0] as string;
-                string p_strNameDisplayPref = ((object[])contactsDoc.GetItemValue("NameDisplayPref"))[0] as string;
-                string p_strNameHelperInput = ((object[])contactsDoc.GetItemValue("NameHelperInput"))[0] as string;
-                string p_strO = ((object[])contactsDoc.GetItemValue("O"))[0] as string;
-                string p_strOfficeCity = ((object[])contactsDoc.GetItemValue("OfficeCity"))[0] as string;
-                string p_strOfficeCountry = ((object[])contactsDoc.GetItemValue("OfficeCountry"))[0] as string;
-                string p_strOfficeFAXPhoneNumber = ((object[])contactsDoc.GetItemValue("OfficeFAXPhoneNumber"))[0] as string;
-                string p_strDspFax = ((object[])contactsDoc.GetItemValue("dspFax"))[0] as string;
-                string p_strOfficePhoneNumber = ((object[])contactsDoc.GetItemValue("OfficePhoneNumber"))[0] as string;
-                string p_strDspPhone = ((object[])contactsDoc.GetItemValue("dspPhone"))[0] as string;
-                string p_strOfficePhoneNumber2 = "";
+                string strCellPhoneNumber = ((object[])contactsDoc.GetItemValue("CellPhoneNumber"))[0] as string;
+                string strDspCellPhone = ((object[])contactsDoc.GetItemValue("dspCellPhone"))[0] as string;
+                string strCertificate = ((object[])contactsDoc.GetItemValue("Certificate"))[0] as string;
+                string strChildren = ((object[])contactsDoc.GetItemValue("Children"))[0] as string;
+                string strCity = ((object[])contactsDoc.GetItemValue("City"))[0] as string;
+                string strComment = ((object[])contactsDoc.GetItemValue("Comment"))[0] as string;
+                string strCompanyName = ((object[])contactsDoc.GetItemValue("CompanyName"))[0] as string;
+                string strCountry = ((object[])contactsDoc.GetItemValue("Country"))[0] as string;
+                string strCustom1 = ((object[])contactsDoc.GetItemValue("Custom1"))[0] as string;
+                string strCustom2 = ((object[])contactsDoc.GetItemValue("Custom2"))[0] as string;
+                string strCustom3 = ((object[])contactsDoc.GetItemValue("Custom3"))[0] as string;
+                string strDDA1 = ((object[])contactsDoc.GetItemValue("DDA1"))[0] as string;
+                string strDDA2 = ((object[])contactsDoc.GetItemValue("DDA2"))[0] as string;
+                string strDDA3 = ((object[])contactsDoc.GetItemValue("DDA3"))[0] as string;
+                string strDDA4 = ((object[])contactsDoc.GetItemValue("DDA4"))[0] as string;
+                string strDefaultELabelList = ((object[])contactsDoc.GetItemValue("DefaultELabelList"))[0] as string;
+                string strDepartment = ((object[])contactsDoc.GetItemValue("Department"))[0] as string;
+                string strDocumentAccess = ((object[])contactsDoc.GetItemValue("DocumentAccess"))[0] as string;
+                string strDspAltName = ((object[])contactsDoc.GetItemValue("dspAltName"))[0] as string;
+                string strDspAnniversary = ((object[])contactsDoc.GetItemValue("dspAnniversary"))[0] as string;
+                string strDspAssistant = ((object[])contactsDoc.GetItemValue("dspAssistant"))[0] as string;
+                string strDspBirthday = ((object[])contactsDoc.GetItemValue("dspBirthday"))[0] as string;
+                string strDspBlogsite = ((object[])contactsDoc.GetItemValue("dspBlogsite"))[0] as string;
+                string strDspCategories = ((object[])contactsDoc.GetItemValue("dspCategories"))[0] as string;
+                string strDspCertificate = ((object[])contactsDoc.GetItemValue("dspCertificate"))[0] as string;
+                string strDspChildren = ((object[])contactsDoc.GetItemValue("dspChildren"))[0] as string;
+                string strDspCompany = ((object[])contactsDoc.GetItemValue("dspCompany"))[0] as string;
+                string strDspCustom1 = ((object[])contactsDoc.GetItemValue("dspCustom1"))[0] as string;
+                string strDspCustom2 = ((object[])contactsDoc.GetItemValue("dspCustom2"))[0] as string;
+                string strDspCustom3 = ((object[])contactsDoc.GetItemValue("dspCustom3"))[0] as string;
+                string strDspDefaultPhone10 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone10"))[0] as string;
+                string strDspDefaultPhone2 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone2"))[0] as string;
+                string strDspDefaultPhone3 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone3"))[0] as string;
+                string strDspDefaultPhone4 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone4"))[0] as string;
+                string strDspDefaultPhone5 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone5"))[0] as string;
+                string strDspDefaultPhone6 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone6"))[0] as string;
+                string strDspDefaultPhone7 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone7"))[0] as string;
+                string strDspDefaultPhone8 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone8"))[0] as string;
+                string strDspDefaultPhone9 = ((object[])contactsDoc.GetItemValue("dspDefaultPhone9"))[0] as string;
+                string strDspDepartment = ((object[])contactsDoc.GetItemValue("dspDepartment"))[0] as string;
+                string strDspEmail1 = ((object[])contactsDoc.GetItemValue("dspEmail1"))[0] as string;
+                string strDspEmail2 = ((object[])contactsDoc.GetItemValue("dspEmail2"))[0] as string;
+                string strDspEmail3 = ((object[])contactsDoc.GetItemValue("dspEmail3"))[0] as string;
+                string strDspEmail4 = ((object[])contactsDoc.GetItemValue("dspEmail4"))[0] as string;
+                string strDspEmail5 = ((object[])contactsDoc.GetItemValue("dspEmail5"))[0] as string;
+                string strDspFullName = ((object[])contactsDoc.GetItemValue("dspFullName"))[0] as string;
+                string strDspFullNameAdv = ((object[])contactsDoc.GetItemValue("dspFullNameAdv"))[0] as string;
+                string strDspJobTitle = ((object[])contactsDoc.GetItemValue("DisplyJobTitle"))[0] as string;
+                string strDspLocation = ((object[])contactsDoc.GetItemValue("dspLocation"))[0] as string;
+                string strDspMailDomain = ((object[])contactsDoc.GetItemValue("dspMailDomain"))[0] as string;
+                string strDspManager = ((object[])contactsDoc.GetItemValue("dspManager"))[0] as string;
+                string strDspNameDisplayPref = ((object[])contactsDoc.GetItemValue("dspNameDisplayPref"))[0] as string;
+                string strDspOfficePhone = ((object[])contactsDoc.GetItemValue("dspOfficePhone"))[0] as string;
+                string strDspPublicKey = ((object[])contactsDoc.GetItemValue("dspPublicKey"))[0] as string;
+                string strDspSametimeLogin = ((object[])contactsDoc.GetItemValue("dspSametimeLogin"))[0] as string;
+                string strDspShortName = ((object[])contactsDoc.GetItemValue("dspShortName"))[0] as string;
+                string strDspSpouse = ((object[])contactsDoc.GetItemValue("dspSpouse"))[0] as string;
+                string strDspUserCert = ((object[])contactsDoc.GetItemValue("dspUserCert"))[0] as string;
+                string strDspWebSite = ((object[])contactsDoc.GetItemValue("dspWebSite"))[0] as string;
+                string strDspX509 = ((object[])contactsDoc.GetItemValue("dspX509"))[0] as string;
+                string strDspPager = ((object[])contactsDoc.GetItemValue("dspPager"))[0] as string;
+                string strELabel1 = ((object[])contactsDoc.GetItemValue("ELabel1"))[0] as string;
+                string strELabel2 = ((object[])contactsDoc.GetItemValue("ELabel2"))[0] as string;
+                string strELabel3 = ((object[])contactsDoc.GetItemValue("ELabel3"))[0] as string;
+                string strELabel4 = ((object[])contactsDoc.GetItemValue("ELabel4"))[0] as string;
+                string strELabel5 = ((object[])contactsDoc.GetItemValue("Elabel5"))[0] as string;
+                string strEmail_1 = ((object[])contactsDoc.GetItemValue("email_1"))[0] as string;
+                string strEmail_5 = ((object[])contactsDoc.GetItemValue("email_5"))[0] as string;
+                string strFirstName = ((object[])contactsDoc.GetItemValue("FirstName"))[0] as string;
+                string strForm = ((object[])contactsDoc.GetItemValue("Form"))[0] as string;
+                string strFullName = ((object[])contactsDoc.GetItemValue("FullName"))[0] as string;
+                string strFullNameInput = ((object[])contactsDoc.GetItemValue("FullNameInput"))[0] as string;
+                string strHomeAddress = ((object[])contactsDoc.GetItemValue("HomeAddress"))[0] as string;
+                string strHomeFaxPhoneNumber = ((object[])contactsDoc.GetItemValue("HomeFaxPhoneNumber"))[0] as string;
+                string strInternetAddress = ((object[])contactsDoc.GetItemValue("InternetAddress"))[0] as string;
+                string strInternetAddress1 = ((object[])contactsDoc.GetItemValue("InternetAddress1"))[0] as string;
+                string strJobTitle = ((object[])contactsDoc.GetItemValue("JobTitle"))[0] as string;
+                string strLastName = ((object[])contactsDoc.GetItemValue("LastName"))[0] as string;
+                string strLocation = ((object[])contactsDoc.GetItemValue("Location"))[0] as string;
+                string strLogo = ((object[])contactsDoc.GetItemValue("Logo"))[0] as string;
+                string strMailAddress = ((object[])contactsDoc.GetItemValue("MailAddress"))[0] as string;
+                string strMailDomain = ((object[])contactsDoc.GetItemValue("MailDomain"))[0] as string;
+                string strMailSystem = ((object[])contactsDoc.GetItemValue("MailSystem"))[0] as string;
+                string strManager = ((object[])contactsDoc.GetItemValue("Manager"))[0] as string;
+                string strMiddleInitial = ((object[])contactsDoc.GetItemValue("MiddleInitial"))[0] as string;
+                string strMiscPhone1 = ((object[])contactsDoc.GetItemValue("miscPhone1"))[0] as string;
+                string strMiscPhone2 = ((object[])contactsDoc.GetItemValue("miscPhone2"))[0] as string;
+                string strMiscPhone3 = ((object[])contactsDoc.GetItemValue("miscPhone3"))[0] as string;
+                string strMS_email_1 = ((object[])contactsDoc.GetItemValue("MS_email_1"))[0] as string;
+                string strMS_email_5 = ((object[])contactsDoc.GetItemValue("MS_email_5"))[0] as string;
+                string strMS_miscphone1 = ((object[])contactsDoc.GetItemValue("MS_miscphone1"))[0] as string;
+                string strMS_miscphone2 = ((object[])contactsDoc.GetItemValue("MS_miscphone2"))[0] as string;
+                string strMS_miscphone3 = ((object[])contactsDoc.GetItemValue("MS_miscphone3"))[0] as string;
+                string strNameDisplayPref = ((object[])contactsDoc.GetItemValue("NameDisplayPref"))[0] as string;
+                string strNameHelperInput = ((object[])contactsDoc.GetItemValue("NameHelperInput"))[0] as string;
+                string strO = ((object[])contactsDoc.GetItemValue("O"))[0] as string;
+                string strOfficeCity = ((object[])contactsDoc.GetItemValue("OfficeCity"))[0] as string;
+                string strOfficeCountry = ((object[])contactsDoc.GetItemValue("OfficeCountry"))[0] as string;
+                string strOfficeFAXPhoneNumber = ((object[])contactsDoc.GetItemValue("OfficeFAXPhoneNumber"))[0] as string;
+                string strDspFax = ((object[])contactsDoc.GetItemValue("dspFax"))[0] as string;
+                string strOfficePhoneNumber = ((object[])contactsDoc.GetItemValue("OfficePhoneNumber"))[0] as string;
+                string strDspPhone = ((object[])contactsDoc.GetItemValue("dspPhone"))[0] as string;
+                string strOfficePhoneNumber2 = "";
                 if (((object[])contactsDoc.GetItemValue("OfficePhoneNumber")).Length > 1)
                 {
-                    p_strOfficePhoneNumber2 = ((object[])contactsDoc.GetItemValue("OfficePhoneNumber"))[1] as string;
+                    strOfficePhoneNumber2 = ((object[])contactsDoc.GetItemValue("OfficePhoneNumber"))[1] as string;
                 }
-                string p_strOfficeState = ((object[])contactsDoc.GetItemValue("OfficeState"))[0] as string;
-                string p_strOfficeStreetAddress = ((object[])contactsDoc.GetItemValue("OfficeStreetAddress"))[0] as string;
-                string p_strOfficeZip = ((object[])contactsDoc.GetItemValue("OfficeZip"))[0] as string;
-                string p_strOtherCity = ((object[])contactsDoc.GetItemValue("OtherCity"))[0] as string;
-                string p_strOtherCountry = ((object[])contactsDoc.GetItemValue("OtherCountry"))[0] as string;
-                string p_strOtherState = ((object[])contactsDoc.GetItemValue("OtherState"))[0] as string;
-                string p_strOtherStreetAddress = ((object[])contactsDoc.GetItemValue("OtherStreetAddress"))[0] as string;
-                string p_strOtherZip = ((object[])contactsDoc.GetItemValue("OtherZip"))[0] as string;
-                string p_strOU1 = ((object[])contactsDoc.GetItemValue("OU1"))[0] as string;
-                string p_strOU2 = ((object[])contactsDoc.GetItemValue("OU2"))[0] as string;
-                string p_strOU3 = ((object[])contactsDoc.GetItemValue("OU3"))[0] as string;
-                string p_strOU4 = ((object[])contactsDoc.GetItemValue("OU4"))[0] as string;
-                string p_strPersPager = ((object[])contactsDoc.GetItemValue("PersPager"))[0] as string;
-                string p_strPhoneNumber = ((object[])contactsDoc.GetItemValue("phone_1"))[0] as string;
-                string p_strPhoneNumber2 = ((object[])contactsDoc.GetItemValue("phone_2"))[0] as string;
-                string p_strPhoneNumber3 = ((object[])contactsDoc.GetItemValue("phone_3"))[0] as string;
-                string p_strPhoneNumber4 = ((object[])contactsDoc.GetItemValue("phone_4"))[0] as string;
-                string p_strPhoneNumber5 = ((object[])contactsDoc.GetItemValue("phone_5"))[0] as string;
-                string p_strPhoneNumber_6a = ((object[])contactsDoc.GetItemValue("phone_6a"))[0] as string;
-                string p_strPhoneNumber7 = ((object[])contactsDoc.GetItemValue("phone_7"))[0] as string;
-                string p_strPhoneNumber8 = ((object[])contactsDoc.GetItemValue("phone_8"))[0] as string;
-                string p_strPhoneNumber9 = ((object[])contactsDoc.GetItemValue("phone_9"))[0] as string;
-                string p_strPhoneNumber10 = ((object[])contactsDoc.GetItemValue("phone_10"))[0] as string;
-                string p_strPhoneNumber_1 = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[0] as string;
-                string p_strPhoneNumber_Other = "";
+                string strOfficeState = ((object[])contactsDoc.GetItemValue("OfficeState"))[0] as string;
+                string strOfficeStreetAddress = ((object[])contactsDoc.GetItemValue("OfficeStreetAddress"))[0] as string;
+                string strOfficeZip = ((object[])contactsDoc.GetItemValue("OfficeZip"))[0] as string;
+                string strOtherCity = ((object[])contactsDoc.GetItemValue("OtherCity"))[0] as string;
+                string strOtherCountry = ((object[])contactsDoc.GetItemValue("OtherCountry"))[0] as string;
+                string strOtherState = ((object[])contactsDoc.GetItemValue("OtherState"))[0] as string;
+                string strOtherStreetAddress = ((object[])contactsDoc.GetItemValue("OtherStreetAddress"))[0] as string;
+                string strOtherZip = ((object[])contactsDoc.GetItemValue("OtherZip"))[0] as string;
+                string strOU1 = ((object[])contactsDoc.GetItemValue("OU1"))[0] as string;
+                string strOU2 = ((object[])contactsDoc.GetItemValue("OU2"))[0] as string;
+                string strOU3 = ((object[])contactsDoc.GetItemValue("OU3"))[0] as string;
+                string strOU4 = ((object[])contactsDoc.GetItemValue("OU4"))[0] as string;
+                string strPersPager = ((object[])contactsDoc.GetItemValue("PersPager"))[0] as string;
+                string strPhoneNumber = ((object[])contactsDoc.GetItemValue("phone_1"))[0] as string;
+                string strPhoneNumber2 = ((object[])contactsDoc.GetItemValue("phone_2"))[0] as string;
+                string strPhoneNumber3 = ((object[])contactsDoc.GetItemValue("phone_3"))[0] as string;
+                string strPhoneNumber4 = ((object[])contactsDoc.GetItemValue("phone_4"))[0] as string;
+                string strPhoneNumber5 = ((object[])contactsDoc.GetItemValue("phone_5"))[0] as string;
+                string strPhoneNumber_6a = ((object[])contactsDoc.GetItemValue("phone_6a"))[0] as string;
+                string strPhoneNumber7 = ((object[])contactsDoc.GetItemValue("phone_7"))[0] as string;
+                string strPhoneNumber8 = ((object[])contactsDoc.GetItemValue("phone_8"))[0] as string;
+                string strPhoneNumber9 = ((object[])contactsDoc.GetItemValue("phone_9"))[0] as string;
+                string strPhoneNumber10 = ((object[])contactsDoc.GetItemValue("phone_10"))[0] as string;
+                string strPhoneNumber_1 = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[0] as string;
+                string strPhoneNumber_Other = "";
                 if (((object[])contactsDoc.GetItemValue("PhoneNumber")).Length > 1)
                 {
-                    p_strPhoneNumber_Other = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[1] as string;
+                    strPhoneNumber_Other = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[1] as string;
                 }
-                string p_strPhoneNumber_10 = ((object[])contactsDoc.GetItemValue("PhoneNumber_10"))[0] as string;
-                string p_strPhoneNumber_6 = ((object[])contactsDoc.GetItemValue("PhoneNumber_6"))[0] as string;
-                string p_strPhoneNumber_8 = ((object[])contactsDoc.GetItemValue("PhoneNumber_8"))[0] as string;
-                string p_strPhoneNumber_9 = ((object[])contactsDoc.GetItemValue("PhoneNumber_9"))[0] as string;
-                string p_strPhoto = ((object[])contactsDoc.GetItemValue("Photo"))[0] as string;
-                string p_strPhotoURL = ((object[])contactsDoc.GetItemValue("PhotoURL"))[0] as string;
-                string p_strPrimaryAddress = ((object[])contactsDoc.GetItemValue("primaryAddress"))[0] as string;
-                string p_strPhonePrimaryNumber = ((object[])contactsDoc.GetItemValue("primaryPhoneNumber"))[0] as string;
-                string p_strPrimaryPick = ((object[])contactsDoc.GetItemValue("PrimaryPick"))[0] as string;
-                string p_strPRMD = ((object[])contactsDoc.GetItemValue("PRMD"))[0] as string;
-                string p_strPublicKey = ((object[])contactsDoc.GetItemValue("PublicKey"))[0] as string;
-                string p_strSametimeLogin = ((object[])contactsDoc.GetItemValue("SametimeLogin"))[0] as string;
-                string p_strSavedUpdate = ((object[])contactsDoc.GetItemValue("SavedUpdate"))[0] as string;
-                string p_strSetField = ((object[])contactsDoc.GetItemValue("setField"))[0] as string;
-                string p_strShimmerFields = ((object[])contactsDoc.GetItemValue("ShimmerFields"))[0] as string;
-                string p_strShortName = ((object[])contactsDoc.GetItemValue("ShortName"))[0] as string;
-                string p_strSpouse = ((object[])contactsDoc.GetItemValue("Spouse"))[0] as string;
-                string p_strState = ((object[])contactsDoc.GetItemValue("State"))[0] as string;
-                string p_strStreetAddress = ((object[])contactsDoc.GetItemValue("StreetAddress"))[0] as string;
-                string p_strSuffix = ((object[])contactsDoc.GetItemValue("Suffix"))[0] as string;
-                string p_strTitle = ((object[])contactsDoc.GetItemValue("Title"))[0] as string;
-                string p_strType = ((object[])contactsDoc.GetItemValue("Type"))[0] as string;
-                string p_strUnmappedData = ((object[])contactsDoc.GetItemValue("UnmappedData"))[0] as string;
-                string p_strUserCertificateDisplay = ((object[])contactsDoc.GetItemValue("userCertificateDisplay"))[0] as string;
-                string p_strWebsite = ((object[])contactsDoc.GetItemValue("Website"))[0] as string;
-                string p_strX121 = ((object[])contactsDoc.GetItemValue("X121"))[0] as string;
-                string p_strX509Issuers = ((object[])contactsDoc.GetItemValue("X509Issuers"))[0] as string;
-                string p_strZip = ((object[])contactsDoc.GetItemValue("Zip"))[0] as string;
-                string p_strAttachment = getAttachment(contactsDoc, null, m_strAttachmentPath);
-                string p_strImagepath = String.Empty;
-                if (p_strAttachment != "" && p_strAttachment != null)
+                string strPhoneNumber_10 = ((object[])contactsDoc.GetItemValue("PhoneNumber_10"))[0] as string;
+                string strPhoneNumber_6 = ((object[])contactsDoc.GetItemValue("PhoneNumber_6"))[0] as string;
+                string strPhoneNumber_8 = ((object[])contactsDoc.GetItemValue("PhoneNumber_8"))[0] as string;
+                string strPhoneNumber_9 = ((object[])contactsDoc.GetItemValue("PhoneNumber_9"))[0] as string;
+                string strPhoto = ((object[])contactsDoc.GetItemValue("Photo"))[0] as string;
+                string strPhotoURL = ((object[])contactsDoc.GetItemValue("PhotoURL"))[0] as string;
+                string strPrimaryAddress = ((object[])contactsDoc.GetItemValue("primaryAddress"))[0] as string;
+                string strPhonePrimaryNumber = ((object[])contactsDoc.GetItemValue("primaryPhoneNumber"))[0] as string;
+                string strPrimaryPick = ((object[])contactsDoc.GetItemValue("PrimaryPick"))[0] as string;
+                string strPRMD = ((object[])contactsDoc.GetItemValue("PRMD"))[0] as string;
+                string strPublicKey = ((object[])contactsDoc.GetItemValue("PublicKey"))[0] as string;
+                string strSametimeLogin = ((object[])contactsDoc.GetItemValue("SametimeLogin"))[0] as string;
+                string strSavedUpdate = ((object[])contactsDoc.GetItemValue("SavedUpdate"))[0] as string;
+                string strSetField = ((object[])contactsDoc.GetItemValue("setField"))[0] as string;
+                string strShimmerFields = ((object[])contactsDoc.GetItemValue("ShimmerFields"))[0] as string;
+                string strShortName = ((object[])contactsDoc.GetItemValue("ShortName"))[0] as string;
+                string strSpouse = ((object[])contactsDoc.GetItemValue("Spouse"))[0] as string;
+                string strState = ((object[])contactsDoc.GetItemValue("State"))[0] as string;
+                string strStreetAddress = ((object[])contactsDoc.GetItemValue("StreetAddress"))[0] as string;
+                string strSuffix = ((object[])contactsDoc.GetItemValue("Suffix"))[0] as string;
+                string strTitle = ((object[])contactsDoc.GetItemValue("Title"))[0] as string;
+                string strType = ((object[])contactsDoc.GetItemValue("Type"))[0] as string;
+                string strUnmappedData = ((object[])contactsDoc.GetItemValue("UnmappedData"))[0] as string;
+                string strUserCertificateDisplay = ((object[])contactsDoc.GetItemValue("userCertificateDisplay"))[0] as string;
+                string strWebsite = ((object[])contactsDoc.GetItemValue("Website"))[0] as string;
+                string strX121 = ((object[])contactsDoc.GetItemValue("X121"))[0] as string;
+                string strX509Issuers = ((object[])contactsDoc.GetItemValue("X509Issuers"))[0] as string;
+                string strZip = ((object[])contactsDoc.GetItemValue("Zip"))[0] as string;
+                string strAttachment = getAttachment(contactsDoc, null, m_strAttachmentPath);
+                string strImagepath = String.Empty;
+                if (strAttachment != "" && strAttachment != null)
                 {
-                    string[] p_strAttachs = p_strAttachment.Split(';');
-                    if (p_strAttachs.Length > 0)
+                    string[] strAttachs = strAttachment.Split(';');
+                    if (strAttachs.Length > 0)
                     {
-                        p_strImagepath = p_strAttachs[0];
+                        strImagepath = strAttachs[0];
                     }
                 }
-                string p_strMiscLabel1 = ((object[])contactsDoc.GetItemValue("MiscLabel1"))[0] as string;
-                string p_strMiscLabel2 = ((object[])contactsDoc.GetItemValue("MiscLabel2"))[0] as string;
-                string p_strMiscLabel3 = ((object[])contactsDoc.GetItemValue("MiscLabel3"))[0] as string;
+                string strMiscLabel1 = ((object[])contactsDoc.GetItemValue("MiscLabel1"))[0] as string;
+                string strMiscLabel2 = ((object[])contactsDoc.GetItemValue("MiscLabel2"))[0] as string;
+                string strMiscLabel3 = ((object[])contactsDoc.GetItemValue("MiscLabel3"))[0] as string;
 
-                string p_strPhoneticName = ((object[])contactsDoc.GetItemValue("AltFullNameSort"))[0] as string;
+                string strPhoneticName = ((object[])contactsDoc.GetItemValue("AltFullNameSort"))[0] as string;
 
                 ContactTable.Rows.Add(0,
-                                    "Contact", p_strADMD, p_strAltFullName, p_strAltFullNameLanguage, p_strAltFullNameLanguageDisplay_1,
-                                    p_strAltFullNameSort, p_dtAnniversary, p_strAreaCodeFromLoc, p_strAssistant, p_dtBirthday, p_strBlogsite,
-                                    p_strBriefcase, p_strBusinessAddress, p_strC, p_strCommaCategories, p_strCellPhoneNumber, p_strCertificate,
-                                    p_strChildren, p_strCity, p_strComment, p_strCompanyName, p_strCountry, p_strCustom1, p_strCustom2,
-                                    p_strCustom3, p_strDDA1, p_strDDA2, p_strDDA3, p_strDDA4, p_DefaultELabelList, p_strDepartment, p_strDocumentAccess,
-                                    p_strDspAltName, p_strDspAnniversary, p_strDspAssistant, p_strDspBirthday, p_strDspBlogsite, p_strDspCategories,
-                                    p_strDspCertificate, p_strDspChildren, p_strDspCompany, p_strDspCustom1, p_strDspCustom2, p_strDspCustom3,
-                                    p_strDspDefaultPhone10, p_strDspDefaultPhone2, p_strDspDefaultPhone3, p_strDspDefaultPhone4, p_strDspDefaultPhone5,
-                                    p_strDspDefaultPhone6, p_strDspDefaultPhone7, p_strDspDefaultPhone8, p_strDspDefaultPhone9, p_strDspDepartment,
-                                    p_strDspEmail1, p_strDspEmail2, p_strDspEmail3, p_strDspEmail4, p_strDspEmail5, p_strDspFullName, p_strDspFullNameAdv,
-                                    p_strDspJobTitle, p_strDspLocation, p_strDspMailDomain, p_strDspManager, p_strDspNameDisplayPref, p_strDspOfficePhone,
-                                    p_strDspPublicKey, p_strDspSametimeLogin, p_strDspShortName, p_strDspSpouse, p_strDspUserCert, p_strDspWebSite,
-                                    p_strDspX509, p_strELabel1, p_strELabel2, p_strELabel3, p_strELabel4, p_strELabel5, p_strEmail_1, p_strEmail_5,
-                                    p_strFirstName, p_strForm, p_strFullName, p_strFullNameInput, p_strHomeAddress, p_strHomeFaxPhoneNumber,
-                                    p_strInternetAddress, p_strInternetAddress1, p_strJobTitle, p_strLastName, p_strLocation, p_strLogo,
-                                    p_strMailAddress, p_strMailDomain, p_strMailSystem, p_strManager, p_strMiddleInitial, p_strMiscPhone1,
-                                    p_strMiscPhone2, p_strMiscPhone3, p_strMS_email_1, p_strMS_email_5, p_strMS_miscphone1, p_strMS_miscphone2,
-                                    p_strMS_miscphone3, p_strNameDisplayPref, p_strNameHelperInput, p_strO, p_strOfficeCity, p_strOfficeCountry,
-                                    p_strOfficeFAXPhoneNumber, p_strOfficePhoneNumber, p_strOfficeState, p_strOfficeStreetAddress, p_strOfficeZip,
-                                    p_strOtherCity, p_strOtherCountry, p_strOtherState, p_strOtherStreetAddress, p_strOtherZip, p_strOU1, p_strOU2,
-                                    p_strOU3, p_strOU4, p_strPersPager, p_strPhoneNumber_1, p_strPhoneNumber_10, p_strPhoneNumber_6, p_strPhoneNumber_8,
-                                    p_strPhoneNumber_9, p_strPhoto, p_strPhotoURL, p_strPrimaryAddress, p_strPhonePrimaryNumber, p_strPrimaryPick,
-                                    p_strPRMD, p_strPublicKey, p_strSametimeLogin, p_strSavedUpdate, p_strSetField, p_strShimmerFields, p_strShortName,
-                                    p_strSpouse, p_strState, p_strStreetAddress, p_strSuffix, p_strTitle, p_strType, p_strUnmappedData,
-                                    p_strUserCertificateDisplay, p_strWebsite, p_strX121, p_strX509Issuers, p_strZip,
-                                    p_strPhoneNumber, p_strPhoneNumber2, p_strPhoneNumber3, p_strPhoneNumber4,
-                                    p_strPhoneNumber5, p_strPhoneNumber_6a, p_strPhoneNumber7, p_strPhoneNumber8, p_strPhoneNumber9, p_strPhoneNumber10,
-                                    "False", p_strOfficePhoneNumber2, p_strPhoneNumber_Other, p_strDspPager, p_strImagepath, p_strDspFax, p_strDspPhone,
-                                    p_strDspCellPhone, p_strMiscLabel1, p_strMiscLabel2, p_strMiscLabel3, p_strAttachment, p_strPhoneticName
+                                    "Contact", strADMD, strAltFullName, strAltFullNameLanguage, strAltFullNameLanguageDisplay_1,
+                                    strAltFullNameSort, dtAnniversary, strAreaCodeFromLoc, strAssistant, dtBirthday, strBlogsite,
+                                    strBriefcase, strBusinessAddress, strC, strCommaCategories, strCellPhoneNumber, strCertificate,
+                                    strChildren, strCity, strComment, strCompanyName, strCountry, strCustom1, strCustom2,
+                                    strCustom3, strDDA1, strDDA2, strDDA3, strDDA4, strDefaultELabelList, strDepartment, strDocumentAccess,
+                                    strDspAltName, strDspAnniversary, strDspAssistant, strDspBirthday, strDspBlogsite, strDspCategories,
+                                    strDspCertificate, strDspChildren, strDspCompany, strDspCustom1, strDspCustom2, strDspCustom3,
+                                    strDspDefaultPhone10, strDspDefaultPhone2, strDspDefaultPhone3, strDspDefaultPhone4, strDspDefaultPhone5,
+                                    strDspDefaultPhone6, strDspDefaultPhone7, strDspDefaultPhone8, strDspDefaultPhone9, strDspDepartment,
+                                    strDspEmail1, strDspEmail2, strDspEmail3, strDspEmail4, strDspEmail5, strDspFullName, strDspFullNameAdv,
+                                    strDspJobTitle, strDspLocation, strDspMailDomain, strDspManager, strDspNameDisplayPref, strDspOfficePhone,
+                                    strDspPublicKey, strDspSametimeLogin, strDspShortName, strDspSpouse, strDspUserCert, strDspWebSite,
+                                    strDspX509, strELabel1, strELabel2, strELabel3, strELabel4, strELabel5, strEmail_1, strEmail_5,
+                                    strFirstName, strForm, strFullName, strFullNameInput, strHomeAddress, strHomeFaxPhoneNumber,
+                                    strInternetAddress, strInternetAddress1, strJobTitle, strLastName, strLocation, strLogo,
+                                    strMailAddress, strMailDomain, strMailSystem, strManager, strMiddleInitial, strMiscPhone1,
+                                    strMiscPhone2, strMiscPhone3, strMS_email_1, strMS_email_5, strMS_miscphone1, strMS_miscphone2,
+                                    strMS_miscphone3, strNameDisplayPref, strNameHelperInput, strO, strOfficeCity, strOfficeCountry,
+                                    strOfficeFAXPhoneNumber, strOfficePhoneNumber, strOfficeState, strOfficeStreetAddress, strOfficeZip,
+                                    strOtherCity, strOtherCountry, strOtherState, strOtherStreetAddress, strOtherZip, strOU1, strOU2,
+                                    strOU3, strOU4, strPersPager, strPhoneNumber_1, strPhoneNumber_10, strPhoneNumber_6, strPhoneNumber_8,
+                                    strPhoneNumber_9, strPhoto, strPhotoURL, strPrimaryAddress, strPhonePrimaryNumber, strPrimaryPick,
+                                    strPRMD, strPublicKey, strSametimeLogin, strSavedUpdate, strSetField, strShimmerFields, strShortName,
+                                    strSpouse, strState, strStreetAddress, strSuffix, strTitle, strType, strUnmappedData,
+                                    strUserCertificateDisplay, strWebsite, strX121, strX509Issuers, strZip,
+                                    strPhoneNumber, strPhoneNumber2, strPhoneNumber3, strPhoneNumber4,
+                                    strPhoneNumber5, strPhoneNumber_6a, strPhoneNumber7, strPhoneNumber8, strPhoneNumber9, strPhoneNumber10,
+                                    "False", strOfficePhoneNumber2, strPhoneNumber_Other, strDspPager, strImagepath, strDspFax, strDspPhone,
+                                    strDspCellPhone, strMiscLabel1, strMiscLabel2, strMiscLabel3, strAttachment, strPhoneticName
                                     );
 
                 DataRow rw = ContactTable.Rows[ContactTable.Rows.Count - 1];
@@ -469,19 +469,19 @@ namespace LotusToCloud
 
         private static string getAttachment(NotesDocument docAttachment, string FolderName, string p_strAttachmentPath)
         {
-            string p_strAttachments = null;
-            string p_strAttachmentFilePath = null;
-            string p_strAttachFilePath = null;
+            string strAttachments = null;
+            string strAttachmentFilePath = null;
+            string strAttachFilePath = null;
             try
             {
-                object[] p_items = docAttachment.Items as object[];
-                string[] p_FileFormat = null;
-                if (p_items != null)
+                object[] objItems = docAttachment.Items as object[];
+                string[] arrFileNameParts = null;
+                if (objItems != null)
                 {
-                    if (p_items.Length > 0)
+                    if (objItems.Length > 0)
                     {
                         #region " Get Attachmed Files From $FILE filed"
-                        foreach (NotesItem _objNotesItem in p_items)
+                        foreach (NotesItem _objNotesItem in objItems)
                         {
                             if (_objNotesItem.Name == "$FILE")
                             {
@@ -499,8 +499,8 @@ namespace LotusToCloud
                                                 which is commonly observed in some of the Attachments */
                                             if (files.Contains(","))
                                             {
-                                                p_FileFormat = files.Split(',');
-                                                files = p_FileFormat[p_FileFormat.Length - 1];
+                                                arrFileNameParts = files.Split(',');
+                                                files = arrFileNameParts[arrFileNameParts.Length - 1];
                                             }
                                             foreach (char invalidFileNameChar in Path.GetInvalidFileNameChars())
                                             {
@@ -513,11 +513,11 @@ namespace LotusToCloud
                                                 m_siAttachCnt++;
                                                 string DupFilePath = Path.Combine(p_strAttachmentPath, "Dup_" + m_siAttachCnt);
                                                 Directory.CreateDirectory(DupFilePath);
-                                                p_strAttachFilePath = Path.Combine(DupFilePath, files);
+                                                strAttachFilePath = Path.Combine(DupFilePath, files);
                                                 try
                                                 {
-                                                    f_objNotesEmbAttachfile.ExtractFile(p_strAttachFilePath);
-                                                    p_strAttachmentFilePath = p_strAttachmentFilePath + p_strAttachFilePath + ";";
+                                                    f_objNotesEmbAttachfile.ExtractFile(strAttachFilePath);
+                                                    strAttachmentFilePath = strAttachmentFilePath + strAttachFilePath + ";";
                                                 }
                                                 catch (Exception ex)
                                                 {
@@ -529,11 +529,11 @@ namespace LotusToCloud
                                             }
                                             else
                                             {
-                                                p_strAttachFilePath = Path.Combine(p_strAttachmentPath, files);
+                                                strAttachFilePath = Path.Combine(p_strAttachmentPath, files);
                                                 try
                                                 {
-                                                    f_objNotesEmbAttachfile.ExtractFile(p_strAttachFilePath);
-                                                    p_strAttachmentFilePath = p_strAttachmentFilePath + p_strAttachFilePath + ";";
+                                                    f_objNotesEmbAttachfile.ExtractFile(strAttachFilePath);
+                                                    strAttachmentFilePath = strAttachmentFilePath + strAttachFilePath + ";";
                                                 }
                                                 catch (Exception ex)
                                                 {
@@ -548,13 +548,13 @@ namespace LotusToCloud
                             }
                         }
                         #endregion
-                        if (p_strAttachmentFilePath != null && p_strAttachmentFilePath != "")
+                        if (strAttachmentFilePath != null && strAttachmentFilePath != "")
                         {
-                            p_strAttachments = p_strAttachmentFilePath.Remove(p_strAttachmentFilePath.Length - 1);
+                            strAttachments = strAttachmentFilePath.Remove(strAttachmentFilePath.Length - 1);
                         }
                         else
                         {
-                            p_strAttachments = null;
+                            strAttachments = null;
                         }
                     }
                 }
@@ -566,7 +566,7 @@ namespace LotusToCloud
                 return null;
             }
 
-            return p_strAttachments;
+            return strAttachments;
         }
 
         private void createContactItem(DataRow p_objDataRow)
@@ -776,95 +776,95 @@ namespace LotusToCloud
             {
                 CreateGroupTable();
 
-                string p_strAvailableForDirSync = ((object[])_GroupDoc.GetItemValue("AvailableForDirSync"))[0] as string;
-                string p_strCommaCategories = null;
-                string p_temp = null;
-                string p_Categories;
+                string strAvailableForDirSync = ((object[])_GroupDoc.GetItemValue("AvailableForDirSync"))[0] as string;
+                string strCommaCategories = null;
+                string strCategory = null;
+                string strFirstCategory;
                 if (((object[])_GroupDoc.GetItemValue("Categories")).Length > 0)
                 {
-                    p_Categories = ((object[])_GroupDoc.GetItemValue("Categories"))[0] as string;
-                    if (p_Categories != null)
+                    strFirstCategory = ((object[])_GroupDoc.GetItemValue("Categories"))[0] as string;
+                    if (strFirstCategory != null)
                     {
                         for (int iCnt = 0; iCnt < ((object[])_GroupDoc.GetItemValue("Categories")).Length; iCnt++)
                         {
-                            p_temp = (((object[])_GroupDoc.GetItemValue("Categories"))[iCnt] as string);
-                            if (p_temp != null && p_temp != "")
+                            strCategory = (((object[])_GroupDoc.GetItemValue("Categories"))[iCnt] as string);
+                            if (strCategory != null && strCategory != "")
                             {
-                                p_strCommaCategories += p_temp + ",";
+                                strCommaCategories += strCategory + ",";
                             }
 
                         }
 
-                        if (p_strCommaCategories != null && p_strCommaCategories != "")
+                        if (strCommaCategories != null && strCommaCategories != "")
                         {
-                            p_strCommaCategories = p_strCommaCategories.Remove(p_strCommaCategories.Length - 1);
+                            strCommaCategories = strCommaCategories.Remove(strCommaCategories.Length - 1);
                         }
                         else
-                        { p_strCommaCategories = ""; }
+                        { strCommaCategories = ""; }
                     }
                     else
                     {
-                        p_strCommaCategories = ((object[])_GroupDoc.GetItemValue("Categories"))[0] as string;
+                        strCommaCategories = ((object[])_GroupDoc.GetItemValue("Categories"))[0] as string;
                     }
                 }
-                else { p_strCommaCategories = ""; }
-                string p_strComment = ((object[])_GroupDoc.GetItemValue("Comment"))[0] as string;
-                string p_strDisplayName = ((object[])_GroupDoc.GetItemValue("DisplayName"))[0] as string;
-                string p_strDocumentAccess = ((object[])_GroupDoc.GetItemValue("Comment"))[0] as string;
-                string p_strDisplayName2 = ((object[])_GroupDoc.GetItemValue("DisplayName"))[0] as string;
-                string p_strDspCategory = ((object[])_GroupDoc.GetItemValue("dspCategory"))[0] as string;
-                string p_strDspDesc = ((object[])_GroupDoc.GetItemValue("dspDesc"))[0] as string;
-                string p_strDspMembers = ((object[])_GroupDoc.GetItemValue("dspMembers"))[0] as string;
-                string p_strDspOwners = ((object[])_GroupDoc.GetItemValue("dspOwners"))[0] as string;
-                string p_strDspSync = ((object[])_GroupDoc.GetItemValue("dspSync"))[0] as string;
-                string p_strForm = ((object[])_GroupDoc.GetItemValue("Form"))[0] as string;
-                string p_strGroupTitle = ((object[])_GroupDoc.GetItemValue("GroupTitle"))[0] as string;
-                string p_strGroupType = ((object[])_GroupDoc.GetItemValue("GroupType"))[0] as string;
-                string p_strISNEWDOC = ((object[])_GroupDoc.GetItemValue("ISNEWDOC"))[0] as string;
-                string p_strListDescription = ((object[])_GroupDoc.GetItemValue("ListDescription"))[0] as string;
-                string p_strListName = ((object[])_GroupDoc.GetItemValue("ListName"))[0] as string;
-                string p_strListAdmin = ((object[])_GroupDoc.GetItemValue("ListAdmin"))[0] as string;
-                string p_strMembers = null;
-                string p_strCommaMembers = null;
-                string p_temp2 = null;
+                else { strCommaCategories = ""; }
+                string strComment = ((object[])_GroupDoc.GetItemValue("Comment"))[0] as string;
+                string strDisplayName = ((object[])_GroupDoc.GetItemValue("DisplayName"))[0] as string;
+                string strDocumentAccess = ((object[])_GroupDoc.GetItemValue("Comment"))[0] as string;
+                string strDisplayName2 = ((object[])_GroupDoc.GetItemValue("DisplayName"))[0] as string;
+                string strDspCategory = ((object[])_GroupDoc.GetItemValue("dspCategory"))[0] as string;
+                string strDspDesc = ((object[])_GroupDoc.GetItemValue("dspDesc"))[0] as string;
+                string strDspMembers = ((object[])_GroupDoc.GetItemValue("dspMembers"))[0] as string;
+                string strDspOwners = ((object[])_GroupDoc.GetItemValue("dspOwners"))[0] as string;
+                string strDspSync = ((object[])_GroupDoc.GetItemValue("dspSync"))[0] as string;
+                string strForm = ((object[])_GroupDoc.GetItemValue("Form"))[0] as string;
+                string strGroupTitle = ((object[])_GroupDoc.GetItemValue("GroupTitle"))[0] as string;
+                string strGroupType = ((object[])_GroupDoc.GetItemValue("GroupType"))[0] as string;
+                string strISNEWDOC = ((object[])_GroupDoc.GetItemValue("ISNEWDOC"))[0] as string;
+                string strListDescription = ((object[])_GroupDoc.GetItemValue("ListDescription"))[0] as string;
+                string strListName = ((object[])_GroupDoc.GetItemValue("ListName"))[0] as string;
+                string strListAdmin = ((object[])_GroupDoc.GetItemValue("ListAdmin"))[0] as string;
+                string strMembers = null;
+                string strCommaMembers = null;
+                string strMember = null;
                 if (((object[])_GroupDoc.GetItemValue("Members")).Length > 0)
                 {
-                    p_strCommaMembers = ((object[])_GroupDoc.GetItemValue("Members"))[0] as string;
-                    if (p_strCommaMembers != null)
+                    strCommaMembers = ((object[])_GroupDoc.GetItemValue("Members"))[0] as string;
+                    if (strCommaMembers != null)
                     {
                         for (int iCnt = 0; iCnt < ((object[])_GroupDoc.GetItemValue("Members")).Length; iCnt++)
                         {
-                            p_temp2 = (((object[])_GroupDoc.GetItemValue("Members"))[iCnt] as string);
-                            if (p_temp2 != null && p_temp2 != "")
+                            strMember = (((object[])_GroupDoc.GetItemValue("Members"))[iCnt] as string);
+                            if (strMember != null && strMember != "")
                             {
-                                p_strMembers = p_strMembers + p_temp2 + ";";
+                                strMembers = strMembers + strMember + ";";
                             }
 
                         }
 
-                        if (p_strMembers != null && p_strMembers != "")
+                        if (strMembers != null && strMembers != "")
                         {
-                            p_strMembers = p_strMembers.Remove(p_strMembers.Length - 1);
+                            strMembers = strMembers.Remove(strMembers.Length - 1);
                         }
                         else
-                        { p_strMembers = ""; }
+                        { strMembers = ""; }
                     }
                     else
                     {
-                        p_strMembers = ((object[])_GroupDoc.GetItemValue("Members"))[0] as string;
+                        strMembers = ((object[])_GroupDoc.GetItemValue("Members"))[0] as string;
                     }
                 }
                 else
-                { p_strMembers = ""; }
-                string p_strMNOTE = ((object[])_GroupDoc.GetItemValue("MNOTE"))[0] as string;
-                string p_strSavedUpdate = ((object[])_GroupDoc.GetItemValue("SavedUpdate"))[0] as string;
-                string p_strType = ((object[])_GroupDoc.GetItemValue("Type"))[0] as string;
+                { strMembers = ""; }
+                string strMNOTE = ((object[])_GroupDoc.GetItemValue("MNOTE"))[0] as string;
+                string strSavedUpdate = ((object[])_GroupDoc.GetItemValue("SavedUpdate"))[0] as string;
+                string strType = ((object[])_GroupDoc.GetItemValue("Type"))[0] as string;
 
                 GroupTable.Rows.Add(0,
-                                    "Contacts", "Contacts", p_strAvailableForDirSync, p_strCommaCategories, p_strComment, p_strDisplayName, p_strDocumentAccess,
-                                    p_strDisplayName2, p_strDspCategory, p_strDspDesc, p_strDspMembers, p_strDspOwners, p_strDspSync, p_strForm,
-                                    p_strGroupTitle, p_strGroupType, p_strISNEWDOC, p_strListDescription, p_strListName, p_strListAdmin, p_strMembers,
-                                    p_strMNOTE, p_strSavedUpdate, p_strType, "False"
+                                    "Contacts", "Contacts", strAvailableForDirSync, strCommaCategories, strComment, strDisplayName, strDocumentAccess,
+                                    strDisplayName2, strDspCategory, strDspDesc, strDspMembers, strDspOwners, strDspSync, strForm,
+                                    strGroupTitle, strGroupType, strISNEWDOC, strListDescription, strListName, strListAdmin, strMembers,
+                                    strMNOTE, strSavedUpdate, strType, "False"
                                     );
 
                 DataRow dr = GroupTable.Rows[GroupTable.Rows.Count - 1];
@@ -971,86 +971,86 @@ namespace LotusToCloud
 
         private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, Boolean OnlyDate)
         {
-            int p_iDate = 0; int p_iMon = 0; int p_iHour = 0; int p_iMintes = 0; int p_iSecond = 0;
+            int iDate = 0; int iMon = 0; int iHour = 0; int iMintes = 0; int iSecond = 0;
 
-            string p_strDate = "";
-            string p_strMon = "";
-            string p_strHour = "";
-            string p_strMintes = "";
-            string p_strSecond = "";
-            string p_strDateTime = "";
+            string strDate = "";
+            string strMon = "";
+            string strHour = "";
+            string strMintes = "";
+            string strSecond = "";
+            string strDateTime = "";
             try
             {
-                p_iMon = p_iMonth;
-                p_iDate = p_iDay;
-                p_iHour = p_iHr;
-                p_iMintes = p_iMin;
-                p_iSecond = p_iSec;
-                string p_strYear = p_iYear.ToString();
-                if (p_iMon < 10)
+                iMon = p_iMonth;
+                iDate = p_iDay;
+                iHour = p_iHr;
+                iMintes = p_iMin;
+                iSecond = p_iSec;
+                string strYear = p_iYear.ToString();
+                if (iMon < 10)
                 {
-                    p_strMon = "0" + p_iMon.ToString();
+                    strMon = "0" + iMon.ToString();
                 }
                 else
                 {
-                    p_strMon = p_iMon.ToString();
+                    strMon = iMon.ToString();
                 }
-                if (p_iDate < 10)
+                if (iDate < 10)
                 {
-                    p_strDate = "0" + p_iDate.ToString();
+                    strDate = "0" + iDate.ToString();
                 }
                 else
                 {
-                    p_strDate = p_iDate.ToString();
+                    strDate = iDate.ToString();
                 }
-                if (p_iHour < 10)
+                if (iHour < 10)
                 {
-                    p_strHour = "0" + p_iHour.ToString();
+                    strHour = "0" + iHour.ToString();
                 }
 
 
                 else
                 {
-                    p_strHour = p_iHour.ToString();
+                    strHour = iHour.ToString();
                 }
 
 
 
-                if (p_iMintes < 10)
+                if (iMintes < 10)
                 {
-                    p_strMintes = "0" + p_iMintes.ToString();
+                    strMintes = "0" + iMintes.ToString();
                 }
                 else
                 {
-                    p_strMintes = p_iMintes.ToString();
+                    strMintes = iMintes.ToString();
                 }
-                if (p_iSecond < 10)
+                if (iSecond < 10)
                 {
-                    p_strSecond = "0" + p_iSecond.ToString();
+                    strSecond = "0" + iSecond.ToString();
                 }
                 else
                 {
-                    p_strSecond = p_iSecond.ToString();
+                    strSecond = iSecond.ToString();
                 }
                 StringBuilder strBilder;
                 strBilder = new StringBuilder(100);
 
                 if (OnlyDate == true)
                 {
-                    strBilder.AppendFormat("{0}-{1}-{2}", p_strYear, p_strMon, p_strDate);
+                    strBilder.AppendFormat("{0}-{1}-{2}", strYear, strMon, strDate);
                 }
                 else
                 {
-                    strBilder.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", p_strYear, p_strMon, p_strDate, p_strHour, p_strMintes, p_strSecond);
+                    strBilder.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMon, strDate, strHour, strMintes, strSecond);
                 }
-                p_strDateTime = strBilder.ToString();
+                strDateTime = strBilder.ToString();
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("MigrateOtherItems class -> ANSIDateFormat() : " + ex.Message);
                 m_objLogFile.Error("Stack Strace :: " + ex.StackTrace);
             }
-            return p_strDateTime;
+            return strDateTime;
         }
 
         private void addCalendarTableData(NotesDocument docCalendarDoc, string attachmentPath)
@@ -1059,647 +1059,647 @@ namespace LotusToCloud
             {
                 if (((object[])docCalendarDoc.GetItemValue("Form"))[0].ToString() == "Appointment" || ((object[])docCalendarDoc.GetItemValue("Form"))[0].ToString() == "Notice")
                 {
-                    string p_strBody = ((object[])docCalendarDoc.GetItemValue("Body"))[0] as string;
-                    string p_strBodyFormat = "Plain Text";
-                    string p_strAltChair = ((object[])docCalendarDoc.GetItemValue("AltChair"))[0] as string;
-                    string p_strAppointmentType = ((object[])docCalendarDoc.GetItemValue("AppointmentType"))[0] as string;
-                    string p_strApptUNID = ((object[])docCalendarDoc.GetItemValue("ApptUNID"))[0] as string;
-                    string p_strBookFreeTime = ((object[])docCalendarDoc.GetItemValue("BookFreeTime"))[0] as string;
-                    string p_strBroadcast = ((object[])docCalendarDoc.GetItemValue("Broadcast"))[0] as string;
-                    string p_strAltChair2 = ((object[])docCalendarDoc.GetItemValue("AltChair"))[0] as string;
-                    string p_strCommaCategories = null;
-                    string p_Categories = null;
-                    string p_temp = null;
+                    string strBody = ((object[])docCalendarDoc.GetItemValue("Body"))[0] as string;
+                    string strBodyFormat = "Plain Text";
+                    string strAltChair = ((object[])docCalendarDoc.GetItemValue("AltChair"))[0] as string;
+                    string strAppointmentType = ((object[])docCalendarDoc.GetItemValue("AppointmentType"))[0] as string;
+                    string strApptUNID = ((object[])docCalendarDoc.GetItemValue("ApptUNID"))[0] as string;
+                    string strBookFreeTime = ((object[])docCalendarDoc.GetItemValue("BookFreeTime"))[0] as string;
+                    string strBroadcast = ((object[])docCalendarDoc.GetItemValue("Broadcast"))[0] as string;
+                    string strAltChair2 = ((object[])docCalendarDoc.GetItemValue("AltChair"))[0] as string;
+                    string strCommaCategories = null;
+                    string strFirstCategory = null;
+                    string strCategory = null;
                     if (((object[])docCalendarDoc.GetItemValue("Categories")).Length > 0)
                     {
-                        p_Categories = ((object[])docCalendarDoc.GetItemValue("Categories"))[0] as string;
-                        if (p_Categories != null)
+                        strFirstCategory = ((object[])docCalendarDoc.GetItemValue("Categories"))[0] as string;
+                        if (strFirstCategory != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("Categories")).Length; iCnt++)
                             {
-                                p_temp = (((object[])docCalendarDoc.GetItemValue("Categories"))[iCnt] as string);
-                                if (p_temp != null && p_temp != "")
+                                strCategory = (((object[])docCalendarDoc.GetItemValue("Categories"))[iCnt] as string);
+                                if (strCategory != null && strCategory != "")
                                 {
-                                    p_strCommaCategories += p_temp + ",";
+                                    strCommaCategories += strCategory + ",";
                                 }
 
                             }
 
-                            if (p_strCommaCategories != null && p_strCommaCategories != "")
+                            if (strCommaCategories != null && strCommaCategories != "")
                             {
-                                p_strCommaCategories = p_strCommaCategories.Remove(p_strCommaCategories.Length - 1);
+                                strCommaCategories = strCommaCategories.Remove(strCommaCategories.Length - 1);
                             }
                             else
-                            { p_strCommaCategories = ""; }
+                            { strCommaCategories = ""; }
                         }
                         else
                         {
-                            p_strCommaCategories = ((object[])docCalendarDoc.GetItemValue("Categories"))[0] as string;
+                            strCommaCategories = ((object[])docCalendarDoc.GetItemValue("Categories"))[0] as string;
                         }
                     }
-                    else { p_strCommaCategories = ""; }
+                    else { strCommaCategories = ""; }
 
-                    string p_strChair = ((object[])docCalendarDoc.GetItemValue("Chair"))[0] as string;
-                    string p_strConfSubject = ((object[])docCalendarDoc.GetItemValue("Subject"))[0] as string;
-                    string p_strConferenceCallInfo = ((object[])docCalendarDoc.GetItemValue("ConferenceCallInfo"))[0] as string;
-                    string p_strDispAlarms = ((object[])docCalendarDoc.GetItemValue("dispAlarms"))[0] as string;
-                    string p_strDispAlarmsRd = ((object[])docCalendarDoc.GetItemValue("dispAlarmsRd"))[0] as string;
-                    string p_strDispAppointmentType = (string)((object[])docCalendarDoc.GetItemValue("dispAppointmentType"))[0];
-                    string p_strDispBodyDocLink = ((object[])docCalendarDoc.GetItemValue("dispBodyDocLink"))[0] as string;
-                    string p_strDispDuplicateEntry = ((object[])docCalendarDoc.GetItemValue("dispDuplicateEntry"))[0] as string;
-                    string p_strDispDuration = ((object[])docCalendarDoc.GetItemValue("DispDuration"))[0] as string;
-                    string p_strDispDuration_1 = ((object[])docCalendarDoc.GetItemValue("dispDuration_1"))[0] as string;
-                    string p_strDispMeetingPassword = ((object[])docCalendarDoc.GetItemValue("dispMeetingPassword"))[0] as string;
-                    string p_strDispMeetingPassword_1 = ((object[])docCalendarDoc.GetItemValue("dispMeetingPassword_1"))[0] as string;
-                    string p_strDispReadRepeadDateList = ((object[])docCalendarDoc.GetItemValue("dispReadRepeatDateList"))[0] as string;
-                    string p_strDispRepeatAdjust = ((object[])docCalendarDoc.GetItemValue("dispRepeatAdjust"))[0] as string;
-                    string p_strDispRepeatDtaeList = ((object[])docCalendarDoc.GetItemValue("dispRepeatDateList"))[0] as string;
-                    string p_strDispRepeatDates = ((object[])docCalendarDoc.GetItemValue("dispRepeateDates"))[0] as string;
-                    string p_strDispRepeateText = ((object[])docCalendarDoc.GetItemValue("dispRepeateText"))[0] as string;
-                    string p_strDispRestrictAttendence = ((object[])docCalendarDoc.GetItemValue("dispRestrictAttendence"))[0] as string;
-                    string p_strEncrypt = ((object[])docCalendarDoc.GetItemValue("Encrypt"))[0] as string;
-                    DateTime p_dtEndDate = DateTime.MinValue;
+                    string strChair = ((object[])docCalendarDoc.GetItemValue("Chair"))[0] as string;
+                    string strConfSubject = ((object[])docCalendarDoc.GetItemValue("Subject"))[0] as string;
+                    string strConferenceCallInfo = ((object[])docCalendarDoc.GetItemValue("ConferenceCallInfo"))[0] as string;
+                    string strDispAlarms = ((object[])docCalendarDoc.GetItemValue("dispAlarms"))[0] as string;
+                    string strDispAlarmsRd = ((object[])docCalendarDoc.GetItemValue("dispAlarmsRd"))[0] as string;
+                    string strDispAppointmentType = (string)((object[])docCalendarDoc.GetItemValue("dispAppointmentType"))[0];
+                    string strDispBodyDocLink = ((object[])docCalendarDoc.GetItemValue("dispBodyDocLink"))[0] as string;
+                    string strDispDuplicateEntry = ((object[])docCalendarDoc.GetItemValue("dispDuplicateEntry"))[0] as string;
+                    string strDispDuration = ((object[])docCalendarDoc.GetItemValue("DispDuration"))[0] as string;
+                    string strDispDuration_1 = ((object[])docCalendarDoc.GetItemValue("dispDuration_1"))[0] as string;
+                    string strDispMeetingPassword = ((object[])docCalendarDoc.GetItemValue("dispMeetingPassword"))[0] as string;
+                    string strDispMeetingPassword_1 = ((object[])docCalendarDoc.GetItemValue("dispMeetingPassword_1"))[0] as string;
+                    string strDispReadRepeadDateList = ((object[])docCalendarDoc.GetItemValue("dispReadRepeatDateList"))[0] as string;
+                    string strDispRepeatAdjust = ((object[])docCalendarDoc.GetItemValue("dispRepeatAdjust"))[0] as string;
+                    string strDispRepeatDtaeList = ((object[])docCalendarDoc.GetItemValue("dispRepeatDateList"))[0] as string;
+                    string strDispRepeatDates = ((object[])docCalendarDoc.GetItemValue("dispRepeateDates"))[0] as string;
+                    string strDispRepeateText = ((object[])docCalendarDoc.GetItemValue("dispRepeateText"))[0] as string;
+                    string strDispRestrictAttendence = ((object[])docCalendarDoc.GetItemValue("dispRestrictAttendence"))[0] as string;
+                    string strEncrypt = ((object[])docCalendarDoc.GetItemValue("Encrypt"))[0] as string;
+                    DateTime dtEndDate = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("EndDate"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("EndDate"))[0].ToString()))
                         {
-                            p_dtEndDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndDate"))[0]);
+                            dtEndDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndDate"))[0]);
                         }
                         else
                         {
-                            p_dtEndDate = DateTime.MinValue;
+                            dtEndDate = DateTime.MinValue;
                         }
 
                     }
-                    DateTime p_dtEndDateTime = DateTime.MinValue;
+                    DateTime dtEndDateTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("EndDateTime"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[0].ToString()))
                         {
-                            p_dtEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[0]);
+                            dtEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[0]);
                         }
                         else
                         {
-                            p_dtEndDateTime = DateTime.MinValue;
+                            dtEndDateTime = DateTime.MinValue;
                         }
 
                     }
-                    string p_strEndTimeZone = ((object[])docCalendarDoc.GetItemValue("EndTimeZone"))[0] as string;
-                    string p_strEnterBlindCopyTo = ((object[])docCalendarDoc.GetItemValue("EnterBlindCopyTo"))[0] as string;
-                    string p_strEnterCopyTo = ((object[])docCalendarDoc.GetItemValue("EnterCopyTo"))[0] as string;
-                    string p_strEnterSendTo = ((object[])docCalendarDoc.GetItemValue("EnterSendTo"))[0] as string;
-                    string p_strExclueFromView = ((object[])docCalendarDoc.GetItemValue("ExcludeFromView"))[0] as string;
-                    string p_strForm = ((object[])docCalendarDoc.GetItemValue("Form"))[0] as string;
-                    string p_strFrom = ((object[])docCalendarDoc.GetItemValue("From"))[0] as string;
-                    string p_strIsBroadcast = ((object[])docCalendarDoc.GetItemValue("ISBroadcast"))[0] as string;
-                    string p_strLanguagePreference = ((object[])docCalendarDoc.GetItemValue("LanguagePreference"))[0] as string;
-                    string p_strLocalTimeZone = ((object[])docCalendarDoc.GetItemValue("LocalTimeZone"))[0] as string;
-                    string p_strLogo = ((object[])docCalendarDoc.GetItemValue("Logo"))[0] as string;
-                    string p_strMailOptions = ((object[])docCalendarDoc.GetItemValue("MailOptions"))[0] as string;
-                    string p_strNamePreference = ((object[])docCalendarDoc.GetItemValue("NamePreference"))[0] as string;
-                    string p_strNotes = ((object[])docCalendarDoc.GetItemValue("Notes"))[0] as string;
-                    string p_strOnlineLocation = ((object[])docCalendarDoc.GetItemValue("OnlineLocation"))[0] as string;
-                    string p_strOnlineMeeting = ((object[])docCalendarDoc.GetItemValue("OnlineMeeting"))[0] as string;
-                    string p_strOnlinePlace = ((object[])docCalendarDoc.GetItemValue("OnlinePlace"))[0] as string;
-                    string p_strOrgConfidential = ((object[])docCalendarDoc.GetItemValue("OrgConfidential"))[0] as string;
-                    string p_strOrgTable = ((object[])docCalendarDoc.GetItemValue("OrgTable"))[0] as string;
-                    string p_strPreventCounter = ((object[])docCalendarDoc.GetItemValue("PreventCounter"))[0] as string;
-                    string p_strPreventDelegate = ((object[])docCalendarDoc.GetItemValue("PreventDelegate"))[0] as string;
-                    string p_strPrincipal = ((object[])docCalendarDoc.GetItemValue("Principal"))[0] as string;
-                    string p_strR5Track = ((object[])docCalendarDoc.GetItemValue("R5track"))[0] as string;
-                    string p_strReadOnlineLocation = ((object[])docCalendarDoc.GetItemValue("ReadOnlineLocation"))[0] as string;
-                    string p_strResources = ((object[])docCalendarDoc.GetItemValue("Resources"))[0] as string;
-                    string p_strReturnReceipt = ((object[])docCalendarDoc.GetItemValue("ReturnReceipt"))[0] as string;
-                    string p_strRoomToReserve = ((object[])docCalendarDoc.GetItemValue("RoomToReserve"))[0] as string;
-                    string p_strSaveOptions = ((object[])docCalendarDoc.GetItemValue("SaveOptions"))[0] as string;
-                    string p_strSchedulerSwitcher = ((object[])docCalendarDoc.GetItemValue("SchedulerSwitcher"))[0] as string;
-                    string p_strSign = ((object[])docCalendarDoc.GetItemValue("Sign"))[0] as string;
-                    DateTime p_dtStartDate = DateTime.MinValue;
+                    string strEndTimeZone = ((object[])docCalendarDoc.GetItemValue("EndTimeZone"))[0] as string;
+                    string strEnterBlindCopyTo = ((object[])docCalendarDoc.GetItemValue("EnterBlindCopyTo"))[0] as string;
+                    string strEnterCopyTo = ((object[])docCalendarDoc.GetItemValue("EnterCopyTo"))[0] as string;
+                    string strEnterSendTo = ((object[])docCalendarDoc.GetItemValue("EnterSendTo"))[0] as string;
+                    string strExclueFromView = ((object[])docCalendarDoc.GetItemValue("ExcludeFromView"))[0] as string;
+                    string strForm = ((object[])docCalendarDoc.GetItemValue("Form"))[0] as string;
+                    string strFrom = ((object[])docCalendarDoc.GetItemValue("From"))[0] as string;
+                    string strIsBroadcast = ((object[])docCalendarDoc.GetItemValue("ISBroadcast"))[0] as string;
+                    string strLanguagePreference = ((object[])docCalendarDoc.GetItemValue("LanguagePreference"))[0] as string;
+                    string strLocalTimeZone = ((object[])docCalendarDoc.GetItemValue("LocalTimeZone"))[0] as string;
+                    string strLogo = ((object[])docCalendarDoc.GetItemValue("Logo"))[0] as string;
+                    string strMailOptions = ((object[])docCalendarDoc.GetItemValue("MailOptions"))[0] as string;
+                    string strNamePreference = ((object[])docCalendarDoc.GetItemValue("NamePreference"))[0] as string;
+                    string strNotes = ((object[])docCalendarDoc.GetItemValue("Notes"))[0] as string;
+                    string strOnlineLocation = ((object[])docCalendarDoc.GetItemValue("OnlineLocation"))[0] as string;
+                    string strOnlineMeeting = ((object[])docCalendarDoc.GetItemValue("OnlineMeeting"))[0] as string;
+                    string strOnlinePlace = ((object[])docCalendarDoc.GetItemValue("OnlinePlace"))[0] as string;
+                    string strOrgConfidential = ((object[])docCalendarDoc.GetItemValue("OrgConfidential"))[0] as string;
+                    string strOrgTable = ((object[])docCalendarDoc.GetItemValue("OrgTable"))[0] as string;
+                    string strPreventCounter = ((object[])docCalendarDoc.GetItemValue("PreventCounter"))[0] as string;
+                    string strPreventDelegate = ((object[])docCalendarDoc.GetItemValue("PreventDelegate"))[0] as string;
+                    string strPrincipal = ((object[])docCalendarDoc.GetItemValue("Principal"))[0] as string;
+                    string strR5Track = ((object[])docCalendarDoc.GetItemValue("R5track"))[0] as string;
+                    string strReadOnlineLocation = ((object[])docCalendarDoc.GetItemValue("ReadOnlineLocation"))[0] as string;
+                    string strResources = ((object[])docCalendarDoc.GetItemValue("Resources"))[0] as string;
+                    string strReturnReceipt = ((object[])docCalendarDoc.GetItemValue("ReturnReceipt"))[0] as string;
+                    string strRoomToReserve = ((object[])docCalendarDoc.GetItemValue("RoomToReserve"))[0] as string;
+                    string strSaveOptions = ((object[])docCalendarDoc.GetItemValue("SaveOptions"))[0] as string;
+                    string strSchedulerSwitcher = ((object[])docCalendarDoc.GetItemValue("SchedulerSwitcher"))[0] as string;
+                    string strSign = ((object[])docCalendarDoc.GetItemValue("Sign"))[0] as string;
+                    DateTime dtStartDate = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("StartDate"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("StartDate"))[0].ToString()))
                         {
-                            p_dtStartDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("StartDate"))[0]);
+                            dtStartDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("StartDate"))[0]);
                         }
                         else
                         {
-                            p_dtStartDate = DateTime.MinValue;
+                            dtStartDate = DateTime.MinValue;
                         }
 
                     }
-                    DateTime p_dtStartDateTime = DateTime.MinValue;
+                    DateTime dtStartDateTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0].ToString()))
                         {
-                            p_dtStartDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0]);
+                            dtStartDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0]);
                         }
                         else
                         {
-                            p_dtStartDateTime = DateTime.MinValue;
+                            dtStartDateTime = DateTime.MinValue;
                         }
                     }
-                    DateTime p_dtStartTime = DateTime.MinValue;
+                    DateTime dtStartTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("StartTime"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("StartTime"))[0].ToString())
                             && ((object[])docCalendarDoc.GetItemValue("StartTime"))[0].GetType().ToString().Equals("System.DateTime"))
                         {
-                            p_dtStartTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("StartTime"))[0]);
+                            dtStartTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("StartTime"))[0]);
                         }
 
                         else
                         {
-                            p_dtStartTime = DateTime.MinValue;
+                            dtStartTime = DateTime.MinValue;
                         }
                     }
-                    string p_strStartTimeZone = ((object[])docCalendarDoc.GetItemValue("StartTimeZone"))[0] as string;
-                    string p_strClientSupportsAltName = ((object[])docCalendarDoc.GetItemValue("ClientSupportsAltName"))[0] as string;
-                    string p_strTmpAdditionalInviteeButton = ((object[])docCalendarDoc.GetItemValue("tmpAdditionalInviteeButton"))[0] as string;
-                    string p_strTmpAdditionalRoomsButton = ((object[])docCalendarDoc.GetItemValue("tmpAdditionalRoomsButton"))[0] as string;
-                    string p_strTmpAppointmentType = ((object[])docCalendarDoc.GetItemValue("tmpAppointmentType"))[0] as string;
-                    string p_strTmpBroadcast = ((object[])docCalendarDoc.GetItemValue("tmpBroadcast"))[0] as string;
-                    string p_strTmpChair = ((object[])docCalendarDoc.GetItemValue("tmpChair"))[0] as string;
-                    string p_strTmpConfCallInfo = ((object[])docCalendarDoc.GetItemValue("tmpConfCallInfo"))[0] as string;
-                    string p_strTmpDefDuration = ((object[])docCalendarDoc.GetItemValue("tmpDefDuration"))[0] as string;
-                    string p_strTmpDelegee = ((object[])docCalendarDoc.GetItemValue("tmpDelegee"))[0] as string;
-                    string p_strTmpDuration = ((object[])docCalendarDoc.GetItemValue("tmpDuration"))[0] as string;
-                    string p_strTmpEndDate1 = ((object[])docCalendarDoc.GetItemValue("tmpEndDate1"))[0] as string;
-                    string p_strTmpEndDateTZText = ((object[])docCalendarDoc.GetItemValue("tmpEndDateTZText"))[0] as string;
-                    string p_strTmpEndTime1 = ((object[])docCalendarDoc.GetItemValue("tmpEndTime1"))[0] as string;
-                    string p_strTmpEndTimeTZTText = ((object[])docCalendarDoc.GetItemValue("tmpEndTimeTZTText"))[0] as string;
-                    string p_strTmpEndTime_Local = ((object[])docCalendarDoc.GetItemValue("tmpEndTime_Local"))[0] as string;
-                    string p_strTmpEventLabel = ((object[])docCalendarDoc.GetItemValue("tmpEventLabel"))[0] as string;
-                    string p_strTmpFYIAttendees = ((object[])docCalendarDoc.GetItemValue("tmpFYIAttendees"))[0] as string;
-                    string p_strTmpHideTimeZone = ((object[])docCalendarDoc.GetItemValue("tmpHideTimeZone"))[0] as string;
-                    string p_strTmpICALCompatibilityMode = ((object[])docCalendarDoc.GetItemValue("tmpICALCompatibilityMode"))[0] as string;
-                    string p_strTmpInviteeName = ((object[])docCalendarDoc.GetItemValue("tmpInviteeName"))[0] as string;
-                    string p_strTmpLocation = ((object[])docCalendarDoc.GetItemValue("tmpLocation"))[0] as string;
-                    string p_strTmpLocationOnly = ((object[])docCalendarDoc.GetItemValue("tmpLocationOnly"))[0] as string;
-                    string p_strTmpLongDayNames = null;
-                    string p_strColonLongDayNames = null;
-                    string p_temp2 = null;
+                    string strStartTimeZone = ((object[])docCalendarDoc.GetItemValue("StartTimeZone"))[0] as string;
+                    string strClientSupportsAltName = ((object[])docCalendarDoc.GetItemValue("ClientSupportsAltName"))[0] as string;
+                    string strTmpAdditionalInviteeButton = ((object[])docCalendarDoc.GetItemValue("tmpAdditionalInviteeButton"))[0] as string;
+                    string strTmpAdditionalRoomsButton = ((object[])docCalendarDoc.GetItemValue("tmpAdditionalRoomsButton"))[0] as string;
+                    string strTmpAppointmentType = ((object[])docCalendarDoc.GetItemValue("tmpAppointmentType"))[0] as string;
+                    string strTmpBroadcast = ((object[])docCalendarDoc.GetItemValue("tmpBroadcast"))[0] as string;
+                    string strTmpChair = ((object[])docCalendarDoc.GetItemValue("tmpChair"))[0] as string;
+                    string strTmpConfCallInfo = ((object[])docCalendarDoc.GetItemValue("tmpConfCallInfo"))[0] as string;
+                    string strTmpDefDuration = ((object[])docCalendarDoc.GetItemValue("tmpDefDuration"))[0] as string;
+                    string strTmpDelegee = ((object[])docCalendarDoc.GetItemValue("tmpDelegee"))[0] as string;
+                    string strTmpDuration = ((object[])docCalendarDoc.GetItemValue("tmpDuration"))[0] as string;
+                    string strTmpEndDate1 = ((object[])docCalendarDoc.GetItemValue("tmpEndDate1"))[0] as string;
+                    string strTmpEndDateTZText = ((object[])docCalendarDoc.GetItemValue("tmpEndDateTZText"))[0] as string;
+                    string strTmpEndTime1 = ((object[])docCalendarDoc.GetItemValue("tmpEndTime1"))[0] as string;
+                    string strTmpEndTimeTZTText = ((object[])docCalendarDoc.GetItemValue("tmpEndTimeTZTText"))[0] as string;
+                    string strTmpEndTime_Local = ((object[])docCalendarDoc.GetItemValue("tmpEndTime_Local"))[0] as string;
+                    string strTmpEventLabel = ((object[])docCalendarDoc.GetItemValue("tmpEventLabel"))[0] as string;
+                    string strTmpFYIAttendees = ((object[])docCalendarDoc.GetItemValue("tmpFYIAttendees"))[0] as string;
+                    string strTmpHideTimeZone = ((object[])docCalendarDoc.GetItemValue("tmpHideTimeZone"))[0] as string;
+                    string strTmpICALCompatibilityMode = ((object[])docCalendarDoc.GetItemValue("tmpICALCompatibilityMode"))[0] as string;
+                    string strTmpInviteeName = ((object[])docCalendarDoc.GetItemValue("tmpInviteeName"))[0] as string;
+                    string strTmpLocation = ((object[])docCalendarDoc.GetItemValue("tmpLocation"))[0] as string;
+                    string strTmpLocationOnly = ((object[])docCalendarDoc.GetItemValue("tmpLocationOnly"))[0] as string;
+                    string strTmpLongDayNames = null;
+                    string strColonLongDayNames = null;
+                    string strLongDayName = null;
                     if (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames")).Length > 0)
                     {
-                        p_strColonLongDayNames = (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[0] as string);
-                        if (p_strColonLongDayNames != null)
+                        strColonLongDayNames = (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[0] as string);
+                        if (strColonLongDayNames != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames")).Length; iCnt++)
                             {
-                                p_temp2 = (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[iCnt] as string);
-                                if (p_temp2 != null && p_temp2 != "")
+                                strLongDayName = (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[iCnt] as string);
+                                if (strLongDayName != null && strLongDayName != "")
                                 {
-                                    p_strTmpLongDayNames = p_strTmpLongDayNames + p_temp2 + ";";
+                                    strTmpLongDayNames = strTmpLongDayNames + strLongDayName + ";";
                                 }
 
                             }
 
-                            if (p_strTmpLongDayNames != null && p_strTmpLongDayNames != "")
+                            if (strTmpLongDayNames != null && strTmpLongDayNames != "")
                             {
-                                p_strTmpLongDayNames = p_strTmpLongDayNames.Remove(p_strTmpLongDayNames.Length - 1);
+                                strTmpLongDayNames = strTmpLongDayNames.Remove(strTmpLongDayNames.Length - 1);
                             }
                             else
-                            { p_strTmpLongDayNames = ""; }
+                            { strTmpLongDayNames = ""; }
                         }
                         else
                         {
-                            p_strTmpLongDayNames = ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[0] as string;
+                            strTmpLongDayNames = ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[0] as string;
                         }
                     }
-                    else { p_strTmpLongDayNames = ""; }
-                    string p_strTmpMonthsNames = ((object[])docCalendarDoc.GetItemValue("tmpMonthsNames"))[0] as string;
-                    string p_strTmpNoActionBar = ((object[])docCalendarDoc.GetItemValue("tmpNoActionBar"))[0] as string;
-                    string p_strTmpOEMClient = ((object[])docCalendarDoc.GetItemValue("tmpOEMClient"))[0] as string;
-                    string p_strTmpOptionalAttendees = ((object[])docCalendarDoc.GetItemValue("tmpOptionalAttendees"))[0] as string;
-                    string p_strTmpOwner = ((object[])docCalendarDoc.GetItemValue("tmpOwner"))[0] as string;
-                    string p_strTmpOwnerHW = ((object[])docCalendarDoc.GetItemValue("tmpOwnerHW"))[0] as string;
-                    string p_strTmpParticipantHW = ((object[])docCalendarDoc.GetItemValue("tmpParticipantHW"))[0] as string;
-                    string p_strTmpReadCategories = ((object[])docCalendarDoc.GetItemValue("tmpReadCategories"))[0] as string;
-                    string p_strAltFYINames = null;
-                    string p_colonAltFYINames = null;
-                    string p_temp3 = null;
+                    else { strTmpLongDayNames = ""; }
+                    string strTmpMonthsNames = ((object[])docCalendarDoc.GetItemValue("tmpMonthsNames"))[0] as string;
+                    string strTmpNoActionBar = ((object[])docCalendarDoc.GetItemValue("tmpNoActionBar"))[0] as string;
+                    string strTmpOEMClient = ((object[])docCalendarDoc.GetItemValue("tmpOEMClient"))[0] as string;
+                    string strTmpOptionalAttendees = ((object[])docCalendarDoc.GetItemValue("tmpOptionalAttendees"))[0] as string;
+                    string strTmpOwner = ((object[])docCalendarDoc.GetItemValue("tmpOwner"))[0] as string;
+                    string strTmpOwnerHW = ((object[])docCalendarDoc.GetItemValue("tmpOwnerHW"))[0] as string;
+                    string strTmpParticipantHW = ((object[])docCalendarDoc.GetItemValue("tmpParticipantHW"))[0] as string;
+                    string strTmpReadCategories = ((object[])docCalendarDoc.GetItemValue("tmpReadCategories"))[0] as string;
+                    string strAltFYINames = null;
+                    string strFirstAltFYIName = null;
+                    string strAltFYIName = null;
                     if (((object[])docCalendarDoc.GetItemValue("AltFYINames")).Length > 0)
                     {
-                        p_colonAltFYINames = ((object[])docCalendarDoc.GetItemValue("AltFYINames"))[0] as string;
-                        if (p_colonAltFYINames != null)
+                        strFirstAltFYIName = ((object[])docCalendarDoc.GetItemValue("AltFYINames"))[0] as string;
+                        if (strFirstAltFYIName != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("AltFYINames")).Length; iCnt++)
                             {
-                                p_temp3 = (((object[])docCalendarDoc.GetItemValue("AltFYINames"))[iCnt] as string);
-                                if (p_temp3 != null && p_temp3 != "")
+                                strAltFYIName = (((object[])docCalendarDoc.GetItemValue("AltFYINames"))[iCnt] as string);
+                                if (strAltFYIName != null && strAltFYIName != "")
                                 {
-                                    p_strAltFYINames = p_strAltFYINames + p_temp3 + ";";
+                                    strAltFYINames = strAltFYINames + strAltFYIName + ";";
                                 }
 
                             }
-                            if (p_strAltFYINames != null && p_strAltFYINames != "")
+                            if (strAltFYINames != null && strAltFYINames != "")
                             {
-                                p_strAltFYINames = p_strAltFYINames.Remove(p_strAltFYINames.Length - 1);
+                                strAltFYINames = strAltFYINames.Remove(strAltFYINames.Length - 1);
                             }
                             else
-                            { p_strAltFYINames = ""; }
+                            { strAltFYINames = ""; }
                         }
                         else
                         {
-                            p_strAltFYINames = ((object[])docCalendarDoc.GetItemValue("AltFYINames"))[0] as string;
+                            strAltFYINames = ((object[])docCalendarDoc.GetItemValue("AltFYINames"))[0] as string;
                         }
                     }
-                    else { p_strAltFYINames = ""; }
-                    string p_strAltOptionalNames = null;
-                    string p_colonAltOptionalNames = null;
-                    string p_temp4 = null;
+                    else { strAltFYINames = ""; }
+                    string strAltOptionalNames = null;
+                    string strFirstAltOptionalName = null;
+                    string strAltOptionalName = null;
                     if (((object[])docCalendarDoc.GetItemValue("AltOptionalNames")).Length > 0)
                     {
-                        p_colonAltOptionalNames = ((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[0] as string;
-                        if (p_colonAltOptionalNames != null)
+                        strFirstAltOptionalName = ((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[0] as string;
+                        if (strFirstAltOptionalName != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("AltOptionalNames")).Length; iCnt++)
                             {
-                                p_temp4 = (((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[iCnt] as string);
-                                if (p_temp4 != null && p_temp4 != "")
+                                strAltOptionalName = (((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[iCnt] as string);
+                                if (strAltOptionalName != null && strAltOptionalName != "")
                                 {
-                                    p_strAltOptionalNames = p_strAltOptionalNames + p_temp4 + ";";
+                                    strAltOptionalNames = strAltOptionalNames + strAltOptionalName + ";";
                                 }
 
                             }
-                            if (p_strAltOptionalNames != null && p_strAltOptionalNames != "")
+                            if (strAltOptionalNames != null && strAltOptionalNames != "")
                             {
-                                p_strAltOptionalNames = p_strAltOptionalNames.Remove(p_strAltOptionalNames.Length - 1);
+                                strAltOptionalNames = strAltOptionalNames.Remove(strAltOptionalNames.Length - 1);
                             }
                             else
-                            { p_strAltOptionalNames = ""; }
+                            { strAltOptionalNames = ""; }
                         }
                         else
                         {
-                            p_strAltOptionalNames = ((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[0] as string;
+                            strAltOptionalNames = ((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[0] as string;
                         }
                     }
-                    else { p_strAltOptionalNames = ""; }
-                    string p_strAltRequiredNames = null;
-                    string p_colonAltRequiredNames = null;
-                    string p_temp5 = null;
+                    else { strAltOptionalNames = ""; }
+                    string strAltRequiredNames = null;
+                    string strFirstAltRequiredName = null;
+                    string strAltRequiredName = null;
                     if (((object[])docCalendarDoc.GetItemValue("AltRequiredNames")).Length > 0)
                     {
-                        p_colonAltRequiredNames = ((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[0] as string;
-                        if (p_colonAltRequiredNames != null)
+                        strFirstAltRequiredName = ((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[0] as string;
+                        if (strFirstAltRequiredName != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("AltRequiredNames")).Length; iCnt++)
                             {
-                                p_temp5 = (((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[iCnt] as string);
-                                if (p_temp5 != null && p_temp5 != "")
+                                strAltRequiredName = (((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[iCnt] as string);
+                                if (strAltRequiredName != null && strAltRequiredName != "")
                                 {
-                                    p_strAltRequiredNames = p_strAltRequiredNames + p_temp5 + ";";
+                                    strAltRequiredNames = strAltRequiredNames + strAltRequiredName + ";";
                                 }
 
                             }
-                            if (p_strAltRequiredNames != null && p_strAltRequiredNames != "")
+                            if (strAltRequiredNames != null && strAltRequiredNames != "")
                             {
-                                p_strAltRequiredNames = p_strAltRequiredNames.Remove(p_strAltRequiredNames.Length - 1);
+                                strAltRequiredNames = strAltRequiredNames.Remove(strAltRequiredNames.Length - 1);
                             }
                             else
-                            { p_strAltRequiredNames = ""; }
+                            { strAltRequiredNames = ""; }
                         }
                         else
                         {
-                            p_strAltRequiredNames = ((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[0] as string;
+                            strAltRequiredNames = ((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[0] as string;
                         }
                     }
-                    else { p_strAltRequiredNames = ""; }
-                    string p_strTmpReadResources = ((object[])docCalendarDoc.GetItemValue("tmpReadResources"))[0] as string;
-                    string p_strTmpRepeatConflictDates = ((object[])docCalendarDoc.GetItemValue("tmpRepeatConflictDates"))[0] as string;
-                    string p_strTmpRepeatsText = ((object[])docCalendarDoc.GetItemValue("tmpRepeatsText"))[0] as string;
-                    string p_strTmpRequiredAttendees = ((object[])docCalendarDoc.GetItemValue("tmpRequiredAttendees"))[0] as string;
-                    string p_strTmpResources = ((object[])docCalendarDoc.GetItemValue("tmpResources"))[0] as string;
-                    string p_strTmpRID = ((object[])docCalendarDoc.GetItemValue("tmpRID"))[0] as string;
-                    string p_strTmpRIMDMP = ((object[])docCalendarDoc.GetItemValue("tmpRIMDMP"))[0] as string;
-                    string p_strTmpRIW = ((object[])docCalendarDoc.GetItemValue("tmpRIW"))[0] as string;
-                    string p_strTmpRIY = ((object[])docCalendarDoc.GetItemValue("tmpRIY"))[0] as string;
-                    string p_strTmpRoom = ((object[])docCalendarDoc.GetItemValue("tmpRoom"))[0] as string;
-                    string p_strTmpRoom1 = ((object[])docCalendarDoc.GetItemValue("tmpRoom1"))[0] as string;
-                    string p_strTmpRooms = ((object[])docCalendarDoc.GetItemValue("tmpRooms"))[0] as string;
-                    string p_strTmpRW = ((object[])docCalendarDoc.GetItemValue("tmpRW"))[0] as string;
-                    string p_strTmpScheduleSwitch = ((object[])docCalendarDoc.GetItemValue("tmpScheduleSwitch"))[0] as string;
-                    string p_strTmpSentBy = ((object[])docCalendarDoc.GetItemValue("tmpSentBy"))[0] as string;
-                    string p_strTmpSeperator = ((object[])docCalendarDoc.GetItemValue("tmpSeperator"))[0] as string;
-                    string p_strTmpShortDayNames = ((object[])docCalendarDoc.GetItemValue("tmpShortDayNames"))[0] as string;
-                    string p_strTmpStartDate1 = ((object[])docCalendarDoc.GetItemValue("tmpStartDate1"))[0] as string;
-                    string p_strTmpStartDateTZTText = ((object[])docCalendarDoc.GetItemValue("tmpStartDateTZTText"))[0] as string;
-                    string p_strTmpStartTime1 = ((object[])docCalendarDoc.GetItemValue("tmpStartTime1"))[0] as string;
-                    string p_strTmpStartTimeTZTText = ((object[])docCalendarDoc.GetItemValue("tmpStartTimeTZTText"))[0] as string;
-                    string p_strTmpStartTime_Local = ((object[])docCalendarDoc.GetItemValue("tmpStartTime_Local"))[0] as string;
-                    string p_strTmpSubEncrypt = ((object[])docCalendarDoc.GetItemValue("tmpSubEncrypt"))[0] as string;
-                    string p_strTmpSubSign = ((object[])docCalendarDoc.GetItemValue("tmpSubSign"))[0] as string;
-                    string p_strTmpTopicEdit = ((object[])docCalendarDoc.GetItemValue("tmpTopicEdit"))[0] as string;
-                    string p_strTmpTopicRead = ((object[])docCalendarDoc.GetItemValue("tmpTopicRead"))[0] as string;
-                    string p_strTmpTZText = ((object[])docCalendarDoc.GetItemValue("tmpTZText"))[0] as string;
-                    string p_strUpdateSeq = ((object[])docCalendarDoc.GetItemValue("UpdateSeq"))[0] as string;
-                    string p_strWebDateTimeInit = ((object[])docCalendarDoc.GetItemValue("WebDateTimeInit"))[0] as string;
-                    string p_strWhiteBoardContent = ((object[])docCalendarDoc.GetItemValue("WhiteBoardContent"))[0] as string;
-                    string p_strAudioVideoFlags = ((object[])docCalendarDoc.GetItemValue("AudioVideoFlags"))[0] as string;
-                    string p_strBlindCopyTo = ((object[])docCalendarDoc.GetItemValue("BlindCopyTo"))[0] as string;
-                    string p_strCopyTo = null;
+                    else { strAltRequiredNames = ""; }
+                    string strTmpReadResources = ((object[])docCalendarDoc.GetItemValue("tmpReadResources"))[0] as string;
+                    string strTmpRepeatConflictDates = ((object[])docCalendarDoc.GetItemValue("tmpRepeatConflictDates"))[0] as string;
+                    string strTmpRepeatsText = ((object[])docCalendarDoc.GetItemValue("tmpRepeatsText"))[0] as string;
+                    string strTmpRequiredAttendees = ((object[])docCalendarDoc.GetItemValue("tmpRequiredAttendees"))[0] as string;
+                    string strTmpResources = ((object[])docCalendarDoc.GetItemValue("tmpResources"))[0] as string;
+                    string strTmpRID = ((object[])docCalendarDoc.GetItemValue("tmpRID"))[0] as string;
+                    string strTmpRIMDMP = ((object[])docCalendarDoc.GetItemValue("tmpRIMDMP"))[0] as string;
+                    string strTmpRIW = ((object[])docCalendarDoc.GetItemValue("tmpRIW"))[0] as string;
+                    string strTmpRIY = ((object[])docCalendarDoc.GetItemValue("tmpRIY"))[0] as string;
+                    string strTmpRoom = ((object[])docCalendarDoc.GetItemValue("tmpRoom"))[0] as string;
+                    string strTmpRoom1 = ((object[])docCalendarDoc.GetItemValue("tmpRoom1"))[0] as string;
+                    string strTmpRooms = ((object[])docCalendarDoc.GetItemValue("tmpRooms"))[0] as string;
+                    string strTmpRW = ((object[])docCalendarDoc.GetItemValue("tmpRW"))[0] as string;
+                    string strTmpScheduleSwitch = ((object[])docCalendarDoc.GetItemValue("tmpScheduleSwitch"))[0] as string;
+                    string strTmpSentBy = ((object[])docCalendarDoc.GetItemValue("tmpSentBy"))[0] as string;
+                    string strTmpSeperator = ((object[])docCalendarDoc.GetItemValue("tmpSeperator"))[0] as string;
+                    string strTmpShortDayNames = ((object[])docCalendarDoc.GetItemValue("tmpShortDayNames"))[0] as string;
+                    string strTmpStartDate1 = ((object[])docCalendarDoc.GetItemValue("tmpStartDate1"))[0] as string;
+                    string strTmpStartDateTZTText = ((object[])docCalendarDoc.GetItemValue("tmpStartDateTZTText"))[0] as string;
+                    string strTmpStartTime1 = ((object[])docCalendarDoc.GetItemValue("tmpStartTime1"))[0] as string;
+                    string strTmpStartTimeTZTText = ((object[])docCalendarDoc.GetItemValue("tmpStartTimeTZTText"))[0] as string;
+                    string strTmpStartTime_Local = ((object[])docCalendarDoc.GetItemValue("tmpStartTime_Local"))[0] as string;
+                    string strTmpSubEncrypt = ((object[])docCalendarDoc.GetItemValue("tmpSubEncrypt"))[0] as string;
+                    string strTmpSubSign = ((object[])docCalendarDoc.GetItemValue("tmpSubSign"))[0] as string;
+                    string strTmpTopicEdit = ((object[])docCalendarDoc.GetItemValue("tmpTopicEdit"))[0] as string;
+                    string strTmpTopicRead = ((object[])docCalendarDoc.GetItemValue("tmpTopicRead"))[0] as string;
+                    string strTmpTZText = ((object[])docCalendarDoc.GetItemValue("tmpTZText"))[0] as string;
+                    string strUpdateSeq = ((object[])docCalendarDoc.GetItemValue("UpdateSeq"))[0] as string;
+                    string strWebDateTimeInit = ((object[])docCalendarDoc.GetItemValue("WebDateTimeInit"))[0] as string;
+                    string strWhiteBoardContent = ((object[])docCalendarDoc.GetItemValue("WhiteBoardContent"))[0] as string;
+                    string strAudioVideoFlags = ((object[])docCalendarDoc.GetItemValue("AudioVideoFlags"))[0] as string;
+                    string strBlindCopyTo = ((object[])docCalendarDoc.GetItemValue("BlindCopyTo"))[0] as string;
+                    string strCopyTo = null;
                     if (((object[])docCalendarDoc.GetItemValue("CopyTo")).Length > 0)
                     {
-                        p_strCopyTo = ((object[])docCalendarDoc.GetItemValue("CopyTo"))[0] as string;
+                        strCopyTo = ((object[])docCalendarDoc.GetItemValue("CopyTo"))[0] as string;
                     }
                     else
                     {
-                        p_strCopyTo = "";
+                        strCopyTo = "";
                     }
-                    string p_strDeliveryReport = ((object[])docCalendarDoc.GetItemValue("DeliveryReport"))[0] as string;
-                    string p_strDispReatDateList = ((object[])docCalendarDoc.GetItemValue("dispRepeateDateList"))[0] as string;
-                    string p_strDispNum = ((object[])docCalendarDoc.GetItemValue("dispNum"))[0] as string;
-                    DateTime p_dtEndTime = DateTime.MinValue;
+                    string strDeliveryReport = ((object[])docCalendarDoc.GetItemValue("DeliveryReport"))[0] as string;
+                    string strDispReatDateList = ((object[])docCalendarDoc.GetItemValue("dispRepeateDateList"))[0] as string;
+                    string strDispNum = ((object[])docCalendarDoc.GetItemValue("dispNum"))[0] as string;
+                    DateTime dtEndTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("EndTime"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("EndTime"))[0].ToString()))
                         {
-                            p_dtEndTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndTime"))[0]);
+                            dtEndTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("EndTime"))[0]);
                         }
                         else
                         {
-                            p_dtEndTime = DateTime.MinValue;
+                            dtEndTime = DateTime.MinValue;
                         }
                     }
-                    string p_strINetBlindCopyTo = ((object[])docCalendarDoc.GetItemValue("INetBlindCopyTo"))[0] as string;
-                    string p_strINetCopyTo = ((object[])docCalendarDoc.GetItemValue("INetCopyTo"))[0] as string;
-                    string p_strINetSendto = ((object[])docCalendarDoc.GetItemValue("INetSendTo"))[0] as string;
-                    string p_strIsExternal = ((object[])docCalendarDoc.GetItemValue("IsExternal"))[0] as string;
-                    string p_strMeetingPassword = ((object[])docCalendarDoc.GetItemValue("MeetingPassword"))[0] as string;
-                    string p_strMeetingType = ((object[])docCalendarDoc.GetItemValue("MeetingType"))[0] as string;
-                    string p_strModerator = ((object[])docCalendarDoc.GetItemValue("Moderator"))[0] as string;
-                    string p_strOnlineToReserve = ((object[])docCalendarDoc.GetItemValue("OnlinePlaceToReserve"))[0] as string;
-                    string p_strOrgRepeadt = ((object[])docCalendarDoc.GetItemValue("OrgRepeat"))[0] as string;
-                    string p_strPresenters = ((object[])docCalendarDoc.GetItemValue("Presenters"))[0] as string;
-                    string p_strRepeatAdjust = null;
-                    string p_strColonRepeadtAdjust = null;
-                    string p_temp6 = null;
+                    string strINetBlindCopyTo = ((object[])docCalendarDoc.GetItemValue("INetBlindCopyTo"))[0] as string;
+                    string strINetCopyTo = ((object[])docCalendarDoc.GetItemValue("INetCopyTo"))[0] as string;
+                    string strINetSendto = ((object[])docCalendarDoc.GetItemValue("INetSendTo"))[0] as string;
+                    string strIsExternal = ((object[])docCalendarDoc.GetItemValue("IsExternal"))[0] as string;
+                    string strMeetingPassword = ((object[])docCalendarDoc.GetItemValue("MeetingPassword"))[0] as string;
+                    string strMeetingType = ((object[])docCalendarDoc.GetItemValue("MeetingType"))[0] as string;
+                    string strModerator = ((object[])docCalendarDoc.GetItemValue("Moderator"))[0] as string;
+                    string strOnlineToReserve = ((object[])docCalendarDoc.GetItemValue("OnlinePlaceToReserve"))[0] as string;
+                    string strOrgRepeadt = ((object[])docCalendarDoc.GetItemValue("OrgRepeat"))[0] as string;
+                    string strPresenters = ((object[])docCalendarDoc.GetItemValue("Presenters"))[0] as string;
+                    string strRepeatAdjust = null;
+                    string strColonRepeadtAdjust = null;
+                    string strRepeatAdjustValue = null;
                     if (((object[])docCalendarDoc.GetItemValue("RepeatAdjust")).Length > 0)
                     {
-                        p_strColonRepeadtAdjust = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
-                        if (p_strColonRepeadtAdjust != null)
+                        strColonRepeadtAdjust = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
+                        if (strColonRepeadtAdjust != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("RepeatAdjust")).Length; iCnt++)
                             {
-                                p_temp6 = (((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[iCnt] as string);
-                                if (p_temp6 != null && p_temp6 != "")
+                                strRepeatAdjustValue = (((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[iCnt] as string);
+                                if (strRepeatAdjustValue != null && strRepeatAdjustValue != "")
                                 {
-                                    p_strRepeatAdjust = p_strRepeatAdjust + p_temp6 + ";";
+                                    strRepeatAdjust = strRepeatAdjust + strRepeatAdjustValue + ";";
                                 }
 
                             }
-                            if (p_strRepeatAdjust != null && p_strRepeatAdjust != "")
+                            if (strRepeatAdjust != null && strRepeatAdjust != "")
                             {
-                                p_strRepeatAdjust = p_strRepeatAdjust.Remove(p_strRepeatAdjust.Length - 1);
+                                strRepeatAdjust = strRepeatAdjust.Remove(strRepeatAdjust.Length - 1);
                             }
                             else
-                            { p_strRepeatAdjust = ""; }
+                            { strRepeatAdjust = ""; }
                         }
                         else
                         {
-                            p_strRepeatAdjust = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
+                            strRepeatAdjust = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
                         }
                     }
                     else
                     {
-                        p_strRepeatAdjust = "";
+                        strRepeatAdjust = "";
                     }
-                    int p_iRepeatFor = 0;
+                    int iRepeatFor = 0;
                     if (((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0].ToString() == "")
                     {
-                        p_iRepeatFor = 0;
+                        iRepeatFor = 0;
 
                     }
                     else
                     {
-                        p_iRepeatFor = Convert.ToInt32(((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0]);
+                        iRepeatFor = Convert.ToInt32(((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0]);
                     }
-                    string p_strRepeatForUnit = ((object[])docCalendarDoc.GetItemValue("RepeatForUnit"))[0] as string;
-                    string p_strRepeatHow = ((object[])docCalendarDoc.GetItemValue("RepeatHow"))[0] as string;
-                    string p_strRepeatInterval = ((object[])docCalendarDoc.GetItemValue("RepeatInterval"))[0] as string;
-                    string p_strRepeats = ((object[])docCalendarDoc.GetItemValue("Repeats"))[0] as string;
-                    DateTime p_dtRepeatStartDate = DateTime.MinValue;
+                    string strRepeatForUnit = ((object[])docCalendarDoc.GetItemValue("RepeatForUnit"))[0] as string;
+                    string strRepeatHow = ((object[])docCalendarDoc.GetItemValue("RepeatHow"))[0] as string;
+                    string strRepeatInterval = ((object[])docCalendarDoc.GetItemValue("RepeatInterval"))[0] as string;
+                    string strRepeats = ((object[])docCalendarDoc.GetItemValue("Repeats"))[0] as string;
+                    DateTime dtRepeatStartDate = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("RepeatStartDate"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatStartDate"))[0].ToString()))
                         {
-                            p_dtRepeatStartDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatStartDate"))[0]);
+                            dtRepeatStartDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatStartDate"))[0]);
                         }
                         else
                         {
-                            p_dtRepeatStartDate = DateTime.MinValue;
+                            dtRepeatStartDate = DateTime.MinValue;
                         }
                     }
-                    string p_strRepeatUnit = ((object[])docCalendarDoc.GetItemValue("RepeatUnit"))[0] as string;
-                    DateTime p_dtRepeatUntil = DateTime.MinValue;
+                    string strRepeatUnit = ((object[])docCalendarDoc.GetItemValue("RepeatUnit"))[0] as string;
+                    DateTime dtRepeatUntil = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("RepeatUntil"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatUntil"))[0].ToString()))
                         {
-                            p_dtRepeatUntil = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatUntil"))[0]);
+                            dtRepeatUntil = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatUntil"))[0]);
                         }
                         else
                         {
-                            p_dtRepeatUntil = DateTime.MinValue;
+                            dtRepeatUntil = DateTime.MinValue;
                         }
                     }
-                    string p_strRepeatWeekends = ((object[])docCalendarDoc.GetItemValue("RepeatWeekends"))[0] as string;
-                    string p_strRestrictAttendence = ((object[])docCalendarDoc.GetItemValue("RestrictAttendence"))[0] as string;
-                    string p_strRR2 = ((object[])docCalendarDoc.GetItemValue("RR2"))[0] as string;
-                    string p_strSametimeType = ((object[])docCalendarDoc.GetItemValue("SametimeType"))[0] as string;
-                    string p_strSendto = ((object[])docCalendarDoc.GetItemValue("SendTo"))[0] as string;
-                    string p_strSTPermissions = ((object[])docCalendarDoc.GetItemValue("STPermissions"))[0] as string;
-                    string p_strSTPermPresent = ((object[])docCalendarDoc.GetItemValue("STPermPresent"))[0] as string;
-                    string p_strSTRecordMeeting = ((object[])docCalendarDoc.GetItemValue("STRecordMeeting"))[0] as string;
-                    string p_strTmpAppttype = ((object[])docCalendarDoc.GetItemValue("tmpappttype"))[0] as string;
-                    string p_strTmpWhichList = ((object[])docCalendarDoc.GetItemValue("tmpWhichList"))[0] as string;
-                    string p_strTxtNum = ((object[])docCalendarDoc.GetItemValue("txtNum"))[0] as string;
-                    string p_strXMtg = ((object[])docCalendarDoc.GetItemValue("xMtg"))[0] as string;
-                    string p_strXtoDo = ((object[])docCalendarDoc.GetItemValue("xToDo"))[0] as string;
-                    string p_strLocation1 = ((object[])docCalendarDoc.GetItemValue("Location"))[0] as string;
-                    DateTime p_dtLastDate = DateTime.MinValue;
+                    string strRepeatWeekends = ((object[])docCalendarDoc.GetItemValue("RepeatWeekends"))[0] as string;
+                    string strRestrictAttendence = ((object[])docCalendarDoc.GetItemValue("RestrictAttendence"))[0] as string;
+                    string strRR2 = ((object[])docCalendarDoc.GetItemValue("RR2"))[0] as string;
+                    string strSametimeType = ((object[])docCalendarDoc.GetItemValue("SametimeType"))[0] as string;
+                    string strSendto = ((object[])docCalendarDoc.GetItemValue("SendTo"))[0] as string;
+                    string strSTPermissions = ((object[])docCalendarDoc.GetItemValue("STPermissions"))[0] as string;
+                    string strSTPermPresent = ((object[])docCalendarDoc.GetItemValue("STPermPresent"))[0] as string;
+                    string strSTRecordMeeting = ((object[])docCalendarDoc.GetItemValue("STRecordMeeting"))[0] as string;
+                    string strTmpAppttype = ((object[])docCalendarDoc.GetItemValue("tmpappttype"))[0] as string;
+                    string strTmpWhichList = ((object[])docCalendarDoc.GetItemValue("tmpWhichList"))[0] as string;
+                    string strTxtNum = ((object[])docCalendarDoc.GetItemValue("txtNum"))[0] as string;
+                    string strXMtg = ((object[])docCalendarDoc.GetItemValue("xMtg"))[0] as string;
+                    string strXtoDo = ((object[])docCalendarDoc.GetItemValue("xToDo"))[0] as string;
+                    string strLocation1 = ((object[])docCalendarDoc.GetItemValue("Location"))[0] as string;
+                    DateTime dtLastDate = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("lastDate"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("lastDate"))[0].ToString()))
                         {
-                            p_dtLastDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("lastDate"))[0]);
+                            dtLastDate = (DateTime)(((object[])docCalendarDoc.GetItemValue("lastDate"))[0]);
                         }
                         else
                         {
-                            p_dtLastDate = DateTime.MinValue;
+                            dtLastDate = DateTime.MinValue;
                         }
                     }
-                    DateTime p_dtCalendarStartDateTime = DateTime.MinValue;
-                    int p_iLastCalendarDateIndex;
+                    DateTime dtCalendarStartDateTime = DateTime.MinValue;
+                    int iLastCalendarDateIndex;
                     if (!((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].ToString()))
                         {
-                            p_dtCalendarStartDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0]);
+                            dtCalendarStartDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0]);
                         }
                         else if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].ToString() != null)
                         {
-                            p_dtCalendarStartDateTime = DateTime.MinValue;
+                            dtCalendarStartDateTime = DateTime.MinValue;
                         }
                         else
                         {
-                            p_dtCalendarStartDateTime = DateTime.MinValue;
+                            dtCalendarStartDateTime = DateTime.MinValue;
                         }
                     }
-                    p_iLastCalendarDateIndex = ((object[])(docCalendarDoc.GetItemValue("CalendarDateTime"))).Length;
-                    p_iLastCalendarDateIndex--;
-                    DateTime p_dtCalendarEndDateTime = DateTime.MinValue;
-                    if (!((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[p_iLastCalendarDateIndex].Equals(System.DBNull.Value))
+                    iLastCalendarDateIndex = ((object[])(docCalendarDoc.GetItemValue("CalendarDateTime"))).Length;
+                    iLastCalendarDateIndex--;
+                    DateTime dtCalendarEndDateTime = DateTime.MinValue;
+                    if (!((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateIndex].Equals(System.DBNull.Value))
                     {
-                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[p_iLastCalendarDateIndex].ToString()))
+                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateIndex].ToString()))
                         {
-                            p_dtCalendarEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[p_iLastCalendarDateIndex]);
+                            dtCalendarEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateIndex]);
                         }
-                        else if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[p_iLastCalendarDateIndex].ToString() != null)
+                        else if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateIndex].ToString() != null)
                         {
-                            p_dtCalendarEndDateTime = DateTime.MinValue;
+                            dtCalendarEndDateTime = DateTime.MinValue;
                         }
                         else
                         {
-                            p_dtCalendarEndDateTime = DateTime.MinValue;
+                            dtCalendarEndDateTime = DateTime.MinValue;
                         }
                     }
-                    int p_iLastRepeatInstanceIndex;
-                    DateTime p_dtRepeatInstStartDateTime = DateTime.MinValue;
+                    int iLastRepeatInstanceIndex;
+                    DateTime dtRepeatInstStartDateTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].ToString()))
                         {
-                            p_dtRepeatInstStartDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0]);
+                            dtRepeatInstStartDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0]);
                         }
                         else if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].ToString() != null)
                         {
-                            p_dtRepeatInstStartDateTime = DateTime.MinValue;
+                            dtRepeatInstStartDateTime = DateTime.MinValue;
                         }
                         else
                         {
-                            p_dtRepeatInstStartDateTime = DateTime.MinValue;
+                            dtRepeatInstStartDateTime = DateTime.MinValue;
                         }
                     }
-                    p_iLastRepeatInstanceIndex = ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length;
-                    p_iLastRepeatInstanceIndex--;
-                    DateTime p_dtRepeatInstEndDateTime = DateTime.MinValue;
-                    if (!((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[p_iLastRepeatInstanceIndex].Equals(System.DBNull.Value))
+                    iLastRepeatInstanceIndex = ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length;
+                    iLastRepeatInstanceIndex--;
+                    DateTime dtRepeatInstEndDateTime = DateTime.MinValue;
+                    if (!((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceIndex].Equals(System.DBNull.Value))
                     {
-                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[p_iLastRepeatInstanceIndex].ToString()))
+                        if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceIndex].ToString()))
                         {
-                            p_dtRepeatInstEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[p_iLastRepeatInstanceIndex]);
+                            dtRepeatInstEndDateTime = (DateTime)(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceIndex]);
                         }
-                        else if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[p_iLastRepeatInstanceIndex].ToString() != null)
+                        else if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceIndex].ToString() != null)
                         {
-                            p_dtRepeatInstEndDateTime = DateTime.MinValue;
+                            dtRepeatInstEndDateTime = DateTime.MinValue;
                         }
                         else
                         {
-                            p_dtRepeatInstEndDateTime = DateTime.MinValue;
+                            dtRepeatInstEndDateTime = DateTime.MinValue;
                         }
                     }
 
-                    string p_strAlarms = "";
+                    string strAlarms = "";
                     if (((object[])docCalendarDoc.GetItemValue("Alarms"))[0] != null && ((object[])docCalendarDoc.GetItemValue("Alarms"))[0].ToString() != string.Empty)
                     {
-                        p_strAlarms = ((object[])docCalendarDoc.GetItemValue("Alarms"))[0] as string;
+                        strAlarms = ((object[])docCalendarDoc.GetItemValue("Alarms"))[0] as string;
                     }
 
-                    string p_strAlarmOffsetDateTime = null;
-                    int p_iAlarmOffset = 0;
+                    string strAlarmOffsetDateTime = null;
+                    int iAlarmOffset = 0;
 
                     if (!((object[])docCalendarDoc.GetItemValue("$AlarmOffset"))[0].Equals(System.DBNull.Value))
                     {
-                        p_strAlarmOffsetDateTime = ((object[])docCalendarDoc.GetItemValue("$AlarmOffset"))[0].ToString();
-                        if (p_strAlarmOffsetDateTime != null && p_strAlarmOffsetDateTime != "")
+                        strAlarmOffsetDateTime = ((object[])docCalendarDoc.GetItemValue("$AlarmOffset"))[0].ToString();
+                        if (strAlarmOffsetDateTime != null && strAlarmOffsetDateTime != "")
                         {
-                            p_strAlarmOffsetDateTime = p_strAlarmOffsetDateTime.Trim();
-                            p_iAlarmOffset = Convert.ToInt32(p_strAlarmOffsetDateTime);
+                            strAlarmOffsetDateTime = strAlarmOffsetDateTime.Trim();
+                            iAlarmOffset = Convert.ToInt32(strAlarmOffsetDateTime);
 
                         }
                     }
 
 
-                    string p_strAlarmsendTo = null;
-                    string p_strColonAlarmsendTo = null;
-                    string p_temp7 = null;
+                    string strAlarmsendTo = null;
+                    string strColonAlarmsendTo = null;
+                    string strAlarmSendToAddress = null;
                     if (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo")).Length > 0)
                     {
-                        p_strColonAlarmsendTo = (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string);
-                        if (p_strColonAlarmsendTo != null)
+                        strColonAlarmsendTo = (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string);
+                        if (strColonAlarmsendTo != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo")).Length; iCnt++)
                             {
-                                p_temp7 = (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[iCnt] as string);
-                                if (p_temp7 != null && p_temp7 != "")
+                                strAlarmSendToAddress = (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[iCnt] as string);
+                                if (strAlarmSendToAddress != null && strAlarmSendToAddress != "")
                                 {
-                                    p_strAlarmsendTo = p_strAlarmsendTo + p_temp7 + ",";
+                                    strAlarmsendTo = strAlarmsendTo + strAlarmSendToAddress + ",";
                                 }
 
                             }
-                            if (p_strAlarmsendTo != null && p_strAlarmsendTo != "")
+                            if (strAlarmsendTo != null && strAlarmsendTo != "")
                             {
-                                p_strAlarmsendTo = p_strAlarmsendTo.Remove(p_strAlarmsendTo.Length - 1);
+                                strAlarmsendTo = strAlarmsendTo.Remove(strAlarmsendTo.Length - 1);
                             }
                             else
-                            { p_strAlarmsendTo = ""; }
+                            { strAlarmsendTo = ""; }
                         }
                         else
                         {
-                            p_strAlarmsendTo = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
+                            strAlarmsendTo = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
                         }
                     }
                     else
                     {
-                        p_strAlarmsendTo = "";
+                        strAlarmsendTo = "";
                     }
 
                     //RepeatDates : the last repeat date; RepeateDateCollection : the instance dates, else the repeat dates
-                    object[] p_objRepeatDates = (object[])docCalendarDoc.GetItemValue("RepeatDates");
-                    DateTime p_dtLastRepeatDate = p_objRepeatDates[p_objRepeatDates.Length - 1] is DateTime ? (DateTime)p_objRepeatDates[p_objRepeatDates.Length - 1] : DateTime.MinValue;
-                    string p_strRepeatInstanceDates = string.Join(";", Array.ConvertAll<object, string>((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"), Convert.ToString)).Trim(';');
-                    if (p_strRepeatInstanceDates == "")
+                    object[] objRepeatDates = (object[])docCalendarDoc.GetItemValue("RepeatDates");
+                    DateTime dtLastRepeatDate = objRepeatDates[objRepeatDates.Length - 1] is DateTime ? (DateTime)objRepeatDates[objRepeatDates.Length - 1] : DateTime.MinValue;
+                    string strRepeatInstanceDates = string.Join(";", Array.ConvertAll<object, string>((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"), Convert.ToString)).Trim(';');
+                    if (strRepeatInstanceDates == "")
                     {
-                        p_strRepeatInstanceDates = string.Join(";", Array.ConvertAll<object, string>(p_objRepeatDates, Convert.ToString)).Trim(';');
+                        strRepeatInstanceDates = string.Join(";", Array.ConvertAll<object, string>(objRepeatDates, Convert.ToString)).Trim(';');
                     }
 
-                    string p_strFolderName = "Calendar";
+                    string strFolderName = "Calendar";
 
                     CalendarTable.Rows.Add(0,
-                                           p_strFolderName, p_strFolderName, p_strAltChair, p_strAppointmentType, p_strApptUNID, p_strBody,
-                                           p_strBodyFormat, p_strBookFreeTime, p_strBroadcast, p_strAltChair2, p_strCommaCategories, p_strChair,
-                                           p_strConfSubject, p_strConferenceCallInfo, p_strDispAlarms, p_strDispAlarmsRd, p_strDispAppointmentType,
-                                           p_strDispBodyDocLink, p_strDispDuplicateEntry, p_strDispDuration, p_strDispDuration_1, p_strDispMeetingPassword,
-                                           p_strDispMeetingPassword_1, p_strDispReadRepeadDateList, p_strDispRepeatAdjust, p_strDispRepeatDtaeList,
-                                           p_strDispRepeatDates, p_strDispRepeateText, p_strDispRestrictAttendence, p_strEncrypt, p_dtEndDate, p_dtEndDateTime,
-                                           p_strEndTimeZone, p_strEnterBlindCopyTo, p_strEnterCopyTo, p_strEnterSendTo, p_strExclueFromView, p_strForm,
-                                           p_strFrom, p_strIsBroadcast, p_strLanguagePreference, p_strLocalTimeZone, p_strLocation1, p_strLogo,
-                                           p_strMailOptions, p_strNamePreference, p_strNotes, p_strOnlineLocation, p_strOnlineMeeting, p_strOnlinePlace,
-                                           p_strOrgConfidential, p_strOrgTable, p_strPreventCounter, p_strPreventDelegate, p_strPrincipal, p_strR5Track,
-                                           p_strReadOnlineLocation, p_strResources, p_strReturnReceipt, p_strRoomToReserve, p_strSaveOptions,
-                                           p_strSchedulerSwitcher, p_strSign, p_dtStartDate, p_dtStartDateTime, p_dtStartTime, p_strStartTimeZone,
-                                           p_strClientSupportsAltName, p_strTmpAdditionalInviteeButton, p_strTmpAdditionalRoomsButton,
-                                           p_strTmpAppointmentType, p_strTmpBroadcast, p_strTmpChair, p_strTmpConfCallInfo, p_strTmpDefDuration,
-                                           p_strTmpDelegee, p_strTmpDuration, p_strTmpEndDate1, p_strTmpEndDateTZText, p_strTmpEndTime1,
-                                           p_strTmpEndTimeTZTText, p_strTmpEndTime_Local, p_strTmpEventLabel, p_strTmpFYIAttendees, p_strTmpHideTimeZone,
-                                           p_strTmpICALCompatibilityMode, p_strTmpInviteeName, p_strTmpLocation, p_strTmpLocationOnly, p_strTmpLongDayNames,
-                                           p_strTmpMonthsNames, p_strTmpNoActionBar, p_strTmpOEMClient, p_strTmpOptionalAttendees, p_strTmpOwner,
-                                           p_strTmpOwnerHW, p_strTmpParticipantHW, p_strTmpReadCategories, p_strAltFYINames, p_strAltOptionalNames,
-                                           p_strAltRequiredNames, p_strTmpReadResources, p_strTmpRepeatConflictDates, p_strTmpRepeatsText, p_strTmpRequiredAttendees,
-                                           p_strTmpResources, p_strTmpRID, p_strTmpRIMDMP, p_strTmpRIW, p_strTmpRIY, p_strTmpRoom, p_strTmpRoom1,
-                                           p_strTmpRooms, p_strTmpRW, p_strTmpScheduleSwitch, p_strTmpSentBy, p_strTmpSeperator, p_strTmpShortDayNames,
-                                           p_strTmpStartDate1, p_strTmpStartDateTZTText, p_strTmpStartTime1, p_strTmpStartTimeTZTText, p_strTmpStartTime_Local,
-                                           p_strTmpSubEncrypt, p_strTmpSubSign, p_strTmpTopicEdit, p_strTmpTopicRead, p_strTmpTZText, p_strUpdateSeq,
-                                           p_strWebDateTimeInit, p_strWhiteBoardContent, p_strAudioVideoFlags, p_strBlindCopyTo, p_strCopyTo, p_strDeliveryReport,
-                                           p_strDispReatDateList, p_strDispNum, p_dtEndTime, p_strINetBlindCopyTo, p_strINetCopyTo, p_strINetSendto, p_strIsExternal,
-                                           p_strMeetingPassword, p_strMeetingType, p_strModerator, p_strOnlineToReserve, p_strOrgRepeadt, p_strPresenters,
-                                           p_strRepeatAdjust, p_iRepeatFor, p_strRepeatForUnit, p_strRepeatHow, p_strRepeatInterval, p_strRepeats, p_dtRepeatStartDate,
-                                           p_strRepeatUnit, p_dtRepeatUntil, p_strRepeatWeekends, p_strRestrictAttendence, p_strRR2, p_strSametimeType, p_strSendto,
-                                           p_strSTPermissions, p_strSTPermPresent, p_strSTRecordMeeting, p_strTmpAppttype, p_strTmpWhichList, p_strTxtNum, p_strXMtg,
-                                           p_strXtoDo, "False", p_dtLastDate, p_dtCalendarStartDateTime, p_dtCalendarEndDateTime, p_dtRepeatInstStartDateTime,
-                                           p_dtRepeatInstEndDateTime, p_strAlarms, p_iAlarmOffset, p_strAlarmsendTo, p_dtLastRepeatDate,
-                                           p_strRepeatInstanceDates
+                                           strFolderName, strFolderName, strAltChair, strAppointmentType, strApptUNID, strBody,
+                                           strBodyFormat, strBookFreeTime, strBroadcast, strAltChair2, strCommaCategories, strChair,
+                                           strConfSubject, strConferenceCallInfo, strDispAlarms, strDispAlarmsRd, strDispAppointmentType,
+                                           strDispBodyDocLink, strDispDuplicateEntry, strDispDuration, strDispDuration_1, strDispMeetingPassword,
+                                           strDispMeetingPassword_1, strDispReadRepeadDateList, strDispRepeatAdjust, strDispRepeatDtaeList,
+                                           strDispRepeatDates, strDispRepeateText, strDispRestrictAttendence, strEncrypt, dtEndDate, dtEndDateTime,
+                                           strEndTimeZone, strEnterBlindCopyTo, strEnterCopyTo, strEnterSendTo, strExclueFromView, strForm,
+                                           strFrom, strIsBroadcast, strLanguagePreference, strLocalTimeZone, strLocation1, strLogo,
+                                           strMailOptions, strNamePreference, strNotes, strOnlineLocation, strOnlineMeeting, strOnlinePlace,
+                                           strOrgConfidential, strOrgTable, strPreventCounter, strPreventDelegate, strPrincipal, strR5Track,
+                                           strReadOnlineLocation, strResources, strReturnReceipt, strRoomToReserve, strSaveOptions,
+                                           strSchedulerSwitcher, strSign, dtStartDate, dtStartDateTime, dtStartTime, strStartTimeZone,
+                                           strClientSupportsAltName, strTmpAdditionalInviteeButton, strTmpAdditionalRoomsButton,
+                                           strTmpAppointmentType, strTmpBroadcast, strTmpChair, strTmpConfCallInfo, strTmpDefDuration,
+                                           strTmpDelegee, strTmpDuration, strTmpEndDate1, strTmpEndDateTZText, strTmpEndTime1,
+                                           strTmpEndTimeTZTText, strTmpEndTime_Local, strTmpEventLabel, strTmpFYIAttendees, strTmpHideTimeZone,
+                                           strTmpICALCompatibilityMode, strTmpInviteeName, strTmpLocation, strTmpLocationOnly, strTmpLongDayNames,
+                                           strTmpMonthsNames, strTmpNoActionBar, strTmpOEMClient, strTmpOptionalAttendees, strTmpOwner,
+                                           strTmpOwnerHW, strTmpParticipantHW, strTmpReadCategories, strAltFYINames, strAltOptionalNames,
+                                           strAltRequiredNames, strTmpReadResources, strTmpRepeatConflictDates, strTmpRepeatsText, strTmpRequiredAttendees,
+                                           strTmpResources, strTmpRID, strTmpRIMDMP, strTmpRIW, strTmpRIY, strTmpRoom, strTmpRoom1,
+                                           strTmpRooms, strTmpRW, strTmpScheduleSwitch, strTmpSentBy, strTmpSeperator, strTmpShortDayNames,
+                                           strTmpStartDate1, strTmpStartDateTZTText, strTmpStartTime1, strTmpStartTimeTZTText, strTmpStartTime_Local,
+                                           strTmpSubEncrypt, strTmpSubSign, strTmpTopicEdit, strTmpTopicRead, strTmpTZText, strUpdateSeq,
+                                           strWebDateTimeInit, strWhiteBoardContent, strAudioVideoFlags, strBlindCopyTo, strCopyTo, strDeliveryReport,
+                                           strDispReatDateList, strDispNum, dtEndTime, strINetBlindCopyTo, strINetCopyTo, strINetSendto, strIsExternal,
+                                           strMeetingPassword, strMeetingType, strModerator, strOnlineToReserve, strOrgRepeadt, strPresenters,
+                                           strRepeatAdjust, iRepeatFor, strRepeatForUnit, strRepeatHow, strRepeatInterval, strRepeats, dtRepeatStartDate,
+                                           strRepeatUnit, dtRepeatUntil, strRepeatWeekends, strRestrictAttendence, strRR2, strSametimeType, strSendto,
+                                           strSTPermissions, strSTPermPresent, strSTRecordMeeting, strTmpAppttype, strTmpWhichList, strTxtNum, strXMtg,
+                                           strXtoDo, "False", dtLastDate, dtCalendarStartDateTime, dtCalendarEndDateTime, dtRepeatInstStartDateTime,
+                                           dtRepeatInstEndDateTime, strAlarms, iAlarmOffset, strAlarmsendTo, dtLastRepeatDate,
+                                           strRepeatInstanceDates
                                            );
 
                     DataRow rw = CalendarTable.Rows[CalendarTable.Rows.Count - 1];
@@ -1753,17 +1753,17 @@ namespace LotusToCloud
         /// </summary>
         private string[] getAttachmentPaths(string p_strAttachPaths)
         {
-            string[] p_strAttach = null;
+            string[] strAttach = null;
             try
             {
-                p_strAttach = p_strAttachPaths.Split(';');
+                strAttach = p_strAttachPaths.Split(';');
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("MigrateOtherItems class -> getAttachmentPaths() :  On " + ex.StackTrace + ex.Message);
                 return null;
             }
-            return p_strAttach;
+            return strAttach;
         }
 
         private void createCalendarTable()
