@@ -13,17 +13,17 @@ namespace FolderRecords
         private log4net.ILog logger = log4net.LogManager.GetLogger("");
         private UserLogRepository m_repository = new UserLogRepository();
 
-        internal void AddFolderRecord(string UserName, string sourceType, string Label)
+        internal void AddFolderRecord(string UserName, string sourceName, string Label)
         {
-            m_repository.AddFolderRecord(UserName, sourceType, Label);
+            m_repository.AddFolderRecord(UserName, sourceName, Label);
         }
 
-        internal bool IsDuplicateFolder(string UserName, string sourceType, string Label)
+        internal bool IsDuplicateFolder(string UserName, string sourceName, string Label)
         {
             try
             {
                 string filterCondition = "[GAPPSUSERNAME]='" + UserLogRepository.EscapeSql(UserName) + "' AND [SOURCEOBJECTNAME]='"
-                    + UserLogRepository.EscapeSql(sourceType) + "' AND [GAPPSLABELNAME]='" + UserLogRepository.EscapeSql(Label) + "'";
+                    + UserLogRepository.EscapeSql(sourceName) + "' AND [GAPPSLABELNAME]='" + UserLogRepository.EscapeSql(Label) + "'";
                 return m_repository.Store.RecordExist(TableNames.FolderHistoryTable, filterCondition);
             }
             catch (Exception exception)

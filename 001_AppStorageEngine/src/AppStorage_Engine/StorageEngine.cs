@@ -43,59 +43,59 @@ namespace QUARENOR.Migration.Cloud
         /// </summary>
         /// <param name="domain">Domain of the user</param>
         /// <param name="gAppsUserName">Name of the user to whom mail should be inserted to</param>
-        /// <param name="sourceType">Path of Source file which is to be inserted to GoogleApps</param>
+        /// <param name="sourceName">Path of Source file which is to be inserted to GoogleApps</param>
         /// <param name="p_IMAPServerName">Name of the source server</param>
         /// <returns>UserLogID created for the user</returns>
-        public static string Initiate(string domain, string gAppsUserName, string sourceType, string p_IMAPServerName)
+        public static string Initiate(string domain, string gAppsUserName, string sourceName, string p_IMAPServerName)
         {
             UserLogRepository storageObject = new UserLogRepository();
-            return storageObject.InitiateUser(domain, gAppsUserName, sourceType, p_IMAPServerName);
+            return storageObject.InitiateUser(domain, gAppsUserName, sourceName, p_IMAPServerName);
         }
 
         /// <summary>
         /// AddFolder call is provided for enabling the user to update the Folder mapping on the server.
         /// </summary>
         /// <param name="gAppsUserName">Name of the user to whom folder mapping need to be performed.</param>
-        /// <param name="sourceType">Name of the Source PST/MBOX/EML/RAW MIME File</param>
+        /// <param name="sourceName">Name of the Source PST/MBOX/EML/RAW MIME File</param>
         /// <param name="gAppsLabelName">Folder name available in the user account.</param>
-        public static void AddFolder(string gAppsUserName, string sourceType, string gAppsLabelName)
+        public static void AddFolder(string gAppsUserName, string sourceName, string gAppsLabelName)
         {
             FolderRecordStore gAppStorageObject = new FolderRecordStore();
-            gAppStorageObject.AddFolderRecord(gAppsUserName, sourceType, gAppsLabelName);
+            gAppStorageObject.AddFolderRecord(gAppsUserName, sourceName, gAppsLabelName);
         }
 
-        public static bool IsDuplicateFolder(string gAppsUserName, string sourceType, string gAppsLabelName)
+        public static bool IsDuplicateFolder(string gAppsUserName, string sourceName, string gAppsLabelName)
         {
             FolderRecordStore gAppStorageObject = new FolderRecordStore();
-            return gAppStorageObject.IsDuplicateFolder(gAppsUserName, sourceType, gAppsLabelName);
+            return gAppStorageObject.IsDuplicateFolder(gAppsUserName, sourceName, gAppsLabelName);
         }
 
         /// <summary>
         /// User have to call this method for updating userLogs after Initiate is called to update the tables for Count of Emails/Contacts/Calendars stored.
         /// </summary>
-        /// <param name="f_userLogID">UserLogID</param>
-        /// <param name="f_emailCnt">Total numbers of emails uploaded to GoogleApps</param>
-        /// <param name="f_calCnt">Total numbers of Calendars uploaded to GoogleApps</param>
-        /// <param name="f_contactCnt">Total numbers of Contacts uploaded to GoogleApps</param>
-        /// <param name="f_errorCnt">Total numbers of Items which failed uploading</param>
+        /// <param name="userLogID">UserLogID</param>
+        /// <param name="emailCnt">Total numbers of emails uploaded to GoogleApps</param>
+        /// <param name="calCnt">Total numbers of Calendars uploaded to GoogleApps</param>
+        /// <param name="contactCnt">Total numbers of Contacts uploaded to GoogleApps</param>
+        /// <param name="errorCnt">Total numbers of Items which failed uploading</param>
         /// <returns>Success/Failure status</returns>
-        public static bool UpdateUserLog(string f_userLogID, string f_emailCnt, string f_calCnt, string f_contactCnt, string f_errorCnt)
+        public static bool UpdateUserLog(string userLogID, string emailCnt, string calCnt, string contactCnt, string errorCnt)
         {
             UserLogRepository storageObject = new UserLogRepository();
-            return storageObject.FinishUserLog(f_userLogID, f_emailCnt, f_calCnt, f_contactCnt, f_errorCnt);
+            return storageObject.FinishUserLog(userLogID, emailCnt, calCnt, contactCnt, errorCnt);
         }
 
         /// <summary>
-        /// User have to call this method for updating the status of the migration for each sourceType mentioned as Active when called initially in Initiate call.
+        /// User have to call this method for updating the status of the migration for each sourceName mentioned as Active when called initially in Initiate call.
         /// </summary>
-        /// <param name="f_userName">Username of the user in GApps</param>
-        /// <param name="sourceType">Path of the PST/MBOX/EML/Directory.</param>
-        /// <param name="status">Status of the migration for the corresponding sourceType ACTIVE, COMPLETED, STOPPED</param>
+        /// <param name="gAppsUserName">Username of the user in GApps</param>
+        /// <param name="sourceName">Path of the PST/MBOX/EML/Directory.</param>
+        /// <param name="status">Status of the migration for the corresponding sourceName ACTIVE, COMPLETED, STOPPED</param>
         /// <returns>Success/Failure status</returns>
-        public static bool UpdateUserLog(string f_userName, string sourceType, string f_emailCnt, string f_calCnt, string f_contactCnt, string f_errorCnt, string status)
+        public static bool UpdateUserLog(string gAppsUserName, string sourceName, string emailCnt, string calCnt, string contactCnt, string errorCnt, string status)
         {
             UserLogRepository storageObject = new UserLogRepository();
-            return storageObject.UpdateUserLogCounts(f_userName, sourceType, f_emailCnt, f_calCnt, f_contactCnt, f_errorCnt, status);
+            return storageObject.UpdateUserLogCounts(gAppsUserName, sourceName, emailCnt, calCnt, contactCnt, errorCnt, status);
         }
 
         /// <summary>
@@ -112,17 +112,17 @@ namespace QUARENOR.Migration.Cloud
         /// Get the UserLogsList for the specified source
         /// </summary>
         /// <returns>returns the UserLogs list for the specified source</returns>
-        public static DataTable GetUserLogList(string userName, string sourceType)
+        public static DataTable GetUserLogList(string userName, string sourceName)
         {
             UserLogRepository storageObject = new UserLogRepository();
-            return storageObject.GetUserLogByFile(userName, sourceType);
+            return storageObject.GetUserLogByFile(userName, sourceName);
         }
         /// <summary>
         /// Upload the EML files of the source to the user account
         /// </summary>
-        public static int UploadEML(string p_domain, string p_UserName, string p_Password, string SourceType, UploadEMLToGApps uploadEMLToGAppsObj)
+        public static int UploadEML(string p_domain, string p_UserName, string p_Password, string sourceName, UploadEMLToGApps uploadEMLToGAppsObj)
         {
-            return uploadEMLToGAppsObj.UploadEmlFiles(p_domain, p_UserName, p_Password, SourceType);
+            return uploadEMLToGAppsObj.UploadEmlFiles(p_domain, p_UserName, p_Password, sourceName);
         }
 
         /// <summary>

@@ -26,13 +26,13 @@ namespace QUARENOR.Migration.Cloud
         /// is removed from the kept ones.
         /// </summary>
         /// <returns>How many mails went up.</returns>
-        public int UploadEmlFiles(string p_domain, string p_UserName, string p_Password, string SourceType)
+        public int UploadEmlFiles(string p_domain, string p_UserName, string p_Password, string sourceName)
         {
             int uploaded = 0, failed = 0;
             try
             {
                 string sourceFolder = Path.Combine(Path.Combine(Path.Combine(Application.StartupPath, "UnmigratedMails"), p_UserName),
-                    Path.GetFileNameWithoutExtension(SourceType) + "_" + Path.GetExtension(SourceType).TrimStart('.'));
+                    Path.GetFileNameWithoutExtension(sourceName) + "_" + Path.GetExtension(sourceName).TrimStart('.'));
                 if (!Directory.Exists(sourceFolder))
                 {
                     return 0;
@@ -63,7 +63,7 @@ namespace QUARENOR.Migration.Cloud
                         uploaded++;
                         if (GetCountEvent != null)
                         {
-                            GetCountEvent(SourceType, folderName, uploaded.ToString());
+                            GetCountEvent(sourceName, folderName, uploaded.ToString());
                         }
                     }
                     else
@@ -71,7 +71,7 @@ namespace QUARENOR.Migration.Cloud
                         failed++;
                         if (GetErrorCountEvent != null)
                         {
-                            GetErrorCountEvent(SourceType, failed.ToString());
+                            GetErrorCountEvent(sourceName, failed.ToString());
                         }
                     }
                 }

@@ -33,10 +33,10 @@ namespace MailMigration.UserLogs
         /// </summary>
         /// <param name="domain">Domain associated with the user.</param>
         /// <param name="UserName">UserName associated with the user.</param>
-        /// <param name="sourceType">Path of the source file.</param>
+        /// <param name="sourceName">Path of the source file.</param>
         /// <param name="serverName">Name of the source server.</param>
         /// <returns>Logid created for options selected by the admin.</returns>
-        internal string InitiateUser(string domain, string UserName, string sourceType, string serverName)
+        internal string InitiateUser(string domain, string UserName, string sourceName, string serverName)
         {
             string userLogID = "";
             try
@@ -45,7 +45,7 @@ namespace MailMigration.UserLogs
 
                 string userID = AddUser(domain, UserName);
 
-                userLogID = AddUserLog(userID, UserName, sourceType, serverName);
+                userLogID = AddUserLog(userID, UserName, sourceName, serverName);
 
             }
             catch (Exception exception)
@@ -60,14 +60,14 @@ namespace MailMigration.UserLogs
         /// </summary>
         /// <param name="UserName">Username</param>
         /// <param name="Label">Folder Name</param>
-        internal void AddFolderRecord(string UserName, string sourceType, string Label)
+        internal void AddFolderRecord(string UserName, string sourceName, string Label)
         {           
             try
             {
                 ConnectToDatabase();
 
                 string[] fields = { "GAPPSUSERNAME", "SOURCEOBJECTNAME", "GAPPSLABELNAME" };
-                string[] values = { UserName, sourceType, Label };
+                string[] values = { UserName, sourceName, Label };
                
                 dataAccessLayer.CreateRecord(TableNames.FolderHistoryTable, fields, values);
             }
@@ -95,13 +95,13 @@ namespace MailMigration.UserLogs
             return dataset.Tables[0];
         }
 
-        internal DataTable GetUserLogByFile(string UserName, string sourceType)
+        internal DataTable GetUserLogByFile(string UserName, string sourceName)
         {
             DataSet dataset = new DataSet();
             string[] fields = { "[USERNAME]", "[USERID]", "[FILENAME]", "[EMAILCOUNT]", "[CONTACTSCOUNT]", "[CALENDARCOUNT]", "[ERRORCOUNT]", "[STATUS]", "[USERID]" };
             try
             {
-                string filterCondition = "[USERNAME]='" + EscapeSql(UserName) + "' AND FILENAME='" + sourceType.Replace("'", "''") + "'";
+                string filterCondition = "[USERNAME]='" + EscapeSql(UserName) + "' AND FILENAME='" + sourceName.Replace("'", "''") + "'";
                 ConnectToDatabase();
                 dataset = dataAccessLayer.ReadRecord(TableNames.UserLogTable, fields, filterCondition);
             }
@@ -118,10 +118,10 @@ namespace MailMigration.UserLogs
         /// </summary>
         /// <param name="userID">UserID of the user whose data is fetched for migration</param>
         /// <param name="UserName">Username</param>
-        /// <param name="sourceType">Path of the source file</param>
+        /// <param name="sourceName">Path of the source file</param>
         /// <param name="serverName">Name of the source server</param>
         /// <returns>Logid created for options selected by the admin.</returns>
-        private string AddUserLog(string userID, string UserName, string sourceType, string serverName)
+        private string AddUserLog(string userID, string UserName, string sourceName, string serverName)
         {
             string userLogID = "";
             DataTable dt;            
@@ -130,19 +130,19 @@ namespace MailMigration.UserLogs
             FileInfo fInfo;
             try
             {
-                if(File.Exists(sourceType))
+                if(File.Exists(sourceName))
                 {
-                    fInfo = new FileInfo(sourceType);
+                    fInfo = new FileInfo(sourceName);
                     fileSize = fInfo.Length;
                 }
                 string[] fields = { "USERID", "USERNAME", "FILENAME", "CREATEDON", "EMAILCOUNT", "CONTACTSCOUNT", "CALENDARCOUNT", "ERRORCOUNT", "STATUS", "FILESIZE", "MACHINENAME", "SERVERNAME" };
-                string[] values = { userID, UserName, sourceType, System.DateTime.Now.ToString(), "0", "0", "0", "0", "ACTIVE", fileSize.ToString(), System.Environment.MachineName, serverName };
+                string[] values = { userID, UserName, sourceName, System.DateTime.Now.ToString(), "0", "0", "0", "0", "ACTIVE", fileSize.ToString(), System.Environment.MachineName, serverName };
                 success = dataAccessLayer.CreateRecord(TableNames.UserLogTable, fields, values);
 
                 if (success == true)
                 {
                     //  Read the userLogID from the database.
-                    string selectQuery = "select [ID] from " + TableNames.UserLogTable + " where [USERID] = " + userID + " and [FILENAME]='" + EscapeSql(sourceType) + "' order by [ID] DESC";
+                    string selectQuery = "select [ID] from " + TableNames.UserLogTable + " where [USERID] = " + userID + " and [FILENAME]='" + EscapeSql(sourceName) + "' order by [ID] DESC";
                     DataSet set = dataAccessLayer.ExecuteRead(new StringBuilder(selectQuery));
                     dt = set.Tables[0];
                     if (dt.Rows.Count > 0)
@@ -207,14 +207,14 @@ namespace MailMigration.UserLogs
         ///  Function to update userLog details.
         /// </summary>
         /// <param name="UserName">Username of the user</param>
-        /// <param name="sourceType">Path of the source file</param>
+        /// <param name="sourceName">Path of the source file</param>
         /// <param name="p_emailCnt">Count of emails stored</param>
         /// <param name="p_calCnt">Count of calendars stored</param>
         /// <param name="p_contactCnt">Count of contacts stored</param>
         /// <param name="p_errorCnt">Count of errors</param>
         /// <param name="status">Status of the migration</param>
         /// <returns>Success/Failure status</returns>
-        internal bool UpdateUserLogCounts(string UserName, string sourceType, string p_emailCnt, string p_calCnt, string p_contactCnt, string p_errorCnt, string status)
+        internal bool UpdateUserLogCounts(string UserName, string sourceName, string p_emailCnt, string p_calCnt, string p_contactCnt, string p_errorCnt, string status)
         {
             bool success = false;
             try
@@ -237,7 +237,7 @@ namespace MailMigration.UserLogs
                 {
                     p_errorCnt = "0";
                 }
-                string UserNameFilter = "[USERNAME]='" + EscapeSql(UserName) + "' AND FILENAME='" + sourceType.Replace("'", "''") + "'";
+                string UserNameFilter = "[USERNAME]='" + EscapeSql(UserName) + "' AND FILENAME='" + sourceName.Replace("'", "''") + "'";
 
                 queryString = "UPDATE " + TableNames.UserLogTable + " SET [EMAILCOUNT] = [EMAILCOUNT] + " + ToSqlNumber(p_emailCnt) + " , [CONTACTSCOUNT] = [CONTACTSCOUNT] + " + ToSqlNumber(p_contactCnt) + " , [CALENDARCOUNT] = [CALENDARCOUNT] + " + ToSqlNumber(p_calCnt) + " , [ERRORCOUNT] = " + ToSqlNumber(p_errorCnt) + " , [STATUS]= '" + EscapeSql(status) + "' WHERE " + UserNameFilter;
                 success = dataAccessLayer.ExecuteQuery(new StringBuilder(queryString));
