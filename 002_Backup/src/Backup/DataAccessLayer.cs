@@ -178,7 +178,7 @@ namespace PrinoVex.Archiving.Engine
         public StringBuilder PrepareInsertQuery(string tableName, string[] fields, string[] data)
         {
 
-            StringBuilder tbl = new StringBuilder(100);
+            StringBuilder query = new StringBuilder(100);
 
             int value = 0;
 
@@ -215,9 +215,9 @@ namespace PrinoVex.Archiving.Engine
 
                 val = val.Substring(0, val.Length - 1);
 
-                tbl.Append("INSERT INTO " + tableName.ToUpper() + "(");
+                query.Append("INSERT INTO " + tableName.ToUpper() + "(");
 
-                tbl.Append(name + val + ")"); 
+                query.Append(name + val + ")"); 
             }
             catch (Exception ex)
             {
@@ -225,7 +225,7 @@ namespace PrinoVex.Archiving.Engine
                 throw ex;
             }
 
-            return tbl;
+            return query;
         }
 
         /// <summary>
@@ -316,39 +316,39 @@ namespace PrinoVex.Archiving.Engine
         public StringBuilder PrepareUpdateQuery(string tableName, string[] fields, string[] data, string colName, string id)
         {
 
-            StringBuilder tbl = new StringBuilder(100);
+            StringBuilder query = new StringBuilder(100);
 
             try
             {
 
-                tbl.Append("UPDATE " + tableName.ToUpper() + " SET ");
+                query.Append("UPDATE " + tableName.ToUpper() + " SET ");
 
                 int value = 0;
                 for (int i = 0; i < fields.Length; i++)
                 {
                     if (int.TryParse(data[i], out value))
                     {
-                        tbl.Append(fields[i] + " =  " + data[i] + "  ,");
+                        query.Append(fields[i] + " =  " + data[i] + "  ,");
                     }
                     else
                     {
-                        tbl.Append(fields[i] + " = '" + (data[i] ?? "").Replace("'", "''") + "' ,");
+                        query.Append(fields[i] + " = '" + (data[i] ?? "").Replace("'", "''") + "' ,");
                     }
                 }
 
-                String temp = tbl.ToString();
-                tbl = new StringBuilder("");
-                tbl.Append(temp.Substring(0, temp.Length - 1));
+                String temp = query.ToString();
+                query = new StringBuilder("");
+                query.Append(temp.Substring(0, temp.Length - 1));
 
                 if (id != null)
                 {
-                    tbl.Append(" WHERE ");
-                    tbl.Append(colName);
-                    tbl.Append("=");
-                    tbl.Append(id);
+                    query.Append(" WHERE ");
+                    query.Append(colName);
+                    query.Append("=");
+                    query.Append(id);
                 }
 
-                return tbl;
+                return query;
             }
             catch (Exception ex)
             {
@@ -405,7 +405,7 @@ namespace PrinoVex.Archiving.Engine
         public StringBuilder PrepareInsertQuery(string tableName, Filter[] filters, ListDictionary ColumnDataTypes)
         {
 
-            StringBuilder tbl = new StringBuilder();
+            StringBuilder query = new StringBuilder();
             string queryFormat = "";
             string names = "";
             string values = "";
@@ -431,7 +431,7 @@ namespace PrinoVex.Archiving.Engine
 
                 queryFormat = "INSERT INTO " + tableName + "(" + names + ") VALUES(" + values + ")";
 
-                tbl.Append(queryFormat);
+                query.Append(queryFormat);
 
             }
             catch (Exception ex)
@@ -439,22 +439,22 @@ namespace PrinoVex.Archiving.Engine
                 m_objLogFile.Error(DateTime.Now.ToString() + " DataAccessLayer" + "    ->  PrepareInsertQuery    ->  " + ex.StackTrace + Environment.NewLine + ex.Message);
             }
 
-            return tbl;
+            return query;
         }
 
         /// <summary>
         /// 
         /// </summary>
         /// <param name="DataTypes"></param>
-        /// <param name="clmName"></param>
+        /// <param name="columnName"></param>
         /// <param name="Value"></param>
         /// <returns></returns>
-        private string GetEncodedValue(ListDictionary DataTypes, string clmName, object Value)
+        private string GetEncodedValue(ListDictionary DataTypes, string columnName, object Value)
         {
-            string enc_str = null;
+            string encodedValue = null;
             try
             {
-                string datatype = (string)DataTypes[clmName];
+                string datatype = (string)DataTypes[columnName];
                 if (datatype != null)
                 {
                     switch (datatype)
@@ -464,34 +464,34 @@ namespace PrinoVex.Archiving.Engine
 
                             if (Value != null)
                             {
-                                enc_str = Convert.ToString(Value).Replace("'", "''");
+                                encodedValue = Convert.ToString(Value).Replace("'", "''");
                             }
-                            enc_str = "'" + enc_str + "'";
+                            encodedValue = "'" + encodedValue + "'";
                             break;
                         case "System.DateTime":
-                            enc_str = "'" + Convert.ToString(Value).Replace("'", "''") + "'";
+                            encodedValue = "'" + Convert.ToString(Value).Replace("'", "''") + "'";
                             break;
                         case "System.Int32":
-                            enc_str = Convert.ToInt32(Value).ToString();
+                            encodedValue = Convert.ToInt32(Value).ToString();
                             break;
                         case "System.Double":
-                            enc_str = Convert.ToDouble(Value).ToString();
+                            encodedValue = Convert.ToDouble(Value).ToString();
                             break;
                         default:
-                            enc_str = "'" + Convert.ToString(Value).Replace("'", "''") + "'";
+                            encodedValue = "'" + Convert.ToString(Value).Replace("'", "''") + "'";
                             break;
                     }
                 }
                 else
                 {
-                    enc_str = "'" + Convert.ToString(Value).Replace("'", "''") + "'";
+                    encodedValue = "'" + Convert.ToString(Value).Replace("'", "''") + "'";
                 }
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error(DateTime.Now.ToString() + " DataAccessLayer" + "    ->  GetEncodedValue    ->  " + ex.StackTrace + Environment.NewLine + ex.Message);
             }
-            return enc_str;
+            return encodedValue;
         }
 
         public DataTable GetPrimaryKeys(string tablename)
@@ -525,15 +525,15 @@ namespace PrinoVex.Archiving.Engine
                 cmd = this.getCommand(query, con);
                 da = this.getDataAdapter(cmd);
 
-                DataSet dset = new DataSet();
-                da.Fill(dset);
+                DataSet dataSet = new DataSet();
+                da.Fill(dataSet);
 
 
-                DataTable mytble = dset.Tables[0];
+                DataTable table = dataSet.Tables[0];
 
-                foreach (DataColumn clmName in mytble.Columns)
+                foreach (DataColumn column in table.Columns)
                 {
-                    objDataTypes.Add(clmName.ColumnName, clmName.DataType.FullName);
+                    objDataTypes.Add(column.ColumnName, column.DataType.FullName);
                 }
 
             }
@@ -709,36 +709,36 @@ namespace PrinoVex.Archiving.Engine
         public StringBuilder PrepareUpdateQuery(string tableName, string[] fields, string[] data, string p_ConditionExpression)
         {
 
-            StringBuilder tbl = new StringBuilder(100);
+            StringBuilder query = new StringBuilder(100);
 
             try
             {
 
-                tbl.Append("UPDATE " + tableName.ToUpper() + " SET ");
+                query.Append("UPDATE " + tableName.ToUpper() + " SET ");
 
                 int value = 0;
                 for (int i = 0; i < fields.Length; i++)
                 {
                     if (int.TryParse(data[i], out value))
                     {
-                        tbl.Append(fields[i] + " =  " + data[i] + "  ,");
+                        query.Append(fields[i] + " =  " + data[i] + "  ,");
                     }
                     else
                     {
-                        tbl.Append(fields[i] + " = '" + (data[i] ?? "").Replace("'", "''") + "' ,");
+                        query.Append(fields[i] + " = '" + (data[i] ?? "").Replace("'", "''") + "' ,");
                     }
                 }
 
-                String temp = tbl.ToString();
-                tbl = new StringBuilder("");
-                tbl.Append(temp.Substring(0, temp.Length - 1));
+                String temp = query.ToString();
+                query = new StringBuilder("");
+                query.Append(temp.Substring(0, temp.Length - 1));
 
                 if (p_ConditionExpression != null)
                 {
-                    tbl.Append(" WHERE " + p_ConditionExpression);
+                    query.Append(" WHERE " + p_ConditionExpression);
                 }
 
-                return tbl;
+                return query;
             }
             catch (Exception ex)
             {
@@ -751,21 +751,20 @@ namespace PrinoVex.Archiving.Engine
 
         public bool DeleteRecord(string tableName, string p_ConditionExpression)
         {
-            StringBuilder tbl = new StringBuilder(100);
+            StringBuilder query = new StringBuilder(100);
             IDbConnection con = null;
             IDbCommand cmd = null;
-            bool isDeleted = false;
-            tbl.Append("DELETE FROM  " + tableName.ToUpper());
+            query.Append("DELETE FROM  " + tableName.ToUpper());
             if (p_ConditionExpression != null)
             {
-                tbl.Append(" WHERE " + p_ConditionExpression);
+                query.Append(" WHERE " + p_ConditionExpression);
             }
             
             try
             {
 
                 con = this.getConnection();
-                cmd = this.getCommand(tbl.ToString(), con);
+                cmd = this.getCommand(query.ToString(), con);
 
                 con.Open();
 
@@ -784,15 +783,15 @@ namespace PrinoVex.Archiving.Engine
                     con.Close();
             }
                      
-            return isDeleted;
+            return false;
         }
         
         public DataSet ReadRecord(string tableName, string[] fields , string filter)
         {
             try
             {
-                StringBuilder tbl = PrepareReadQuery(tableName, fields, filter);
-                return ExecuteRead(tbl);
+                StringBuilder query = PrepareReadQuery(tableName, fields, filter);
+                return ExecuteRead(query);
             }
             catch (Exception ex)
             {
@@ -806,7 +805,7 @@ namespace PrinoVex.Archiving.Engine
         public DataSet ExecuteRead(StringBuilder selectQuery)
         {
 
-            DataSet myds = null;
+            DataSet dataSet = null;
             IDbConnection con = null;
             IDataAdapter da = null;
             IDbCommand cmd = null;
@@ -818,11 +817,11 @@ namespace PrinoVex.Archiving.Engine
 
 
                 da = this.getDataAdapter(cmd);
-                myds = new DataSet();
+                dataSet = new DataSet();
 
-                da.Fill(myds);
+                da.Fill(dataSet);
 
-                return myds;
+                return dataSet;
             }
             catch (Exception ex)
             {
@@ -844,19 +843,19 @@ namespace PrinoVex.Archiving.Engine
 
             try
             {
-                StringBuilder tbl = new StringBuilder(100);
-                tbl.Append("SELECT ");
+                StringBuilder query = new StringBuilder(100);
+                query.Append("SELECT ");
 
                 if (fields != null)
                 {
                     if (fields.Length > 0)
-                        tbl.Append(String.Join(",", fields));
+                        query.Append(String.Join(",", fields));
                     else
-                        tbl.Append("*");
+                        query.Append("*");
                 }
                 else
-                    tbl.Append("*");
-                    tbl.Append(" FROM " + tableName.ToUpper());
+                    query.Append("*");
+                    query.Append(" FROM " + tableName.ToUpper());
 
                 if (filter != null)
                 {
@@ -864,12 +863,12 @@ namespace PrinoVex.Archiving.Engine
                     if (filter != "")
                     {
                         if (!filter.StartsWith("WHERE"))
-                            tbl.Append(" WHERE " + filter);
+                            query.Append(" WHERE " + filter);
                         else
-                            tbl.Append(" " + filter);
+                            query.Append(" " + filter);
                     }
                 }
-                return tbl;
+                return query;
             }
             catch (Exception ex)
             {
