@@ -900,8 +900,7 @@ namespace PrinoVex.Archiving.Engine
         {
             try
             {
-                String query = null;
-                query = "pragma synchronous = off";
+                String query = "pragma synchronous = off";
                 ExecuteQuery(new StringBuilder(query));
                 query = "pragma temp_store = memory";
                 ExecuteQuery(new StringBuilder(query));
