@@ -971,8 +971,6 @@ namespace LotusToCloud
 
         private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, Boolean OnlyDate)
         {
-            int iDate = 0; int iMon = 0; int iHour = 0; int iMintes = 0; int iSecond = 0;
-
             string strDate = "";
             string strMon = "";
             string strHour = "";
@@ -981,59 +979,53 @@ namespace LotusToCloud
             string strDateTime = "";
             try
             {
-                iMon = p_iMonth;
-                iDate = p_iDay;
-                iHour = p_iHr;
-                iMintes = p_iMin;
-                iSecond = p_iSec;
                 string strYear = p_iYear.ToString();
-                if (iMon < 10)
+                if (p_iMonth < 10)
                 {
-                    strMon = "0" + iMon.ToString();
+                    strMon = "0" + p_iMonth.ToString();
                 }
                 else
                 {
-                    strMon = iMon.ToString();
+                    strMon = p_iMonth.ToString();
                 }
-                if (iDate < 10)
+                if (p_iDay < 10)
                 {
-                    strDate = "0" + iDate.ToString();
+                    strDate = "0" + p_iDay.ToString();
                 }
                 else
                 {
-                    strDate = iDate.ToString();
+                    strDate = p_iDay.ToString();
                 }
-                if (iHour < 10)
+                if (p_iHr < 10)
                 {
-                    strHour = "0" + iHour.ToString();
+                    strHour = "0" + p_iHr.ToString();
                 }
 
 
                 else
                 {
-                    strHour = iHour.ToString();
+                    strHour = p_iHr.ToString();
                 }
 
 
 
-                if (iMintes < 10)
+                if (p_iMin < 10)
                 {
-                    strMintes = "0" + iMintes.ToString();
+                    strMintes = "0" + p_iMin.ToString();
                 }
                 else
                 {
-                    strMintes = iMintes.ToString();
+                    strMintes = p_iMin.ToString();
                 }
-                if (iSecond < 10)
+                if (p_iSec < 10)
                 {
-                    strSecond = "0" + iSecond.ToString();
+                    strSecond = "0" + p_iSec.ToString();
                 }
                 else
                 {
-                    strSecond = iSecond.ToString();
+                    strSecond = p_iSec.ToString();
                 }
-                StringBuilder strBilder;
-                strBilder = new StringBuilder(100);
+                StringBuilder strBilder = new StringBuilder(100);
 
                 if (OnlyDate == true)
                 {
