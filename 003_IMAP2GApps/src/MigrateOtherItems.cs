@@ -1508,7 +1508,7 @@ namespace LotusToCloud
                     string strTxtNum = ((object[])docCalendarDoc.GetItemValue("txtNum"))[0] as string;
                     string strXMtg = ((object[])docCalendarDoc.GetItemValue("xMtg"))[0] as string;
                     string strXtoDo = ((object[])docCalendarDoc.GetItemValue("xToDo"))[0] as string;
-                    string strLocation1 = ((object[])docCalendarDoc.GetItemValue("Location"))[0] as string;
+                    string strLocation = ((object[])docCalendarDoc.GetItemValue("Location"))[0] as string;
                     DateTime dtLastDate = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("lastDate"))[0].Equals(System.DBNull.Value))
                     {
@@ -1666,7 +1666,7 @@ namespace LotusToCloud
                                            strDispMeetingPassword_1, strDispReadRepeadDateList, strDispRepeatAdjust, strDispRepeatDtaeList,
                                            strDispRepeatDates, strDispRepeateText, strDispRestrictAttendence, strEncrypt, dtEndDate, dtEndDateTime,
                                            strEndTimeZone, strEnterBlindCopyTo, strEnterCopyTo, strEnterSendTo, strExclueFromView, strForm,
-                                           strFrom, strIsBroadcast, strLanguagePreference, strLocalTimeZone, strLocation1, strLogo,
+                                           strFrom, strIsBroadcast, strLanguagePreference, strLocalTimeZone, strLocation, strLogo,
                                            strMailOptions, strNamePreference, strNotes, strOnlineLocation, strOnlineMeeting, strOnlinePlace,
                                            strOrgConfidential, strOrgTable, strPreventCounter, strPreventDelegate, strPrincipal, strR5Track,
                                            strReadOnlineLocation, strResources, strReturnReceipt, strRoomToReserve, strSaveOptions,
