@@ -24,7 +24,7 @@ namespace LotusToCloud
             
         }
         //Funtion for calendar migration
-        public void ProcessCalendarMigration(string p_strUserName, string Password, Google.GData.Calendar.CalendarService p_objCalendarService)
+        public void ProcessCalendarMigration(string p_strUserName, string p_strPassword, Google.GData.Calendar.CalendarService p_objCalendarService)
         {
             try
             {
@@ -64,25 +64,25 @@ namespace LotusToCloud
                     {
                         strPostUrl = strPostUrl.Replace(" ", "");
                     }
-                    Uri postURi = new Uri(strPostUrl);
+                    Uri postUri = new Uri(strPostUrl);
 
-                    string recurData = null;
+                    string recurData;
 
                     if (m_objDataRow["Repeats"].ToString() == "1")
                     {
-                        bool anniversarry = false;
+                        bool bAnniversary = false;
                         if (m_objDataRow["AppointmentType"].ToString() == "2") // Anniversary..
                         {
-                            anniversarry = true;
+                            bAnniversary = true;
                         }
 
                         //Call Recurring migration class
                         CalendarCreater recurring = new CalendarCreater(m_objDataRow);
-                        recurData = recurring.GenerateRecurData(anniversarry, m_objDataRow, this.obj_CalendarService, m_strUserEmail);
+                        recurData = recurring.GenerateRecurData(bAnniversary, m_objDataRow, this.obj_CalendarService, m_strUserEmail);
                         if (recurData != null)
                         {
                             //Call to create recurring entries
-                            CreateRecuranceItem(entry, postURi, recurData, this.obj_CalendarService);
+                            CreateRecuranceItem(entry, postUri, recurData, this.obj_CalendarService);
                         }
                         else
                         {
@@ -135,7 +135,7 @@ namespace LotusToCloud
 
                         if (entry != null)
                         {
-                            this.obj_CalendarService.Insert(postURi, entry);
+                            this.obj_CalendarService.Insert(postUri, entry);
                         }
 
                     }
@@ -189,25 +189,25 @@ namespace LotusToCloud
                         {
                             strPostUrl = strPostUrl.Replace(" ", "");
                         }
-                        Uri postURi = new Uri(strPostUrl);
+                        Uri postUri = new Uri(strPostUrl);
 
-                        string recurData = null;
+                        string recurData;
 
                         if (NsfToEml.objCalenderRow["Repeats"].ToString() == "1")
                         {
-                            bool anniversarry = false;
+                            bool bAnniversary = false;
                             if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2") // Anniversary..
                             {
-                                anniversarry = true;
+                                bAnniversary = true;
                             }
 
                             //Call Recurring migration class
                             CalendarCreater recurring = new CalendarCreater(NsfToEml.objCalenderRow);
-                            recurData = recurring.GenerateRecurData(anniversarry, NsfToEml.objCalenderRow, this.obj_CalendarService, m_strUserEmail);
+                            recurData = recurring.GenerateRecurData(bAnniversary, NsfToEml.objCalenderRow, this.obj_CalendarService, m_strUserEmail);
                             if (recurData != null)
                             {
                                 //Call to create recurring entries
-                                CreateRecuranceItem(entry, postURi, recurData, this.obj_CalendarService);
+                                CreateRecuranceItem(entry, postUri, recurData, this.obj_CalendarService);
                             }
                             else
                             {
@@ -260,7 +260,7 @@ namespace LotusToCloud
 
                             if (entry != null)
                             {
-                                this.obj_CalendarService.Insert(postURi, entry);
+                                this.obj_CalendarService.Insert(postUri, entry);
                             }
 
                         }
@@ -283,10 +283,10 @@ namespace LotusToCloud
             {
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
-                    string strTime1 = System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1]
+                    string strEndTime = System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1]
                                                         + System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2];
 
-                    EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strTime1, CalendarCreater.m_objUSCulture);
+                    EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strEndTime, CalendarCreater.m_objUSCulture);
 
                     StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
                     EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
@@ -320,7 +320,7 @@ namespace LotusToCloud
                         strPostUrl = strPostUrl.Replace(" ", "");
                     }
 
-                    Uri postURi = new Uri(strPostUrl);
+                    Uri postUri = new Uri(strPostUrl);
                     Google.GData.Extensions.When eventTime;
                     if (m_objDataRow["AppointmentType"].ToString() == "2")
                     {
@@ -364,17 +364,17 @@ namespace LotusToCloud
 
                     if (entry != null)
                     {
-                        p_objCalendarService.Insert(postURi, entry);
+                        p_objCalendarService.Insert(postUri, entry);
                     }
                 }
                 else
                 {
                     if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                     {
-                        string strTime1 = System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1]
+                        string strEndTime = System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1]
                                                             + System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2];
 
-                        EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strTime1, CalendarCreater.m_objUSCulture);
+                        EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strEndTime, CalendarCreater.m_objUSCulture);
 
                         StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
                         EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
@@ -408,7 +408,7 @@ namespace LotusToCloud
                             strPostUrl = strPostUrl.Replace(" ", "");
                         }
 
-                        Uri postURi = new Uri(strPostUrl);
+                        Uri postUri = new Uri(strPostUrl);
                         Google.GData.Extensions.When eventTime;
                         if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2")
                         {
@@ -452,7 +452,7 @@ namespace LotusToCloud
 
                         if (entry != null)
                         {
-                            p_objCalendarService.Insert(postURi, entry);
+                            p_objCalendarService.Insert(postUri, entry);
                         }
                     }
                 }
@@ -510,14 +510,14 @@ namespace LotusToCloud
             try
             {
                 // calling the reminder..
-                int minutes;
+                int iAlarmOffset;
                 int iReminderMinutes;
 
-                minutes = (int)m_objDataRow["AlarmOffset"];
+                iAlarmOffset = (int)m_objDataRow["AlarmOffset"];
 
-                if (minutes >= 0)
+                if (iAlarmOffset >= 0)
                 {
-                    iReminderMinutes = System.Math.Abs(minutes);
+                    iReminderMinutes = System.Math.Abs(iAlarmOffset);
                     Google.GData.Extensions.Reminder reminder = new Google.GData.Extensions.Reminder();
                     reminder.Minutes = iReminderMinutes;
 
@@ -534,7 +534,7 @@ namespace LotusToCloud
                 }
                 else
                 {
-                    iReminderMinutes = System.Math.Abs(minutes);
+                    iReminderMinutes = System.Math.Abs(iAlarmOffset);
                     Google.GData.Extensions.Reminder reminder = new Google.GData.Extensions.Reminder();
                     reminder.Minutes = iReminderMinutes;
 
