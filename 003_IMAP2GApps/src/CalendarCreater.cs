@@ -46,7 +46,7 @@ namespace LotusToCloud
 
          #region CREATE TIMEZONE VALUE
 
-         public string GenerateRecurData(bool IsAllDay, DataRow p_objDataRow, Google.GData.Calendar.CalendarService obj_CalendarService, string p_strUserEmail)
+         public string GenerateRecurData(bool IsAllDay, DataRow p_objDataRow, Google.GData.Calendar.CalendarService p_objCalendarService, string p_strUserEmail)
          {
              string DTSTART = null;
              string DTEND = null;
@@ -68,47 +68,47 @@ namespace LotusToCloud
              try
              {
                 DateTime repeatStartDate = (DateTime)objDataRow["RepeatStartDate"];
-                DateTime repeateEndTime = (DateTime)objDataRow["RepeatUntil"];
+                DateTime repeatUntilDate = (DateTime)objDataRow["RepeatUntil"];
                 DateTime instanceEndDate = (DateTime)objDataRow["RepeatInstEndDateTime"];
                 DateTime repeatDate = (DateTime)objDataRow["RepeatDates"];
 
                 {
 
-                   string[] tempArray = repeatStartDate.ToString(m_objUSCulture).Split(' ');
-                   string[] words = tempArray[0].Split('/');
-                   DTSTART = CreateDateValue(DTSTART, words);
+                   string[] strDateTimeParts = repeatStartDate.ToString(m_objUSCulture).Split(' ');
+                   string[] strDateParts = strDateTimeParts[0].Split('/');
+                   DTSTART = CreateDateValue(DTSTART, strDateParts);
                    DTEND = DTSTART;
                 }
 
                 ///Check if repeat data is not null(Blank property)
                 if (repeatDate != DateTime.MinValue)
                 {
-                   string[] tempArray = repeatDate.ToString(m_objUSCulture).Split(' ');
-                   string[] words = tempArray[0].Split('/');
-                   UNTIL = CreateDateValue(UNTIL, words);
+                   string[] strDateTimeParts = repeatDate.ToString(m_objUSCulture).Split(' ');
+                   string[] strDateParts = strDateTimeParts[0].Split('/');
+                   UNTIL = CreateDateValue(UNTIL, strDateParts);
                 }
                 else if (instanceEndDate != DateTime.MinValue)
                 {
-                   string[] tempArray = instanceEndDate.ToString(m_objUSCulture).Split(' ');
-                   string[] words = tempArray[0].Split('/');
-                   UNTIL = CreateDateValue(UNTIL, words);
+                   string[] strDateTimeParts = instanceEndDate.ToString(m_objUSCulture).Split(' ');
+                   string[] strDateParts = strDateTimeParts[0].Split('/');
+                   UNTIL = CreateDateValue(UNTIL, strDateParts);
                 }
                 else
                 {
-                   string[] tempArray = repeateEndTime.ToString(m_objUSCulture).Split(' ');
-                   string[] words = tempArray[0].Split('/');
-                   UNTIL = CreateDateValue(UNTIL, words);
+                   string[] strDateTimeParts = repeatUntilDate.ToString(m_objUSCulture).Split(' ');
+                   string[] strDateParts = strDateTimeParts[0].Split('/');
+                   UNTIL = CreateDateValue(UNTIL, strDateParts);
                 }
                 if (!IsAllDay)
                 {
                    {
                     //DTSTART
-                    string StartTime = this.CreateTimeValue((DateTime)objDataRow["StartTime"]);
-                    string EndTime = this.CreateTimeValue((DateTime)objDataRow["EndTime"]);
-                    string lastInstance = this.CreateUntillTimeValue(instanceEndDate);
+                    string strStartTime = this.CreateTimeValue((DateTime)objDataRow["StartTime"]);
+                    string strEndTime = this.CreateTimeValue((DateTime)objDataRow["EndTime"]);
+                    string strLastInstanceTime = this.CreateUntillTimeValue(instanceEndDate);
 
 
-                    DTSTART = (DTSTART + "T" + StartTime).Trim();
+                    DTSTART = (DTSTART + "T" + strStartTime).Trim();
 
                     if (objDataRow["AppointmentType"].ToString() == "1")
                     {
@@ -116,9 +116,9 @@ namespace LotusToCloud
                     }
                     else
                     {
-                       DTEND = (DTEND + "T" + EndTime).Trim();
+                       DTEND = (DTEND + "T" + strEndTime).Trim();
                     }
-                    UNTIL = (UNTIL + "T" + lastInstance).Trim();
+                    UNTIL = (UNTIL + "T" + strLastInstanceTime).Trim();
 
                    }
                 }
@@ -194,8 +194,8 @@ namespace LotusToCloud
                           FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
                             if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
                             {
-                                string[] words = objDataRow["RepeatAdjust"].ToString().Split(';');
-                                BYDAY = GetMPBDayValue(words);
+                                string[] strDayPatterns = objDataRow["RepeatAdjust"].ToString().Split(';');
+                                BYDAY = GetMPBDayValue(strDayPatterns);
                             }
                        }
                        break;
@@ -243,7 +243,7 @@ namespace LotusToCloud
                         {                                                           
                             CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
                             
-                            objCalendarMigration.CreateNonRecurranceItem(Convert.ToDateTime(repeatDates[i]), Convert.ToDateTime(repeatDates[i]), obj_CalendarService, p_strUserEmail);
+                            objCalendarMigration.CreateNonRecurranceItem(Convert.ToDateTime(repeatDates[i]), Convert.ToDateTime(repeatDates[i]), p_objCalendarService, p_strUserEmail);
                         }
                      }
                      return null;
@@ -268,24 +268,24 @@ namespace LotusToCloud
         {
             try
             {
-               string[] wordstemp = TimeValue.ToString(m_objUSCulture).Split(' ');
+               string[] strDateTimeParts = TimeValue.ToString(m_objUSCulture).Split(' ');
                string strTimeValue = null;
-               string Hours = null;
-               string strClockTime = wordstemp[1];
-               string strAmPm = wordstemp[2];
+               string strHours = null;
+               string strClockTime = strDateTimeParts[1];
+               string strAmPm = strDateTimeParts[2];
                string[] strTimeParts = strClockTime.Split(':');
                if (strAmPm == "AM")
                {
-                  Hours = strTimeParts[0];
-                  if (Hours.Length == 1)
+                  strHours = strTimeParts[0];
+                  if (strHours.Length == 1)
                   {
-                     Hours = ("0" + Hours).Trim();
+                     strHours = ("0" + strHours).Trim();
                   }
-                  if (Hours == "12")
+                  if (strHours == "12")
                   {
-                     Hours = "00";
+                     strHours = "00";
                   }
-                  strTimeValue = (Hours + strTimeParts[1] + strTimeParts[2] + "Z").Trim();
+                  strTimeValue = (strHours + strTimeParts[1] + strTimeParts[2] + "Z").Trim();
                }
                else
                {
@@ -295,68 +295,68 @@ namespace LotusToCloud
                      #region PM HOURS CONVERSION
                      case ("1"):
                      {
-                        Hours = "13";
+                        strHours = "13";
                         break;
                      }
                      case ("2"):
                      {
-                        Hours = "14";
+                        strHours = "14";
                         break;
                      }
                      case ("3"):
                      {
-                        Hours = "15";
+                        strHours = "15";
                         break;
                      }
                      case ("4"):
                      {
-                        Hours = "16";
+                        strHours = "16";
                         break;
                      }
                      case ("5"):
                      {
-                        Hours = "17";
+                        strHours = "17";
                         break;
                      }
                      case ("6"):
                      {
-                        Hours = "18";
+                        strHours = "18";
                         break;
                      }
                      case ("7"):
                      {
-                        Hours = "19";
+                        strHours = "19";
                         break;
                      }
                      case ("8"):
                      {
-                        Hours = "20";
+                        strHours = "20";
                         break;
                      }
                      case ("9"):
                      {
-                        Hours = "21";
+                        strHours = "21";
                         break;
                      }
                      case ("10"):
                      {
-                        Hours = "22";
+                        strHours = "22";
                         break;
                      }
                      case ("11"):
                      {
-                        Hours = "23";
+                        strHours = "23";
                         break;
                      }
                      case ("12"):
                      {
-                        Hours = "12";
+                        strHours = "12";
                         break;
                      }
                      #endregion
                     
                   }
-                  strTimeValue = (Hours + strTimeParts[1] + strTimeParts[2] + "Z").Trim();
+                  strTimeValue = (strHours + strTimeParts[1] + strTimeParts[2] + "Z").Trim();
                }
                return strTimeValue;
            
@@ -375,26 +375,26 @@ namespace LotusToCloud
         {
             try
             {
-                string[] wordstemp = RecuranceDate.ToString(m_objUSCulture).Split(' ');
+                string[] strDateTimeParts = RecuranceDate.ToString(m_objUSCulture).Split(' ');
                 string strTimeValue = null;
-                string Hours = null;
-                string strClockTime = wordstemp[1];
-                string strAmPm = wordstemp[2];
+                string strHours = null;
+                string strClockTime = strDateTimeParts[1];
+                string strAmPm = strDateTimeParts[2];
                 string[] strTimeParts = strClockTime.Split(':');
                 if (strAmPm == "AM")
                 {
 
-                    Hours = strTimeParts[0];
-                    if (Hours.Length == 1)
+                    strHours = strTimeParts[0];
+                    if (strHours.Length == 1)
                     {
-                        Hours = ("0" + Hours).Trim();
+                        strHours = ("0" + strHours).Trim();
                     }
-                    if (Hours == "12")
+                    if (strHours == "12")
                     {
-                        Hours = "00";
+                        strHours = "00";
                     }
                     strTimeParts[2] = "00Z";
-                    strTimeValue = (Hours + strTimeParts[1] + strTimeParts[2]).Trim();
+                    strTimeValue = (strHours + strTimeParts[1] + strTimeParts[2]).Trim();
                 }
                 else
                 {
@@ -407,91 +407,91 @@ namespace LotusToCloud
                         case ("1"):
                             {
                                 {
-                                    Hours = "13";
+                                    strHours = "13";
                                 }
                                 break;
                             }
                         case ("2"):
                             {
                                 {
-                                    Hours = "14";
+                                    strHours = "14";
                                 }
                                 break;
                             }
                         case ("3"):
                             {
                                 {
-                                    Hours = "15";
+                                    strHours = "15";
                                 }
                                 break;
                             }
                         case ("4"):
                             {
                                 {
-                                    Hours = "16";
+                                    strHours = "16";
                                 }
                                 break;
                             }
                         case ("5"):
                             {
                                 {
-                                    Hours = "17";
+                                    strHours = "17";
                                 }
                                 break;
                             }
                         case ("6"):
                             {
                                 {
-                                    Hours = "18";
+                                    strHours = "18";
                                 }
                                 break;
                             }
                         case ("7"):
                             {
                                 {
-                                    Hours = "19";
+                                    strHours = "19";
                                 }
                                 break;
                             }
                         case ("8"):
                             {
                                 {
-                                    Hours = "20";
+                                    strHours = "20";
                                 }
                                 break;
                             }
                         case ("9"):
                             {
                                 {
-                                    Hours = "21";
+                                    strHours = "21";
                                 }
                                 break;
                             }
                         case ("10"):
                             {
                                 {
-                                    Hours = "22";
+                                    strHours = "22";
                                 }
                                 break;
                             }
                         case ("11"):
                             {
                                 {
-                                    Hours = "23";
+                                    strHours = "23";
                                 }
                                 break;
                             }
                         case ("12"):
                             {
                                 {
-                                    Hours = "12";
+                                    strHours = "12";
                                 }
                                 break;
                             }
                         #endregion
 
                     }
-                    strTimeValue = (Hours + strTimeParts[1] + strTimeParts[2] + "Z").Trim();
+                    strTimeValue = (strHours + strTimeParts[1] + strTimeParts[2] + "Z").Trim();
                 }
                 return strTimeValue;
             }
@@ -504,45 +504,45 @@ namespace LotusToCloud
         }
 
         //Get Monthly by pattern values
-        private string GetMPBDayValue(string[] BYDAY)
+        private string GetMPBDayValue(string[] p_strDayPatterns)
         {
             try
             {
-               string[] wordshlp;
-               string getvalue = null;
+               string[] strPatternParts;
+               string strByDay = null;
 
-               for (int j = 0; j < BYDAY.Length; j++)
+               for (int j = 0; j < p_strDayPatterns.Length; j++)
                {
-                  wordshlp = BYDAY[j].Split('.');
+                  strPatternParts = p_strDayPatterns[j].Split('.');
 
                   if (j == 0)
                   {
-                      if (BYDAY[j].Contains("5."))
+                      if (p_strDayPatterns[j].Contains("5."))
                       {
-                          getvalue = ("4") + (this.CalculateWeeklyBDAy(wordshlp[1]));
-                          getvalue = getvalue + "," + (wordshlp[0]) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                          strByDay = ("4") + (this.CalculateWeeklyBDAy(strPatternParts[1]));
+                          strByDay = strByDay + "," + (strPatternParts[0]) + (this.CalculateWeeklyBDAy(strPatternParts[1]));
                       }
                       else
                       {
-                        getvalue = (wordshlp[0]) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                        strByDay = (strPatternParts[0]) + (this.CalculateWeeklyBDAy(strPatternParts[1]));
                       }
 
 
                   }
                   else
                   {
-                      if (BYDAY[j].Contains("5."))
+                      if (p_strDayPatterns[j].Contains("5."))
                       {
-                          getvalue = getvalue + ",4" + (this.CalculateWeeklyBDAy(wordshlp[1]));
-                          getvalue = getvalue + "," + (wordshlp[0]) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                          strByDay = strByDay + ",4" + (this.CalculateWeeklyBDAy(strPatternParts[1]));
+                          strByDay = strByDay + "," + (strPatternParts[0]) + (this.CalculateWeeklyBDAy(strPatternParts[1]));
                       }
                       else
                       {
-                          getvalue = getvalue + "," + (wordshlp[0]) + (this.CalculateWeeklyBDAy(wordshlp[1]));
+                          strByDay = strByDay + "," + (strPatternParts[0]) + (this.CalculateWeeklyBDAy(strPatternParts[1]));
                       }
                   }
                }
-               return getvalue;
+               return strByDay;
             }
             catch (System.Exception ex)
             {
@@ -553,24 +553,24 @@ namespace LotusToCloud
         }
 
         //Get Weekly Multiple BDay values
-        private string GetWeeklyMultipleBDayValue(string[] BYDAY)
+        private string GetWeeklyMultipleBDayValue(string[] p_strDayNumbers)
         {
             try
             {
-               string getvalue = null;
-               for (int j = 0; j < BYDAY.Length; j++)
+               string strByDay = null;
+               for (int j = 0; j < p_strDayNumbers.Length; j++)
                {
                   if (j == 0)
                   {
-                     getvalue = (this.CalculateWeeklyBDAy(BYDAY[j]));
+                     strByDay = (this.CalculateWeeklyBDAy(p_strDayNumbers[j]));
 
                   }
                   else
                   {
-                     getvalue = getvalue + "," + (this.CalculateWeeklyBDAy(BYDAY[j]));
+                     strByDay = strByDay + "," + (this.CalculateWeeklyBDAy(p_strDayNumbers[j]));
                   }
                }
-               return getvalue;
+               return strByDay;
             }
             catch (System.Exception ex)
             {
@@ -581,28 +581,28 @@ namespace LotusToCloud
         }
 
         //Calculate The Weekly BDay
-        private string CalculateWeeklyBDAy(string BYDAY)
+        private string CalculateWeeklyBDAy(string p_strDayNumber)
         {
-            string SetByDay = null;
+            string strByDay = null;
             try
             {
 
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
                     #region NOTES TO GOOGLE
-                    switch (BYDAY)
+                    switch (p_strDayNumber)
                     {
                         case "0":
                             {
                                 {
-                                    SetByDay = "SU";
+                                    strByDay = "SU";
                                     break;
                                 }
                             }
                         case "1":
                             {
                                 {
-                                    SetByDay = "MO";
+                                    strByDay = "MO";
                                     break;
                                 }
 
@@ -610,7 +610,7 @@ namespace LotusToCloud
                         case "2":
                             {
                                 {
-                                    SetByDay = "TU";
+                                    strByDay = "TU";
                                     break;
                                 }
 
@@ -618,21 +618,21 @@ namespace LotusToCloud
                         case "3":
                             {
                                 {
-                                    SetByDay = "WE";
+                                    strByDay = "WE";
                                     break;
                                 }
                             }
                         case "4":
                             {
                                 {
-                                    SetByDay = "TH";
+                                    strByDay = "TH";
                                     break;
                                 }
                             }
                         case "5":
                             {
                                 {
-                                    SetByDay = "FR";
+                                    strByDay = "FR";
                                     break;
                                 }
 
@@ -640,7 +640,7 @@ namespace LotusToCloud
                         case "6":
                             {
                                 {
-                                    SetByDay = "SA";
+                                    strByDay = "SA";
                                     break;
                                 }
 
@@ -654,19 +654,19 @@ namespace LotusToCloud
                     #region OUTLOOK TO GOOGLE
                     if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                     {
-                        switch (BYDAY)
+                        switch (p_strDayNumber)
                         {
                             case "1":
                                 {
                                     {
-                                        SetByDay = "SU";
+                                        strByDay = "SU";
                                         break;
                                     }
                                 }
                             case "2":
                                 {
                                     {
-                                        SetByDay = "MO";
+                                        strByDay = "MO";
                                         break;
                                     }
 
@@ -674,7 +674,7 @@ namespace LotusToCloud
                             case "3":
                                 {
                                     {
-                                        SetByDay = "TU";
+                                        strByDay = "TU";
                                         break;
                                     }
 
@@ -682,21 +682,21 @@ namespace LotusToCloud
                             case "4":
                                 {
                                     {
-                                        SetByDay = "WE";
+                                        strByDay = "WE";
                                         break;
                                     }
                                 }
                             case "5":
                                 {
                                     {
-                                        SetByDay = "TH";
+                                        strByDay = "TH";
                                         break;
                                     }
                                 }
                             case "6":
                                 {
                                     {
-                                        SetByDay = "FR";
+                                        strByDay = "FR";
                                         break;
                                     }
 
@@ -704,7 +704,7 @@ namespace LotusToCloud
                             case "7":
                                 {
                                     {
-                                        SetByDay = "SA";
+                                        strByDay = "SA";
                                         break;
                                     }
 
@@ -716,7 +716,7 @@ namespace LotusToCloud
                 }
 
 
-                return SetByDay;
+                return strByDay;
             }
 
             catch (System.Exception ex)
