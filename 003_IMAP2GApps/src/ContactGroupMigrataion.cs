@@ -20,16 +20,16 @@ namespace LotusToCloud
         string UserEmail;
         public static ILog m_objLogFile = LogManager.GetLogger("ContactGroupMigration class");
 
-        public ContactGroupMigrataion(DataRow f_objDataRow)
+        public ContactGroupMigrataion(DataRow p_objDataRow)
         {
             GroupExist = false;
             IsInvalidGroupName = false;
             GroupTitle = null;
             UserEmail = null;
-            m_objDataRow = f_objDataRow;
+            m_objDataRow = p_objDataRow;
         }
 
-        public void ProcessContactGroupMigration(string UserName, string Password, Dictionary<Contact,string> GoogleContacts, ContactsService p_objContactService, string p_Concatenated)
+        public void ProcessContactGroupMigration(string UserName, string Password, Dictionary<Contact,string> GoogleContacts, ContactsService p_objContactService, string p_strMembers)
         {
             try
             {
@@ -77,7 +77,7 @@ namespace LotusToCloud
                 GroupMembership gmembership = new GroupMembership();
                 gmembership.HRef = strGroupId;
 
-                string[] ContactArrayString = null;
+                string[] arrMembers;
 
                 bool bFoundInGoogle = false;
 
@@ -88,19 +88,19 @@ namespace LotusToCloud
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
-                    strMembers = p_Concatenated;
+                    strMembers = p_strMembers;
                 }
 
                 if (strMembers != "" && strMembers != null)
                 {
-                    ContactArrayString = getMemberList(strMembers);
-                    for (int i = 0; i < ContactArrayString.Length; i++)
+                    arrMembers = getMemberList(strMembers);
+                    for (int i = 0; i < arrMembers.Length; i++)
                     {
                         if (GoogleContacts != null)
                         {
                             foreach (KeyValuePair<Contact, string> kp in GoogleContacts)
                             {
-                                if (kp.Value.ToUpper().Trim() == ContactArrayString[i].ToUpper())
+                                if (kp.Value.ToUpper().Trim() == arrMembers[i].ToUpper())
                                 {
                                     kp.Key.GroupMembership.Add(gmembership);
                                     contactsRequest.Update<Contact>(kp.Key);
@@ -113,7 +113,7 @@ namespace LotusToCloud
 
                         if (bFoundInGoogle == false)
                         {
-                                string strMemberName = ContactArrayString[i];
+                                string strMemberName = arrMembers[i];
 
                                 ContactEntry[] contactArray = new ContactEntry[1];
                                 contactArray[0] = new ContactEntry();
@@ -216,7 +216,7 @@ namespace LotusToCloud
                     if (g.Title == groupName)
                     {
                         GroupExist = true;
-                        GroupTitle = g.Title.ToString();
+                        GroupTitle = g.Title;
                         return null;
                     }
                 }
