@@ -16,8 +16,8 @@ namespace LotusToCloud
         /// (Outlook) or, with IsParent, the root of a tree of EML folders (NSF) whose folders are walked: an empty
         /// folder (no mails, no subfolders) is made through CreateEmptyFolder, each EML goes up under the label of its folder.
         /// </summary>
-        private void TraverseFolder(string emlFilePath, string FolderName, DirectoryInfo di, bool IsParent, string domain, MailItemService mailItemService,
-            string NsfName, string NsfAttachName, string folderPath, string Subject, int m_mailSize, string p_DummyDeleted, string p_DummyDraft,
+        private void TraverseFolder(string emlFilePath, string FolderName, DirectoryInfo di, bool IsParent, string domain, MailItemService p_objMailItemService,
+            string NsfName, string NsfAttachName, string folderPath, string Subject, int p_iMailSize, string p_DummyDeleted, string p_DummyDraft,
             string p_DummyInbox, string p_DummyJunk, string p_DummyOutbox, string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox,
             string p_Junk, string p_Outbox, string p_Sent)
         {
@@ -25,7 +25,7 @@ namespace LotusToCloud
             {
                 if (File.Exists(emlFilePath))
                 {
-                    MigrateEmlFile(emlFilePath, GetOriginalFolderName(folderPath) ?? folderPath, Subject, domain, mailItemService, p_DummyDeleted,
+                    MigrateEmlFile(emlFilePath, GetOriginalFolderName(folderPath) ?? folderPath, Subject, domain, p_objMailItemService, p_DummyDeleted,
                                    p_DummyDraft, p_DummyInbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Sent);
                     return;
                 }
@@ -39,20 +39,20 @@ namespace LotusToCloud
                     Array.Sort(arrEmlFiles, (a, b) => string.CompareOrdinal(a.Name, b.Name));
                     if (arrEmlFiles.Length == 0 && arrSubFolders.Length == 0)
                     {
-                        CreateEmptyFolder(strFolderName, true, domain, mailItemService, NsfUserName, p_DummyDeleted, p_DummyDraft, p_DummyInbox,
+                        CreateEmptyFolder(strFolderName, true, domain, p_objMailItemService, NsfUserName, p_DummyDeleted, p_DummyDraft, p_DummyInbox,
                                           p_DummyJunk, p_DummyOutbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Outbox, p_Sent);
                     }
                     foreach (FileInfo objEmlFile in arrEmlFiles)
                     {
-                        MigrateEmlFile(objEmlFile.FullName, strFolderName, null, domain, mailItemService, p_DummyDeleted,
+                        MigrateEmlFile(objEmlFile.FullName, strFolderName, null, domain, p_objMailItemService, p_DummyDeleted,
                                        p_DummyDraft, p_DummyInbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Sent);
                     }
                 }
 
                 foreach (DirectoryInfo objSubFolder in arrSubFolders)
                 {
-                    TraverseFolder(emlFilePath, objSubFolder.Name, objSubFolder, false, domain, mailItemService, NsfName, NsfAttachName,
-                                   IsParent ? objSubFolder.Name : folderPath + "\\" + objSubFolder.Name, Subject, m_mailSize, p_DummyDeleted,
+                    TraverseFolder(emlFilePath, objSubFolder.Name, objSubFolder, false, domain, p_objMailItemService, NsfName, NsfAttachName,
+                                   IsParent ? objSubFolder.Name : folderPath + "\\" + objSubFolder.Name, Subject, p_iMailSize, p_DummyDeleted,
                                    p_DummyDraft, p_DummyInbox, p_DummyJunk, p_DummyOutbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Outbox, p_Sent);
                 }
             }
@@ -67,7 +67,7 @@ namespace LotusToCloud
         /// Sends one EML file under the label of its source folder: a duplicate is skipped, a refused mail is kept as
         /// unmigrated; in the demo edition only the first mails of a mailbox are looked at.
         /// </summary>
-        private void MigrateEmlFile(string p_strEmlPath, string p_strFolderName, string p_strSubject, string domain, MailItemService mailItemService,
+        private void MigrateEmlFile(string p_strEmlPath, string p_strFolderName, string p_strSubject, string domain, MailItemService p_objMailItemService,
             string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox, string p_DummySent, string p_Deleted, string p_Draft,
             string p_Inbox, string p_Junk, string p_Sent)
         {
@@ -96,7 +96,7 @@ namespace LotusToCloud
                 entries[0].BatchData.Id = "0";
 
                 Stopwatch objStopwatch = Stopwatch.StartNew();
-                MailItemFeed retFeed = mailItemService.Batch(domain, NsfUserName, entries);
+                MailItemFeed retFeed = p_objMailItemService.Batch(domain, NsfUserName, entries);
                 objStopwatch.Stop();
                 GDataBatchEntryData objBatchData = retFeed.Entries[0].BatchData;
                 strReason = objBatchData.Status.Code + " " + objBatchData.Status.Reason;

@@ -93,7 +93,7 @@ namespace LotusToCloud
         /// createHierarchyForIMAP recreate folderhierarchy.
         /// </summary>
 
-        public void createHierarchyForIMAP(string FolderName, string domain, MailItemService mailItemService, string UserName)
+        public void createHierarchyForIMAP(string FolderName, string domain, MailItemService p_objMailItemService, string UserName)
         {
             if (!string.IsNullOrEmpty(FolderName))
             {
@@ -113,7 +113,7 @@ namespace LotusToCloud
 
                     entries[0].BatchData = new GDataBatchEntryData();
                     entries[0].BatchData.Id = "0";
-                    mailItemService.Batch(domain, UserName, entries);
+                    p_objMailItemService.Batch(domain, UserName, entries);
                                        
 
                 }
@@ -193,8 +193,8 @@ namespace LotusToCloud
         /// </summary>
         /// <param name="NsfEmlPath"></param>
         /// <param name="UserName"></param>
-        /// <param name="p_password"></param>
-        /// <param name="obj_MailItemService"></param>
+        /// <param name="p_strPassword"></param>
+        /// <param name="p_objMailItemService"></param>
         /// <param name="p_FolderDictionary"></param>
         /// <param name="folderPath"></param>
         /// <param name="mailBoxPath"></param>
@@ -213,21 +213,21 @@ namespace LotusToCloud
         /// <param name="p_Outbox"></param>
         /// <param name="p_Sent"></param>
         /// <returns></returns>
-        public int ProcessNsfMailMigration(string NsfEmlPath, string UserName, string p_password, MailItemService obj_MailItemService, Dictionary<string, string> p_FolderDictionary, string folderPath, string mailBoxPath, string Subject, int p_iMailSize, string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox, string p_DummyJunk, string p_DummyOutbox, string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox, string p_Junk, string p_Outbox, string p_Sent)
+        public int ProcessNsfMailMigration(string NsfEmlPath, string UserName, string p_strPassword, MailItemService p_objMailItemService, Dictionary<string, string> p_FolderDictionary, string folderPath, string mailBoxPath, string Subject, int p_iMailSize, string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox, string p_DummyJunk, string p_DummyOutbox, string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox, string p_Junk, string p_Outbox, string p_Sent)
         {
             try
             {
                 FolderDictionary = p_FolderDictionary;
                 NsfUserName = UserName;
                 userEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
-                Password = p_password;
+                Password = p_strPassword;
                 m_strMailBoxPath = mailBoxPath;
                 string domain = ObjectHolder.DomainName.Trim();
                 string NsfName = Path.GetFileNameWithoutExtension(NsfEmlPath);
                 ObjectHolder.CurrentNsfName = NsfName;
                 string[] names = NsfName.Split('_');
                 string NsfAttachName = names[0] + "_Attach";
-                mailItemService = obj_MailItemService;
+                mailItemService = p_objMailItemService;
                 bool IsParent = true;
                 DirectoryInfo di = new DirectoryInfo(folderPath);
                 string FolderName = di.Name;
@@ -321,11 +321,11 @@ namespace LotusToCloud
         /// <param name="FolderName"></param>
         /// <param name="IsParent"></param>
         /// <param name="domain"></param>
-        /// <param name="mailItemService"></param>
+        /// <param name="p_objMailItemService"></param>
         /// <param name="UserName"></param>
         /// <returns></returns>
 
-        public bool CreateEmptyFolder(string FolderName, bool IsParent, string domain, MailItemService mailItemService, string UserName, string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox, string p_DummyJunk, string p_DummyOutbox, string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox, string p_Junk, string p_Outbox, string p_Sent)
+        public bool CreateEmptyFolder(string FolderName, bool IsParent, string domain, MailItemService p_objMailItemService, string UserName, string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox, string p_DummyJunk, string p_DummyOutbox, string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox, string p_Junk, string p_Outbox, string p_Sent)
         {
             string str = FolderName;
             var strsplit = str.Split('\\');
@@ -392,7 +392,7 @@ namespace LotusToCloud
                     entries[0].Labels.Add(new LabelElement(FolderName));
                     entries[0].BatchData = new GDataBatchEntryData();
                     entries[0].BatchData.Id = "0";
-                    mailItemService.Batch(domain, UserName, entries);
+                    p_objMailItemService.Batch(domain, UserName, entries);
 
                     IsParent = false;
                     if (File.Exists(Path.Combine(Application.StartupPath, "dummy.eml")))
