@@ -164,7 +164,7 @@ namespace LotusToCloud
         /// </summary>
         private string createDummyEmlFile()
         {
-            string dummyEMLPath = null;
+            string dummyEMLPath;
             try
             {
                 dummyEMLPath = (Application.StartupPath + "\\dummy.eml").Trim();
@@ -285,8 +285,8 @@ namespace LotusToCloud
         {
             try
             {
-                TextWriter writer = null;
-                string path = null;
+                TextWriter writer;
+                string path;
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(DestFilePath);
                 long fileSize = fileInfo.Length;
                 path = Application.StartupPath + "\\" + ConfigurationManager.AppSettings["LogFolderName"];
@@ -607,8 +607,8 @@ namespace LotusToCloud
         /// <returns></returns>
         internal string UnmigratedMailsPath(string userName, string SourceType, string category)
         {
-            string ext = "";
-            string FileNameWithoutExt = "";
+            string ext;
+            string FileNameWithoutExt;
             string strUnmigratedPath = "";
             try
             {
@@ -655,8 +655,8 @@ namespace LotusToCloud
         {
             try
             {
-                TextWriter writer = null;
-                string path = null;
+                TextWriter writer;
+                string path;
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(EMLFilePath);
                 long fileSize = fileInfo.Length;
                 path = UnmigratedMailsPath(UserName, SourceType, null);
