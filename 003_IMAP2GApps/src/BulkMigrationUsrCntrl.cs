@@ -169,9 +169,9 @@ namespace LotusToCloud
            {
                if (System.Configuration.ConfigurationManager.AppSettings["Releam"] != "")
                {
-                   string key1 = System.Configuration.ConfigurationManager.AppSettings["Releam"].ToString();
-                   string key =  BulkMigrationUsrCntrl.Decrypt(key1, true);
-                   txtDomainName.Text = key;
+                   string strEncryptedDomain = System.Configuration.ConfigurationManager.AppSettings["Releam"].ToString();
+                   string strDomainName =  BulkMigrationUsrCntrl.Decrypt(strEncryptedDomain, true);
+                   txtDomainName.Text = strDomainName;
                }
            }
          
@@ -600,14 +600,14 @@ return;
 
                         userEmail = (row.Cells[1].Value.ToString().Trim() + "@" + txtDomainName.Text.Trim()).Trim();
                         BulkMigrationUsrCntrl.m_UserEmail = userEmail;
-                        Google.GData.Contacts.ContactsService service1 = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
-                        service1.setUserCredentials(userEmail, row.Cells[2].Value.ToString().Trim());
-                        string authenticationToken = service1.QueryAuthenticationToken();
+                        Google.GData.Contacts.ContactsService originalService = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
+                        originalService.setUserCredentials(userEmail, row.Cells[2].Value.ToString().Trim());
+                        string authenticationToken = originalService.QueryAuthenticationToken();
 
-                        Google.GData.Contacts.ContactsService service = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
-                        service.SetAuthenticationToken(authenticationToken);
+                        Google.GData.Contacts.ContactsService authenticatedService = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
+                        authenticatedService.SetAuthenticationToken(authenticationToken);
 
-                        service.Query(new Google.GData.Contacts.ContactsQuery(Google.GData.Contacts.ContactsQuery.CreateContactsUri("default")));
+                        authenticatedService.Query(new Google.GData.Contacts.ContactsQuery(Google.GData.Contacts.ContactsQuery.CreateContactsUri("default")));
                         m_objSelNsfDataTable.Rows.Add(row.Cells[0].Value.ToString().Trim(), row.Cells[1].Value.ToString().Trim(), row.Cells[2].Value.ToString().Trim());
 
                     }
@@ -645,8 +645,7 @@ return;
                     return false;
                 }
                 //Check for Diff validity
-                bool retAns = CheckOtherInavlidCharacters(objGridViewRw.Cells[1].Value.ToString().Trim());
-                retAns = CheckOtherInavlidCharacters(objGridViewRw.Cells[2].Value.ToString().Trim());
+                bool retAns = CheckOtherInavlidCharacters(objGridViewRw.Cells[2].Value.ToString().Trim());
                 if (!retAns)
                 {
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter only alphabets from {A to Z} or {a to z} .",
@@ -749,8 +748,8 @@ return;
             try
             {
 
-                string pwd = null;
-                string mailAccount = null;
+                string pwd;
+                string mailAccount;
                 f_bIsPasswordEmpty = false;
                 foreach (DataGridViewRow gridViewRow in NSfGridView.Rows)
                 {
@@ -1160,14 +1159,14 @@ return;
         {
             try
             {
-                string password = null;
+                string strFirstPassword = null;
 
                 foreach (DataGridViewRow gridViewRow in NSfGridView.Rows)
                 {
-                    password = gridViewRow.Cells[2].Value as string;
+                    strFirstPassword = gridViewRow.Cells[2].Value as string;
                     break;
                 }
-                return password;
+                return strFirstPassword;
             }
             catch(Exception ex)
             {
@@ -1448,7 +1447,7 @@ return;
                 if (e.ColumnIndex == 2)
                 {
 
-                    string password = NSfGridView[e.ColumnIndex, e.RowIndex].Value as string;
+                    string strPassword = NSfGridView[e.ColumnIndex, e.RowIndex].Value as string;
 
                 }
             }
@@ -1474,10 +1473,10 @@ return;
                     Graphics g =
                         e.Graphics;
 
-                    string password = null;
+                    string strPassword;
                     try
                     {
-                        password = (string)e.Value;
+                        strPassword = (string)e.Value;
                     }
                     catch (Exception excp)
                     {
@@ -1488,7 +1487,7 @@ return;
                     string data = "";
 
 
-                    for (int indx = 0; indx < password.Length; indx++)
+                    for (int indx = 0; indx < strPassword.Length; indx++)
                     {
                         data +=  "*";     
                     }
