@@ -111,9 +111,9 @@ namespace LotusToCloud
                     return;
                 }
 
-                isconnected = InavlidCharactersIndomainNameCheck(DomainNameTxtBox.Text);
+                bool hasValidCharacters = InavlidCharactersIndomainNameCheck(DomainNameTxtBox.Text);
 
-                if (isconnected == false)
+                if (hasValidCharacters == false)
                 {
 
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Domain name contain invalid characters.Please enter valid domain name.", Choice.OK, IconType.INFORMATION);
@@ -343,9 +343,9 @@ namespace LotusToCloud
                     return;
                 }
 
-                isconnected = InavlidCharactersIndomainNameCheck(DomainNameTxtBox.Text);
+                bool hasValidCharacters = InavlidCharactersIndomainNameCheck(DomainNameTxtBox.Text);
 
-                if (isconnected == false)
+                if (hasValidCharacters == false)
                 {
 
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Domain name contain invalid characters.Please enter valid domain name.", Choice.OK, IconType.INFORMATION);
@@ -371,9 +371,6 @@ namespace LotusToCloud
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Domain name validated.", Choice.OK, IconType.INFORMATION);
                     domainName = DomainNameTxtBox.Text;
                     encyDomainName = EncodePasswordWithKey(domainName, true);
-
-
-                    string strSourceFile = System.Windows.Forms.Application.ExecutablePath;
 
 
                     Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
