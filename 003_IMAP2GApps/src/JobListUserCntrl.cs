@@ -290,7 +290,7 @@ namespace LotusToCloud
         }
 
         public delegate void AddInitialRowDelegate(string strMailBoxPath, string p_UserName);
-        private void addInitialRow(string strMailBoxPath, string p_UserName)
+        private void addInitialRow(string p_strMailBoxPath, string p_strUserName)
         {
             string strEmailCount = "0";
             string strContactCount = "0";
@@ -302,7 +302,7 @@ namespace LotusToCloud
                 Application.DoEvents();
                 Application.DoEvents();
 
-                DataTable dtUserTable = AppsStorageEngine.GetUserLogList(p_UserName, strMailBoxPath);
+                DataTable dtUserTable = AppsStorageEngine.GetUserLogList(p_strUserName, p_strMailBoxPath);
 
                 if (dtUserTable != null && dtUserTable.Rows.Count > 0)
                 {
@@ -344,7 +344,7 @@ namespace LotusToCloud
 
                 Application.DoEvents();
 
-                m_objStatusReport.grdvwCurrent.Rows.Add(p_UserName, strMailBoxPath, strEmailCount, strContactCount, strCalendarCount,0,0);
+                m_objStatusReport.grdvwCurrent.Rows.Add(p_strUserName, p_strMailBoxPath, strEmailCount, strContactCount, strCalendarCount,0,0);
 
                 Application.DoEvents();
             }
@@ -496,10 +496,10 @@ namespace LotusToCloud
                     e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
                     Graphics g = e.Graphics;
                     //get the cell value
-                    String s;
+                    String strPassword;
                     try
                     {
-                        s = (string)e.Value;
+                        strPassword = (string)e.Value;
                     }
                     catch (Exception ex)
                     {
@@ -511,7 +511,7 @@ namespace LotusToCloud
                     //replace the letters with dots
                     string showstring = "";
 
-                    for (int i = 0; i < s.Length; i++)
+                    for (int i = 0; i < strPassword.Length; i++)
                     {
                         showstring += "*";
                     }
@@ -577,10 +577,10 @@ namespace LotusToCloud
                     e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
                     Graphics g = e.Graphics;
                     //get the cell value
-                    String s;
+                    String strPassword;
                     try
                     {
-                        s = (string)e.Value;
+                        strPassword = (string)e.Value;
                     }
                     catch (Exception ex)
                     {
@@ -592,7 +592,7 @@ namespace LotusToCloud
                     //replace the letters with dots
                     string showstring = "";
 
-                    for (int i = 0; i < s.Length; i++)
+                    for (int i = 0; i < strPassword.Length; i++)
                     {
                         showstring += "*";
                     }
