@@ -221,13 +221,13 @@ namespace LotusToCloud
             try
             {
                 string strUserName = UserName.Contains("@") ? UserName : UserName.Trim() + "@" + m_strDomain.Trim();
-                Google.GData.Contacts.ContactsService service1 = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
-                service1.setUserCredentials(strUserName, password.Trim());
-                string authenticationToken = service1.QueryAuthenticationToken();
+                Google.GData.Contacts.ContactsService originalService = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
+                originalService.setUserCredentials(strUserName, password.Trim());
+                string authenticationToken = originalService.QueryAuthenticationToken();
 
-                Google.GData.Contacts.ContactsService service = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
-                service.SetAuthenticationToken(authenticationToken);
-                service.Query(new Google.GData.Contacts.ContactsQuery(Google.GData.Contacts.ContactsQuery.CreateContactsUri("default")));
+                Google.GData.Contacts.ContactsService authenticatedService = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
+                authenticatedService.SetAuthenticationToken(authenticationToken);
+                authenticatedService.Query(new Google.GData.Contacts.ContactsQuery(Google.GData.Contacts.ContactsQuery.CreateContactsUri("default")));
                 return true;
             }
             catch (Exception ex)
