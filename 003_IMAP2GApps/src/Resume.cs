@@ -18,7 +18,7 @@ namespace LotusToCloud
 
         internal void Migrate(string userName,string password,string sourceType,string p_SourcePass,string userLogID, string p_IMAPMailServerName, StatusReportIMAP p_objStatusReport, string p_domainName)
         {
-            string txtSend = "0", txtReceive = "0", txtSkipped = "0", strErrorCount = "0";
+            string strMails = "0", strFolder = "0", strStatus = "0", strErrorCount = "0";
             try
             {
                 mode = IMAPAccountDetails.ENUM_Mode.RESUME.ToString();
@@ -38,33 +38,33 @@ namespace LotusToCloud
 
                 foreach (DataGridViewRow drRow in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    if (drRow.Cells[1].Value.ToString() == sourceType)
+                    if (drRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == sourceType)
                     {
                        
-                        if (!string.IsNullOrEmpty(drRow.Cells[2].Value.ToString()))
-                            txtSend = drRow.Cells[2].Value.ToString();
+                        if (!string.IsNullOrEmpty(drRow.Cells[IMAPAccountDetails.COL_MAILS].Value.ToString()))
+                            strMails = drRow.Cells[IMAPAccountDetails.COL_MAILS].Value.ToString();
                         else
-                            txtSend = "0";
+                            strMails = "0";
 
-                        if (!string.IsNullOrEmpty(drRow.Cells[3].Value.ToString()))
-                            txtReceive = drRow.Cells[3].Value.ToString();
+                        if (!string.IsNullOrEmpty(drRow.Cells[IMAPAccountDetails.COL_FOLDER].Value.ToString()))
+                            strFolder = drRow.Cells[IMAPAccountDetails.COL_FOLDER].Value.ToString();
                         else
-                            txtReceive = "0";
+                            strFolder = "0";
 
-                        if (!string.IsNullOrEmpty(drRow.Cells[4].Value.ToString()))
-                            txtSkipped = drRow.Cells[4].Value.ToString();
+                        if (!string.IsNullOrEmpty(drRow.Cells[IMAPAccountDetails.COL_STATUS].Value.ToString()))
+                            strStatus = drRow.Cells[IMAPAccountDetails.COL_STATUS].Value.ToString();
                         else
-                            txtSkipped = "0";
+                            strStatus = "0";
 
-                        if (!string.IsNullOrEmpty(drRow.Cells[5].Value.ToString()))
-                            strErrorCount = drRow.Cells[5].Value.ToString();
+                        if (!string.IsNullOrEmpty(drRow.Cells[IMAPAccountDetails.COL_ERROR].Value.ToString()))
+                            strErrorCount = drRow.Cells[IMAPAccountDetails.COL_ERROR].Value.ToString();
                         else
                             strErrorCount = "0";
 
                     }
                 }
 
-                AppsStorageEngine.UpdateUserLog(userName, sourceType, "0",txtSkipped,txtReceive,strErrorCount, "DONE");
+                AppsStorageEngine.UpdateUserLog(userName, sourceType, "0",strStatus,strFolder,strErrorCount, "DONE");
              
             }
             catch (Exception ex)
