@@ -961,74 +961,74 @@ namespace LotusToCloud
         {
             try
             {
-                string _FirstName = p_objContactItem.FirstName;
-                string _Middlename = p_objContactItem.MiddleName;
-                string _LastName = p_objContactItem.LastName;
-                string _InternetFreeBusyAddress = p_objContactItem.InternetFreeBusyAddress;
-                string _AssistantPhoneNumber = p_objContactItem.AssistantTelephoneNumber;
-                string _BusinessPhoneNumber = p_objContactItem.BusinessTelephoneNumber;
-                string _Business2PhoneNumber = p_objContactItem.Business2TelephoneNumber;
-                string _BusinessAddress = p_objContactItem.BusinessAddress;
-                string _BusinessCity = p_objContactItem.BusinessAddressCity;
-                string _BusinessCountry = p_objContactItem.BusinessAddressCountry;
-                string _BusinessPostalCode = p_objContactItem.BusinessAddressPostalCode;
-                string _BusinessState = p_objContactItem.BusinessAddressState;
-                string _BusinessStreet = p_objContactItem.BusinessAddressStreet;
-                string _BusinessFaxNumber = p_objContactItem.BusinessFaxNumber;
-                string _Home2PhoneNumber = p_objContactItem.Home2TelephoneNumber;
-                string _HomeAddress = p_objContactItem.HomeAddress;
-                string _HomeAddressCountry = p_objContactItem.HomeAddressCountry;
-                string _HomeAddressCity = p_objContactItem.HomeAddressCity;
-                string _HomeAddressPostalCode = p_objContactItem.HomeAddressPostalCode;
-                string _HomeAddressState = p_objContactItem.HomeAddressState;
-                string _HomeAddressStreet = p_objContactItem.HomeAddressStreet;
-                string _HomeTelephoneNumber = p_objContactItem.HomeTelephoneNumber;
-                string _HomeFaxNumber = p_objContactItem.HomeFaxNumber;
-                string _Email1Address = p_objContactItem.Email1Address;
-                string _Email1DisplayName = p_objContactItem.Email1DisplayName;
+                string strFirstName = p_objContactItem.FirstName;
+                string strMiddleName = p_objContactItem.MiddleName;
+                string strLastName = p_objContactItem.LastName;
+                string strInternetFreeBusyAddress = p_objContactItem.InternetFreeBusyAddress;
+                string strAssistantPhoneNumber = p_objContactItem.AssistantTelephoneNumber;
+                string strBusinessPhoneNumber = p_objContactItem.BusinessTelephoneNumber;
+                string strBusiness2PhoneNumber = p_objContactItem.Business2TelephoneNumber;
+                string strBusinessAddress = p_objContactItem.BusinessAddress;
+                string strBusinessCity = p_objContactItem.BusinessAddressCity;
+                string strBusinessCountry = p_objContactItem.BusinessAddressCountry;
+                string strBusinessPostalCode = p_objContactItem.BusinessAddressPostalCode;
+                string strBusinessState = p_objContactItem.BusinessAddressState;
+                string strBusinessStreet = p_objContactItem.BusinessAddressStreet;
+                string strBusinessFaxNumber = p_objContactItem.BusinessFaxNumber;
+                string strHome2PhoneNumber = p_objContactItem.Home2TelephoneNumber;
+                string strHomeAddress = p_objContactItem.HomeAddress;
+                string strHomeAddressCountry = p_objContactItem.HomeAddressCountry;
+                string strHomeAddressCity = p_objContactItem.HomeAddressCity;
+                string strHomeAddressPostalCode = p_objContactItem.HomeAddressPostalCode;
+                string strHomeAddressState = p_objContactItem.HomeAddressState;
+                string strHomeAddressStreet = p_objContactItem.HomeAddressStreet;
+                string strHomeTelephoneNumber = p_objContactItem.HomeTelephoneNumber;
+                string strHomeFaxNumber = p_objContactItem.HomeFaxNumber;
+                string strEmail1Address = p_objContactItem.Email1Address;
+                string strEmail1DisplayName = p_objContactItem.Email1DisplayName;
 
-                if (_Email1Address.Contains("@") == false)
+                if (strEmail1Address.Contains("@") == false)
                 {
-                    if (_Email1DisplayName != null && _Email1DisplayName != "")
+                    if (strEmail1DisplayName != null && strEmail1DisplayName != "")
                     {
-                        if (_Email1DisplayName.Contains("@") == true)
+                        if (strEmail1DisplayName.Contains("@") == true)
                         {
-                            _Email1Address = _Email1DisplayName;
+                            strEmail1Address = strEmail1DisplayName;
                         }
                     }
                 }
 
-                string _Email2Address = p_objContactItem.Email2Address;
-                string _Email3Address = p_objContactItem.Email3Address;
-                string _HomePage = p_objContactItem.PersonalHomePage;
-                string _PrimaryPhone = p_objContactItem.PrimaryTelephoneNumber;
-                string _PagerNumber = p_objContactItem.PagerNumber;
-                string _CellPhoneNumber = p_objContactItem.MobileTelephoneNumber;
-                string _MailAddress = p_objContactItem.MailingAddress;
-                string _Nickname = p_objContactItem.NickName;
-                string _ISDN = p_objContactItem.ISDNNumber;
-                string _OtherAddress = p_objContactItem.OtherAddress;
-                string _OtherCity = p_objContactItem.OtherAddressCity;
-                string _OtherPostalCode = p_objContactItem.OtherAddressPostalCode;
-                string _OtherCountry = p_objContactItem.OtherAddressCountry;
-                string _OtherState = p_objContactItem.OtherAddressState;
-                string _OtherStreet = p_objContactItem.OtherAddressStreet;
-                string _OtherFaxNumber = p_objContactItem.OtherFaxNumber;
-                string _OtherPhoneNumber = p_objContactItem.OtherTelephoneNumber;
-                DateTime _Anniversary = p_objContactItem.Anniversary;
-                DateTime _Birthday = p_objContactItem.Birthday;
-                string _Spouse = p_objContactItem.Spouse;
-                string _Assistant = p_objContactItem.AssistantName;
-                string _Manager = p_objContactItem.ManagerName;
-                string _Children = p_objContactItem.Children;
-                string _WebPage = p_objContactItem.WebPage;
-                string _Department = p_objContactItem.Department;
-                string _Company = p_objContactItem.CompanyName;
-                string _Body = p_objContactItem.Body;
-                string _Location = p_objContactItem.OfficeLocation;
-                string _Categories = p_objContactItem.Categories;
-                string _JobTitle = p_objContactItem.JobTitle;
-                string _Language = p_objContactItem.Language;
+                string strEmail2Address = p_objContactItem.Email2Address;
+                string strEmail3Address = p_objContactItem.Email3Address;
+                string strHomePage = p_objContactItem.PersonalHomePage;
+                string strPrimaryPhone = p_objContactItem.PrimaryTelephoneNumber;
+                string strPagerNumber = p_objContactItem.PagerNumber;
+                string strCellPhoneNumber = p_objContactItem.MobileTelephoneNumber;
+                string strMailAddress = p_objContactItem.MailingAddress;
+                string strNickname = p_objContactItem.NickName;
+                string strISDN = p_objContactItem.ISDNNumber;
+                string strOtherAddress = p_objContactItem.OtherAddress;
+                string strOtherCity = p_objContactItem.OtherAddressCity;
+                string strOtherPostalCode = p_objContactItem.OtherAddressPostalCode;
+                string strOtherCountry = p_objContactItem.OtherAddressCountry;
+                string strOtherState = p_objContactItem.OtherAddressState;
+                string strOtherStreet = p_objContactItem.OtherAddressStreet;
+                string strOtherFaxNumber = p_objContactItem.OtherFaxNumber;
+                string strOtherPhoneNumber = p_objContactItem.OtherTelephoneNumber;
+                DateTime dtAnniversary = p_objContactItem.Anniversary;
+                DateTime dtBirthday = p_objContactItem.Birthday;
+                string strSpouse = p_objContactItem.Spouse;
+                string strAssistant = p_objContactItem.AssistantName;
+                string strManager = p_objContactItem.ManagerName;
+                string strChildren = p_objContactItem.Children;
+                string strWebPage = p_objContactItem.WebPage;
+                string strDepartment = p_objContactItem.Department;
+                string strCompany = p_objContactItem.CompanyName;
+                string strBody = p_objContactItem.Body;
+                string strLocation = p_objContactItem.OfficeLocation;
+                string strCategories = p_objContactItem.Categories;
+                string strJobTitle = p_objContactItem.JobTitle;
+                string strLanguage = p_objContactItem.Language;
                 if (MainForm.m_bIsDemoVersion)
                 {
                     f_FullName = "[QUARENOR]" + (p_objContactItem.FullName);
@@ -1051,46 +1051,46 @@ namespace LotusToCloud
                 object[] contactRow = new object[179];
                 contactRow[0] = 0;
                 contactRow[1] = "Contact";
-                contactRow[4] = _Language;                  //AltFullNameLanguage
-                contactRow[7] = _Anniversary;
-                contactRow[9] = _Assistant;
-                contactRow[10] = _Birthday;
-                contactRow[13] = _BusinessAddress;
-                contactRow[15] = _Categories;
-                contactRow[16] = _CellPhoneNumber;
-                contactRow[18] = _Children;
-                contactRow[21] = _Company;
-                contactRow[31] = _Department;
-                contactRow[82] = _FirstName;
+                contactRow[4] = strLanguage;                //AltFullNameLanguage
+                contactRow[7] = dtAnniversary;
+                contactRow[9] = strAssistant;
+                contactRow[10] = dtBirthday;
+                contactRow[13] = strBusinessAddress;
+                contactRow[15] = strCategories;
+                contactRow[16] = strCellPhoneNumber;
+                contactRow[18] = strChildren;
+                contactRow[21] = strCompany;
+                contactRow[31] = strDepartment;
+                contactRow[82] = strFirstName;
                 contactRow[84] = f_FullName;
-                contactRow[86] = _HomeAddress;
-                contactRow[87] = _HomeFaxNumber;
-                contactRow[88] = _ISDN;                     //InternetAddress
-                contactRow[89] = _InternetFreeBusyAddress;  //InternetAddress1
-                contactRow[90] = _JobTitle;
-                contactRow[91] = _LastName;
-                contactRow[94] = _Email1Address;            //MailAddress
-                contactRow[95] = _Email2Address;            //MailDomain
-                contactRow[96] = _Email3Address;            //MailSystem
-                contactRow[97] = _Manager;
-                contactRow[98] = _Middlename;
-                contactRow[110] = _BusinessCity;
-                contactRow[111] = _BusinessCountry;
-                contactRow[112] = _BusinessFaxNumber;
-                contactRow[113] = _BusinessPhoneNumber;
-                contactRow[114] = _BusinessState;
-                contactRow[115] = _BusinessStreet;
-                contactRow[116] = _BusinessPostalCode;
-                contactRow[117] = _OtherCity;
-                contactRow[118] = _OtherCountry;
-                contactRow[119] = _OtherState;
-                contactRow[120] = _OtherStreet;
-                contactRow[121] = _OtherPostalCode;
-                contactRow[126] = _PagerNumber;             //PersPager
-                contactRow[135] = _PrimaryPhone;            //primaryPhoneNumber
-                contactRow[144] = _Spouse;
+                contactRow[86] = strHomeAddress;
+                contactRow[87] = strHomeFaxNumber;
+                contactRow[88] = strISDN;                   //InternetAddress
+                contactRow[89] = strInternetFreeBusyAddress;  //InternetAddress1
+                contactRow[90] = strJobTitle;
+                contactRow[91] = strLastName;
+                contactRow[94] = strEmail1Address;          //MailAddress
+                contactRow[95] = strEmail2Address;          //MailDomain
+                contactRow[96] = strEmail3Address;          //MailSystem
+                contactRow[97] = strManager;
+                contactRow[98] = strMiddleName;
+                contactRow[110] = strBusinessCity;
+                contactRow[111] = strBusinessCountry;
+                contactRow[112] = strBusinessFaxNumber;
+                contactRow[113] = strBusinessPhoneNumber;
+                contactRow[114] = strBusinessState;
+                contactRow[115] = strBusinessStreet;
+                contactRow[116] = strBusinessPostalCode;
+                contactRow[117] = strOtherCity;
+                contactRow[118] = strOtherCountry;
+                contactRow[119] = strOtherState;
+                contactRow[120] = strOtherStreet;
+                contactRow[121] = strOtherPostalCode;
+                contactRow[126] = strPagerNumber;           //PersPager
+                contactRow[135] = strPrimaryPhone;          //primaryPhoneNumber
+                contactRow[144] = strSpouse;
                 contactRow[166] = "False";                  //Empty
-                contactRow[168] = _Home2PhoneNumber;        //HomePhoneNumber2
+                contactRow[168] = strHome2PhoneNumber;      //HomePhoneNumber2
                 contactRow[170] = profileImage;             //ContactImage
                 contactRow[177] = attachment;               //AttachmentString
                 NsfToEml.ContactTable.Rows.Add(contactRow);
