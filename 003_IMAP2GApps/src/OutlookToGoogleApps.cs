@@ -347,14 +347,14 @@ namespace LotusToCloud
         /// <param name="UserName"></param>
         /// <param name="DomainName"></param>
         /// <param name="mailItemService"></param>
-        /// <param name="OutlookFolderDictionary"></param>
+        /// <param name="p_FolderDictionary"></param>
         /// <param name="Password"></param>
         /// <param name="contactCheck"></param>
         /// <param name="calendarCheck"></param>
         /// <param name="mailCheck"></param>
         private void SaveAsEmlForFolder(string pstFile, Redemption.RDOFolder rdoFolder, string destPath, string UserName,
                                             string DomainName, Google.GData.Apps.Migration.MailItemService mailItemService,
-                                            Dictionary<string, string> OutlookFolderDictionary, string Password,
+                                            Dictionary<string, string> p_FolderDictionary, string Password,
                                             bool mailCheck, bool contactCheck, bool calendarCheck)
         {
             try
@@ -449,12 +449,12 @@ namespace LotusToCloud
                                 }
                                 else
                                 {
-                                    migrateMail(pstFile, destPath, UserName, mailItemService, OutlookFolderDictionary, Password, rdoSubfolder2Obj);
+                                    migrateMail(pstFile, destPath, UserName, mailItemService, p_FolderDictionary, Password, rdoSubfolder2Obj);
                                 }
                             }
                             else
                             {
-                                migrateMail(pstFile, destPath, UserName, mailItemService, OutlookFolderDictionary, Password, rdoSubfolder2Obj);
+                                migrateMail(pstFile, destPath, UserName, mailItemService, p_FolderDictionary, Password, rdoSubfolder2Obj);
                             }
                         }
                     }
@@ -472,7 +472,7 @@ namespace LotusToCloud
 
                     if (SubFolderObj.Folders.Count > 0)
                     {
-                        SaveAsEmlForFolder(pstFile, SubFolderObj, destPath, UserName, DomainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary,
+                        SaveAsEmlForFolder(pstFile, SubFolderObj, destPath, UserName, DomainName, obj_mailItemServiceForOutlook, p_FolderDictionary,
                                             Password, mailCheck, contactCheck, calendarCheck);
                     }
                 }
@@ -491,17 +491,17 @@ namespace LotusToCloud
         /// <param name="destPath"></param>
         /// <param name="UserName"></param>
         /// <param name="mailItemService"></param>
-        /// <param name="OutlookFolderDictionary"></param>
+        /// <param name="p_FolderDictionary"></param>
         /// <param name="Password"></param>
         /// <param name="rdoSubFolder2Obj"></param>
         private void migrateMail(string pstFile, string destPath, string UserName, Google.GData.Apps.Migration.MailItemService mailItemService,
-                                    Dictionary<string, string> OutlookFolderDictionary, string Password, Redemption.RDOFolder2 rdoSubFolder2Obj)
+                                    Dictionary<string, string> p_FolderDictionary, string Password, Redemption.RDOFolder2 rdoSubFolder2Obj)
         {
             string folderPath = "", eMLFilePath = null;
             DateTime receivedTime;
             try
             {
-                foreach (Redemption.RDOMail f_RdoMailObject in rdoSubFolder2Obj.Items)
+                foreach (Redemption.RDOMail rdoMailObject in rdoSubFolder2Obj.Items)
                 {
                     try
                     {
@@ -522,25 +522,25 @@ namespace LotusToCloud
 
                         if (NsfToEml.m_ExportFilter != null && NsfToEml.m_ExportFilter.EmailDateFilter)
                         {
-                            receivedTime = f_RdoMailObject.ReceivedTime;
+                            receivedTime = rdoMailObject.ReceivedTime;
                             if ((receivedTime >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (receivedTime.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
                             {
-                                eMLFilePath = destPath + "\\" + f_RdoMailObject.EntryID.ToString() + ".eml";
-                                convertMailToEML(f_RdoMailObject, eMLFilePath);
+                                eMLFilePath = destPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
+                                convertMailToEML(rdoMailObject, eMLFilePath);
 
-                                m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, UserName, Password, mailItemService, OutlookFolderDictionary,
-                                                                             folderPath, pstFile, f_RdoMailObject.Subject, f_RdoMailObject.Size, m_DummyDeletedItems,
+                                m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, UserName, Password, mailItemService, p_FolderDictionary,
+                                                                             folderPath, pstFile, rdoMailObject.Subject, rdoMailObject.Size, m_DummyDeletedItems,
                                                                              m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                                                              m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
                             }
                         }
                         else
                         {
-                            eMLFilePath = destPath + "\\" + f_RdoMailObject.EntryID.ToString() + ".eml";
-                            convertMailToEML(f_RdoMailObject, eMLFilePath);
+                            eMLFilePath = destPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
+                            convertMailToEML(rdoMailObject, eMLFilePath);
 
-                            m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, UserName, Password, mailItemService, OutlookFolderDictionary,
-                                                                         folderPath, pstFile, f_RdoMailObject.Subject, f_RdoMailObject.Size, m_DummyDeletedItems,
+                            m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, UserName, Password, mailItemService, p_FolderDictionary,
+                                                                         folderPath, pstFile, rdoMailObject.Subject, rdoMailObject.Size, m_DummyDeletedItems,
                                                                          m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                                                          m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
                         }
@@ -562,9 +562,9 @@ namespace LotusToCloud
         /// <summary>
         /// Convert to EML....
         /// </summary>
-        /// <param name="f_RdoMailObject"></param>
+        /// <param name="p_objMail"></param>
         /// <param name="emlPath"></param>
-        private void convertMailToEML(Redemption.RDOMail f_RdoMailObject, string emlPath)
+        private void convertMailToEML(Redemption.RDOMail p_objMail, string emlPath)
         {
             try
             {
@@ -572,40 +572,40 @@ namespace LotusToCloud
                 //It is an external activex library.
                 CHILKATMAILLib2.ChilkatEmail2Class objCreateEmail = new CHILKATMAILLib2.ChilkatEmail2Class();
 
-                objCreateEmail.Body = f_RdoMailObject.Body;
-                objCreateEmail.LocalDate = f_RdoMailObject.ReceivedTime;
+                objCreateEmail.Body = p_objMail.Body;
+                objCreateEmail.LocalDate = p_objMail.ReceivedTime;
 
                 //Get the FromAddress
                 try
                 {
-                    if (f_RdoMailObject.SenderEmailAddress.Contains("/CN"))
+                    if (p_objMail.SenderEmailAddress.Contains("/CN"))
                     {
-                        objCreateEmail.From = f_RdoMailObject.SenderName + "<" + generateCNEmailAddress(f_RdoMailObject.SenderEmailAddress) + ">";
+                        objCreateEmail.From = p_objMail.SenderName + "<" + generateCNEmailAddress(p_objMail.SenderEmailAddress) + ">";
                     }
                     else
                     {
-                        objCreateEmail.From = f_RdoMailObject.SenderName + "<" + f_RdoMailObject.SenderEmailAddress + ">";
+                        objCreateEmail.From = p_objMail.SenderName + "<" + p_objMail.SenderEmailAddress + ">";
                     }
                 }
                 catch
                 {
-                    objCreateEmail.From = f_RdoMailObject.SenderName + "<error@" + ObjectHolder.DomainName + ">";
+                    objCreateEmail.From = p_objMail.SenderName + "<error@" + ObjectHolder.DomainName + ">";
                 }
-                objCreateEmail.FromAddress = f_RdoMailObject.SenderEmailAddress;
+                objCreateEmail.FromAddress = p_objMail.SenderEmailAddress;
                 if (MainForm.m_bIsDemoVersion)
                 {
-                    objCreateEmail.subject = "[QUARENOR]" + (f_RdoMailObject.Subject);
+                    objCreateEmail.subject = "[QUARENOR]" + (p_objMail.Subject);
                 }
                 else
                 {
-                    objCreateEmail.subject = (f_RdoMailObject.Subject);
+                    objCreateEmail.subject = (p_objMail.Subject);
                 }
-                objCreateEmail.ReplyTo = f_RdoMailObject.ReplyRecipientNames;
+                objCreateEmail.ReplyTo = p_objMail.ReplyRecipientNames;
 
                 //Get the recepient address
                 string strTOList = null, strCCList = null;
 
-                foreach (Redemption.RDORecipient rdoRecepientObject in f_RdoMailObject.Recipients)
+                foreach (Redemption.RDORecipient rdoRecepientObject in p_objMail.Recipients)
                 {
                     String recepientAddress = generateCNEmailAddress(rdoRecepientObject.Address);
                     switch (rdoRecepientObject.Type)
@@ -637,15 +637,15 @@ namespace LotusToCloud
                 objCreateEmail.AddMultipleTo(strTOList);
                 objCreateEmail.AddMultipleCC(strCCList);
 
-                objCreateEmail.AddMultipleBcc(f_RdoMailObject.BCC);
-                if (!String.IsNullOrEmpty(f_RdoMailObject.HTMLBody))
+                objCreateEmail.AddMultipleBcc(p_objMail.BCC);
+                if (!String.IsNullOrEmpty(p_objMail.HTMLBody))
                 {
-                    objCreateEmail.SetHtmlBody(f_RdoMailObject.HTMLBody);
+                    objCreateEmail.SetHtmlBody(p_objMail.HTMLBody);
                 }
                 //Get the attachemnt
-                if (f_RdoMailObject.Attachments.Count > 0)
+                if (p_objMail.Attachments.Count > 0)
                 {
-                    foreach (Redemption.RDOAttachment RdoAttachObj in f_RdoMailObject.Attachments)
+                    foreach (Redemption.RDOAttachment RdoAttachObj in p_objMail.Attachments)
                     {
                         string path = System.IO.Path.GetDirectoryName(emlPath);
                         string attachFileName = toAttachmentFileName(RdoAttachObj.FileName);
@@ -1298,14 +1298,14 @@ namespace LotusToCloud
         /// <summary>
         /// Used to get the Calender
         /// </summary>
-        /// <param name="obj_RdoFolder2"></param>
-        private void GetCalenderTableForOutlook(Redemption.RDOFolder2 obj_RdoFolder2)
+        /// <param name="p_objFolder"></param>
+        private void GetCalenderTableForOutlook(Redemption.RDOFolder2 p_objFolder)
         {
             try
             {
                 CalenderTable();
                 Redemption.RDOAppointmentItem objRDOAppointmentItem = null;
-                Redemption.RDOItems items = obj_RdoFolder2.Items;
+                Redemption.RDOItems items = p_objFolder.Items;
                 for (int ItemCounter = 1; ItemCounter <= items.Count; ItemCounter++)
                 {
                     objRDOAppointmentItem = (Redemption.RDOAppointmentItem)items[ItemCounter];
@@ -1561,15 +1561,15 @@ namespace LotusToCloud
                 {
                     f_Subject = p_objAppointment.Subject;
                 }
-                bool blEvent = p_objAppointment.AllDayEvent;
-                string blEventString;
-                if (blEvent == true)
+                bool bAllDayEvent = p_objAppointment.AllDayEvent;
+                string strAllDayEvent;
+                if (bAllDayEvent == true)
                 {
-                    blEventString = "1";
+                    strAllDayEvent = "1";
                 }
                 else
                 {
-                    blEventString = "0";
+                    strAllDayEvent = "0";
                 }
                 string strOrganizer = p_objAppointment.Organizer;
                 string strSender = p_objAppointment.Sender.ToString();
@@ -1716,7 +1716,7 @@ namespace LotusToCloud
                     calendarRow[0] = 0;
                     calendarRow[1] = folderName;
                     calendarRow[2] = folderName;
-                    calendarRow[4] = blEventString;                //AppointmentType
+                    calendarRow[4] = strAllDayEvent;               //AppointmentType
                     calendarRow[6] = body;
                     calendarRow[7] = strBodyFormat;
                     calendarRow[8] = strConfidential;              //OrgConfidential
@@ -1821,9 +1821,9 @@ namespace LotusToCloud
                 for (int i = 0; i < strSplittedPath.Length; i++)
                 {
                     string strTempFileName = strSplittedPath[i];
-                    foreach (char f_CharInvalidFileChar in charArrayInvalidFileNameChars)
+                    foreach (char invalidChar in charArrayInvalidFileNameChars)
                     {
-                        strTempFileName = strTempFileName.Replace(f_CharInvalidFileChar, '_');
+                        strTempFileName = strTempFileName.Replace(invalidChar, '_');
                     }
 
                     strTempFileName = strTempFileName.Replace('.', '_');
