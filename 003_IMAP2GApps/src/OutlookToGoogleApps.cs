@@ -292,7 +292,7 @@ namespace LotusToCloud
         /// <param name="rdoFolder"></param>
         private void CreatingTheDictionary(Dictionary<string, string> p_FolderDictionary, Redemption.RDOFolder2 rdoFolder)
         {
-            string path = "";
+            string path;
             try
             {
                 for (int mailFolderCount = 1; mailFolderCount <= rdoFolder.Folders.Count; mailFolderCount++)
@@ -359,7 +359,7 @@ namespace LotusToCloud
         {
             try
             {
-                string path = "";
+                string path;
                 for (int mailFolderCount = 1; mailFolderCount <= rdoFolder.Folders.Count; mailFolderCount++)
                 {
                     Redemption.RDOFolder SubFolderObj = rdoFolder.Folders[mailFolderCount];
@@ -497,7 +497,7 @@ namespace LotusToCloud
         private void migrateMail(string pstFile, string destPath, string UserName, Google.GData.Apps.Migration.MailItemService mailItemService,
                                     Dictionary<string, string> p_FolderDictionary, string Password, Redemption.RDOFolder2 rdoSubFolder2Obj)
         {
-            string folderPath = "", eMLFilePath = null;
+            string folderPath, eMLFilePath;
             DateTime receivedTime;
             try
             {
@@ -1125,9 +1125,9 @@ namespace LotusToCloud
         private string getAttachment(Redemption.RDOMail mailItem, string p_strAttachmentPath)
         {
             string strOutputAttach = "";
-            Redemption.RDOAttachments objColAttachments = null;
-            Redemption.RDOAttachment objAttach = null;
-            string Attachfilenameandpath = "";
+            Redemption.RDOAttachments objColAttachments;
+            Redemption.RDOAttachment objAttach;
+            string Attachfilenameandpath;
             try
             {
                 if (mailItem.Attachments.Count > 0)
@@ -1304,7 +1304,7 @@ namespace LotusToCloud
             try
             {
                 CalenderTable();
-                Redemption.RDOAppointmentItem objRDOAppointmentItem = null;
+                Redemption.RDOAppointmentItem objRDOAppointmentItem;
                 Redemption.RDOItems items = p_objFolder.Items;
                 for (int ItemCounter = 1; ItemCounter <= items.Count; ItemCounter++)
                 {
