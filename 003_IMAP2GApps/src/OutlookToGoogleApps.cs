@@ -1540,7 +1540,7 @@ namespace LotusToCloud
                 int dayOfWeekMask = 0, instance = 0;
                 String strWeekDays = "";
                 DateTime LastInstanceDate = new DateTime(), StartTime = new DateTime(), EndTime = new DateTime(), PatternStartDate = new DateTime(), endInEndTimeZone = new DateTime();
-                ArrayList arrayList = new ArrayList();
+                ArrayList arrRepeatDates = new ArrayList();
                 int dayOfMonth = 0;
                 string repeatDateCollection = null;
                 String RecurType = null;
@@ -1618,7 +1618,7 @@ namespace LotusToCloud
                     dayOfWeekMask = rdoApptpattern.DayOfWeekMask;
                     instance = rdoApptpattern.Instance;
                     int occurence = rdoApptpattern.Occurrences;
-                    DateTime theDateTime = rdoApptpattern.StartTime;
+                    DateTime dtRepeatDate = rdoApptpattern.StartTime;
                     string pattern = rdoApptpattern.Description;
 
                     if (patternType == Redemption.rdoRecurrenceType.olRecursDaily)//Day
@@ -1629,16 +1629,16 @@ namespace LotusToCloud
                     {
                         RecurType = "W";
                         strWeekDays = toWeekDays(dayOfWeekMask, "");
-                        arrayList.Add(theDateTime);
+                        arrRepeatDates.Add(dtRepeatDate);
                         for (int i = 1; i < occurence; i++)
                         {
                             int calWeek = 7 * iInterval;
-                            theDateTime = theDateTime.AddDays(calWeek);
-                            arrayList.Add(theDateTime);
+                            dtRepeatDate = dtRepeatDate.AddDays(calWeek);
+                            arrRepeatDates.Add(dtRepeatDate);
                         }
-                        for (int j = 0; j < arrayList.Count; j++)
+                        for (int j = 0; j < arrRepeatDates.Count; j++)
                         {
-                            repeatDateCollection = repeatDateCollection + arrayList[j].ToString() + ";";
+                            repeatDateCollection = repeatDateCollection + arrRepeatDates[j].ToString() + ";";
                         }
                     }
                     if (patternType == Redemption.rdoRecurrenceType.olRecursYearly)// Year
