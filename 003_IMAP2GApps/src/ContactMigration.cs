@@ -26,12 +26,12 @@ namespace LotusToCloud
 
         public static log4net.ILog m_objLogFile;
 
-        public ContactMigration(DataRow f_objDataRow)
+        public ContactMigration(DataRow p_objDataRow)
         {
             ContactVal = null;
             MigrationSpeed = null;
             MigSpeed = null;
-            m_objDataRow = f_objDataRow;
+            m_objDataRow = p_objDataRow;
         }
 
         public ContactMigration()
@@ -47,7 +47,7 @@ namespace LotusToCloud
             m_objLogFile = LogManager.GetLogger("ContactMigrataion class");
         }
 
-        public bool ProcessContactMigration(string UserName, string Password, ContactsService obj_ContactService, string p_mode)
+        public bool ProcessContactMigration(string UserName, string Password, ContactsService p_objContactService, string p_mode)
         {
             string ConsumerKey;
             string ConsumerSecret;
@@ -1080,7 +1080,7 @@ namespace LotusToCloud
                         return false;
                     }
 
-                    string strnewEntry = newEntries[0].Title.Text;
+                    string strNewEntryTitle = newEntries[0].Title.Text;
                     #endregion
 
                     #region "add photo"
@@ -1097,7 +1097,7 @@ namespace LotusToCloud
                             FileStream filestream = null;
                             foreach (Contact entry in feed.Entries)
                             {
-                                if (entry.Title.ToUpper() == strnewEntry.ToUpper())
+                                if (entry.Title.ToUpper() == strNewEntryTitle.ToUpper())
                                 {
                                     try
                                     {
