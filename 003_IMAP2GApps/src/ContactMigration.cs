@@ -1094,7 +1094,7 @@ namespace LotusToCloud
                             ContactsRequest crobj = new ContactsRequest(objSettings);
                             //Iterate through all of the contacts in the feed
                             Feed<Contact> feed = crobj.GetContacts();
-                            FileStream filestream = null;
+                            FileStream filestream;
                             foreach (Contact entry in feed.Entries)
                             {
                                 if (entry.Title.ToUpper() == strNewEntryTitle.ToUpper())
