@@ -36,19 +36,19 @@ namespace LotusToCloud
 					string AltChairName = ((object[])docCalendarDoc.GetItemValue("AltChair"))[0] as string;
 					//Categories
 					string strCategories = null;
-					string strCategories1 = null;
-					string strCategories2 = null;
+					string strFirstCategory = null;
+					string strCategory = null;
 					if (((object[])docCalendarDoc.GetItemValue("Categories")).Length > 0)
 					{
-						strCategories1 = ((object[])docCalendarDoc.GetItemValue("Categories"))[0] as string;
-						if (strCategories1 != null)
+						strFirstCategory = ((object[])docCalendarDoc.GetItemValue("Categories"))[0] as string;
+						if (strFirstCategory != null)
 						{
 							for (int j = 0; j < ((object[])docCalendarDoc.GetItemValue("Categories")).Length; j++)
 							{
-								strCategories2 = ((object[])docCalendarDoc.GetItemValue("Categories"))[j] as string;
-								if (strCategories2 != null && strCategories2 != "")
+								strCategory = ((object[])docCalendarDoc.GetItemValue("Categories"))[j] as string;
+								if (strCategory != null && strCategory != "")
 								{
-									strCategories = strCategories + strCategories2 + ",";
+									strCategories = strCategories + strCategory + ",";
 								}
 							}
 							if (strCategories != null && strCategories != "")
@@ -82,21 +82,21 @@ namespace LotusToCloud
 						Subject = ((object[])docCalendarDoc.GetItemValue("Subject"))[0] as string;
 					}
 					//CalendarDateTime : Datetimes
-					System.DateTime CalendarDateTime1 = System.DateTime.MinValue, CalendarDateTime2 = System.DateTime.MinValue, CalendarDateTime3 = System.DateTime.MinValue, CalendarDateTime4 = System.DateTime.MinValue;
+					System.DateTime dtCalendarStartDateTime = System.DateTime.MinValue, dtCalendarEndDateTime = System.DateTime.MinValue, dtRepeatInstStartDateTime = System.DateTime.MinValue, dtRepeatInstEndDateTime = System.DateTime.MinValue;
 					if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0] != System.DBNull.Value)
 					{
 						if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].ToString()))
 						{
-							CalendarDateTime1 = (System.DateTime)((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0];
+							dtCalendarStartDateTime = (System.DateTime)((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0];
 						}
 						else
 						{
 							if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[0].ToString() != null)
 							{
-								CalendarDateTime1 = System.DateTime.MinValue;
+								dtCalendarStartDateTime = System.DateTime.MinValue;
 							}
 							else
-								CalendarDateTime1 = System.DateTime.MinValue;
+								dtCalendarStartDateTime = System.DateTime.MinValue;
 						}
 					}
 					int iLastCalendarDateTime = ((object[])docCalendarDoc.GetItemValue("CalendarDateTime")).Length;
@@ -105,16 +105,16 @@ namespace LotusToCloud
 					{
 						if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime].ToString()))
 						{
-							CalendarDateTime2 = (System.DateTime)((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime];
+							dtCalendarEndDateTime = (System.DateTime)((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime];
 						}
 						else
 						{
 							if (((object[])docCalendarDoc.GetItemValue("CalendarDateTime"))[iLastCalendarDateTime].ToString() != null)
 							{
-								CalendarDateTime2 = System.DateTime.MinValue;
+								dtCalendarEndDateTime = System.DateTime.MinValue;
 							}
 							else
-								CalendarDateTime2 = System.DateTime.MinValue;
+								dtCalendarEndDateTime = System.DateTime.MinValue;
 						}
 					}
 					string strRepeatInstanceDates = null;
@@ -165,16 +165,16 @@ namespace LotusToCloud
 					{
 						if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].ToString()))
 						{
-							CalendarDateTime3 = (System.DateTime)((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0];
+							dtRepeatInstStartDateTime = (System.DateTime)((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0];
 						}
 						else
 						{
 							if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[0].ToString() != null)
 							{
-								CalendarDateTime3 = System.DateTime.MinValue;
+								dtRepeatInstStartDateTime = System.DateTime.MinValue;
 							}
 							else
-								CalendarDateTime3 = System.DateTime.MinValue;
+								dtRepeatInstStartDateTime = System.DateTime.MinValue;
 						}
 					}
 					iLastRepeatInstanceDate = ((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates")).Length;
@@ -183,16 +183,16 @@ namespace LotusToCloud
 					{
 						if (!string.IsNullOrEmpty(((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceDate].ToString()))
 						{
-							CalendarDateTime4 = (System.DateTime)((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceDate];
+							dtRepeatInstEndDateTime = (System.DateTime)((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceDate];
 						}
 						else
 						{
 							if (((object[])docCalendarDoc.GetItemValue("RepeatInstanceDates"))[iLastRepeatInstanceDate].ToString() != null)
 							{
-								CalendarDateTime4 = System.DateTime.MinValue;
+								dtRepeatInstEndDateTime = System.DateTime.MinValue;
 							}
 							else
-								CalendarDateTime4 = System.DateTime.MinValue;
+								dtRepeatInstEndDateTime = System.DateTime.MinValue;
 						}
 					}
 					System.DateTime lastDate = System.DateTime.MinValue;
@@ -439,19 +439,19 @@ namespace LotusToCloud
 					string tmpLocationOnly = ((object[])docCalendarDoc.GetItemValue("tmpLocationOnly"))[0] as string;
 					//tmpLongDayNames
 					string tmpLongDayNames = null;
-					string tmpLongDayNames1 = null;
-					string tmpLongDayNames2 = null;
+					string strFirstLongDayName = null;
+					string strLongDayName = null;
 					if (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames")).Length > 0)
 					{
-						tmpLongDayNames1 = ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[0] as string;
-						if (tmpLongDayNames1 != null)
+						strFirstLongDayName = ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[0] as string;
+						if (strFirstLongDayName != null)
 						{
 							for (int j = 0; j < ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames")).Length; j++)
 							{
-								tmpLongDayNames2 = ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[j] as string;
-								if (tmpLongDayNames2 != null && tmpLongDayNames2 != "")
+								strLongDayName = ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[j] as string;
+								if (strLongDayName != null && strLongDayName != "")
 								{
-									tmpLongDayNames = tmpLongDayNames + tmpLongDayNames2 + ";";
+									tmpLongDayNames = tmpLongDayNames + strLongDayName + ";";
 								}
 							}
 							if (tmpLongDayNames != null && tmpLongDayNames != "")
@@ -483,19 +483,19 @@ namespace LotusToCloud
 					string INetFYINames = ((object[])docCalendarDoc.GetItemValue("INetFYINames"))[0] as string;
 					//AltFYINames
 					string AltFYINames = null;
-					string AltFYINames1 = null;
-					string AltFYINames2 = null;
+					string strFirstAltFYIName = null;
+					string strAltFYIName = null;
 					if (((object[])docCalendarDoc.GetItemValue("AltFYINames")).Length > 0)
 					{
-						AltFYINames1 = ((object[])docCalendarDoc.GetItemValue("AltFYINames"))[0] as string;
-						if (AltFYINames1 != null)
+						strFirstAltFYIName = ((object[])docCalendarDoc.GetItemValue("AltFYINames"))[0] as string;
+						if (strFirstAltFYIName != null)
 						{
 							for (int j = 0; j < ((object[])docCalendarDoc.GetItemValue("AltFYINames")).Length; j++)
 							{
-								AltFYINames2 = ((object[])docCalendarDoc.GetItemValue("AltFYINames"))[j] as string;
-								if (AltFYINames2 != null && AltFYINames2 != "")
+								strAltFYIName = ((object[])docCalendarDoc.GetItemValue("AltFYINames"))[j] as string;
+								if (strAltFYIName != null && strAltFYIName != "")
 								{
-									AltFYINames = AltFYINames + AltFYINames2 + ";";
+									AltFYINames = AltFYINames + strAltFYIName + ";";
 								}
 							}
 							if (AltFYINames != null && AltFYINames != "")
@@ -519,19 +519,19 @@ namespace LotusToCloud
 					string INetOptionalNames = ((object[])docCalendarDoc.GetItemValue("INetOptionalNames  "))[0] as string;
 					//AltOptionalNames
 					string AltOptionalNames = null;
-					string AltOptionalNames1 = null;
-					string AltOptionalNames2 = null;
+					string strFirstAltOptionalName = null;
+					string strAltOptionalName = null;
 					if (((object[])docCalendarDoc.GetItemValue("AltOptionalNames")).Length > 0)
 					{
-						AltOptionalNames1 = ((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[0] as string;
-						if (AltOptionalNames1 != null)
+						strFirstAltOptionalName = ((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[0] as string;
+						if (strFirstAltOptionalName != null)
 						{
 							for (int j = 0; j < ((object[])docCalendarDoc.GetItemValue("AltOptionalNames")).Length; j++)
 							{
-								AltOptionalNames2 = ((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[j] as string;
-								if (AltOptionalNames2 != null && AltOptionalNames2 != "")
+								strAltOptionalName = ((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[j] as string;
+								if (strAltOptionalName != null && strAltOptionalName != "")
 								{
-									AltOptionalNames = AltOptionalNames + AltOptionalNames2 + ";";
+									AltOptionalNames = AltOptionalNames + strAltOptionalName + ";";
 								}
 							}
 							if (AltOptionalNames != null && AltOptionalNames != "")
@@ -555,19 +555,19 @@ namespace LotusToCloud
 					string INetRequiredNames = ((object[])docCalendarDoc.GetItemValue("INetRequiredNames  "))[0] as string;
 					//AltRequiredNames
 					string AltRequiredNames = null;
-					string AltRequiredNames1 = null;
-					string AltRequiredNames2 = null;
+					string strFirstAltRequiredName = null;
+					string strAltRequiredName = null;
 					if (((object[])docCalendarDoc.GetItemValue("AltRequiredNames")).Length > 0)
 					{
-						AltRequiredNames1 = ((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[0] as string;
-						if (AltRequiredNames1 != null)
+						strFirstAltRequiredName = ((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[0] as string;
+						if (strFirstAltRequiredName != null)
 						{
 							for (int j = 0; j < ((object[])docCalendarDoc.GetItemValue("AltRequiredNames")).Length; j++)
 							{
-								AltRequiredNames2 = ((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[j] as string;
-								if (AltRequiredNames2 != null && AltRequiredNames2 != "")
+								strAltRequiredName = ((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[j] as string;
+								if (strAltRequiredName != null && strAltRequiredName != "")
 								{
-									AltRequiredNames = AltRequiredNames + AltRequiredNames2 + ";";
+									AltRequiredNames = AltRequiredNames + strAltRequiredName + ";";
 								}
 							}
 							if (AltRequiredNames != null && AltRequiredNames != "")
@@ -644,19 +644,19 @@ namespace LotusToCloud
 					string Presenters = ((object[])docCalendarDoc.GetItemValue("Presenters"))[0] as string;
 					//RepeatAdjust
 					string RepeatAdjust = null;
-					string RepeatAdjust1 = null;
-					string RepeatAdjust2 = null;
+					string strFirstRepeatAdjust = null;
+					string strRepeatAdjustValue = null;
 					if (((object[])docCalendarDoc.GetItemValue("RepeatAdjust")).Length > 0)
 					{
-						RepeatAdjust1 = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
-						if (RepeatAdjust1 != null)
+						strFirstRepeatAdjust = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
+						if (strFirstRepeatAdjust != null)
 						{
 							for (int j = 0; j < ((object[])docCalendarDoc.GetItemValue("RepeatAdjust")).Length; j++)
 							{
-								RepeatAdjust2 = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[j] as string;
-								if (RepeatAdjust2 != null && RepeatAdjust2 != "")
+								strRepeatAdjustValue = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[j] as string;
+								if (strRepeatAdjustValue != null && strRepeatAdjustValue != "")
 								{
-									RepeatAdjust = RepeatAdjust + RepeatAdjust2 + ";";
+									RepeatAdjust = RepeatAdjust + strRepeatAdjustValue + ";";
 								}
 							}
 							if (RepeatAdjust != null && RepeatAdjust != "")
@@ -768,19 +768,19 @@ namespace LotusToCloud
 					}
 					//sendAlarms
 					string strSendAlarms = null;
-					string strSendAlarms1 = null;
-					string strSendAlarms2 = null;
+					string strFirstAlarmSendTo = null;
+					string strAlarmSendToAddress = null;
 					if (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo")).Length > 0)
 					{
-						strSendAlarms1 = ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string;
-						if (strSendAlarms1 != null)
+						strFirstAlarmSendTo = ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string;
+						if (strFirstAlarmSendTo != null)
 						{
 							for (int j = 0; j < ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo")).Length; j++)
 							{
-								strSendAlarms2 = ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[j] as string;
-								if (strSendAlarms2 != null && strSendAlarms2 != "")
+								strAlarmSendToAddress = ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[j] as string;
+								if (strAlarmSendToAddress != null && strAlarmSendToAddress != "")
 								{
-									strSendAlarms = strSendAlarms + strSendAlarms2 + ",";
+									strSendAlarms = strSendAlarms + strAlarmSendToAddress + ",";
 								}
 							}
 							if (strSendAlarms != null && strSendAlarms != "")
@@ -976,10 +976,10 @@ namespace LotusToCloud
 						xToDo,
 						"False",//sendMeetingUpdate
 						lastDate,
-						CalendarDateTime1,
-						CalendarDateTime2,
-						CalendarDateTime3,//repetition
-						CalendarDateTime4,//repetition
+						dtCalendarStartDateTime,
+						dtCalendarEndDateTime,
+						dtRepeatInstStartDateTime,//repetition
+						dtRepeatInstEndDateTime,//repetition
 						Alarms,
 						AlarmOffset,
 						strSendAlarms,
