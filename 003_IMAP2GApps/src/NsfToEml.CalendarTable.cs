@@ -294,13 +294,13 @@ namespace LotusToCloud
                                 do
                                 {
                                     arrNoteIds.Add(_DocCalendar.NoteID);
-                                    NotesDocument _tempDoc = _DocCalendar;
+                                    NotesDocument previousDoc = _DocCalendar;
                                     _DocCalendar = _CalendarView.GetNextDocument(_DocCalendar);
                                     if (_DocCalendar == null)
                                     {
                                         break;
                                     }
-                                    Marshal.ReleaseComObject(_tempDoc);
+                                    Marshal.ReleaseComObject(previousDoc);
                                     iReadCount++;
                                 }
                                 while (iReadCount < iEntryCount);
@@ -369,12 +369,10 @@ namespace LotusToCloud
 
                     string strBody = ((Object[])docCalendarDoc.GetItemValue("Body"))[0] as string;
                     string strSubject = ((Object[])docCalendarDoc.GetItemValue("Subject"))[0] as string;
-                    DateTime tempStartDateTime = new DateTime();
-                    DateTime tempEndDateTime = new DateTime();
+                    DateTime dtStartDateTime = new DateTime();
+                    DateTime dtEndDateTime = new DateTime();
                     DateTime StartDate = new DateTime();
                     DateTime EndDate = new DateTime();
-                    DateTime repeatStart = new DateTime();
-                    DateTime repeatEnd = new DateTime();
 
                     string strStartTime = null;
                     string strEndTime = null;
@@ -385,19 +383,19 @@ namespace LotusToCloud
                     {
                         if (!string.IsNullOrEmpty(((Object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0].ToString()))
                         {
-                            tempStartDateTime = (DateTime)((Object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0];
+                            dtStartDateTime = (DateTime)((Object[])docCalendarDoc.GetItemValue("STARTDATETIME"))[0];
                         }
                         else
-                        { tempStartDateTime = DateTime.MinValue; }
+                        { dtStartDateTime = DateTime.MinValue; }
                     }
                     if (!((Object[])docCalendarDoc.GetItemValue("EndDateTime"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((Object[])docCalendarDoc.GetItemValue("EndDateTime"))[0].ToString()))
                         {
-                            tempEndDateTime = (DateTime)((Object[])docCalendarDoc.GetItemValue("EndDateTime"))[0];
+                            dtEndDateTime = (DateTime)((Object[])docCalendarDoc.GetItemValue("EndDateTime"))[0];
                         }
                         else
-                        { tempEndDateTime = DateTime.MinValue; }
+                        { dtEndDateTime = DateTime.MinValue; }
                     }
                     if (!((Object[])docCalendarDoc.GetItemValue("StartDate"))[0].Equals(System.DBNull.Value))
                     {
@@ -438,40 +436,38 @@ namespace LotusToCloud
                         else
                         { strEndTime = null; }
                     }
-                    repeatStart = new DateTime(tempStartDateTime.Year, tempStartDateTime.Month, tempStartDateTime.Day, dtStartTime.Hour, dtStartTime.Minute, dtStartTime.Second);
-                    repeatEnd = new DateTime(tempEndDateTime.Year, tempEndDateTime.Month, tempEndDateTime.Day, dtEndTime.Hour, dtEndTime.Minute, dtEndTime.Second);
 
-                    string strCatagory = null;
-                    string tmpCategory = null;
+                    string strCategory = null;
+                    string strFirstCategory = null;
                     int iCategory = 0;
-                    string strCatagories = null;
+                    string strCategories = null;
 
                     if ((((Object[])docCalendarDoc.GetItemValue("Category")).Length) > 0)
                     {
-                        tmpCategory = ((Object[])docCalendarDoc.GetItemValue("Category"))[0] as string;
-                        if (tmpCategory != null)
+                        strFirstCategory = ((Object[])docCalendarDoc.GetItemValue("Category"))[0] as string;
+                        if (strFirstCategory != null)
                         {
                             for (iCategory = 0; iCategory < ((Object[])docCalendarDoc.GetItemValue("Category")).Length; iCategory++)
                             {
-                                strCatagory = ((Object[])docCalendarDoc.GetItemValue("Category"))[iCategory] as string;
-                                if (strCatagory != null && strCatagory != "")
+                                strCategory = ((Object[])docCalendarDoc.GetItemValue("Category"))[iCategory] as string;
+                                if (strCategory != null && strCategory != "")
                                 {
-                                    strCatagories = strCatagories + strCatagory + ",";
+                                    strCategories = strCategories + strCategory + ",";
                                 }
                             }
-                            if (strCatagories != null && strCatagories != "")
-                                strCatagories = strCatagories.Remove(strCatagories.Length - 1);
+                            if (strCategories != null && strCategories != "")
+                                strCategories = strCategories.Remove(strCategories.Length - 1);
                             else
-                                strCatagories = "";
+                                strCategories = "";
                         }
                         else
                         {
-                            strCatagories = ((Object[])docCalendarDoc.GetItemValue("Category"))[0] as string;
+                            strCategories = ((Object[])docCalendarDoc.GetItemValue("Category"))[0] as string;
                         }
                     }
                     else
                     {
-                        strCatagories = "";
+                        strCategories = "";
                     }
 
                     //START for NotesCalendar Event data...
@@ -479,8 +475,8 @@ namespace LotusToCloud
 
                     if (m_ExportFilter.CalendarDateFilter)
                     {
-                        if ((tempStartDateTime.Date) > (m_ExportFilter.Calendar_CreatedOn_From.Date) &&
-                                    (tempStartDateTime.Date) < (m_ExportFilter.Calendar_CreatedOn_To.Date))
+                        if ((dtStartDateTime.Date) > (m_ExportFilter.Calendar_CreatedOn_From.Date) &&
+                                    (dtStartDateTime.Date) < (m_ExportFilter.Calendar_CreatedOn_To.Date))
                         {
 
                             //Added Encrypted Calendar count on 16-Jul-2012 
