@@ -261,38 +261,38 @@ namespace LotusToCloud
                         {
                             ///Processing of Notes Document. Variable names are same as Notes view names.
                             string AvailableForDirSync = ((Object[])_GroupDoc.GetItemValue("AvailableForDirSync"))[0] as String;
+                            string FirstCategory = null;
                             string Categories = null;
                             string Category = null;
-                            string NewCategory = null;
 
                             if (((Object[])_GroupDoc.GetItemValue("Categories")).Length > 0)
                             {
-                                Categories = ((Object[])_GroupDoc.GetItemValue("Categories"))[0] as String;
-                                if (Categories != null)
+                                FirstCategory = ((Object[])_GroupDoc.GetItemValue("Categories"))[0] as String;
+                                if (FirstCategory != null)
                                 {
                                     for (int index = 0; index < ((Object[])_GroupDoc.GetItemValue("Categories")).Length; index++)
                                     {
-                                        NewCategory = ((Object[])_GroupDoc.GetItemValue("Categories"))[index] as String;
-                                        if (NewCategory != null && NewCategory != "")
+                                        Category = ((Object[])_GroupDoc.GetItemValue("Categories"))[index] as String;
+                                        if (Category != null && Category != "")
                                         {
-                                            Category = Category + NewCategory + ",";
+                                            Categories = Categories + Category + ",";
                                         }
                                     }
-                                    if (Category != null && Category != "")
+                                    if (Categories != null && Categories != "")
                                     {
-                                        Category = Category.Remove(Category.Length - 1);
+                                        Categories = Categories.Remove(Categories.Length - 1);
                                     }
                                     else
-                                        Category = "";
+                                        Categories = "";
                                 }
                                 else
                                 {
-                                    Category = ((Object[])_GroupDoc.GetItemValue("Categories"))[0] as String;
+                                    Categories = ((Object[])_GroupDoc.GetItemValue("Categories"))[0] as String;
                                 }
                             }
                             else
                             {
-                                Category = "";
+                                Categories = "";
                             }
                             string Comment = ((Object[])_GroupDoc.GetItemValue("Comment"))[0] as String;
                             string DisplayName = ((Object[])_GroupDoc.GetItemValue("DisplayName"))[0] as String;
@@ -377,7 +377,7 @@ namespace LotusToCloud
                                 "Contacts",
                                 "Contacts",
                                 AvailableForDirSync,
-                                Category,
+                                Categories,
                                 Comment,
                                 DisplayName,
                                 DocumentAccess,
@@ -417,10 +417,10 @@ namespace LotusToCloud
                                 {                                                                        
                                     if(Members != "" && Members != "[QUARENOR]")
                                         {
-                                            string[] GroupList = MemberListForSharedGroup(Members);
-                                            for (int lCnt = 0; lCnt < GroupList.Length; lCnt++)
+                                            string[] arrGroupMembers = MemberListForSharedGroup(Members);
+                                            for (int lCnt = 0; lCnt < arrGroupMembers.Length; lCnt++)
                                             {
-                                                m_GroupMember = GroupList[lCnt];
+                                                m_GroupMember = arrGroupMembers[lCnt];
                                                 m_SharedGroup = true;
                                                 MigrateSharedContacts();
                                             }
@@ -552,18 +552,17 @@ namespace LotusToCloud
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string readCalendarAttribute(NotesDocument docCalendarDoc, string key)
         {
-            string tempCalendaAttributes = "";
+            string strAttributeValue = "";
             try
             {
-                tempCalendaAttributes = ((Object[])docCalendarDoc.GetItemValue(key))[0] as string;
+                strAttributeValue = ((Object[])docCalendarDoc.GetItemValue(key))[0] as string;
             }
             catch (Exception ex)
             {
-                tempCalendaAttributes = "";
                 m_objLogFile.Error("NsfToPstConversion class -> readCalendarAttribute() :: " + ex.Message);
                 m_objLogFile.Error("Property Name :: " + key);
             }
-            return tempCalendaAttributes;
+            return strAttributeValue;
         }
 
     }
