@@ -24,7 +24,6 @@ namespace LotusToCloud
                 Hashtable hashCalendar = new Hashtable();             
                 createCalendarTable();
                 _CalendarView = _serverDatabase.GetView("($Meetings)");
-                int iRows = 0;
                 //-----for getting all unid for Calendar which is created date between specific date(From Date - To Date)-----//
                 if (_CalendarView != null)
                 {
@@ -53,7 +52,7 @@ namespace LotusToCloud
                                                 {
                                                     dtStartDate = (DateTime)((object[])_DocCalendar.GetItemValue("StartDate"))[0];
                                                 }
-                                                catch(Exception ex)
+                                                catch(Exception)
                                                 {
                                                     string strStartDate = ((object[])_DocCalendar.GetItemValue("StartDate"))[0].ToString();
                                                     string[] arrStartDateParts = strStartDate.Split('-');
@@ -76,14 +75,14 @@ namespace LotusToCloud
                                     {
                                         arrCalendar.Add(_DocCalendar.NoteID);
                                     }
-                                    NotesDocument tmp;
-                                    tmp = _DocCalendar;
+                                    NotesDocument previousDoc;
+                                    previousDoc = _DocCalendar;
                                     _DocCalendar = _CalendarView.GetNextDocument(_DocCalendar);
                                     if (_DocCalendar == null)
                                     {
                                         break;
                                     }
-                                    Marshal.ReleaseComObject(tmp);
+                                    Marshal.ReleaseComObject(previousDoc);
                                     readRows++;
                                 }
                             }
@@ -112,7 +111,6 @@ namespace LotusToCloud
                                         if (!(hashCalendar.Contains(strApptUNID)))
                                         {
                                             addCalendarTableData(_DocCalendar, p_strAttachmentPath);
-                                            iRows++;
                                             hashCalendar.Add(strApptUNID,strApptUNID);
                                         }
                                     }
