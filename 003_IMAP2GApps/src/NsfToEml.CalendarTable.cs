@@ -275,7 +275,6 @@ namespace LotusToCloud
             try
             {
                 _CalendarView = _serverDatabase.GetView("Calendar");
-                int iCalendarCount = 0;
 
                 if (_CalendarView != null)
                 {
@@ -322,7 +321,7 @@ namespace LotusToCloud
                                     _DocCalendar = _serverDatabase.GetDocumentByID(arrNoteIds[i].ToString());
                                     if (_DocCalendar != null)
                                     {
-                                        addScheduleCalenderData(_DocCalendar); iCalendarCount++;
+                                        addScheduleCalenderData(_DocCalendar);
                                     }
                                     if (_DocCalendar != null)
                                         Marshal.ReleaseComObject(_DocCalendar);

@@ -492,12 +492,6 @@ namespace LotusToCloud
 
             try
             {
-                #region declaration
-
-                int iContactCount = 0;
-
-                #endregion
-
                 #region Basic Declaration
 
                 ArrayList arrNoteIds = null;
@@ -564,7 +558,6 @@ namespace LotusToCloud
                             _ContactsDoc = _serverDatabase.GetDocumentByID(arrNoteIds[i].ToString());
                             addContactTableData(_ContactsDoc);
 
-                            iContactCount++;
                             if (_ContactsDoc != null)
                             {
                                 Marshal.ReleaseComObject(_ContactsDoc);
