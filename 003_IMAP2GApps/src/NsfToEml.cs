@@ -273,16 +273,16 @@ namespace LotusToCloud
         }
         private static void CheckException(Exception ex, string InfoString)
         {
-            bool besNameException = ExceptionClass.CheckRemoteNameException(ex);
-            if (!besNameException)
+            bool bIsConnected = ExceptionClass.CheckRemoteNameException(ex);
+            if (!bIsConnected)
             {
                 ObjectHolder.obj_MainForm.m_bIsExeption = true;
                 ObjectHolder.obj_MainForm.Close();
             }
             else
             {
-                besNameException = ExceptionClass.CheckRemoteNameException(ex);
-                if (!besNameException)
+                bIsConnected = ExceptionClass.CheckRemoteNameException(ex);
+                if (!bIsConnected)
                 {
                     ObjectHolder.obj_MainForm.m_bIsExeption = true;
                     ObjectHolder.obj_MainForm.Close();
@@ -290,8 +290,8 @@ namespace LotusToCloud
                 else
                 {
 
-                    besNameException = ExceptionClass.CheckRemoteNameException(ex);
-                    if (!besNameException)
+                    bIsConnected = ExceptionClass.CheckRemoteNameException(ex);
+                    if (!bIsConnected)
                     {
                         ObjectHolder.obj_MainForm.m_bIsExeption = true;
                         ObjectHolder.obj_MainForm.Close();
