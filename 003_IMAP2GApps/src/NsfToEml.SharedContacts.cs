@@ -53,22 +53,22 @@ namespace LotusToCloud
             {
                 StreamReader objStreamReader = new StreamReader(new FileStream(strXmlPath, FileMode.Open, FileAccess.Read));
                 char[] arrayOfChar = new char[objStreamReader.BaseStream.Length];
-                int i = objStreamReader.ReadBlock(arrayOfChar, 0, (int)objStreamReader.BaseStream.Length);
-                string strXmlText = new string(arrayOfChar, 0, i);
+                int iCharsRead = objStreamReader.ReadBlock(arrayOfChar, 0, (int)objStreamReader.BaseStream.Length);
+                string strXmlText = new string(arrayOfChar, 0, iCharsRead);
 
                 string strAtomNamespaceAttribute = "xmlns:gd=\"http://www.w3.org/2005/Atom\"";
-                int len = 0;
+                int iAttributeIndex = 0;
 
-                while (len != strXmlText.Length)
+                while (iAttributeIndex != strXmlText.Length)
                 {
-                    len = strXmlText.IndexOf(strAtomNamespaceAttribute);
+                    iAttributeIndex = strXmlText.IndexOf(strAtomNamespaceAttribute);
 
-                    if (strXmlText.Contains(strAtomNamespaceAttribute) && !(len == 0))
+                    if (strXmlText.Contains(strAtomNamespaceAttribute) && !(iAttributeIndex == 0))
                     {
-                        strXmlText = strXmlText.Remove(len, strAtomNamespaceAttribute.Length);
+                        strXmlText = strXmlText.Remove(iAttributeIndex, strAtomNamespaceAttribute.Length);
                     }
 
-                    if (len == -1)
+                    if (iAttributeIndex == -1)
                     {
                         break;
                     }
@@ -102,15 +102,14 @@ namespace LotusToCloud
                 HttpWebResponse objWebResponse = (HttpWebResponse)objWebRequest.GetResponse();
                 Stream stream = objWebResponse.GetResponseStream();
 
-                StreamReader objStreamReader1 = new StreamReader(stream);
-                string strResponse = objStreamReader1.ReadToEnd();
+                StreamReader objResponseReader = new StreamReader(stream);
+                objResponseReader.ReadToEnd();
 
-                objStreamReader1.Close();
+                objResponseReader.Close();
                 stream.Close();
                 objWebResponse.Close();
                 ContactCnt++;
                 DeleteTheFile(strXmlPath);
-                strXmlPath = "";
                 Application.DoEvents();
                 m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), new object[] { ContactCnt.ToString(), NsfPath });
                 Application.DoEvents();
