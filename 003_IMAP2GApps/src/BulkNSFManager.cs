@@ -74,7 +74,7 @@ namespace LotusToCloud
             }
         }
 
-        public void ConvertToGoogleApps(string p_strSourceNsfPath, string UserName, string Password, string p_strSavePstPath, ExportFilterOptions p_objExportFilter,
+        public void ConvertToGoogleApps(string p_strSourceNsfPath, string p_strUserName, string p_strPassword, string p_strSavePstPath, ExportFilterOptions p_objExportFilter,
              StatusReport p_objStatusReport, string p_strLotusNotesVer, bool p_bIsUnicode, bool mailCheck, bool contactCheck,bool calendarCheck)
         {
             try
@@ -82,12 +82,12 @@ namespace LotusToCloud
                 if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
                 {
                     m_objNsfToEml = new NsfToEml(p_objExportFilter);
-                    m_objNsfToEml.convertNsfToEml(this._lotesNotesSession, p_strSourceNsfPath, p_objStatusReport, UserName, Password, mailCheck, contactCheck, calendarCheck);
+                    m_objNsfToEml.convertNsfToEml(this._lotesNotesSession, p_strSourceNsfPath, p_objStatusReport, p_strUserName, p_strPassword, mailCheck, contactCheck, calendarCheck);
                 }
                 else if (OptionUsrControls.m_strOptionSelected == "OutlookToGoogleApps")
                 {
                     OutlookToGoogleApps objOutlookToGoogleApps = new OutlookToGoogleApps(p_objExportFilter);
-                    objOutlookToGoogleApps.convertPSTToEml(p_strSourceNsfPath,  p_objStatusReport, UserName, Password, mailCheck, contactCheck, calendarCheck);
+                    objOutlookToGoogleApps.convertPSTToEml(p_strSourceNsfPath,  p_objStatusReport, p_strUserName, p_strPassword, mailCheck, contactCheck, calendarCheck);
                 }
                 
                 
