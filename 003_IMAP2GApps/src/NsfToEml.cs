@@ -316,9 +316,9 @@ namespace LotusToCloud
                     settings.AutoPaging = true;
                     ContactsRequest cRequest = new ContactsRequest(settings);
 
-                    Feed<Contact> f = cRequest.GetContacts();
+                    Feed<Contact> feed = cRequest.GetContacts();
 
-                    foreach (Contact c in f.Entries)
+                    foreach (Contact c in feed.Entries)
                     {
                         GoogleContacts.Add(c, c.Title);
                     }
@@ -331,9 +331,9 @@ namespace LotusToCloud
                     settings.AutoPaging = true;
                     ContactsRequest cRequest = new ContactsRequest(settings);
 
-                    Feed<Contact> f = cRequest.GetContacts();
+                    Feed<Contact> feed = cRequest.GetContacts();
 
-                    foreach (Contact c in f.Entries)
+                    foreach (Contact c in feed.Entries)
                     {
                         GoogleContacts.Add(c, c.Title);
                     }
