@@ -530,13 +530,13 @@ namespace LotusToCloud
         /// this method saveUnmigratedMail to creates error csv
         /// </summary>
         /// <param name="userName"></param>
-        /// <param name="SourceType"></param>
+        /// <param name="sourceName"></param>
         /// <param name="emlContent"></param>
         /// <param name="notesID"></param>
         /// <param name="category"></param>
         /// <param name="p_mode"></param>
         /// <returns></returns>
-        internal String SaveUnmigratedMail(string userName, string SourceType, string emlContent, string notesID, string category, string p_mode)
+        internal String SaveUnmigratedMail(string userName, string sourceName, string emlContent, string notesID, string category, string p_mode)
         {
             string FileName = "";
             string newNotesID = "";
@@ -546,16 +546,16 @@ namespace LotusToCloud
                 Application.DoEvents();
                 if (this.GetErrorCountEvent != null)
                 {
-                    GetErrorCountEvent(SourceType, "1");
+                    GetErrorCountEvent(sourceName, "1");
                 }
 
                 if (p_mode.ToUpper() == "RESUME")
                 {
-                    AppsStorageEngine.UpdateUserLog(userName, SourceType, "0", null, null, m_errorCount.ToString(), "ACTIVE");
+                    AppsStorageEngine.UpdateUserLog(userName, sourceName, "0", null, null, m_errorCount.ToString(), "ACTIVE");
                 }
 
                 Application.DoEvents();
-                FileName = UnmigratedMailsPath(userName, SourceType, category);
+                FileName = UnmigratedMailsPath(userName, sourceName, category);
 
                 if (!string.IsNullOrEmpty(notesID))
                 {
@@ -602,10 +602,10 @@ namespace LotusToCloud
         /// this method unmigratedMailsPath having unmigrated mail lock and category name
         /// </summary>
         /// <param name="userName"></param>
-        /// <param name="SourceType"></param>
+        /// <param name="sourceName"></param>
         /// <param name="category"></param>
         /// <returns></returns>
-        internal string UnmigratedMailsPath(string userName, string SourceType, string category)
+        internal string UnmigratedMailsPath(string userName, string sourceName, string category)
         {
             string ext;
             string FileNameWithoutExt;
@@ -617,9 +617,9 @@ namespace LotusToCloud
                 {
                     Directory.CreateDirectory(strUnmigratedPath);
                 }
-                ext = Path.GetExtension(SourceType);
+                ext = Path.GetExtension(sourceName);
                 ext = ext.TrimStart('.');
-                FileNameWithoutExt = Path.GetFileNameWithoutExtension(SourceType);
+                FileNameWithoutExt = Path.GetFileNameWithoutExtension(sourceName);
                 if (category != null && category != "")
                 {
                     strUnmigratedPath = strUnmigratedPath + "\\" + userName + "\\" + FileNameWithoutExt + "_" + ext + "\\" + category;
@@ -650,8 +650,8 @@ namespace LotusToCloud
         /// <param name="UserName"></param>
         /// <param name="EMLFilePath"></param>
         /// <param name="reason"></param>
-        /// <param name="SourceType"></param>
-        internal void writeToFile(string Category, string FolderName, string Subject, string UserName, string EMLFilePath, string reason, string SourceType)
+        /// <param name="sourceName"></param>
+        internal void writeToFile(string Category, string FolderName, string Subject, string UserName, string EMLFilePath, string reason, string sourceName)
         {
             try
             {
@@ -659,7 +659,7 @@ namespace LotusToCloud
                 string path;
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(EMLFilePath);
                 long fileSize = fileInfo.Length;
-                path = UnmigratedMailsPath(UserName, SourceType, null);
+                path = UnmigratedMailsPath(UserName, sourceName, null);
                 if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
                 path = path + "\\" + UserName + "_Error.csv";

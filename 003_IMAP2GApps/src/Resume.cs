@@ -16,7 +16,7 @@ namespace LotusToCloud
         private IMAPAccountDetails m_objIMAPAccDetails = new IMAPAccountDetails();
         private string mode = "";
 
-        internal void Migrate(string userName,string password,string sourceType,string p_SourcePass,string userLogID, string p_IMAPMailServerName, StatusReportIMAP p_objStatusReport, string p_domainName)
+        internal void Migrate(string userName,string password,string sourceName,string p_SourcePass,string userLogID, string p_IMAPMailServerName, StatusReportIMAP p_objStatusReport, string p_domainName)
         {
             string strMails = "0", strFolder = "0", strStatus = "0", strErrorCount = "0";
             try
@@ -26,7 +26,7 @@ namespace LotusToCloud
                 ThreadData threaddata = new ThreadData();
                 threaddata.Google_User = userName;
                 threaddata.Google_Pass = password;
-                threaddata.IMAP_User = sourceType;
+                threaddata.IMAP_User = sourceName;
                 threaddata.IMAP_Pass = p_SourcePass;
                 threaddata.IMAPServerName = p_IMAPMailServerName;
                 threaddata.Mode = mode;
@@ -38,7 +38,7 @@ namespace LotusToCloud
 
                 foreach (DataGridViewRow drRow in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    if (drRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == sourceType)
+                    if (drRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == sourceName)
                     {
                        
                         if (!string.IsNullOrEmpty(drRow.Cells[IMAPAccountDetails.COL_MAILS].Value.ToString()))
@@ -64,7 +64,7 @@ namespace LotusToCloud
                     }
                 }
 
-                AppsStorageEngine.UpdateUserLog(userName, sourceType, "0",strStatus,strFolder,strErrorCount, "DONE");
+                AppsStorageEngine.UpdateUserLog(userName, sourceName, "0",strStatus,strFolder,strErrorCount, "DONE");
              
             }
             catch (Exception ex)

@@ -117,7 +117,7 @@ namespace LotusToCloud
             updateErrorStatus(count, nsfFileName);
         }
 
-        internal void Migrate(string userName, string password, string sourceType, StatusReportIMAP p_objStatusReport,string p_domainName)
+        internal void Migrate(string userName, string password, string sourceName, StatusReportIMAP p_objStatusReport,string p_domainName)
         {
             m_objStatusReport = p_objStatusReport;
 
@@ -127,7 +127,7 @@ namespace LotusToCloud
             uploadEMLToGAppsObj.GetErrorCountEvent += new
                 UploadEMLToGApps.OnGetErrorCount(uploadEMLToGAppsObj_GetErrorCountEvent);
 
-            AppsStorageEngine.UploadEML(p_domainName, userName, password, sourceType, uploadEMLToGAppsObj);
+            AppsStorageEngine.UploadEML(p_domainName, userName, password, sourceName, uploadEMLToGAppsObj);
         }
     }
 }
