@@ -196,15 +196,15 @@ namespace LotusToCloud
                 string strBriefcase = ((object[])contactsDoc.GetItemValue("Briefcase"))[0] as string;
                 string strBusinessAddress = ((object[])contactsDoc.GetItemValue("BusinessAddress"))[0] as string;
                 string strC = ((object[])contactsDoc.GetItemValue("C"))[0] as string;
-                string strCategories = null;
+                string strFirstCategory = null;
                 string strCommaCategories = null;
                 string strCategory = null;
                 if (((object[])contactsDoc.GetItemValue("Categories"))[0] != null)
                 {
                     if (((object[])contactsDoc.GetItemValue("Categories"))[0].ToString().Length > 0)
                     {
-                        strCategories = ((object[])contactsDoc.GetItemValue("Categories"))[0] as string;
-                        if (strCategories != null)
+                        strFirstCategory = ((object[])contactsDoc.GetItemValue("Categories"))[0] as string;
+                        if (strFirstCategory != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])contactsDoc.GetItemValue("Categories")).Length; iCnt++)
                             {
@@ -825,12 +825,12 @@ namespace LotusToCloud
                 string strListName = ((object[])_GroupDoc.GetItemValue("ListName"))[0] as string;
                 string strListAdmin = ((object[])_GroupDoc.GetItemValue("ListAdmin"))[0] as string;
                 string strMembers = null;
-                string strCommaMembers = null;
+                string strFirstMember = null;
                 string strMember = null;
                 if (((object[])_GroupDoc.GetItemValue("Members")).Length > 0)
                 {
-                    strCommaMembers = ((object[])_GroupDoc.GetItemValue("Members"))[0] as string;
-                    if (strCommaMembers != null)
+                    strFirstMember = ((object[])_GroupDoc.GetItemValue("Members"))[0] as string;
+                    if (strFirstMember != null)
                     {
                         for (int iCnt = 0; iCnt < ((object[])_GroupDoc.GetItemValue("Members")).Length; iCnt++)
                         {
@@ -1229,12 +1229,12 @@ namespace LotusToCloud
                     string strTmpLocation = ((object[])docCalendarDoc.GetItemValue("tmpLocation"))[0] as string;
                     string strTmpLocationOnly = ((object[])docCalendarDoc.GetItemValue("tmpLocationOnly"))[0] as string;
                     string strTmpLongDayNames = null;
-                    string strColonLongDayNames = null;
+                    string strFirstLongDayName = null;
                     string strLongDayName = null;
                     if (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames")).Length > 0)
                     {
-                        strColonLongDayNames = (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[0] as string);
-                        if (strColonLongDayNames != null)
+                        strFirstLongDayName = (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[0] as string);
+                        if (strFirstLongDayName != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames")).Length; iCnt++)
                             {
@@ -1424,12 +1424,12 @@ namespace LotusToCloud
                     string strOrgRepeadt = ((object[])docCalendarDoc.GetItemValue("OrgRepeat"))[0] as string;
                     string strPresenters = ((object[])docCalendarDoc.GetItemValue("Presenters"))[0] as string;
                     string strRepeatAdjust = null;
-                    string strColonRepeadtAdjust = null;
+                    string strFirstRepeatAdjust = null;
                     string strRepeatAdjustValue = null;
                     if (((object[])docCalendarDoc.GetItemValue("RepeatAdjust")).Length > 0)
                     {
-                        strColonRepeadtAdjust = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
-                        if (strColonRepeadtAdjust != null)
+                        strFirstRepeatAdjust = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
+                        if (strFirstRepeatAdjust != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("RepeatAdjust")).Length; iCnt++)
                             {
@@ -1614,12 +1614,12 @@ namespace LotusToCloud
 
 
                     string strAlarmsendTo = null;
-                    string strColonAlarmsendTo = null;
+                    string strFirstAlarmSendTo = null;
                     string strAlarmSendToAddress = null;
                     if (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo")).Length > 0)
                     {
-                        strColonAlarmsendTo = (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string);
-                        if (strColonAlarmsendTo != null)
+                        strFirstAlarmSendTo = (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string);
+                        if (strFirstAlarmSendTo != null)
                         {
                             for (int iCnt = 0; iCnt < ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo")).Length; iCnt++)
                             {
