@@ -357,17 +357,17 @@ namespace LotusToCloud
                 string strOU3 = ((object[])contactsDoc.GetItemValue("OU3"))[0] as string;
                 string strOU4 = ((object[])contactsDoc.GetItemValue("OU4"))[0] as string;
                 string strPersPager = ((object[])contactsDoc.GetItemValue("PersPager"))[0] as string;
-                string strPhoneNumber = ((object[])contactsDoc.GetItemValue("phone_1"))[0] as string;
-                string strPhoneNumber2 = ((object[])contactsDoc.GetItemValue("phone_2"))[0] as string;
-                string strPhoneNumber3 = ((object[])contactsDoc.GetItemValue("phone_3"))[0] as string;
-                string strPhoneNumber4 = ((object[])contactsDoc.GetItemValue("phone_4"))[0] as string;
-                string strPhoneNumber5 = ((object[])contactsDoc.GetItemValue("phone_5"))[0] as string;
-                string strPhoneNumber_6a = ((object[])contactsDoc.GetItemValue("phone_6a"))[0] as string;
-                string strPhoneNumber7 = ((object[])contactsDoc.GetItemValue("phone_7"))[0] as string;
-                string strPhoneNumber8 = ((object[])contactsDoc.GetItemValue("phone_8"))[0] as string;
-                string strPhoneNumber9 = ((object[])contactsDoc.GetItemValue("phone_9"))[0] as string;
-                string strPhoneNumber10 = ((object[])contactsDoc.GetItemValue("phone_10"))[0] as string;
-                string strPhoneNumber_1 = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[0] as string;
+                string strPhone_1 = ((object[])contactsDoc.GetItemValue("phone_1"))[0] as string;
+                string strPhone_2 = ((object[])contactsDoc.GetItemValue("phone_2"))[0] as string;
+                string strPhone_3 = ((object[])contactsDoc.GetItemValue("phone_3"))[0] as string;
+                string strPhone_4 = ((object[])contactsDoc.GetItemValue("phone_4"))[0] as string;
+                string strPhone_5 = ((object[])contactsDoc.GetItemValue("phone_5"))[0] as string;
+                string strPhone_6a = ((object[])contactsDoc.GetItemValue("phone_6a"))[0] as string;
+                string strPhone_7 = ((object[])contactsDoc.GetItemValue("phone_7"))[0] as string;
+                string strPhone_8 = ((object[])contactsDoc.GetItemValue("phone_8"))[0] as string;
+                string strPhone_9 = ((object[])contactsDoc.GetItemValue("phone_9"))[0] as string;
+                string strPhone_10 = ((object[])contactsDoc.GetItemValue("phone_10"))[0] as string;
+                string strPhoneNumber = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[0] as string;
                 string strPhoneNumber_Other = "";
                 if (((object[])contactsDoc.GetItemValue("PhoneNumber")).Length > 1)
                 {
@@ -380,7 +380,7 @@ namespace LotusToCloud
                 string strPhoto = ((object[])contactsDoc.GetItemValue("Photo"))[0] as string;
                 string strPhotoURL = ((object[])contactsDoc.GetItemValue("PhotoURL"))[0] as string;
                 string strPrimaryAddress = ((object[])contactsDoc.GetItemValue("primaryAddress"))[0] as string;
-                string strPhonePrimaryNumber = ((object[])contactsDoc.GetItemValue("primaryPhoneNumber"))[0] as string;
+                string strPrimaryPhoneNumber = ((object[])contactsDoc.GetItemValue("primaryPhoneNumber"))[0] as string;
                 string strPrimaryPick = ((object[])contactsDoc.GetItemValue("PrimaryPick"))[0] as string;
                 string strPRMD = ((object[])contactsDoc.GetItemValue("PRMD"))[0] as string;
                 string strPublicKey = ((object[])contactsDoc.GetItemValue("PublicKey"))[0] as string;
@@ -438,13 +438,13 @@ namespace LotusToCloud
                                     strMS_miscphone3, strNameDisplayPref, strNameHelperInput, strO, strOfficeCity, strOfficeCountry,
                                     strOfficeFAXPhoneNumber, strOfficePhoneNumber, strOfficeState, strOfficeStreetAddress, strOfficeZip,
                                     strOtherCity, strOtherCountry, strOtherState, strOtherStreetAddress, strOtherZip, strOU1, strOU2,
-                                    strOU3, strOU4, strPersPager, strPhoneNumber_1, strPhoneNumber_10, strPhoneNumber_6, strPhoneNumber_8,
-                                    strPhoneNumber_9, strPhoto, strPhotoURL, strPrimaryAddress, strPhonePrimaryNumber, strPrimaryPick,
+                                    strOU3, strOU4, strPersPager, strPhoneNumber, strPhoneNumber_10, strPhoneNumber_6, strPhoneNumber_8,
+                                    strPhoneNumber_9, strPhoto, strPhotoURL, strPrimaryAddress, strPrimaryPhoneNumber, strPrimaryPick,
                                     strPRMD, strPublicKey, strSametimeLogin, strSavedUpdate, strSetField, strShimmerFields, strShortName,
                                     strSpouse, strState, strStreetAddress, strSuffix, strTitle, strType, strUnmappedData,
                                     strUserCertificateDisplay, strWebsite, strX121, strX509Issuers, strZip,
-                                    strPhoneNumber, strPhoneNumber2, strPhoneNumber3, strPhoneNumber4,
-                                    strPhoneNumber5, strPhoneNumber_6a, strPhoneNumber7, strPhoneNumber8, strPhoneNumber9, strPhoneNumber10,
+                                    strPhone_1, strPhone_2, strPhone_3, strPhone_4,
+                                    strPhone_5, strPhone_6a, strPhone_7, strPhone_8, strPhone_9, strPhone_10,
                                     "False", strOfficePhoneNumber2, strPhoneNumber_Other, strDspPager, strImagepath, strDspFax, strDspPhone,
                                     strDspCellPhone, strMiscLabel1, strMiscLabel2, strMiscLabel3, strAttachment, strPhoneticName
                                     );
