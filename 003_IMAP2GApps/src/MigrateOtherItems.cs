@@ -1103,9 +1103,9 @@ namespace LotusToCloud
                     string strDispDuration_1 = ((object[])docCalendarDoc.GetItemValue("dispDuration_1"))[0] as string;
                     string strDispMeetingPassword = ((object[])docCalendarDoc.GetItemValue("dispMeetingPassword"))[0] as string;
                     string strDispMeetingPassword_1 = ((object[])docCalendarDoc.GetItemValue("dispMeetingPassword_1"))[0] as string;
-                    string strDispReadRepeadDateList = ((object[])docCalendarDoc.GetItemValue("dispReadRepeatDateList"))[0] as string;
+                    string strDispReadRepeatDateList = ((object[])docCalendarDoc.GetItemValue("dispReadRepeatDateList"))[0] as string;
                     string strDispRepeatAdjust = ((object[])docCalendarDoc.GetItemValue("dispRepeatAdjust"))[0] as string;
-                    string strDispRepeatDtaeList = ((object[])docCalendarDoc.GetItemValue("dispRepeatDateList"))[0] as string;
+                    string strDispRepeatDateList = ((object[])docCalendarDoc.GetItemValue("dispRepeatDateList"))[0] as string;
                     string strDispRepeatDates = ((object[])docCalendarDoc.GetItemValue("dispRepeateDates"))[0] as string;
                     string strDispRepeateText = ((object[])docCalendarDoc.GetItemValue("dispRepeateText"))[0] as string;
                     string strDispRestrictAttendence = ((object[])docCalendarDoc.GetItemValue("dispRestrictAttendence"))[0] as string;
@@ -1140,7 +1140,7 @@ namespace LotusToCloud
                     string strEnterBlindCopyTo = ((object[])docCalendarDoc.GetItemValue("EnterBlindCopyTo"))[0] as string;
                     string strEnterCopyTo = ((object[])docCalendarDoc.GetItemValue("EnterCopyTo"))[0] as string;
                     string strEnterSendTo = ((object[])docCalendarDoc.GetItemValue("EnterSendTo"))[0] as string;
-                    string strExclueFromView = ((object[])docCalendarDoc.GetItemValue("ExcludeFromView"))[0] as string;
+                    string strExcludeFromView = ((object[])docCalendarDoc.GetItemValue("ExcludeFromView"))[0] as string;
                     string strForm = ((object[])docCalendarDoc.GetItemValue("Form"))[0] as string;
                     string strFrom = ((object[])docCalendarDoc.GetItemValue("From"))[0] as string;
                     string strIsBroadcast = ((object[])docCalendarDoc.GetItemValue("ISBroadcast"))[0] as string;
@@ -1399,7 +1399,7 @@ namespace LotusToCloud
                         strCopyTo = "";
                     }
                     string strDeliveryReport = ((object[])docCalendarDoc.GetItemValue("DeliveryReport"))[0] as string;
-                    string strDispReatDateList = ((object[])docCalendarDoc.GetItemValue("dispRepeateDateList"))[0] as string;
+                    string strDispRepeateDateList = ((object[])docCalendarDoc.GetItemValue("dispRepeateDateList"))[0] as string;
                     string strDispNum = ((object[])docCalendarDoc.GetItemValue("dispNum"))[0] as string;
                     DateTime dtEndTime = DateTime.MinValue;
                     if (!((object[])docCalendarDoc.GetItemValue("EndTime"))[0].Equals(System.DBNull.Value))
@@ -1415,13 +1415,13 @@ namespace LotusToCloud
                     }
                     string strINetBlindCopyTo = ((object[])docCalendarDoc.GetItemValue("INetBlindCopyTo"))[0] as string;
                     string strINetCopyTo = ((object[])docCalendarDoc.GetItemValue("INetCopyTo"))[0] as string;
-                    string strINetSendto = ((object[])docCalendarDoc.GetItemValue("INetSendTo"))[0] as string;
+                    string strINetSendTo = ((object[])docCalendarDoc.GetItemValue("INetSendTo"))[0] as string;
                     string strIsExternal = ((object[])docCalendarDoc.GetItemValue("IsExternal"))[0] as string;
                     string strMeetingPassword = ((object[])docCalendarDoc.GetItemValue("MeetingPassword"))[0] as string;
                     string strMeetingType = ((object[])docCalendarDoc.GetItemValue("MeetingType"))[0] as string;
                     string strModerator = ((object[])docCalendarDoc.GetItemValue("Moderator"))[0] as string;
-                    string strOnlineToReserve = ((object[])docCalendarDoc.GetItemValue("OnlinePlaceToReserve"))[0] as string;
-                    string strOrgRepeadt = ((object[])docCalendarDoc.GetItemValue("OrgRepeat"))[0] as string;
+                    string strOnlinePlaceToReserve = ((object[])docCalendarDoc.GetItemValue("OnlinePlaceToReserve"))[0] as string;
+                    string strOrgRepeat = ((object[])docCalendarDoc.GetItemValue("OrgRepeat"))[0] as string;
                     string strPresenters = ((object[])docCalendarDoc.GetItemValue("Presenters"))[0] as string;
                     string strRepeatAdjust = null;
                     string strFirstRepeatAdjust = null;
@@ -1499,7 +1499,7 @@ namespace LotusToCloud
                     string strRestrictAttendence = ((object[])docCalendarDoc.GetItemValue("RestrictAttendence"))[0] as string;
                     string strRR2 = ((object[])docCalendarDoc.GetItemValue("RR2"))[0] as string;
                     string strSametimeType = ((object[])docCalendarDoc.GetItemValue("SametimeType"))[0] as string;
-                    string strSendto = ((object[])docCalendarDoc.GetItemValue("SendTo"))[0] as string;
+                    string strSendTo = ((object[])docCalendarDoc.GetItemValue("SendTo"))[0] as string;
                     string strSTPermissions = ((object[])docCalendarDoc.GetItemValue("STPermissions"))[0] as string;
                     string strSTPermPresent = ((object[])docCalendarDoc.GetItemValue("STPermPresent"))[0] as string;
                     string strSTRecordMeeting = ((object[])docCalendarDoc.GetItemValue("STRecordMeeting"))[0] as string;
@@ -1613,7 +1613,7 @@ namespace LotusToCloud
                     }
 
 
-                    string strAlarmsendTo = null;
+                    string strAlarmSendTo = null;
                     string strFirstAlarmSendTo = null;
                     string strAlarmSendToAddress = null;
                     if (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo")).Length > 0)
@@ -1626,25 +1626,25 @@ namespace LotusToCloud
                                 strAlarmSendToAddress = (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[iCnt] as string);
                                 if (strAlarmSendToAddress != null && strAlarmSendToAddress != "")
                                 {
-                                    strAlarmsendTo = strAlarmsendTo + strAlarmSendToAddress + ",";
+                                    strAlarmSendTo = strAlarmSendTo + strAlarmSendToAddress + ",";
                                 }
 
                             }
-                            if (strAlarmsendTo != null && strAlarmsendTo != "")
+                            if (strAlarmSendTo != null && strAlarmSendTo != "")
                             {
-                                strAlarmsendTo = strAlarmsendTo.Remove(strAlarmsendTo.Length - 1);
+                                strAlarmSendTo = strAlarmSendTo.Remove(strAlarmSendTo.Length - 1);
                             }
                             else
-                            { strAlarmsendTo = ""; }
+                            { strAlarmSendTo = ""; }
                         }
                         else
                         {
-                            strAlarmsendTo = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
+                            strAlarmSendTo = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
                         }
                     }
                     else
                     {
-                        strAlarmsendTo = "";
+                        strAlarmSendTo = "";
                     }
 
                     //RepeatDates : the last repeat date; RepeateDateCollection : the instance dates, else the repeat dates
@@ -1663,9 +1663,9 @@ namespace LotusToCloud
                                            strBodyFormat, strBookFreeTime, strBroadcast, strAltChair2, strCommaCategories, strChair,
                                            strConfSubject, strConferenceCallInfo, strDispAlarms, strDispAlarmsRd, strDispAppointmentType,
                                            strDispBodyDocLink, strDispDuplicateEntry, strDispDuration, strDispDuration_1, strDispMeetingPassword,
-                                           strDispMeetingPassword_1, strDispReadRepeadDateList, strDispRepeatAdjust, strDispRepeatDtaeList,
+                                           strDispMeetingPassword_1, strDispReadRepeatDateList, strDispRepeatAdjust, strDispRepeatDateList,
                                            strDispRepeatDates, strDispRepeateText, strDispRestrictAttendence, strEncrypt, dtEndDate, dtEndDateTime,
-                                           strEndTimeZone, strEnterBlindCopyTo, strEnterCopyTo, strEnterSendTo, strExclueFromView, strForm,
+                                           strEndTimeZone, strEnterBlindCopyTo, strEnterCopyTo, strEnterSendTo, strExcludeFromView, strForm,
                                            strFrom, strIsBroadcast, strLanguagePreference, strLocalTimeZone, strLocation, strLogo,
                                            strMailOptions, strNamePreference, strNotes, strOnlineLocation, strOnlineMeeting, strOnlinePlace,
                                            strOrgConfidential, strOrgTable, strPreventCounter, strPreventDelegate, strPrincipal, strR5Track,
@@ -1684,13 +1684,13 @@ namespace LotusToCloud
                                            strTmpStartDate1, strTmpStartDateTZTText, strTmpStartTime1, strTmpStartTimeTZTText, strTmpStartTime_Local,
                                            strTmpSubEncrypt, strTmpSubSign, strTmpTopicEdit, strTmpTopicRead, strTmpTZText, strUpdateSeq,
                                            strWebDateTimeInit, strWhiteBoardContent, strAudioVideoFlags, strBlindCopyTo, strCopyTo, strDeliveryReport,
-                                           strDispReatDateList, strDispNum, dtEndTime, strINetBlindCopyTo, strINetCopyTo, strINetSendto, strIsExternal,
-                                           strMeetingPassword, strMeetingType, strModerator, strOnlineToReserve, strOrgRepeadt, strPresenters,
+                                           strDispRepeateDateList, strDispNum, dtEndTime, strINetBlindCopyTo, strINetCopyTo, strINetSendTo, strIsExternal,
+                                           strMeetingPassword, strMeetingType, strModerator, strOnlinePlaceToReserve, strOrgRepeat, strPresenters,
                                            strRepeatAdjust, iRepeatFor, strRepeatForUnit, strRepeatHow, strRepeatInterval, strRepeats, dtRepeatStartDate,
-                                           strRepeatUnit, dtRepeatUntil, strRepeatWeekends, strRestrictAttendence, strRR2, strSametimeType, strSendto,
+                                           strRepeatUnit, dtRepeatUntil, strRepeatWeekends, strRestrictAttendence, strRR2, strSametimeType, strSendTo,
                                            strSTPermissions, strSTPermPresent, strSTRecordMeeting, strTmpAppttype, strTmpWhichList, strTxtNum, strXMtg,
                                            strXtoDo, "False", dtLastDate, dtCalendarStartDateTime, dtCalendarEndDateTime, dtRepeatInstStartDateTime,
-                                           dtRepeatInstEndDateTime, strAlarms, iAlarmOffset, strAlarmsendTo, dtLastRepeatDate,
+                                           dtRepeatInstEndDateTime, strAlarms, iAlarmOffset, strAlarmSendTo, dtLastRepeatDate,
                                            strRepeatInstanceDates
                                            );
 
