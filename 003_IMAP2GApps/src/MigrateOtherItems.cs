@@ -969,12 +969,12 @@ namespace LotusToCloud
             }
         }
 
-        private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, Boolean OnlyDate)
+        private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, Boolean p_bOnlyDate)
         {
-            string strDate = "";
+            string strDay = "";
             string strMon = "";
             string strHour = "";
-            string strMintes = "";
+            string strMinutes = "";
             string strSecond = "";
             string strDateTime = "";
             try
@@ -990,11 +990,11 @@ namespace LotusToCloud
                 }
                 if (p_iDay < 10)
                 {
-                    strDate = "0" + p_iDay.ToString();
+                    strDay = "0" + p_iDay.ToString();
                 }
                 else
                 {
-                    strDate = p_iDay.ToString();
+                    strDay = p_iDay.ToString();
                 }
                 if (p_iHr < 10)
                 {
@@ -1011,11 +1011,11 @@ namespace LotusToCloud
 
                 if (p_iMin < 10)
                 {
-                    strMintes = "0" + p_iMin.ToString();
+                    strMinutes = "0" + p_iMin.ToString();
                 }
                 else
                 {
-                    strMintes = p_iMin.ToString();
+                    strMinutes = p_iMin.ToString();
                 }
                 if (p_iSec < 10)
                 {
@@ -1025,17 +1025,17 @@ namespace LotusToCloud
                 {
                     strSecond = p_iSec.ToString();
                 }
-                StringBuilder strBilder = new StringBuilder(100);
+                StringBuilder objDateBuilder = new StringBuilder(100);
 
-                if (OnlyDate == true)
+                if (p_bOnlyDate == true)
                 {
-                    strBilder.AppendFormat("{0}-{1}-{2}", strYear, strMon, strDate);
+                    objDateBuilder.AppendFormat("{0}-{1}-{2}", strYear, strMon, strDay);
                 }
                 else
                 {
-                    strBilder.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMon, strDate, strHour, strMintes, strSecond);
+                    objDateBuilder.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMon, strDay, strHour, strMinutes, strSecond);
                 }
-                strDateTime = strBilder.ToString();
+                strDateTime = objDateBuilder.ToString();
             }
             catch (Exception ex)
             {
