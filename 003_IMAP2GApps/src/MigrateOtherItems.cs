@@ -470,7 +470,7 @@ namespace LotusToCloud
         private static string getAttachment(NotesDocument docAttachment, string FolderName, string p_strAttachmentPath)
         {
             string strAttachments = null;
-            string strAttachmentFilePath = null;
+            string strAttachmentFilePaths = null;
             string strAttachFilePath = null;
             try
             {
@@ -481,65 +481,65 @@ namespace LotusToCloud
                     if (objItems.Length > 0)
                     {
                         #region " Get Attachmed Files From $FILE filed"
-                        foreach (NotesItem _objNotesItem in objItems)
+                        foreach (NotesItem objNotesItem in objItems)
                         {
-                            if (_objNotesItem.Name == "$FILE")
+                            if (objNotesItem.Name == "$FILE")
                             {
-                                string strVal = (((object[])_objNotesItem.Values)[0] as string);
-                                foreach (object obj in (object[])_objNotesItem.Values)
+                                string strVal = (((object[])objNotesItem.Values)[0] as string);
+                                foreach (object objFileName in (object[])objNotesItem.Values)
                                 {
-                                    if (obj == null) { break; }
-                                    NotesEmbeddedObject f_objNotesEmbAttachfile = docAttachment.GetAttachment(obj.ToString());
-                                    if (f_objNotesEmbAttachfile != null)
+                                    if (objFileName == null) { break; }
+                                    NotesEmbeddedObject objEmbeddedFile = docAttachment.GetAttachment(objFileName.ToString());
+                                    if (objEmbeddedFile != null)
                                     {
-                                        string files = obj.ToString();
-                                        if (files != null && files != "")
+                                        string strFileName = objFileName.ToString();
+                                        if (strFileName != null && strFileName != "")
                                         {
                                             /* This is to get the Proper Attachment name by removing "0," in string FILE ( 0,XYZ.doc )
                                                 which is commonly observed in some of the Attachments */
-                                            if (files.Contains(","))
+                                            if (strFileName.Contains(","))
                                             {
-                                                arrFileNameParts = files.Split(',');
-                                                files = arrFileNameParts[arrFileNameParts.Length - 1];
+                                                arrFileNameParts = strFileName.Split(',');
+                                                strFileName = arrFileNameParts[arrFileNameParts.Length - 1];
                                             }
                                             foreach (char invalidFileNameChar in Path.GetInvalidFileNameChars())
                                             {
-                                                files = files.Replace(invalidFileNameChar, '_');
+                                                strFileName = strFileName.Replace(invalidFileNameChar, '_');
                                             }
-                                            FileInfo file = new FileInfo(Path.Combine(p_strAttachmentPath, files));
+                                            FileInfo file = new FileInfo(Path.Combine(p_strAttachmentPath, strFileName));
                                             if (file.Exists)
                                             {
                                                 #region " Duplicate  File Path "
                                                 m_siAttachCnt++;
-                                                string DupFilePath = Path.Combine(p_strAttachmentPath, "Dup_" + m_siAttachCnt);
-                                                Directory.CreateDirectory(DupFilePath);
-                                                strAttachFilePath = Path.Combine(DupFilePath, files);
+                                                string strDupFolderPath = Path.Combine(p_strAttachmentPath, "Dup_" + m_siAttachCnt);
+                                                Directory.CreateDirectory(strDupFolderPath);
+                                                strAttachFilePath = Path.Combine(strDupFolderPath, strFileName);
                                                 try
                                                 {
-                                                    f_objNotesEmbAttachfile.ExtractFile(strAttachFilePath);
-                                                    strAttachmentFilePath = strAttachmentFilePath + strAttachFilePath + ";";
+                                                    objEmbeddedFile.ExtractFile(strAttachFilePath);
+                                                    strAttachmentFilePaths = strAttachmentFilePaths + strAttachFilePath + ";";
                                                 }
                                                 catch (Exception ex)
                                                 {
                                                     m_objLogFile.Error(" MigrateOtherItems  ->getAttachment()[" + "f_objNotesEmbAttachfile.ExtractFile() in Dup Folder" + "] :: " + ex.Message);
                                                     m_objLogFile.Error(" Folder Name     :: " + FolderName);
-                                                    m_objLogFile.Error(" Attachment Name :: " + files);
+                                                    m_objLogFile.Error(" Attachment Name :: " + strFileName);
                                                 }
                                                 #endregion
                                             }
                                             else
                                             {
-                                                strAttachFilePath = Path.Combine(p_strAttachmentPath, files);
+                                                strAttachFilePath = Path.Combine(p_strAttachmentPath, strFileName);
                                                 try
                                                 {
-                                                    f_objNotesEmbAttachfile.ExtractFile(strAttachFilePath);
-                                                    strAttachmentFilePath = strAttachmentFilePath + strAttachFilePath + ";";
+                                                    objEmbeddedFile.ExtractFile(strAttachFilePath);
+                                                    strAttachmentFilePaths = strAttachmentFilePaths + strAttachFilePath + ";";
                                                 }
                                                 catch (Exception ex)
                                                 {
                                                     m_objLogFile.Error(" MigrateOtherItems  ->getAttachment()[" + "f_objNotesEmbAttachfile.ExtractFile()" + "] :: " + ex.Message);
                                                     m_objLogFile.Error(" Folder Name     :: " + FolderName);
-                                                    m_objLogFile.Error(" Attachment Name :: " + files);
+                                                    m_objLogFile.Error(" Attachment Name :: " + strFileName);
                                                 }
                                             }
                                         }
@@ -548,9 +548,9 @@ namespace LotusToCloud
                             }
                         }
                         #endregion
-                        if (strAttachmentFilePath != null && strAttachmentFilePath != "")
+                        if (strAttachmentFilePaths != null && strAttachmentFilePaths != "")
                         {
-                            strAttachments = strAttachmentFilePath.Remove(strAttachmentFilePath.Length - 1);
+                            strAttachments = strAttachmentFilePaths.Remove(strAttachmentFilePaths.Length - 1);
                         }
                         else
                         {
