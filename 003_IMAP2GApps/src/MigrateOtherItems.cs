@@ -101,12 +101,12 @@ namespace LotusToCloud
             try
             {
                 this.GoogleContacts = new Dictionary<Google.Contacts.Contact, string>();
-                RequestSettings _Settings = new RequestSettings("", UserEmail, NsfPassword);
-                _Settings.AutoPaging = true;
-                Google.Contacts.ContactsRequest _ContRequest = new Google.Contacts.ContactsRequest(_Settings);
-                Google.GData.Client.Feed<Google.Contacts.Contact> _ContactsFeed = _ContRequest.GetContacts();
+                RequestSettings objSettings = new RequestSettings("", UserEmail, NsfPassword);
+                objSettings.AutoPaging = true;
+                Google.Contacts.ContactsRequest objContactsRequest = new Google.Contacts.ContactsRequest(objSettings);
+                Google.GData.Client.Feed<Google.Contacts.Contact> objContactsFeed = objContactsRequest.GetContacts();
 
-                foreach (Google.Contacts.Contact entry in _ContactsFeed.Entries)
+                foreach (Google.Contacts.Contact entry in objContactsFeed.Entries)
                 {
                     this.GoogleContacts.Add(entry, entry.Title);
                 }
@@ -571,8 +571,8 @@ namespace LotusToCloud
 
         private void createContactItem(DataRow p_objDataRow)
         {
-            ContactMigration _objContactMigration = new ContactMigration(p_objDataRow);
-            _objContactMigration.ProcessContactMigration(UserName, NsfPassword, obj_ContactService, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
+            ContactMigration objContactMigration = new ContactMigration(p_objDataRow);
+            objContactMigration.ProcessContactMigration(UserName, NsfPassword, obj_ContactService, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
         }
 
         /// <summary>
@@ -929,8 +929,8 @@ namespace LotusToCloud
         {
             try
             {
-                ContactGroupMigrataion _objGroupMigration = new ContactGroupMigrataion(p_objDataRow);
-                _objGroupMigration.ProcessContactGroupMigration(UserName, NsfPassword, GoogleContacts, obj_ContactService, p_objDataRow["Members"].ToString());
+                ContactGroupMigrataion objGroupMigration = new ContactGroupMigrataion(p_objDataRow);
+                objGroupMigration.ProcessContactGroupMigration(UserName, NsfPassword, GoogleContacts, obj_ContactService, p_objDataRow["Members"].ToString());
             }
 
             catch (Exception ex)
@@ -1728,9 +1728,9 @@ namespace LotusToCloud
                     m_objListOfAppt.Add(p_objDataRow["ApptUNID"].ToString());
 
                 }
-                CalendarMigration _objCalendarMigration = new CalendarMigration(p_objDataRow);
+                CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
 
-                _objCalendarMigration.ProcessCalendarMigration(UserName, NsfPassword, obj_CalendarService);
+                objCalendarMigration.ProcessCalendarMigration(UserName, NsfPassword, obj_CalendarService);
             }
 
             catch (Exception ex)
