@@ -47,7 +47,7 @@ namespace LotusToCloud
             this.NsfPassword = p_Password;
         }
 
-        public void MigrateOtherContactItems(string p_strAttachmentPath, NotesDocument p_objContactDoc, NotesSession _lotesNotesSession)
+        public void MigrateOtherContactItems(string p_strAttachmentPath, NotesDocument p_objContactDoc, NotesSession p_objNotesSession)
         {
             try
             {
@@ -56,14 +56,14 @@ namespace LotusToCloud
                 obj_ContactService = new ContactsService("");
                 obj_ContactService.setUserCredentials(UserEmail, this.NsfPassword);
                 m_strAttachmentPath = p_strAttachmentPath;
-                getContactTable(_lotesNotesSession);
+                getContactTable(p_objNotesSession);
 
                 if (_ContactsTempDoc != null)
                 {
                     this.GoogleContacts = this.GetGoogleContacts();
 
                 }
-                getGroupTable(_lotesNotesSession, p_objContactDoc, m_strAttachmentPath);
+                getGroupTable(p_objNotesSession, p_objContactDoc, m_strAttachmentPath);
 
                 ReleaseAllResources();
 
@@ -75,7 +75,7 @@ namespace LotusToCloud
             }
         }
 
-        public void MigrateOtherCalendarItems(string p_strAttachmentPath, NotesDocument p_objCalendarDoc, NotesSession _lotesNotesSession, string p_strNSFName)
+        public void MigrateOtherCalendarItems(string p_strAttachmentPath, NotesDocument p_objCalendarDoc, NotesSession p_objNotesSession, string p_strNSFName)
         {
             try
             {
@@ -83,7 +83,7 @@ namespace LotusToCloud
                 obj_CalendarService = new CalendarService("");
                 obj_CalendarService.setUserCredentials(UserEmail, NsfPassword);
                 m_objListOfAppt = new ArrayList();
-                getCalenderTable(_lotesNotesSession, m_strAttachmentPath, p_objCalendarDoc);
+                getCalenderTable(p_objNotesSession, m_strAttachmentPath, p_objCalendarDoc);
             }
             catch (Exception ex)
             {
@@ -131,7 +131,7 @@ namespace LotusToCloud
         }
 
 
-        private void getContactTable(NotesSession _lotusNotesServerSession)
+        private void getContactTable(NotesSession p_objNotesSession)
         {
             this.createContactTable();
             try
@@ -770,24 +770,24 @@ namespace LotusToCloud
             }
         }
 
-        private void getGroupTable(NotesSession _NotesSession, NotesDocument _GroupDoc, string p_strAttachmentPath)
+        private void getGroupTable(NotesSession p_objNotesSession, NotesDocument p_objGroupDoc, string p_strAttachmentPath)
         {
             try
             {
                 CreateGroupTable();
 
-                string strAvailableForDirSync = ((object[])_GroupDoc.GetItemValue("AvailableForDirSync"))[0] as string;
+                string strAvailableForDirSync = ((object[])p_objGroupDoc.GetItemValue("AvailableForDirSync"))[0] as string;
                 string strCommaCategories = null;
                 string strCategory = null;
                 string strFirstCategory;
-                if (((object[])_GroupDoc.GetItemValue("Categories")).Length > 0)
+                if (((object[])p_objGroupDoc.GetItemValue("Categories")).Length > 0)
                 {
-                    strFirstCategory = ((object[])_GroupDoc.GetItemValue("Categories"))[0] as string;
+                    strFirstCategory = ((object[])p_objGroupDoc.GetItemValue("Categories"))[0] as string;
                     if (strFirstCategory != null)
                     {
-                        for (int iCnt = 0; iCnt < ((object[])_GroupDoc.GetItemValue("Categories")).Length; iCnt++)
+                        for (int iCnt = 0; iCnt < ((object[])p_objGroupDoc.GetItemValue("Categories")).Length; iCnt++)
                         {
-                            strCategory = (((object[])_GroupDoc.GetItemValue("Categories"))[iCnt] as string);
+                            strCategory = (((object[])p_objGroupDoc.GetItemValue("Categories"))[iCnt] as string);
                             if (strCategory != null && strCategory != "")
                             {
                                 strCommaCategories += strCategory + ",";
@@ -804,37 +804,37 @@ namespace LotusToCloud
                     }
                     else
                     {
-                        strCommaCategories = ((object[])_GroupDoc.GetItemValue("Categories"))[0] as string;
+                        strCommaCategories = ((object[])p_objGroupDoc.GetItemValue("Categories"))[0] as string;
                     }
                 }
                 else { strCommaCategories = ""; }
-                string strComment = ((object[])_GroupDoc.GetItemValue("Comment"))[0] as string;
-                string strDisplayName = ((object[])_GroupDoc.GetItemValue("DisplayName"))[0] as string;
-                string strDocumentAccess = ((object[])_GroupDoc.GetItemValue("Comment"))[0] as string;
-                string strDisplayName2 = ((object[])_GroupDoc.GetItemValue("DisplayName"))[0] as string;
-                string strDspCategory = ((object[])_GroupDoc.GetItemValue("dspCategory"))[0] as string;
-                string strDspDesc = ((object[])_GroupDoc.GetItemValue("dspDesc"))[0] as string;
-                string strDspMembers = ((object[])_GroupDoc.GetItemValue("dspMembers"))[0] as string;
-                string strDspOwners = ((object[])_GroupDoc.GetItemValue("dspOwners"))[0] as string;
-                string strDspSync = ((object[])_GroupDoc.GetItemValue("dspSync"))[0] as string;
-                string strForm = ((object[])_GroupDoc.GetItemValue("Form"))[0] as string;
-                string strGroupTitle = ((object[])_GroupDoc.GetItemValue("GroupTitle"))[0] as string;
-                string strGroupType = ((object[])_GroupDoc.GetItemValue("GroupType"))[0] as string;
-                string strISNEWDOC = ((object[])_GroupDoc.GetItemValue("ISNEWDOC"))[0] as string;
-                string strListDescription = ((object[])_GroupDoc.GetItemValue("ListDescription"))[0] as string;
-                string strListName = ((object[])_GroupDoc.GetItemValue("ListName"))[0] as string;
-                string strListAdmin = ((object[])_GroupDoc.GetItemValue("ListAdmin"))[0] as string;
+                string strComment = ((object[])p_objGroupDoc.GetItemValue("Comment"))[0] as string;
+                string strDisplayName = ((object[])p_objGroupDoc.GetItemValue("DisplayName"))[0] as string;
+                string strDocumentAccess = ((object[])p_objGroupDoc.GetItemValue("Comment"))[0] as string;
+                string strDisplayName2 = ((object[])p_objGroupDoc.GetItemValue("DisplayName"))[0] as string;
+                string strDspCategory = ((object[])p_objGroupDoc.GetItemValue("dspCategory"))[0] as string;
+                string strDspDesc = ((object[])p_objGroupDoc.GetItemValue("dspDesc"))[0] as string;
+                string strDspMembers = ((object[])p_objGroupDoc.GetItemValue("dspMembers"))[0] as string;
+                string strDspOwners = ((object[])p_objGroupDoc.GetItemValue("dspOwners"))[0] as string;
+                string strDspSync = ((object[])p_objGroupDoc.GetItemValue("dspSync"))[0] as string;
+                string strForm = ((object[])p_objGroupDoc.GetItemValue("Form"))[0] as string;
+                string strGroupTitle = ((object[])p_objGroupDoc.GetItemValue("GroupTitle"))[0] as string;
+                string strGroupType = ((object[])p_objGroupDoc.GetItemValue("GroupType"))[0] as string;
+                string strISNEWDOC = ((object[])p_objGroupDoc.GetItemValue("ISNEWDOC"))[0] as string;
+                string strListDescription = ((object[])p_objGroupDoc.GetItemValue("ListDescription"))[0] as string;
+                string strListName = ((object[])p_objGroupDoc.GetItemValue("ListName"))[0] as string;
+                string strListAdmin = ((object[])p_objGroupDoc.GetItemValue("ListAdmin"))[0] as string;
                 string strMembers = null;
                 string strFirstMember = null;
                 string strMember = null;
-                if (((object[])_GroupDoc.GetItemValue("Members")).Length > 0)
+                if (((object[])p_objGroupDoc.GetItemValue("Members")).Length > 0)
                 {
-                    strFirstMember = ((object[])_GroupDoc.GetItemValue("Members"))[0] as string;
+                    strFirstMember = ((object[])p_objGroupDoc.GetItemValue("Members"))[0] as string;
                     if (strFirstMember != null)
                     {
-                        for (int iCnt = 0; iCnt < ((object[])_GroupDoc.GetItemValue("Members")).Length; iCnt++)
+                        for (int iCnt = 0; iCnt < ((object[])p_objGroupDoc.GetItemValue("Members")).Length; iCnt++)
                         {
-                            strMember = (((object[])_GroupDoc.GetItemValue("Members"))[iCnt] as string);
+                            strMember = (((object[])p_objGroupDoc.GetItemValue("Members"))[iCnt] as string);
                             if (strMember != null && strMember != "")
                             {
                                 strMembers = strMembers + strMember + ";";
@@ -851,14 +851,14 @@ namespace LotusToCloud
                     }
                     else
                     {
-                        strMembers = ((object[])_GroupDoc.GetItemValue("Members"))[0] as string;
+                        strMembers = ((object[])p_objGroupDoc.GetItemValue("Members"))[0] as string;
                     }
                 }
                 else
                 { strMembers = ""; }
-                string strMNOTE = ((object[])_GroupDoc.GetItemValue("MNOTE"))[0] as string;
-                string strSavedUpdate = ((object[])_GroupDoc.GetItemValue("SavedUpdate"))[0] as string;
-                string strType = ((object[])_GroupDoc.GetItemValue("Type"))[0] as string;
+                string strMNOTE = ((object[])p_objGroupDoc.GetItemValue("MNOTE"))[0] as string;
+                string strSavedUpdate = ((object[])p_objGroupDoc.GetItemValue("SavedUpdate"))[0] as string;
+                string strType = ((object[])p_objGroupDoc.GetItemValue("Type"))[0] as string;
 
                 GroupTable.Rows.Add(0,
                                     "Contacts", "Contacts", strAvailableForDirSync, strCommaCategories, strComment, strDisplayName, strDocumentAccess,
@@ -943,7 +943,7 @@ namespace LotusToCloud
         /// <summary>
         /// To Get Calender Item
         /// </summary>
-        private void getCalenderTable(NotesSession _lotusNotesServerSession, string p_strAttachmentPath, NotesDocument p_objCalendarDoc)
+        private void getCalenderTable(NotesSession p_objNotesSession, string p_strAttachmentPath, NotesDocument p_objCalendarDoc)
         {
             try
             {
