@@ -1745,17 +1745,17 @@ namespace LotusToCloud
         /// </summary>
         private string[] getAttachmentPaths(string p_strAttachPaths)
         {
-            string[] strAttach = null;
+            string[] arrAttachPaths = null;
             try
             {
-                strAttach = p_strAttachPaths.Split(';');
+                arrAttachPaths = p_strAttachPaths.Split(';');
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("MigrateOtherItems class -> getAttachmentPaths() :  On " + ex.StackTrace + ex.Message);
                 return null;
             }
-            return strAttach;
+            return arrAttachPaths;
         }
 
         private void createCalendarTable()
