@@ -971,11 +971,11 @@ namespace LotusToCloud
 
         private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, Boolean p_bOnlyDate)
         {
-            string strDay = "";
-            string strMon = "";
-            string strHour = "";
-            string strMinutes = "";
-            string strSecond = "";
+            string strDay;
+            string strMon;
+            string strHour;
+            string strMinutes;
+            string strSecond;
             string strDateTime = "";
             try
             {
@@ -1389,7 +1389,7 @@ namespace LotusToCloud
                     string strWhiteBoardContent = ((object[])docCalendarDoc.GetItemValue("WhiteBoardContent"))[0] as string;
                     string strAudioVideoFlags = ((object[])docCalendarDoc.GetItemValue("AudioVideoFlags"))[0] as string;
                     string strBlindCopyTo = ((object[])docCalendarDoc.GetItemValue("BlindCopyTo"))[0] as string;
-                    string strCopyTo = null;
+                    string strCopyTo;
                     if (((object[])docCalendarDoc.GetItemValue("CopyTo")).Length > 0)
                     {
                         strCopyTo = ((object[])docCalendarDoc.GetItemValue("CopyTo"))[0] as string;
@@ -1456,7 +1456,7 @@ namespace LotusToCloud
                     {
                         strRepeatAdjust = "";
                     }
-                    int iRepeatFor = 0;
+                    int iRepeatFor;
                     if (((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0].ToString() == "")
                     {
                         iRepeatFor = 0;
