@@ -65,7 +65,7 @@ namespace LotusToCloud
 
         #region Local Objects
         private Redemption.RDOSession m_RDOSessionObject;
-        private Redemption.RDOPstStore m_RDOStores;
+        private Redemption.RDOPstStore m_RDOStore;
         private Google.GData.Apps.Migration.MailItemService obj_mailItemServiceForOutlook;
         private Redemption.RDOFolder m_FolderObject;
         private Redemption.RDOFolders m_Folders;
@@ -182,7 +182,7 @@ namespace LotusToCloud
                 m_RDOSessionObject = new Redemption.RDOSessionClass();
                 try
                 {
-                    m_RDOStores = m_RDOSessionObject.LogonPstStore(p_strSourcePstPath, 1, this.m_FileNameOnly, null, null);
+                    m_RDOStore = m_RDOSessionObject.LogonPstStore(p_strSourcePstPath, 1, this.m_FileNameOnly, null, null);
                 }
                 catch
                 {
@@ -198,7 +198,7 @@ namespace LotusToCloud
                                 frmShowPassword.ShowDialog();
                                 if (PasswordForm.str_PSTPassword != "")
                                 {
-                                    m_RDOStores = m_RDOSessionObject.LogonPstStore(p_strSourcePstPath, 1, this.m_FileNameOnly, PasswordForm.str_PSTPassword, null);
+                                    m_RDOStore = m_RDOSessionObject.LogonPstStore(p_strSourcePstPath, 1, this.m_FileNameOnly, PasswordForm.str_PSTPassword, null);
                                     m_flag = 1;
                                     break;
                                 }
@@ -230,7 +230,7 @@ namespace LotusToCloud
                 m_objOutlookToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(m_objOutlookToGoogle_GetCountEvent);
                 m_objOutlookToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(m_objOutlookToGoogle_GetErrorCountEvent);
                 m_objOutlookToGoogle.MigrationSpeed += new EmlToGoogleApps.OnMigrationSpeed(m_objOutlookToGoogle_MigrationSpeed);
-                m_FolderObject = m_RDOStores.IPMRootFolder;
+                m_FolderObject = m_RDOStore.IPMRootFolder;
 
                 //Get the path...
                 string appPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
@@ -307,7 +307,7 @@ namespace LotusToCloud
                         path = replaceInvalidChars(path);
 
                         //Check whether this is the root folder; it is mapped to Inbox.
-                        if (rdoSubfolder2Obj.Name == m_RDOStores.IPMRootFolder.Name.ToString())
+                        if (rdoSubfolder2Obj.Name == m_RDOStore.IPMRootFolder.Name.ToString())
                         {
                             path = "Inbox";
                         }
@@ -508,7 +508,7 @@ namespace LotusToCloud
                         folderPath = rdoSubFolder2Obj.FolderPath;
                         folderPath = replaceInvalidChars(folderPath);
                         //Check whether its the inbox.
-                        if (rdoSubFolder2Obj.Name == m_RDOStores.IPMRootFolder.Name.ToString())
+                        if (rdoSubFolder2Obj.Name == m_RDOStore.IPMRootFolder.Name.ToString())
                         {
                             folderPath = "Inbox";
                         }
