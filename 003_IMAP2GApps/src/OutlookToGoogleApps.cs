@@ -69,7 +69,7 @@ namespace LotusToCloud
         private Google.GData.Apps.Migration.MailItemService obj_mailItemServiceForOutlook;
         private Redemption.RDOFolder m_FolderObject;
         private Redemption.RDOFolders m_Folders;
-        private Redemption.RDOContactItem objContactItem = null;
+        private Redemption.RDOContactItem m_objContactItem = null;
         private EmlToGoogleApps m_objOutlookToGoogle = null;
         private BulkMigrationUsrCntrl m_BulkControl;
         #endregion
@@ -719,8 +719,8 @@ namespace LotusToCloud
                 {
                     if (items[ItemCounter].MessageClass.ToString() != "IPM.DistList")
                     {
-                        objContactItem = (Redemption.RDOContactItem)items[ItemCounter];
-                        AddContactTableData(objContactItem);
+                        m_objContactItem = (Redemption.RDOContactItem)items[ItemCounter];
+                        AddContactTableData(m_objContactItem);
                     }
                     else
                     {
