@@ -50,7 +50,7 @@ namespace LotusToCloud
         public string m_Outbox;
         public string m_DummyOutboxName;
         private string m_MailCount;
-        public ArrayList m_arrayListObject;
+        public ArrayList m_arrDistLists;
         #endregion
 
         #region Local Variables
@@ -59,7 +59,7 @@ namespace LotusToCloud
         private string f_FullName;
         private string f_Subject;
         private int m_DefaultFolderType;
-        private int ArrayListIndex = 0;
+        private int m_iDistListIndex = 0;
         private int m_AttachCnt = 0;
         #endregion
 
@@ -712,8 +712,8 @@ namespace LotusToCloud
             try
             {
                 ContactTable();
-                m_arrayListObject = new ArrayList();
-                ArrayListIndex = 0;
+                m_arrDistLists = new ArrayList();
+                m_iDistListIndex = 0;
                 Redemption.RDOItems items = p_objFolder.Items;
                 for (int ItemCounter = 1; ItemCounter <= items.Count; ItemCounter++)
                 {
@@ -724,11 +724,11 @@ namespace LotusToCloud
                     }
                     else
                     {
-                        m_arrayListObject.Insert(ArrayListIndex, items[ItemCounter]);
-                        ArrayListIndex++;
+                        m_arrDistLists.Insert(m_iDistListIndex, items[ItemCounter]);
+                        m_iDistListIndex++;
                     }
                 }
-                RetrieveDistributedListObject(m_arrayListObject);
+                RetrieveDistributedListObject(m_arrDistLists);
             }
             catch (Exception ex)
             {
