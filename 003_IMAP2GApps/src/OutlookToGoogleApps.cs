@@ -38,7 +38,7 @@ namespace LotusToCloud
         public string m_SentItems;
         public string m_Drafts;
         public string m_JunkEMail;
-        public int m_flag = 2;
+        public int m_iPstLogonState = 2;
         public string m_DummyInboxName;
         public string m_DummySentItems;
         public string m_DummyDeletedItems;
@@ -199,7 +199,7 @@ namespace LotusToCloud
                                 if (PasswordForm.str_PSTPassword != "")
                                 {
                                     m_RDOStore = m_RDOSessionObject.LogonPstStore(p_strSourcePstPath, 1, this.m_FileNameOnly, PasswordForm.str_PSTPassword, null);
-                                    m_flag = 1;
+                                    m_iPstLogonState = 1;
                                     break;
                                 }
                                 else
@@ -213,7 +213,7 @@ namespace LotusToCloud
                                 PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "The entered password is incorrect.", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.ERROR);
                             }
                         }
-                        if (m_flag == 0)
+                        if (m_iPstLogonState == 0)
                         {
                             return;
                         }
