@@ -29,7 +29,7 @@ namespace LotusToCloud
 
         public Google.GData.Contacts.ContactsService obj_ContactServiceForOutlook;
         public Google.GData.Calendar.CalendarService obj_CalendarServiceForOutlook;
-        public DateTime m_DateTime;
+        public DateTime m_dtLastAppointmentEnd;
         public Redemption.rdoFolderKind m_objFolderKind;
         public string m_Path = null;
         public string UserEmail = null;
@@ -1580,7 +1580,7 @@ namespace LotusToCloud
                 string strResources = p_objAppointment.Resources;
                 bool isRecurring = p_objAppointment.IsRecurring;
                 System.DateTime reminderTime = p_objAppointment.ReminderTime;
-                m_DateTime = endDateTime;
+                m_dtLastAppointmentEnd = endDateTime;
                 String strConfidential;
                 if (p_objAppointment.Sensitivity != 0)
                 { strConfidential = "1"; }
