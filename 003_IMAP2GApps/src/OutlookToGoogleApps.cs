@@ -196,9 +196,9 @@ namespace LotusToCloud
                                 PasswordForm frmShowPassword = new PasswordForm();
                                 frmShowPassword.fileNameLbl.Text = p_strSourcePstPath;
                                 frmShowPassword.ShowDialog();
-                                if (PasswordForm.str_PSTPassword != "")
+                                if (PasswordForm.m_strPSTPassword != "")
                                 {
-                                    m_RDOStore = m_RDOSessionObject.LogonPstStore(p_strSourcePstPath, 1, this.m_FileNameOnly, PasswordForm.str_PSTPassword, null);
+                                    m_RDOStore = m_RDOSessionObject.LogonPstStore(p_strSourcePstPath, 1, this.m_FileNameOnly, PasswordForm.m_strPSTPassword, null);
                                     m_iPstLogonState = 1;
                                     break;
                                 }

@@ -5,12 +5,12 @@ namespace LotusToCloud
 {
     /// <summary>
     /// Asks for the password of a password-protected .pst file; fileNameLbl shows the file.
-    /// OK keeps the typed password in str_PSTPassword, Cancel empties it.
+    /// OK keeps the typed password in m_strPSTPassword, Cancel empties it.
     /// </summary>
     public partial class PasswordForm : Form
     {
         #region Variables
-        public static string str_PSTPassword = "";
+        public static string m_strPSTPassword = "";
         #endregion
 
         #region Constructor
@@ -23,14 +23,14 @@ namespace LotusToCloud
         #region Event Handlers
         private void btnOk_Click(object sender, EventArgs e)
         {
-            str_PSTPassword = txtPassword.Text;
+            m_strPSTPassword = txtPassword.Text;
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            str_PSTPassword = "";
+            m_strPSTPassword = "";
             this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
