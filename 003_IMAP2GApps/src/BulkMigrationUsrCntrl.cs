@@ -24,9 +24,9 @@ namespace LotusToCloud
         #region Private Variable
         private MainForm m_objMainForm = null;
         
-        private int cnt_invalidRow = 0, m_iDemoPstCnt = 0;
+        private int m_iInvalidRowCount = 0, m_iDemoPstCnt = 0;
         private bool m_bIsDemoVersion = false, m_bIsSpecialChar = false, m_bIsDuplicate = false;
-        private bool HasInvalidChar = false, IsPasswordSet = false, f_bIsPasswordEmpty = false,IsFirstTime = true;
+        private bool HasInvalidChar = false, IsPasswordSet = false, m_bIsPasswordEmpty = false,IsFirstTime = true;
        
         public delegate void UpdateDataGridControlDel(DataTable NSFTable);
         private string m_strOptionSelected = null;
@@ -407,7 +407,7 @@ namespace LotusToCloud
                     Cursor = Cursors.Default;
                     return;
                  }
-                if (f_bIsPasswordEmpty == true)
+                if (m_bIsPasswordEmpty == true)
                 {
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter the Password in the table corresponding to each User Name.",
                         Choice.OK, IconType.INFORMATION);
@@ -480,7 +480,7 @@ return;
                 }
                 ValidateEachUser();
                 
-                if (cnt_invalidRow > 0)
+                if (m_iInvalidRowCount > 0)
                 {
                     if (Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "There are some file(s) with invalid credential do you want to re-enter ?",
                         Choice.YESNO, IconType.QUESTION) == DialogResult.Yes)
@@ -585,7 +585,7 @@ return;
         {
             try
             {
-                cnt_invalidRow = 0;
+                m_iInvalidRowCount = 0;
                 string userEmail = null;
                 foreach (DataGridViewRow row in NSfGridView.Rows)
                 {
@@ -614,7 +614,7 @@ return;
                     catch (Exception ex)
                     {
                         m_objInavalidDataTable.Rows.Add(row.Cells[0].Value.ToString().Trim(), row.Cells[1].Value.ToString().Trim(), row.Cells[2].Value.ToString().Trim());
-                        cnt_invalidRow++;
+                        m_iInvalidRowCount++;
                     } 
                 }
 
@@ -750,7 +750,7 @@ return;
 
                 string pwd;
                 string mailAccount;
-                f_bIsPasswordEmpty = false;
+                m_bIsPasswordEmpty = false;
                 foreach (DataGridViewRow gridViewRow in NSfGridView.Rows)
                 {
                     mailAccount = gridViewRow.Cells[1].Value as string;
@@ -761,7 +761,7 @@ return;
                     pwd = gridViewRow.Cells[2].Value as string;
                     if (string.IsNullOrEmpty(pwd))
                     {
-                        f_bIsPasswordEmpty = true;
+                        m_bIsPasswordEmpty = true;
                     }
 
 
