@@ -654,8 +654,8 @@ return;
                 }
 
                 //Checking whether Mailbox name is valid or not
-                char[] charsInUsrName = Path.GetInvalidFileNameChars();
-                foreach (char c in charsInUsrName)
+                char[] arrInvalidFileNameChars = Path.GetInvalidFileNameChars();
+                foreach (char c in arrInvalidFileNameChars)
                 {
                     if (objGridViewRw.Cells[1].Value.ToString().Contains(c + "")
                         || objGridViewRw.Cells[2].Value.ToString().Contains(c + ""))
@@ -744,7 +744,7 @@ return;
 
         private bool checkMailBoxNames()
         {
-            bool bResult = false;
+            bool bIsMailboxNameEmpty = false;
             try
             {
 
@@ -756,7 +756,7 @@ return;
                     mailAccount = gridViewRow.Cells[1].Value as string;
                     if (string.IsNullOrEmpty(mailAccount))
                     {
-                        bResult = true;
+                        bIsMailboxNameEmpty = true;
                     }
                     pwd = gridViewRow.Cells[2].Value as string;
                     if (string.IsNullOrEmpty(pwd))
@@ -787,7 +787,7 @@ return;
                 m_objLogFile.Error("BulkMigrationUsrCntrl class -> checkMailBoxNames() : " + ex.StackTrace);
                 return true;
             }
-            return bResult;
+            return bIsMailboxNameEmpty;
         }//EOM
 
 
