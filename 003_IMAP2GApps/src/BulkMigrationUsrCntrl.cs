@@ -431,18 +431,18 @@ namespace LotusToCloud
                 }
 
 
-                String NsfName = "";
+                String strFilePath;
                 foreach (DataRow row in m_objSelNsfDataTable.Rows)
                 {
-                    NsfName = row[0].ToString();
+                    strFilePath = row[0].ToString();
                     if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
                     {
 
 
-if (System.IO.Path.GetExtension(NsfName).ToLower() != ".nsf")
+if (System.IO.Path.GetExtension(strFilePath).ToLower() != ".nsf")
 {
 Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName,
-"Invalid NSF File " + Path.GetFileName(NsfName), Choice.OK, IconType.ERROR);
+"Invalid NSF File " + Path.GetFileName(strFilePath), Choice.OK, IconType.ERROR);
 
 lblConnectionStatus.Visible = false;
 pic_connecting.Visible = false;
@@ -456,10 +456,10 @@ return;
                     else if (OptionUsrControls.m_strOptionSelected == "OutlookToGoogleApps")
                     {
 
-if (System.IO.Path.GetExtension(NsfName).ToLower() != ".pst")
+if (System.IO.Path.GetExtension(strFilePath).ToLower() != ".pst")
 {
 Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName,
-"Invalid PST File " + Path.GetFileName(NsfName), Choice.OK, IconType.ERROR);
+"Invalid PST File " + Path.GetFileName(strFilePath), Choice.OK, IconType.ERROR);
 
 lblConnectionStatus.Visible = false;
 pic_connecting.Visible = false;
@@ -808,9 +808,9 @@ return;
                     openNsfFileDialog.Filter = "PST Files (*.pst)|*.pst";
 
                     openNsfFileDialog.ShowDialog();
-                    foreach (string FilePath in openNsfFileDialog.FileNames)
+                    foreach (string strFilePath in openNsfFileDialog.FileNames)
                     {
-                        if (selectedPST.Contains(FilePath))
+                        if (selectedPST.Contains(strFilePath))
                         {
                             Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Selected file is already added in the list.",
                                         Choice.OK, IconType.INFORMATION);
@@ -818,10 +818,10 @@ return;
                         }
                         else
                         {
-                            FileInfo finfo = new FileInfo(FilePath);
+                            FileInfo finfo = new FileInfo(strFilePath);
                             //Adding the file in the list box.
-                            NSfGridView.Rows.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
-                            selectedPST.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath));
+                            NSfGridView.Rows.Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
+                            selectedPST.Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath));
                         }
 
                     }
@@ -833,10 +833,10 @@ return;
 
                     if (openNsfFileDialog.ShowDialog(this) == DialogResult.Cancel)
                         return;
-                    foreach (string FilePath in openNsfFileDialog.FileNames)
+                    foreach (string strFilePath in openNsfFileDialog.FileNames)
                     {
 
-                        if (selectedNSF.Contains(FilePath))
+                        if (selectedNSF.Contains(strFilePath))
                         {
                             Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Selected file is already added in the list.",
                                         Choice.OK, IconType.INFORMATION);
@@ -844,10 +844,10 @@ return;
                         }
                         else
                         {
-                            FileInfo finfo = new FileInfo(FilePath);
+                            FileInfo finfo = new FileInfo(strFilePath);
                             //Adding the file in the list box.
-                            NSfGridView.Rows.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
-                            selectedNSF.Add(FilePath, Path.GetFileNameWithoutExtension(FilePath));
+                            NSfGridView.Rows.Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
+                            selectedNSF.Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath));
                         }
 
                     }
@@ -875,45 +875,45 @@ return;
                     return;
                 }
                 string strSelectedPath = NSFFolderBrowserDialog.SelectedPath;
-                string[] NSfFilesInDirectory;
+                string[] arrFilesInDirectory;
 
                 if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
                 {
 
-                    NSfFilesInDirectory = Directory.GetFiles(strSelectedPath, "*.nsf"
+                    arrFilesInDirectory = Directory.GetFiles(strSelectedPath, "*.nsf"
                        , SearchOption.AllDirectories);
                 }
                 else
                 {
 
-                    NSfFilesInDirectory = Directory.GetFiles(strSelectedPath, "*.pst"
+                    arrFilesInDirectory = Directory.GetFiles(strSelectedPath, "*.pst"
                       , SearchOption.AllDirectories);
                 }
 
 
-                foreach (string nsffilename in NSfFilesInDirectory)
+                foreach (string strFilePath in arrFilesInDirectory)
                 {
                     bool duplicate = false;
                     foreach (DataGridViewRow row in NSfGridView.Rows)
                     {
-                        if (row.Cells[0].Value.ToString() == nsffilename)
+                        if (row.Cells[0].Value.ToString() == strFilePath)
                         {
                             duplicate = true;
                         }
                     }
                     if (duplicate == true)
                     {
-                        Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "File named \"" + nsffilename + "\" is already present in the list.",
+                        Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "File named \"" + strFilePath + "\" is already present in the list.",
                             Choice.OK, IconType.INFORMATION);
                     }
                     else
                     {
 
 
-                        FileInfo finfo = new FileInfo(nsffilename);
+                        FileInfo finfo = new FileInfo(strFilePath);
 
-                        NSfGridView.Rows.Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
-                        (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps" ? selectedNSF : selectedPST).Add(nsffilename, Path.GetFileNameWithoutExtension(nsffilename));
+                        NSfGridView.Rows.Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
+                        (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps" ? selectedNSF : selectedPST).Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath));
                     }
                 }
                 Remove_btn.Enabled = true;
