@@ -1377,46 +1377,46 @@ return;
                 checkcount++;
                 using (Ping ping = new Ping())
                 {
-                    PingReply r;
+                    PingReply objPingReply;
 
                     try
                     {
-                        r = ping.Send(Url, 2000);
+                        objPingReply = ping.Send(Url, 2000);
 
-                        if (r == null)
+                        if (objPingReply == null)
                             return false;
 
-                        return r.Status == IPStatus.Success;
+                        return objPingReply.Status == IPStatus.Success;
 
                     }
                     catch (Exception ex)
                     {
 
                         string strNoMatch = ConfigurationManager.AppSettings.Get("ServerError");
-                        string msg;
+                        string strResponse;
 
                         try
                         {
 
-                            System.Net.HttpWebRequest myReq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Url);
+                            System.Net.HttpWebRequest objRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Url);
 
-                            System.Net.HttpWebResponse myResp = (System.Net.HttpWebResponse)myReq.GetResponse();
-                            System.IO.Stream s = myResp.GetResponseStream();
+                            System.Net.HttpWebResponse objResponse = (System.Net.HttpWebResponse)objRequest.GetResponse();
+                            System.IO.Stream objResponseStream = objResponse.GetResponseStream();
 
 
-                            System.IO.StreamReader myReader = new System.IO.StreamReader(s, Encoding.UTF8);
-                            msg = myReader.ReadToEnd();
-                            if (msg.Contains(strNoMatch))
+                            System.IO.StreamReader objReader = new System.IO.StreamReader(objResponseStream, Encoding.UTF8);
+                            strResponse = objReader.ReadToEnd();
+                            if (strResponse.Contains(strNoMatch))
                             {
                                 Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Incorrect domain name,please enter the domain name again",
                                     Choice.OK, IconType.INFORMATION);
-                                myReader.Close();
+                                objReader.Close();
                                 return false;
                             }
-                            myReader.Close();
+                            objReader.Close();
 
                             // Release the response object resources.
-                            myResp.Close();
+                            objResponse.Close();
 
                             return true;
                         }
@@ -1470,7 +1470,7 @@ return;
                     DataGridViewPaintParts.ContentBackground |
                     DataGridViewPaintParts.SelectionBackground | DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.Focus);
 
-                    Graphics g =
+                    Graphics objGraphics =
                         e.Graphics;
 
                     string strPassword;
@@ -1484,15 +1484,15 @@ return;
                         m_objLogFile.Error("BulkMigrationUsrCntrl class : NSfGridView_CellPainting() : Inner : " + excp.StackTrace);
                         return;
                     }
-                    string data = "";
+                    string strMaskedPassword = "";
 
 
                     for (int indx = 0; indx < strPassword.Length; indx++)
                     {
-                        data +=  "*";     
+                        strMaskedPassword +=  "*";     
                     }
 
-                    g.DrawString(data, this.Font, new SolidBrush(Color.Black), e.CellBounds);
+                    objGraphics.DrawString(strMaskedPassword, this.Font, new SolidBrush(Color.Black), e.CellBounds);
                     e.Handled = true;
                 }
              }
