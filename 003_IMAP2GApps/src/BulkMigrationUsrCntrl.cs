@@ -586,7 +586,7 @@ return;
             try
             {
                 m_iInvalidRowCount = 0;
-                string userEmail = null;
+                string userEmail;
                 foreach (DataGridViewRow row in NSfGridView.Rows)
                 {
                     if (row.Cells[3].Value == null)
