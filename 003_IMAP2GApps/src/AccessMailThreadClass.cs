@@ -15,13 +15,13 @@ namespace LotusToCloud
         internal int m_iIndex;
         internal string m_MailDoc;
 
-        public AccessMailThreadClass(string AttachmentPath, string CurrentFolderName, string DestFolderPath, int index, string MailDoc)
+        public AccessMailThreadClass(string p_strAttachmentPath, string p_strCurrentFolderName, string p_strDestFolderPath, int p_iIndex, string p_strMailDoc)
         {
-            m_AttachmentPath = AttachmentPath;
-            m_CurrentFoldName = CurrentFolderName;
-            m_DestFolderPath = DestFolderPath;
-            m_iIndex = index;
-            m_MailDoc = MailDoc;
+            m_AttachmentPath = p_strAttachmentPath;
+            m_CurrentFoldName = p_strCurrentFolderName;
+            m_DestFolderPath = p_strDestFolderPath;
+            m_iIndex = p_iIndex;
+            m_MailDoc = p_strMailDoc;
         }
     }
 }
