@@ -256,9 +256,9 @@ namespace LotusToCloud
         {
             try
             {
-                StreamWriter sr = new StreamWriter(Application.StartupPath + "\\CachedDOMAIN", true);
-                sr.WriteLine(url);
-                sr.Close();    
+                StreamWriter objWriter = new StreamWriter(Application.StartupPath + "\\CachedDOMAIN", true);
+                objWriter.WriteLine(url);
+                objWriter.Close();    
             }
             catch (Exception ex)
             {
@@ -1181,7 +1181,7 @@ return;
         {
             try
             {
-                string CommonPassword = RetrieveFirstPassword();
+                string strCommonPassword = RetrieveFirstPassword();
                 if (selectedNSF.Count == 0 && selectedPST.Count == 0)
                 {
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please select file(s) to proceed.",
@@ -1190,7 +1190,7 @@ return;
                     return;
 
                 }
-                if (string.IsNullOrEmpty(CommonPassword))
+                if (string.IsNullOrEmpty(strCommonPassword))
                 {
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter atleast one password field. ",
                         Choice.OK, IconType.ERROR);
@@ -1201,21 +1201,21 @@ return;
                 {
                     foreach (DataGridViewRow gridRow in NSfGridView.Rows)
                     {
-                        gridRow.Cells[2].Value = CommonPassword;
+                        gridRow.Cells[2].Value = strCommonPassword;
                     }
                     IsPasswordSet = true;
                 }
                 else
                 {
-                    if (!String.IsNullOrEmpty(CommonPassword) && chk_selectall.Checked)
+                    if (!String.IsNullOrEmpty(strCommonPassword) && chk_selectall.Checked)
                     {
                         foreach (DataGridViewRow gridRow in NSfGridView.Rows)
                         {
-                            gridRow.Cells[2].Value = CommonPassword;
+                            gridRow.Cells[2].Value = strCommonPassword;
                         }
 
                     }
-                    else if (String.IsNullOrEmpty(CommonPassword))
+                    else if (String.IsNullOrEmpty(strCommonPassword))
                     {
                         Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter atleast one password field. ",
                         Choice.OK, IconType.ERROR);
