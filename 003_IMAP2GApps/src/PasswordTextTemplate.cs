@@ -8,8 +8,8 @@ namespace LotusToCloud
     {
         public void InstantiateIn(System.Web.UI.Control container)
         {
-            TextBox PasswordTextBox = new TextBox();
-            PasswordTextBox.PasswordChar = '*';
+            TextBox txtPassword = new TextBox();
+            txtPassword.PasswordChar = '*';
         }
 
         private void BindTextBox(object sender, EventArgs e)
