@@ -47,7 +47,7 @@ namespace LotusToCloud
             m_objLogFile = LogManager.GetLogger("ContactMigrataion class");
         }
 
-        public bool ProcessContactMigration(string UserName, string Password, ContactsService p_objContactService, string p_mode)
+        public bool ProcessContactMigration(string p_strUserName, string p_strPassword, ContactsService p_objContactService, string p_strMode)
         {
             string ConsumerKey;
             string ConsumerSecret;
@@ -55,9 +55,9 @@ namespace LotusToCloud
             try
             {
                 Name objName = new Name();
-                if (UserName.Contains("@"))
+                if (p_strUserName.Contains("@"))
                 {
-                    UserName = UserName.Substring(0, UserName.IndexOf("@"));
+                    p_strUserName = p_strUserName.Substring(0, p_strUserName.IndexOf("@"));
                 }
 
                 //code for oauth key..
@@ -71,7 +71,7 @@ namespace LotusToCloud
                 DomainName = ObjectHolder.DomainName;
 
 
-                RequestSettings objRequestSetting = new RequestSettings("OutlookToGoogleApps", ConsumerKey, ConsumerSecret, UserName, DomainName);
+                RequestSettings objRequestSetting = new RequestSettings("OutlookToGoogleApps", ConsumerKey, ConsumerSecret, p_strUserName, DomainName);
                 objRequestSetting.AutoPaging = true;
                 ContactsService objOAuthService = new ContactsService("NotesToGoogleApps");
                 GOAuthRequestFactory authFactory = new GOAuthRequestFactory("ContactsService", "NotesToGoogleApps");
@@ -1053,14 +1053,14 @@ namespace LotusToCloud
                         #endregion
 
 
-                        Uri feedUri = new Uri(ContactsQuery.CreateContactsUri(UserName));
+                        Uri feedUri = new Uri(ContactsQuery.CreateContactsUri(p_strUserName));
 
                         string strDuplicateKey = string.Empty;
                         try
                         {
-                            strDuplicateKey = m_objDataRow["MailAddress"].ToString() + strAccName + UserName;
-                            if (p_mode.ToUpper() == IMAPAccountDetails.ENUM_Mode.RESUME.ToString())
-                                if (AppsStorageEngine.isDuplicateNonMail(UserName, strDuplicateKey))
+                            strDuplicateKey = m_objDataRow["MailAddress"].ToString() + strAccName + p_strUserName;
+                            if (p_strMode.ToUpper() == IMAPAccountDetails.ENUM_Mode.RESUME.ToString())
+                                if (AppsStorageEngine.isDuplicateNonMail(p_strUserName, strDuplicateKey))
                                     return false;
                         }
                         catch (Exception ex)
@@ -1069,9 +1069,9 @@ namespace LotusToCloud
                         }
 
                         System.IO.Stream objResponseStream;
-                        objResponseStream = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), UserName, DomainName), newEntries[0], GDataRequestType.Insert);
+                        objResponseStream = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), p_strUserName, DomainName), newEntries[0], GDataRequestType.Insert);
                         objResponseStream.Close();
-                        AppsStorageEngine.StoreNonMail(UserName, strDuplicateKey);
+                        AppsStorageEngine.StoreNonMail(p_strUserName, strDuplicateKey);
                     }
                     catch (Exception Ex)
                     {
@@ -1089,7 +1089,7 @@ namespace LotusToCloud
                     {
                         if (m_objDataRow["ContactImage"].ToString().Trim() != "")
                         {
-                            RequestSettings objSettings = new RequestSettings("", UserName, Password);
+                            RequestSettings objSettings = new RequestSettings("", p_strUserName, p_strPassword);
                             objSettings.AutoPaging = true;
                             ContactsRequest crobj = new ContactsRequest(objSettings);
                             //Iterate through all of the contacts in the feed
