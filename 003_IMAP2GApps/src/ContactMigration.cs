@@ -49,9 +49,9 @@ namespace LotusToCloud
 
         public bool ProcessContactMigration(string p_strUserName, string p_strPassword, ContactsService p_objContactService, string p_strMode)
         {
-            string ConsumerKey;
-            string ConsumerSecret;
-            string DomainName;
+            string strConsumerKey;
+            string strConsumerSecret;
+            string strDomainName;
             try
             {
                 Name objName = new Name();
@@ -63,20 +63,20 @@ namespace LotusToCloud
                 //code for oauth key..
 
                 string encryptedKey = ConfigurationManager.AppSettings["ConsumerKey"].ToString();
-                ConsumerKey = BulkMigrationUsrCntrl.Decrypt(encryptedKey, true);
+                strConsumerKey = BulkMigrationUsrCntrl.Decrypt(encryptedKey, true);
 
                 string encryptedSecret = ConfigurationManager.AppSettings["ConsumerSecret"].ToString();
-                ConsumerSecret = BulkMigrationUsrCntrl.Decrypt(encryptedSecret, true);
+                strConsumerSecret = BulkMigrationUsrCntrl.Decrypt(encryptedSecret, true);
 
-                DomainName = ObjectHolder.DomainName;
+                strDomainName = ObjectHolder.DomainName;
 
 
-                RequestSettings objRequestSetting = new RequestSettings("OutlookToGoogleApps", ConsumerKey, ConsumerSecret, p_strUserName, DomainName);
+                RequestSettings objRequestSetting = new RequestSettings("OutlookToGoogleApps", strConsumerKey, strConsumerSecret, p_strUserName, strDomainName);
                 objRequestSetting.AutoPaging = true;
                 ContactsService objOAuthService = new ContactsService("NotesToGoogleApps");
                 GOAuthRequestFactory authFactory = new GOAuthRequestFactory("ContactsService", "NotesToGoogleApps");
-                authFactory.ConsumerKey = ConsumerKey;
-                authFactory.ConsumerSecret = ConsumerSecret;
+                authFactory.ConsumerKey = strConsumerKey;
+                authFactory.ConsumerSecret = strConsumerSecret;
                 objOAuthService.RequestFactory = authFactory;
                 service = objOAuthService;
 
@@ -1069,7 +1069,7 @@ namespace LotusToCloud
                         }
 
                         System.IO.Stream objResponseStream;
-                        objResponseStream = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), p_strUserName, DomainName), newEntries[0], GDataRequestType.Insert);
+                        objResponseStream = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), p_strUserName, strDomainName), newEntries[0], GDataRequestType.Insert);
                         objResponseStream.Close();
                         AppsStorageEngine.StoreNonMail(p_strUserName, strDuplicateKey);
                     }
