@@ -84,33 +84,33 @@ namespace LotusToCloud
 
 
                 #region "First Name,Last Name"
-                string strAccName = null;
+                string strFullName = null;
                 Google.GData.Contacts.ContactEntry[] newEntries = new ContactEntry[1];
                 newEntries[0] = new Google.GData.Contacts.ContactEntry();
 
                 if (!string.IsNullOrEmpty(m_objDataRow["FirstName"].ToString()))
                 {
-                    strAccName = m_objDataRow["FirstName"].ToString();
+                    strFullName = m_objDataRow["FirstName"].ToString();
                     objName.GivenName = m_objDataRow["FirstName"].ToString();
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["MiddleInitial"].ToString()))
                 {
-                    strAccName = strAccName + " " + m_objDataRow["MiddleInitial"].ToString();
+                    strFullName = strFullName + " " + m_objDataRow["MiddleInitial"].ToString();
                     objName.GivenName = objName.GivenName + " " + m_objDataRow["MiddleInitial"].ToString();
                 }
                 if (!string.IsNullOrEmpty(m_objDataRow["LastName"].ToString()))
                 {
                     objName.FamilyName = m_objDataRow["LastName"].ToString();
-                    strAccName = strAccName + " " + m_objDataRow["LastName"].ToString();
+                    strFullName = strFullName + " " + m_objDataRow["LastName"].ToString();
                 }
-                if (!string.IsNullOrEmpty(strAccName))
+                if (!string.IsNullOrEmpty(strFullName))
                 {
-                    objName.FullName = strAccName;
+                    objName.FullName = strFullName;
                     newEntries[0].Name = objName;
                 }
-                strAccName = RemoveCNValue(strAccName);
-                ContactVal = strAccName;
-                newEntries[0].Title.Text = strAccName;
+                strFullName = RemoveCNValue(strFullName);
+                ContactVal = strFullName;
+                newEntries[0].Title.Text = strFullName;
                 #endregion
 
                 #region "Email-Addr"
@@ -1058,7 +1058,7 @@ namespace LotusToCloud
                         string strDuplicateKey = string.Empty;
                         try
                         {
-                            strDuplicateKey = m_objDataRow["MailAddress"].ToString() + strAccName + p_strUserName;
+                            strDuplicateKey = m_objDataRow["MailAddress"].ToString() + strFullName + p_strUserName;
                             if (p_strMode.ToUpper() == IMAPAccountDetails.ENUM_Mode.RESUME.ToString())
                                 if (AppsStorageEngine.isDuplicateNonMail(p_strUserName, strDuplicateKey))
                                     return false;
