@@ -778,30 +778,30 @@ namespace LotusToCloud
                 {
                     if (strOfficeAddr.Trim() != "")
                     {
-                        StructuredPostalAddress add = new StructuredPostalAddress();
+                        StructuredPostalAddress postalAddress = new StructuredPostalAddress();
                         if (!string.IsNullOrEmpty(m_objDataRow["OfficeCity"].ToString()))
                         {
-                            add.City = m_objDataRow["OfficeCity"].ToString();
+                            postalAddress.City = m_objDataRow["OfficeCity"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["OfficeCountry"].ToString()))
                         {
-                            add.Country = m_objDataRow["OfficeCountry"].ToString();
+                            postalAddress.Country = m_objDataRow["OfficeCountry"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["OfficeZip"].ToString()))
                         {
-                            add.Postcode = m_objDataRow["OfficeZip"].ToString();
+                            postalAddress.Postcode = m_objDataRow["OfficeZip"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["OfficeState"].ToString()))
                         {
-                            add.Region = m_objDataRow["OfficeState"].ToString();
+                            postalAddress.Region = m_objDataRow["OfficeState"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["OfficeStreetAddress"].ToString()))
                         {
-                            add.Street = m_objDataRow["OfficeStreetAddress"].ToString();
+                            postalAddress.Street = m_objDataRow["OfficeStreetAddress"].ToString();
                         }
-                        add.Primary = false;
-                        add.Rel = ContactsRelationships.IsWork;
-                        newEntries[0].PostalAddresses.Add(add);
+                        postalAddress.Primary = false;
+                        postalAddress.Rel = ContactsRelationships.IsWork;
+                        newEntries[0].PostalAddresses.Add(postalAddress);
 
                     }
                 }
@@ -909,30 +909,30 @@ namespace LotusToCloud
                 {
                     if (strHomeAddr.Trim() != "")
                     {
-                        StructuredPostalAddress add = new StructuredPostalAddress();
+                        StructuredPostalAddress postalAddress = new StructuredPostalAddress();
                         if (!string.IsNullOrEmpty(m_objDataRow["City"].ToString()))
                         {
-                            add.City = m_objDataRow["City"].ToString();
+                            postalAddress.City = m_objDataRow["City"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["Country"].ToString()))
                         {
-                            add.Country = m_objDataRow["Country"].ToString();
+                            postalAddress.Country = m_objDataRow["Country"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["Zip"].ToString()))
                         {
-                            add.Postcode = m_objDataRow["Zip"].ToString();
+                            postalAddress.Postcode = m_objDataRow["Zip"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["State"].ToString()))
                         {
-                            add.Region = m_objDataRow["State"].ToString();
+                            postalAddress.Region = m_objDataRow["State"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["StreetAddress"].ToString()))
                         {
-                            add.Street = m_objDataRow["StreetAddress"].ToString();
+                            postalAddress.Street = m_objDataRow["StreetAddress"].ToString();
                         }
-                        add.Primary = false;
-                        add.Rel = ContactsRelationships.IsHome;
-                        newEntries[0].PostalAddresses.Add(add);
+                        postalAddress.Primary = false;
+                        postalAddress.Rel = ContactsRelationships.IsHome;
+                        newEntries[0].PostalAddresses.Add(postalAddress);
                     }
                 }
                 #endregion
@@ -998,30 +998,30 @@ namespace LotusToCloud
                 {
                     if (strOtherAddr.Trim() != "")
                     {
-                        StructuredPostalAddress add = new StructuredPostalAddress();
+                        StructuredPostalAddress postalAddress = new StructuredPostalAddress();
                         if (!string.IsNullOrEmpty(m_objDataRow["OtherCity"].ToString()))
                         {
-                            add.City = m_objDataRow["OtherCity"].ToString();
+                            postalAddress.City = m_objDataRow["OtherCity"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["OtherCountry"].ToString()))
                         {
-                            add.Country = m_objDataRow["OtherCountry"].ToString();
+                            postalAddress.Country = m_objDataRow["OtherCountry"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["OtherZip"].ToString()))
                         {
-                            add.Postcode = m_objDataRow["OtherZip"].ToString();
+                            postalAddress.Postcode = m_objDataRow["OtherZip"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["OtherState"].ToString()))
                         {
-                            add.Region = m_objDataRow["OtherState"].ToString();
+                            postalAddress.Region = m_objDataRow["OtherState"].ToString();
                         }
                         if (!string.IsNullOrEmpty(m_objDataRow["OtherStreetAddress"].ToString()))
                         {
-                            add.Street = m_objDataRow["OtherStreetAddress"].ToString();
+                            postalAddress.Street = m_objDataRow["OtherStreetAddress"].ToString();
                         }
-                        add.Primary = false;
-                        add.Rel = ContactsRelationships.IsOther;
-                        newEntries[0].PostalAddresses.Add(add);
+                        postalAddress.Primary = false;
+                        postalAddress.Rel = ContactsRelationships.IsOther;
+                        newEntries[0].PostalAddresses.Add(postalAddress);
                     }
                 }
 
