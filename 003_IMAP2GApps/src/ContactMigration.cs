@@ -80,7 +80,7 @@ namespace LotusToCloud
                 objOAuthService.RequestFactory = authFactory;
                 service = objOAuthService;
 
-                ContactsRequest cr = new ContactsRequest(objRequestSetting);
+                ContactsRequest objContactsRequest = new ContactsRequest(objRequestSetting);
 
 
                 #region "First Name,Last Name"
@@ -1033,7 +1033,7 @@ namespace LotusToCloud
                     {
                         #region addGroupMemberShip Test
 
-                        Feed<Google.Contacts.Group> systemGroups = cr.GetGroups();
+                        Feed<Google.Contacts.Group> systemGroups = objContactsRequest.GetGroups();
                         string groupId = null;
                         foreach (Google.Contacts.Group systemGroup in systemGroups.Entries)
                         {
@@ -1091,9 +1091,9 @@ namespace LotusToCloud
                         {
                             RequestSettings objSettings = new RequestSettings("", p_strUserName, p_strPassword);
                             objSettings.AutoPaging = true;
-                            ContactsRequest crobj = new ContactsRequest(objSettings);
+                            ContactsRequest objPhotoRequest = new ContactsRequest(objSettings);
                             //Iterate through all of the contacts in the feed
-                            Feed<Contact> feed = crobj.GetContacts();
+                            Feed<Contact> feed = objPhotoRequest.GetContacts();
                             FileStream filestream;
                             foreach (Contact entry in feed.Entries)
                             {
@@ -1102,7 +1102,7 @@ namespace LotusToCloud
                                     try
                                     {
                                         filestream = new FileStream(m_objDataRow["ContactImage"].ToString(), FileMode.Open);
-                                        crobj.SetPhoto(entry, filestream);
+                                        objPhotoRequest.SetPhoto(entry, filestream);
                                         filestream.Close();
                                     }
                                     catch (Exception Ex)
