@@ -17,8 +17,8 @@ namespace LotusToCloud
     class ContactMigration
     {
         DataRow m_objDataRow;
-        private string ContactVal;
-        ContactsService service;
+        private string m_strContactName;
+        ContactsService m_objContactsService;
         public delegate void OnMigrationSpeed(string nsfFileName, string speed);
         public event OnMigrationSpeed MigrationSpeed;
         public delegate void UpdateSpeed(string nsfFileName, string speed);
@@ -28,7 +28,7 @@ namespace LotusToCloud
 
         public ContactMigration(DataRow p_objDataRow)
         {
-            ContactVal = null;
+            m_strContactName = null;
             MigrationSpeed = null;
             MigSpeed = null;
             m_objDataRow = p_objDataRow;
@@ -37,7 +37,7 @@ namespace LotusToCloud
         public ContactMigration()
         {
             m_objDataRow = null;
-            ContactVal = null;
+            m_strContactName = null;
             MigrationSpeed = null;
             MigSpeed = null;
         }
@@ -78,7 +78,7 @@ namespace LotusToCloud
                 authFactory.ConsumerKey = strConsumerKey;
                 authFactory.ConsumerSecret = strConsumerSecret;
                 objOAuthService.RequestFactory = authFactory;
-                service = objOAuthService;
+                m_objContactsService = objOAuthService;
 
                 ContactsRequest objContactsRequest = new ContactsRequest(objRequestSetting);
 
@@ -109,7 +109,7 @@ namespace LotusToCloud
                     newEntries[0].Name = objName;
                 }
                 strFullName = RemoveCNValue(strFullName);
-                ContactVal = strFullName;
+                m_strContactName = strFullName;
                 newEntries[0].Title.Text = strFullName;
                 #endregion
 
@@ -1069,7 +1069,7 @@ namespace LotusToCloud
                         }
 
                         System.IO.Stream objResponseStream;
-                        objResponseStream = service.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), p_strUserName, strDomainName), newEntries[0], GDataRequestType.Insert);
+                        objResponseStream = m_objContactsService.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), p_strUserName, strDomainName), newEntries[0], GDataRequestType.Insert);
                         objResponseStream.Close();
                         AppsStorageEngine.StoreNonMail(p_strUserName, strDuplicateKey);
                     }
