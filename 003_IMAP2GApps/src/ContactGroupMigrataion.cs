@@ -149,30 +149,30 @@ namespace LotusToCloud
                 m_objLogFile.Error("ContactGroupMigration class -> ProcessContactGroupMigration() : " + ex.StackTrace);
             }
         }
-        static string ReplaceCNValue(string ContactName)
+        static string ReplaceCNValue(string p_strContactName)
         {
             try
             {
-                if (ContactName.Contains("CN="))
+                if (p_strContactName.Contains("CN="))
                 {
-                    ContactName = ContactName.Replace("CN=", "").Trim();
+                    p_strContactName = p_strContactName.Replace("CN=", "").Trim();
                 }
-                if (ContactName.Contains("/O="))
+                if (p_strContactName.Contains("/O="))
                 {
-                    ContactName = ContactName.Split('/')[0];
+                    p_strContactName = p_strContactName.Split('/')[0];
                 }
-                if (ContactName.Contains("/OU="))
+                if (p_strContactName.Contains("/OU="))
                 {
-                    ContactName = ContactName.Split('/')[0];
+                    p_strContactName = p_strContactName.Split('/')[0];
                 }
 
-                return ContactName;
+                return p_strContactName;
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("ContactGroupMigration class -> ReplaceCNValue() : " + ex.Message);
                 m_objLogFile.Error("ContactGroupMigration class -> ReplaceCNValue() : " + ex.StackTrace);
-                return ContactName;
+                return p_strContactName;
             }
         }
         string[] getMemberList(string p_strMembers)

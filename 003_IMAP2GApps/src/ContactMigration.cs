@@ -1132,26 +1132,26 @@ namespace LotusToCloud
             System.Windows.Forms.Application.DoEvents();
         }
 
-        private static string RemoveCNValue(string ContactName)
+        private static string RemoveCNValue(string p_strContactName)
         {
             try
             {
-                if (ContactName != null)
+                if (p_strContactName != null)
                 {
-                    if (ContactName.Contains("CN="))
+                    if (p_strContactName.Contains("CN="))
                     {
-                        ContactName = ContactName.Replace("CN=", "").Trim();
+                        p_strContactName = p_strContactName.Replace("CN=", "").Trim();
                     }
-                    if (ContactName.Contains("/O="))
+                    if (p_strContactName.Contains("/O="))
                     {
-                        ContactName = ContactName.Split('/')[0];
+                        p_strContactName = p_strContactName.Split('/')[0];
                     }
-                    if (ContactName.Contains("/OU="))
+                    if (p_strContactName.Contains("/OU="))
                     {
-                        ContactName = ContactName.Split('/')[0];
+                        p_strContactName = p_strContactName.Split('/')[0];
                     }
                 }
-                return ContactName;
+                return p_strContactName;
 
             }
             catch (Exception Ex)
