@@ -29,19 +29,19 @@ namespace LotusToCloud
             m_objDataRow = p_objDataRow;
         }
 
-        public void ProcessContactGroupMigration(string UserName, string Password, Dictionary<Contact,string> GoogleContacts, ContactsService p_objContactService, string p_strMembers)
+        public void ProcessContactGroupMigration(string p_strUserName, string p_strPassword, Dictionary<Contact,string> p_objGoogleContacts, ContactsService p_objContactService, string p_strMembers)
         {
             try
             {
-                UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
+                UserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
 
                 ContactsService contactsService = p_objContactService;
 
-                RequestSettings settings = new RequestSettings("", UserEmail, Password);
+                RequestSettings settings = new RequestSettings("", UserEmail, p_strPassword);
                 settings.AutoPaging = true;
                 ContactsRequest contactsRequest = new ContactsRequest(settings);
 
-                Group group = CreateContactGroup(m_objDataRow, UserEmail, Password, contactsRequest);
+                Group group = CreateContactGroup(m_objDataRow, UserEmail, p_strPassword, contactsRequest);
                 if (group == null && IsInvalidGroupName == true)
                 {
                     return;
@@ -96,9 +96,9 @@ namespace LotusToCloud
                     arrMembers = getMemberList(strMembers);
                     for (int i = 0; i < arrMembers.Length; i++)
                     {
-                        if (GoogleContacts != null)
+                        if (p_objGoogleContacts != null)
                         {
-                            foreach (KeyValuePair<Contact, string> kp in GoogleContacts)
+                            foreach (KeyValuePair<Contact, string> kp in p_objGoogleContacts)
                             {
                                 if (kp.Value.ToUpper().Trim() == arrMembers[i].ToUpper())
                                 {
@@ -188,7 +188,7 @@ namespace LotusToCloud
                 return null;
             }
         }
-        public Group CreateContactGroup(DataRow p_objDataRow, string p_strUserEmail, string Password, ContactsRequest contactsRequest)
+        public Group CreateContactGroup(DataRow p_objDataRow, string p_strUserEmail, string p_strPassword, ContactsRequest p_objContactsRequest)
         {
             try
             {
@@ -199,7 +199,7 @@ namespace LotusToCloud
                 }
 
                 Uri feedUri = new Uri(strGroupsUrl);
-                RequestSettings settings = new RequestSettings("", p_strUserEmail, Password);
+                RequestSettings settings = new RequestSettings("", p_strUserEmail, p_strPassword);
                 settings.AutoPaging = true;
                 ContactsRequest groupsRequest = new ContactsRequest(settings);
                 Google.GData.Client.Feed<Group> groups = groupsRequest.GetGroups();
@@ -251,7 +251,7 @@ namespace LotusToCloud
                     }
                 }
 
-                contactsRequest.Insert(feedUri, newGroup);
+                p_objContactsRequest.Insert(feedUri, newGroup);
 
                 return newGroup;
             }
