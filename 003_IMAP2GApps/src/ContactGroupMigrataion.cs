@@ -14,18 +14,18 @@ namespace LotusToCloud
     class ContactGroupMigrataion
     {
         System.Data.DataRow m_objDataRow;
-        bool GroupExist;
-        bool IsInvalidGroupName;
-        string GroupTitle;
-        string UserEmail;
+        bool m_bGroupExists;
+        bool m_bIsInvalidGroupName;
+        string m_strGroupTitle;
+        string m_strUserEmail;
         public static ILog m_objLogFile = LogManager.GetLogger("ContactGroupMigration class");
 
         public ContactGroupMigrataion(DataRow p_objDataRow)
         {
-            GroupExist = false;
-            IsInvalidGroupName = false;
-            GroupTitle = null;
-            UserEmail = null;
+            m_bGroupExists = false;
+            m_bIsInvalidGroupName = false;
+            m_strGroupTitle = null;
+            m_strUserEmail = null;
             m_objDataRow = p_objDataRow;
         }
 
@@ -33,16 +33,16 @@ namespace LotusToCloud
         {
             try
             {
-                UserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
+                m_strUserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
 
                 ContactsService contactsService = p_objContactService;
 
-                RequestSettings settings = new RequestSettings("", UserEmail, p_strPassword);
+                RequestSettings settings = new RequestSettings("", m_strUserEmail, p_strPassword);
                 settings.AutoPaging = true;
                 ContactsRequest contactsRequest = new ContactsRequest(settings);
 
-                Group group = CreateContactGroup(m_objDataRow, UserEmail, p_strPassword, contactsRequest);
-                if (group == null && IsInvalidGroupName == true)
+                Group group = CreateContactGroup(m_objDataRow, m_strUserEmail, p_strPassword, contactsRequest);
+                if (group == null && m_bIsInvalidGroupName == true)
                 {
                     return;
                 }
@@ -53,11 +53,11 @@ namespace LotusToCloud
                 GroupsFeed groupFeed = contactsService.Query(groupsQuery);
 
                 String strGroupId = "";
-                if (GroupExist == true)
+                if (m_bGroupExists == true)
                 {
                     foreach (GroupEntry entry in groupFeed.Entries)
                     {
-                        if (entry.Title.Text == GroupTitle)
+                        if (entry.Title.Text == m_strGroupTitle)
                         {
                             strGroupId = entry.Id.AbsoluteUri;
                         }
@@ -207,7 +207,7 @@ namespace LotusToCloud
                 String groupName = p_objDataRow["ListName"] as String;
                 if (string.IsNullOrEmpty(groupName))
                 {
-                    IsInvalidGroupName = true;
+                    m_bIsInvalidGroupName = true;
                     return null;
                 }
 
@@ -215,8 +215,8 @@ namespace LotusToCloud
                 {
                     if (g.Title == groupName)
                     {
-                        GroupExist = true;
-                        GroupTitle = g.Title;
+                        m_bGroupExists = true;
+                        m_strGroupTitle = g.Title;
                         return null;
                     }
                 }
