@@ -74,8 +74,8 @@ namespace LotusToCloud
                       }
                 }
 
-                GroupMembership gmembership = new GroupMembership();
-                gmembership.HRef = strGroupId;
+                GroupMembership groupMembership = new GroupMembership();
+                groupMembership.HRef = strGroupId;
 
                 string[] arrMembers;
 
@@ -102,7 +102,7 @@ namespace LotusToCloud
                             {
                                 if (kp.Value.ToUpper().Trim() == arrMembers[i].ToUpper())
                                 {
-                                    kp.Key.GroupMembership.Add(gmembership);
+                                    kp.Key.GroupMembership.Add(groupMembership);
                                     contactsRequest.Update<Contact>(kp.Key);
 
                                     bFoundInGoogle = true;
@@ -120,7 +120,7 @@ namespace LotusToCloud
                                 strMemberName = ReplaceCNValue(strMemberName);
                                 contactArray[0].Title.Text = strMemberName.Trim();
 
-                                contactArray[0].GroupMembership.Add(gmembership);
+                                contactArray[0].GroupMembership.Add(groupMembership);
 
                                 m_objLogFile.Debug("Contact Name:: " + strMemberName + " Started ....");
 
@@ -211,12 +211,12 @@ namespace LotusToCloud
                     return null;
                 }
 
-                foreach (Group g in groups.Entries)
+                foreach (Group existingGroup in groups.Entries)
                 {
-                    if (g.Title == groupName)
+                    if (existingGroup.Title == groupName)
                     {
                         m_bGroupExists = true;
-                        m_strGroupTitle = g.Title;
+                        m_strGroupTitle = existingGroup.Title;
                         return null;
                     }
                 }
