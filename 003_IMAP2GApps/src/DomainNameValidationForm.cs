@@ -244,27 +244,27 @@ namespace LotusToCloud
             }
         }
 
-        private bool InavlidCharactersIndomainNameCheck(string EntryValue)
+        private bool InavlidCharactersIndomainNameCheck(string p_strDomainName)
         {
             try
             {
-                if (EntryValue.Contains(" ") || EntryValue.Contains("<") || EntryValue.Contains(">") || EntryValue.Contains("@")
-                   || EntryValue.Contains("#") || EntryValue.Contains("$") || EntryValue.Contains("%") || EntryValue.Contains("&")
-                    || EntryValue.Contains("*") || EntryValue.Contains("(") || EntryValue.Contains(")") || EntryValue.Contains("_")
-                    || EntryValue.Contains("^") || EntryValue.Contains("/") || EntryValue.Contains("\\") || EntryValue.Contains("`")
-                    || EntryValue.Contains("~") || EntryValue.Contains(",") || EntryValue.Contains("[") || EntryValue.Contains("]")
-                    || EntryValue.Contains("{") || EntryValue.Contains("}") || EntryValue.Contains("+") || EntryValue.Contains("=")
-                    || EntryValue.Contains("!") || EntryValue.Contains("\"") || EntryValue.Contains("?") || EntryValue.Contains("£")
-                    || EntryValue.Contains("ç") || EntryValue.Contains("°") || EntryValue.Contains("§") || EntryValue.Contains(":")
-                    || EntryValue.Contains(";"))
+                if (p_strDomainName.Contains(" ") || p_strDomainName.Contains("<") || p_strDomainName.Contains(">") || p_strDomainName.Contains("@")
+                   || p_strDomainName.Contains("#") || p_strDomainName.Contains("$") || p_strDomainName.Contains("%") || p_strDomainName.Contains("&")
+                    || p_strDomainName.Contains("*") || p_strDomainName.Contains("(") || p_strDomainName.Contains(")") || p_strDomainName.Contains("_")
+                    || p_strDomainName.Contains("^") || p_strDomainName.Contains("/") || p_strDomainName.Contains("\\") || p_strDomainName.Contains("`")
+                    || p_strDomainName.Contains("~") || p_strDomainName.Contains(",") || p_strDomainName.Contains("[") || p_strDomainName.Contains("]")
+                    || p_strDomainName.Contains("{") || p_strDomainName.Contains("}") || p_strDomainName.Contains("+") || p_strDomainName.Contains("=")
+                    || p_strDomainName.Contains("!") || p_strDomainName.Contains("\"") || p_strDomainName.Contains("?") || p_strDomainName.Contains("£")
+                    || p_strDomainName.Contains("ç") || p_strDomainName.Contains("°") || p_strDomainName.Contains("§") || p_strDomainName.Contains(":")
+                    || p_strDomainName.Contains(";"))
                 {
                     return false;
                 }
-                if (EntryValue.StartsWith("-"))
+                if (p_strDomainName.StartsWith("-"))
                 {
                     return false;
                 }
-                if (EntryValue.EndsWith("-"))
+                if (p_strDomainName.EndsWith("-"))
                 {
                     return false;
                 }
