@@ -16,7 +16,7 @@ namespace LotusToCloud
         private string m_strUserEmail = null;
         //static log saves log of user
         public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("CalendarMigration class");
-        private Google.GData.Calendar.CalendarService obj_CalendarService;
+        private Google.GData.Calendar.CalendarService m_objCalendarService;
 
         public CalendarMigration(System.Data.DataRow p_objDataRow)
         {
@@ -33,7 +33,7 @@ namespace LotusToCloud
                 {
                     m_strUserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
 
-                    this.obj_CalendarService = p_objCalendarService;
+                    this.m_objCalendarService = p_objCalendarService;
 
                     Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
 
@@ -78,11 +78,11 @@ namespace LotusToCloud
 
                         //Call Recurring migration class
                         CalendarCreater recurring = new CalendarCreater(m_objDataRow);
-                        recurData = recurring.GenerateRecurData(bAnniversary, m_objDataRow, this.obj_CalendarService, m_strUserEmail);
+                        recurData = recurring.GenerateRecurData(bAnniversary, m_objDataRow, this.m_objCalendarService, m_strUserEmail);
                         if (recurData != null)
                         {
                             //Call to create recurring entries
-                            CreateRecuranceItem(entry, postUri, recurData, this.obj_CalendarService);
+                            CreateRecuranceItem(entry, postUri, recurData, this.m_objCalendarService);
                         }
                         else
                         {
@@ -135,7 +135,7 @@ namespace LotusToCloud
 
                         if (entry != null)
                         {
-                            this.obj_CalendarService.Insert(postUri, entry);
+                            this.m_objCalendarService.Insert(postUri, entry);
                         }
 
                     }
@@ -148,7 +148,7 @@ namespace LotusToCloud
                     {
                         m_strUserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
 
-                        this.obj_CalendarService = p_objCalendarService;
+                        this.m_objCalendarService = p_objCalendarService;
 
                         Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
                         entry.Title.Text = NsfToEml.objCalenderRow["Subject"].ToString();
@@ -203,11 +203,11 @@ namespace LotusToCloud
 
                             //Call Recurring migration class
                             CalendarCreater recurring = new CalendarCreater(NsfToEml.objCalenderRow);
-                            recurData = recurring.GenerateRecurData(bAnniversary, NsfToEml.objCalenderRow, this.obj_CalendarService, m_strUserEmail);
+                            recurData = recurring.GenerateRecurData(bAnniversary, NsfToEml.objCalenderRow, this.m_objCalendarService, m_strUserEmail);
                             if (recurData != null)
                             {
                                 //Call to create recurring entries
-                                CreateRecuranceItem(entry, postUri, recurData, this.obj_CalendarService);
+                                CreateRecuranceItem(entry, postUri, recurData, this.m_objCalendarService);
                             }
                             else
                             {
@@ -260,7 +260,7 @@ namespace LotusToCloud
 
                             if (entry != null)
                             {
-                                this.obj_CalendarService.Insert(postUri, entry);
+                                this.m_objCalendarService.Insert(postUri, entry);
                             }
 
                         }
