@@ -70,15 +70,15 @@ namespace LotusToCloud
 
                     if (m_objDataRow["Repeats"].ToString() == "1")
                     {
-                        bool bAnniversary = false;
+                        bool bIsAllDay = false;
                         if (m_objDataRow["AppointmentType"].ToString() == "2") // Anniversary..
                         {
-                            bAnniversary = true;
+                            bIsAllDay = true;
                         }
 
                         //Call Recurring migration class
                         CalendarCreater recurring = new CalendarCreater(m_objDataRow);
-                        recurData = recurring.GenerateRecurData(bAnniversary, m_objDataRow, this.m_objCalendarService, m_strUserEmail);
+                        recurData = recurring.GenerateRecurData(bIsAllDay, m_objDataRow, this.m_objCalendarService, m_strUserEmail);
                         if (recurData != null)
                         {
                             //Call to create recurring entries
@@ -195,15 +195,15 @@ namespace LotusToCloud
 
                         if (NsfToEml.objCalenderRow["Repeats"].ToString() == "1")
                         {
-                            bool bAnniversary = false;
+                            bool bIsAllDay = false;
                             if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2") // Anniversary..
                             {
-                                bAnniversary = true;
+                                bIsAllDay = true;
                             }
 
                             //Call Recurring migration class
                             CalendarCreater recurring = new CalendarCreater(NsfToEml.objCalenderRow);
-                            recurData = recurring.GenerateRecurData(bAnniversary, NsfToEml.objCalenderRow, this.m_objCalendarService, m_strUserEmail);
+                            recurData = recurring.GenerateRecurData(bIsAllDay, NsfToEml.objCalenderRow, this.m_objCalendarService, m_strUserEmail);
                             if (recurData != null)
                             {
                                 //Call to create recurring entries
