@@ -40,10 +40,10 @@ namespace LotusToCloud
                     entry.Title.Text = m_objDataRow["Subject"] as string;
                     entry.Content.Content = m_objDataRow["Body"] as string;
 
-                    string pvt = m_objDataRow["OrgConfidential"] as string;
-                    if (!string.IsNullOrEmpty(pvt))
+                    string strOrgConfidential = m_objDataRow["OrgConfidential"] as string;
+                    if (!string.IsNullOrEmpty(strOrgConfidential))
                     {
-                        if (pvt == "1")
+                        if (strOrgConfidential == "1")
                         {
                             entry.EventVisibility = Google.GData.Calendar.EventEntry.Visibility.PRIVATE;
                         }
@@ -77,8 +77,8 @@ namespace LotusToCloud
                         }
 
                         //Call Recurring migration class
-                        CalendarCreater recurring = new CalendarCreater(m_objDataRow);
-                        recurData = recurring.GenerateRecurData(bIsAllDay, m_objDataRow, this.m_objCalendarService, m_strUserEmail);
+                        CalendarCreater objCalendarCreater = new CalendarCreater(m_objDataRow);
+                        recurData = objCalendarCreater.GenerateRecurData(bIsAllDay, m_objDataRow, this.m_objCalendarService, m_strUserEmail);
                         if (recurData != null)
                         {
                             //Call to create recurring entries
@@ -155,10 +155,10 @@ namespace LotusToCloud
 
                         entry.Content.Content = NsfToEml.objCalenderRow["Body"].ToString();
 
-                        string pvt = NsfToEml.objCalenderRow["OrgConfidential"] as string;
-                        if (!string.IsNullOrEmpty(pvt))
+                        string strOrgConfidential = NsfToEml.objCalenderRow["OrgConfidential"] as string;
+                        if (!string.IsNullOrEmpty(strOrgConfidential))
                         {
-                            if (pvt == "1")
+                            if (strOrgConfidential == "1")
                             {
                                 entry.EventVisibility = Google.GData.Calendar.EventEntry.Visibility.PRIVATE;
                             }
@@ -202,8 +202,8 @@ namespace LotusToCloud
                             }
 
                             //Call Recurring migration class
-                            CalendarCreater recurring = new CalendarCreater(NsfToEml.objCalenderRow);
-                            recurData = recurring.GenerateRecurData(bIsAllDay, NsfToEml.objCalenderRow, this.m_objCalendarService, m_strUserEmail);
+                            CalendarCreater objCalendarCreater = new CalendarCreater(NsfToEml.objCalenderRow);
+                            recurData = objCalendarCreater.GenerateRecurData(bIsAllDay, NsfToEml.objCalenderRow, this.m_objCalendarService, m_strUserEmail);
                             if (recurData != null)
                             {
                                 //Call to create recurring entries
@@ -295,10 +295,10 @@ namespace LotusToCloud
                     entry.Title.Text = m_objDataRow["Subject"] as String;
                     entry.Content.Content = m_objDataRow["Body"] as string;
 
-                    string pvt = m_objDataRow["OrgConfidential"] as string;
-                    if (!string.IsNullOrEmpty(pvt))
+                    string strOrgConfidential = m_objDataRow["OrgConfidential"] as string;
+                    if (!string.IsNullOrEmpty(strOrgConfidential))
                     {
-                        if (pvt == "1")
+                        if (strOrgConfidential == "1")
                         {
                             entry.EventVisibility = Google.GData.Calendar.EventEntry.Visibility.PRIVATE;
                         }
@@ -383,10 +383,10 @@ namespace LotusToCloud
                         entry.Title.Text = NsfToEml.objCalenderRow["Subject"] as String;
                         entry.Content.Content = NsfToEml.objCalenderRow["Body"] as string;
 
-                        string pvt = NsfToEml.objCalenderRow["OrgConfidential"] as string;
-                        if (!string.IsNullOrEmpty(pvt))
+                        string strOrgConfidential = NsfToEml.objCalenderRow["OrgConfidential"] as string;
+                        if (!string.IsNullOrEmpty(strOrgConfidential))
                         {
-                            if (pvt == "1")
+                            if (strOrgConfidential == "1")
                             {
                                 entry.EventVisibility = Google.GData.Calendar.EventEntry.Visibility.PRIVATE;
                             }
