@@ -93,35 +93,35 @@ namespace LotusToCloud
                     else
                     {
 
-                        System.DateTime StartDate = (DateTime)m_objDataRow["STARTDATETIME"];
-                        StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
+                        System.DateTime dtStartDate = (DateTime)m_objDataRow["STARTDATETIME"];
+                        dtStartDate = DateTime.SpecifyKind(dtStartDate, DateTimeKind.Utc);
 
-                        System.DateTime EndDate = (DateTime)m_objDataRow["EndDateTime"];
-                        EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
+                        System.DateTime dtEndDate = (DateTime)m_objDataRow["EndDateTime"];
+                        dtEndDate = DateTime.SpecifyKind(dtEndDate, DateTimeKind.Utc);
 
                         Google.GData.Extensions.When eventTime;
 
                         //All day type all day event
                         if (m_objDataRow["AppointmentType"].ToString() == "2")
                         {
-                            if (StartDate.Date != EndDate.Date)
+                            if (dtStartDate.Date != dtEndDate.Date)
                             {
-                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate.AddDays(1.0), true);
+                                eventTime = new Google.GData.Extensions.When(dtStartDate, dtEndDate.AddDays(1.0), true);
                             }
                             else                        
                             {
-                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                                eventTime = new Google.GData.Extensions.When(dtStartDate, dtEndDate, true);
                             }
                         }
                         else
                         {
                             if (m_objDataRow["AppointmentType"].ToString() == "1")
                             {
-                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                                eventTime = new Google.GData.Extensions.When(dtStartDate, dtEndDate, true);
                             }
                             else
                             {
-                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, false);
+                                eventTime = new Google.GData.Extensions.When(dtStartDate, dtEndDate, false);
                             }
                         }
 
@@ -218,35 +218,35 @@ namespace LotusToCloud
                         else
                         {
 
-                            System.DateTime StartDate = (DateTime)NsfToEml.objCalenderRow["StartDate"];
-                            StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
+                            System.DateTime dtStartDate = (DateTime)NsfToEml.objCalenderRow["StartDate"];
+                            dtStartDate = DateTime.SpecifyKind(dtStartDate, DateTimeKind.Utc);
 
-                            System.DateTime EndDate = (DateTime)NsfToEml.objCalenderRow["EndDate"];
-                            EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
+                            System.DateTime dtEndDate = (DateTime)NsfToEml.objCalenderRow["EndDate"];
+                            dtEndDate = DateTime.SpecifyKind(dtEndDate, DateTimeKind.Utc);
 
                             Google.GData.Extensions.When eventTime;
 
                             //All day type all day event
                             if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2")
                             {
-                                if (StartDate.Date != EndDate.Date)
+                                if (dtStartDate.Date != dtEndDate.Date)
                                 {
-                                    eventTime = new Google.GData.Extensions.When(StartDate, EndDate.AddDays(1.0), true);
+                                    eventTime = new Google.GData.Extensions.When(dtStartDate, dtEndDate.AddDays(1.0), true);
                                 }
                                 else
                                 {
-                                    eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                                    eventTime = new Google.GData.Extensions.When(dtStartDate, dtEndDate, true);
                                 }
                             }
                             else
                             {
                                 if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "1")
                                 {
-                                    eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                                    eventTime = new Google.GData.Extensions.When(dtStartDate, dtEndDate, true);
                                 }
                                 else
                                 {
-                                    eventTime = new Google.GData.Extensions.When(StartDate, EndDate, false);
+                                    eventTime = new Google.GData.Extensions.When(dtStartDate, dtEndDate, false);
                                 }
                             }
 
@@ -277,7 +277,7 @@ namespace LotusToCloud
 
 
         //Function to create non recurance items
-        public void CreateNonRecurranceItem(System.DateTime StartDate, System.DateTime EndDate, Google.GData.Calendar.CalendarService p_objCalendarService, String p_strUserEmail)
+        public void CreateNonRecurranceItem(System.DateTime p_dtStartDate, System.DateTime p_dtEndDate, Google.GData.Calendar.CalendarService p_objCalendarService, String p_strUserEmail)
         {
             try
             {
@@ -286,10 +286,10 @@ namespace LotusToCloud
                     string strEndTime = System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1]
                                                         + System.Convert.ToDateTime(m_objDataRow["EndDateTime"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2];
 
-                    EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strEndTime, CalendarCreater.m_objUSCulture);
+                    p_dtEndDate = System.Convert.ToDateTime(p_dtEndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strEndTime, CalendarCreater.m_objUSCulture);
 
-                    StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
-                    EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
+                    p_dtStartDate = DateTime.SpecifyKind(p_dtStartDate, DateTimeKind.Utc);
+                    p_dtEndDate = DateTime.SpecifyKind(p_dtEndDate, DateTimeKind.Utc);
 
                     Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
                     entry.Title.Text = m_objDataRow["Subject"] as String;
@@ -324,24 +324,24 @@ namespace LotusToCloud
                     Google.GData.Extensions.When eventTime;
                     if (m_objDataRow["AppointmentType"].ToString() == "2")
                     {
-                        if (StartDate.Date != EndDate.Date)
+                        if (p_dtStartDate.Date != p_dtEndDate.Date)
                         {
-                            eventTime = new Google.GData.Extensions.When(StartDate, EndDate.AddDays(1.0), true);
+                            eventTime = new Google.GData.Extensions.When(p_dtStartDate, p_dtEndDate.AddDays(1.0), true);
                         }
                         else
                         {
-                            eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                            eventTime = new Google.GData.Extensions.When(p_dtStartDate, p_dtEndDate, true);
                         }
                     }
                     else
                     {
                         if (m_objDataRow["AppointmentType"].ToString() == "1")
                         {
-                            eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                            eventTime = new Google.GData.Extensions.When(p_dtStartDate, p_dtEndDate, true);
                         }
                         else
                         {
-                            eventTime = new Google.GData.Extensions.When(StartDate, EndDate, false);
+                            eventTime = new Google.GData.Extensions.When(p_dtStartDate, p_dtEndDate, false);
                         }
                     }
 
@@ -374,10 +374,10 @@ namespace LotusToCloud
                         string strEndTime = System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[1]
                                                             + System.Convert.ToDateTime(NsfToEml.objCalenderRow["EndDate"]).ToString(CalendarCreater.m_objUSCulture).Split(' ')[2];
 
-                        EndDate = System.Convert.ToDateTime(EndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strEndTime, CalendarCreater.m_objUSCulture);
+                        p_dtEndDate = System.Convert.ToDateTime(p_dtEndDate.ToString(CalendarCreater.m_objUSCulture).Split(' ')[0] + " " + strEndTime, CalendarCreater.m_objUSCulture);
 
-                        StartDate = DateTime.SpecifyKind(StartDate, DateTimeKind.Utc);
-                        EndDate = DateTime.SpecifyKind(EndDate, DateTimeKind.Utc);
+                        p_dtStartDate = DateTime.SpecifyKind(p_dtStartDate, DateTimeKind.Utc);
+                        p_dtEndDate = DateTime.SpecifyKind(p_dtEndDate, DateTimeKind.Utc);
 
                         Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
                         entry.Title.Text = NsfToEml.objCalenderRow["Subject"] as String;
@@ -412,24 +412,24 @@ namespace LotusToCloud
                         Google.GData.Extensions.When eventTime;
                         if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2")
                         {
-                            if (StartDate.Date != EndDate.Date)
+                            if (p_dtStartDate.Date != p_dtEndDate.Date)
                             {
-                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate.AddDays(1.0), true);
+                                eventTime = new Google.GData.Extensions.When(p_dtStartDate, p_dtEndDate.AddDays(1.0), true);
                             }
                             else
                             {
-                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                                eventTime = new Google.GData.Extensions.When(p_dtStartDate, p_dtEndDate, true);
                             }
                         }
                         else
                         {
                             if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "1")
                             {
-                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, true);
+                                eventTime = new Google.GData.Extensions.When(p_dtStartDate, p_dtEndDate, true);
                             }
                             else
                             {
-                                eventTime = new Google.GData.Extensions.When(StartDate, EndDate, false);
+                                eventTime = new Google.GData.Extensions.When(p_dtStartDate, p_dtEndDate, false);
                             }
                         }
 
