@@ -20,8 +20,8 @@ namespace LotusToCloud
 	class CalendarCreater
 	{
 
-         private DataRow objDataRow;
-         private bool IsRepeateUnit;
+         private DataRow m_objDataRow;
+         private bool m_bIsRepeateUnit;
 
          #region DECLARATIONS
 
@@ -38,8 +38,8 @@ namespace LotusToCloud
 
          public CalendarCreater(DataRow p_objDataRow)
          {
-            this.IsRepeateUnit = false;
-            this.objDataRow = p_objDataRow;
+            this.m_bIsRepeateUnit = false;
+            this.m_objDataRow = p_objDataRow;
          }
 
          #endregion
@@ -67,10 +67,10 @@ namespace LotusToCloud
 
              try
              {
-                DateTime repeatStartDate = (DateTime)objDataRow["RepeatStartDate"];
-                DateTime repeatUntilDate = (DateTime)objDataRow["RepeatUntil"];
-                DateTime instanceEndDate = (DateTime)objDataRow["RepeatInstEndDateTime"];
-                DateTime repeatDate = (DateTime)objDataRow["RepeatDates"];
+                DateTime repeatStartDate = (DateTime)m_objDataRow["RepeatStartDate"];
+                DateTime repeatUntilDate = (DateTime)m_objDataRow["RepeatUntil"];
+                DateTime instanceEndDate = (DateTime)m_objDataRow["RepeatInstEndDateTime"];
+                DateTime repeatDate = (DateTime)m_objDataRow["RepeatDates"];
 
                 {
 
@@ -103,14 +103,14 @@ namespace LotusToCloud
                 {
                    {
                     //DTSTART
-                    string strStartTime = this.CreateTimeValue((DateTime)objDataRow["StartTime"]);
-                    string strEndTime = this.CreateTimeValue((DateTime)objDataRow["EndTime"]);
+                    string strStartTime = this.CreateTimeValue((DateTime)m_objDataRow["StartTime"]);
+                    string strEndTime = this.CreateTimeValue((DateTime)m_objDataRow["EndTime"]);
                     string strLastInstanceTime = this.CreateUntillTimeValue(instanceEndDate);
 
 
                     DTSTART = (DTSTART + "T" + strStartTime).Trim();
 
-                    if (objDataRow["AppointmentType"].ToString() == "1")
+                    if (m_objDataRow["AppointmentType"].ToString() == "1")
                     {
                         DTEND = DTSTART;
                     }
@@ -125,15 +125,15 @@ namespace LotusToCloud
 
                /// Check if RepeatsForUnit and RepeatsUnit are not null. if so then we need to go ahead with our normal processing else nothing else is required as we already have set the start and end date-time properly.
                /// 
-               if (!(string.IsNullOrEmpty(objDataRow["RepeatForUnit"].ToString()) && string.IsNullOrEmpty(objDataRow["RepeatUnit"].ToString())))
+               if (!(string.IsNullOrEmpty(m_objDataRow["RepeatForUnit"].ToString()) && string.IsNullOrEmpty(m_objDataRow["RepeatUnit"].ToString())))
                {
-                   if (!string.IsNullOrEmpty((string)objDataRow["RepeatInterval"]))
+                   if (!string.IsNullOrEmpty((string)m_objDataRow["RepeatInterval"]))
                   {
-                    INTERVAL = objDataRow["RepeatInterval"] as string; ///interval is common.
+                    INTERVAL = m_objDataRow["RepeatInterval"] as string; ///interval is common.
                   }
 
                    string[] repeatDates = null;
-                   switch (objDataRow["RepeatUnit"].ToString())
+                   switch (m_objDataRow["RepeatUnit"].ToString())
                   {
                     #region DAILY
                     case ("D"):
@@ -141,7 +141,7 @@ namespace LotusToCloud
                        {
                           ///Daily recurrance
 
-                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                          FREQ = GetFrequecyValue(m_objDataRow["RepeatUnit"].ToString());
                        }
                        break;
                     }
@@ -152,17 +152,17 @@ namespace LotusToCloud
                     case ("W"):
                     {
                        {
-                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                          FREQ = GetFrequecyValue(m_objDataRow["RepeatUnit"].ToString());
 
-                            if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
+                            if (!string.IsNullOrEmpty(m_objDataRow["RepeatAdjust"].ToString()))
                             {
-                                BYDAY = GetWeeklyMultipleBDayValue(objDataRow["RepeatAdjust"].ToString().Split(';'));
+                                BYDAY = GetWeeklyMultipleBDayValue(m_objDataRow["RepeatAdjust"].ToString().Split(';'));
 
                                 //this line checks whether repeat unit entry is more than 1 in Lotus Notes. Ex: Repeat for every 3 Weeks Say. so here Lotus allows Repeat unit entry. In google we don't have this feature.
                                 if(Convert.ToInt16(INTERVAL) > 1)
                                 {
-                                    this.IsRepeateUnit = true;
-                                    repeatDates = this.objDataRow["RepeateDateCollection"].ToString().Split(';');                               
+                                    this.m_bIsRepeateUnit = true;
+                                    repeatDates = this.m_objDataRow["RepeateDateCollection"].ToString().Split(';');                               
                                 }
 
                             }
@@ -174,12 +174,12 @@ namespace LotusToCloud
                     case ("MD"):
                     {
                        {
-                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                          FREQ = GetFrequecyValue(m_objDataRow["RepeatUnit"].ToString());
 
-                            if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
+                            if (!string.IsNullOrEmpty(m_objDataRow["RepeatAdjust"].ToString()))
                             {
                                     ///It can be a comma separated string or a single string entry.
-                                    BYMONTHDAY = objDataRow["RepeatAdjust"].ToString().Replace(";", ",");
+                                    BYMONTHDAY = m_objDataRow["RepeatAdjust"].ToString().Replace(";", ",");
                             }
                           break;
                        }
@@ -191,10 +191,10 @@ namespace LotusToCloud
                     case ("MP"):
                     {
                        {
-                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
-                            if (!string.IsNullOrEmpty(objDataRow["RepeatAdjust"].ToString()))
+                          FREQ = GetFrequecyValue(m_objDataRow["RepeatUnit"].ToString());
+                            if (!string.IsNullOrEmpty(m_objDataRow["RepeatAdjust"].ToString()))
                             {
-                                string[] strDayPatterns = objDataRow["RepeatAdjust"].ToString().Split(';');
+                                string[] strDayPatterns = m_objDataRow["RepeatAdjust"].ToString().Split(';');
                                 BYDAY = GetMPBDayValue(strDayPatterns);
                             }
                        }
@@ -207,7 +207,7 @@ namespace LotusToCloud
                     case ("Y"):
                     {
                        {
-                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                          FREQ = GetFrequecyValue(m_objDataRow["RepeatUnit"].ToString());
                        }
                        break;
                     }
@@ -218,7 +218,7 @@ namespace LotusToCloud
                     case ("YD"):
                     {
                        {
-                          FREQ = GetFrequecyValue(objDataRow["RepeatUnit"].ToString());
+                          FREQ = GetFrequecyValue(m_objDataRow["RepeatUnit"].ToString());
                        }
                        break;
                     }
@@ -228,14 +228,14 @@ namespace LotusToCloud
 
                     case ("C"):
                     {
-                        this.IsRepeateUnit = true;
-                        repeatDates = this.objDataRow["RepeateDateCollection"].ToString().Split(';');                        
+                        this.m_bIsRepeateUnit = true;
+                        repeatDates = this.m_objDataRow["RepeateDateCollection"].ToString().Split(';');                        
                        break;
                     }
                     #endregion
                   }
 
-                  if (this.IsRepeateUnit)
+                  if (this.m_bIsRepeateUnit)
                   {
                      for (int i = 0; i < repeatDates.Length; i++)
                      {
