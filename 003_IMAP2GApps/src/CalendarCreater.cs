@@ -728,24 +728,24 @@ namespace LotusToCloud
         }
 
         //Get Multiple BDay values
-        private string GetMultipleBDayValue(string[] BYDAY)
+        private string GetMultipleBDayValue(string[] p_strByDays)
         {
             try
             {
-               string getvalue = null;
-               for (int j = 0; j < BYDAY.Length; j++)
+               string strByDay = null;
+               for (int j = 0; j < p_strByDays.Length; j++)
                {
                   if (j == 0)
                   {
-                     getvalue = (BYDAY[0]);
+                     strByDay = (p_strByDays[0]);
 
                   }
                   else
                   {
-                     getvalue = getvalue + "," + (BYDAY[0]);
+                     strByDay = strByDay + "," + (p_strByDays[0]);
                   }
                }
-               return getvalue;
+               return strByDay;
             }
             catch (System.Exception ex)
             {
@@ -877,16 +877,16 @@ namespace LotusToCloud
         {
             try
             {
-                string dayofWeek = null;
-                string getvalue = null;
+                string strDayOfWeek = null;
+                string strByDay = null;
 
 
-                switch (dayofWeek)
+                switch (strDayOfWeek)
                 {
                     case ("Sunday"):
                         {
                             {
-                                getvalue = "SU";
+                                strByDay = "SU";
                                 break;
                             }
 
@@ -894,7 +894,7 @@ namespace LotusToCloud
                     case ("Monday"):
                         {
                             {
-                                getvalue = "MO";
+                                strByDay = "MO";
                                 break;
                             }
 
@@ -902,7 +902,7 @@ namespace LotusToCloud
                     case ("Tuesday"):
                         {
                             {
-                                getvalue = "TU";
+                                strByDay = "TU";
                                 break;
                             }
 
@@ -910,35 +910,35 @@ namespace LotusToCloud
                     case ("Wednesday"):
                         {
                             {
-                                getvalue = "WE";
+                                strByDay = "WE";
                                 break;
                             }
                         }
                     case ("Thursday"):
                         {
                             {
-                                getvalue = "TH";
+                                strByDay = "TH";
                                 break;
                             }
                         }
                     case ("Friday"):
                         {
                             {
-                                getvalue = "FR";
+                                strByDay = "FR";
                                 break;
                             }
                         }
                     case ("Saturday"):
                         {
                             {
-                                getvalue = "SA";
+                                strByDay = "SA";
                                 break;
                             }
 
                         }
 
                 }
-                return getvalue;
+                return strByDay;
             }
 
             catch (System.Exception ex)
