@@ -269,7 +269,7 @@ namespace LotusToCloud
             try
             {
                string[] strDateTimeParts = TimeValue.ToString(m_objUSCulture).Split(' ');
-               string strTimeValue = null;
+               string strTimeValue;
                string strHours = null;
                string strClockTime = strDateTimeParts[1];
                string strAmPm = strDateTimeParts[2];
@@ -376,7 +376,7 @@ namespace LotusToCloud
             try
             {
                 string[] strDateTimeParts = RecuranceDate.ToString(m_objUSCulture).Split(' ');
-                string strTimeValue = null;
+                string strTimeValue;
                 string strHours = null;
                 string strClockTime = strDateTimeParts[1];
                 string strAmPm = strDateTimeParts[2];
