@@ -194,8 +194,7 @@ namespace LotusToCloud
                           FREQ = GetFrequecyValue(m_objDataRow["RepeatUnit"].ToString());
                             if (!string.IsNullOrEmpty(m_objDataRow["RepeatAdjust"].ToString()))
                             {
-                                string[] strDayPatterns = m_objDataRow["RepeatAdjust"].ToString().Split(';');
-                                BYDAY = GetMPBDayValue(strDayPatterns);
+                                BYDAY = GetMPBDayValue(m_objDataRow["RepeatAdjust"].ToString().Split(';'));
                             }
                        }
                        break;
