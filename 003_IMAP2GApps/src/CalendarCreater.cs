@@ -46,7 +46,7 @@ namespace LotusToCloud
 
          #region CREATE TIMEZONE VALUE
 
-         public string GenerateRecurData(bool IsAllDay, DataRow p_objDataRow, Google.GData.Calendar.CalendarService p_objCalendarService, string p_strUserEmail)
+         public string GenerateRecurData(bool p_bIsAllDay, DataRow p_objDataRow, Google.GData.Calendar.CalendarService p_objCalendarService, string p_strUserEmail)
          {
              string DTSTART = null;
              string DTEND = null;
@@ -99,7 +99,7 @@ namespace LotusToCloud
                    string[] strDateParts = strDateTimeParts[0].Split('/');
                    UNTIL = CreateDateValue(UNTIL, strDateParts);
                 }
-                if (!IsAllDay)
+                if (!p_bIsAllDay)
                 {
                    {
                     //DTSTART
@@ -249,7 +249,7 @@ namespace LotusToCloud
                   }
                   else
                   {
-                     RecuranceData = CreateRucurData( DTSTART,  DTEND,  FREQ,  BYDAY,  UNTIL,  RecuranceData,  WKST,  BYMONTHDAY,  BYYEARDAY,  BYWEEKNO,  BYMONTH,  BYSETPOS,  BYMINUTE,  BYHOUR,  COUNT,  INTERVAL, IsAllDay);
+                     RecuranceData = CreateRucurData( DTSTART,  DTEND,  FREQ,  BYDAY,  UNTIL,  RecuranceData,  WKST,  BYMONTHDAY,  BYYEARDAY,  BYWEEKNO,  BYMONTH,  BYSETPOS,  BYMINUTE,  BYHOUR,  COUNT,  INTERVAL, p_bIsAllDay);
                      return RecuranceData;
                   }
                 }
@@ -263,11 +263,11 @@ namespace LotusToCloud
             }
          }
 
-       private string CreateTimeValue(DateTime TimeValue)
+       private string CreateTimeValue(DateTime p_dtTimeValue)
         {
             try
             {
-               string[] strDateTimeParts = TimeValue.ToString(m_objUSCulture).Split(' ');
+               string[] strDateTimeParts = p_dtTimeValue.ToString(m_objUSCulture).Split(' ');
                string strTimeValue;
                string strHours = null;
                string strClockTime = strDateTimeParts[1];
@@ -370,11 +370,11 @@ namespace LotusToCloud
         }
 
         //this method is to create the until date i.e. the last instance of the recurrance.
-        private string CreateUntillTimeValue(DateTime RecuranceDate)
+        private string CreateUntillTimeValue(DateTime p_dtRecuranceDate)
         {
             try
             {
-                string[] strDateTimeParts = RecuranceDate.ToString(m_objUSCulture).Split(' ');
+                string[] strDateTimeParts = p_dtRecuranceDate.ToString(m_objUSCulture).Split(' ');
                 string strTimeValue;
                 string strHours = null;
                 string strClockTime = strDateTimeParts[1];
