@@ -415,7 +415,7 @@ namespace LotusToCloud
 					//StartTimeZone
 					string StartTimeZone = ((object[])docCalendarDoc.GetItemValue("StartTimeZone"))[0] as string;
 					//tmp fields
-					string tmpClientSupportsAltName = ((object[])docCalendarDoc.GetItemValue("ClientSupportsAltName"))[0] as string;
+					string ClientSupportsAltName = ((object[])docCalendarDoc.GetItemValue("ClientSupportsAltName"))[0] as string;
 					string tmpAdditionalInviteeButton = ((object[])docCalendarDoc.GetItemValue("tmpAdditionalInviteeButton"))[0] as string;
 					string tmpAdditionalRoomsButton = ((object[])docCalendarDoc.GetItemValue("tmpAdditionalRoomsButton"))[0] as string;
 					string tmpAppointmentType = ((object[])docCalendarDoc.GetItemValue("tmpAppointmentType"))[0] as string;
@@ -737,15 +737,15 @@ namespace LotusToCloud
 							EndTime = System.DateTime.MinValue;
 						}
 					}
-					//STRepeats : repeat count
-					int STRepeats;
+					//RepeatFor : repeat count
+					int RepeatFor;
 					if (((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0].ToString() == "")
 					{
-						STRepeats = 0;
+						RepeatFor = 0;
 					}
 					else
 					{
-						STRepeats = Convert.ToInt32(((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0]);
+						RepeatFor = Convert.ToInt32(((object[])docCalendarDoc.GetItemValue("RepeatFor"))[0]);
 					}
 					//Alarms
 					string Alarms = "";
@@ -871,7 +871,7 @@ namespace LotusToCloud
 						STARTDATETIME,
 						StartTime,
 						StartTimeZone,
-						tmpClientSupportsAltName,
+						ClientSupportsAltName,
 						tmpAdditionalInviteeButton,
 						tmpAdditionalRoomsButton,
 						tmpAppointmentType,
@@ -953,7 +953,7 @@ namespace LotusToCloud
 						OrgRepeat,
 						Presenters,
 						RepeatAdjust,
-						STRepeats,          // Repeat count      
+						RepeatFor,          // Repeat count      
 						RepeatForUnit,
 						RepeatHow,
 						RepeatInterval,
