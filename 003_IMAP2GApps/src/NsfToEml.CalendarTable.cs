@@ -270,7 +270,7 @@ namespace LotusToCloud
         /// Get the All Schduled Calendar details....
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void getScheduleCalender(NotesSession _lotusNotesServerSession)
+        private void getScheduleCalender(NotesSession p_objNotesSession)
         {
             try
             {

@@ -241,7 +241,7 @@ namespace LotusToCloud
 
         #endregion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void getGroupTable(NotesSession _NotesSession, NotesDatabase _Database)
+        private void getGroupTable(NotesSession p_objNotesSession, NotesDatabase p_objDatabase)
         {
             try
             {
@@ -249,7 +249,7 @@ namespace LotusToCloud
                 //Group field values of NSF view.
                 CreateGroupTable();
                 ///Get the view "Groups"
-                _GroupView = _Database.GetView("Groups");
+                _GroupView = p_objDatabase.GetView("Groups");
                 if (_GroupView != null)
                 {
                     //Get the first Document

@@ -14,10 +14,10 @@ namespace LotusToCloud
         /// <summary>
         /// add event in getCalender table.
         /// </summary>
-        /// <param name="_lotusNotesServerSession">lotusNotesServerSession</param>
+        /// <param name="p_objNotesSession">Notes session</param>
         /// <param name="p_strAttachmentPath">attachmentPath</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void getCalenderTable(NotesSession _lotusNotesServerSession, string p_strAttachmentPath)
+        private void getCalenderTable(NotesSession p_objNotesSession, string p_strAttachmentPath)
         {
             try
             {           

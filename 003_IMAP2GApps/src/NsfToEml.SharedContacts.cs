@@ -489,7 +489,7 @@ namespace LotusToCloud
         /// This method will be used to Get the Attachment of the Document.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string getAttachment(NotesDocument docAttachment, string FolderName, string p_strAttachmentPath)
+        private static string getAttachment(NotesDocument docAttachment, string p_strFolderName, string p_strAttachmentPath)
         {
             string value = null;
             string attachedFiles = null;
@@ -553,7 +553,7 @@ namespace LotusToCloud
                                             catch (Exception Ex)
                                             {
                                                 m_objLogFile.Error(" getAttachment()[f_objNotesEmbAttachfile.ExtractFile() in Dup Folder] :: " + Ex.Message);
-                                                m_objLogFile.Error(" Folder Name     :: " + FolderName);
+                                                m_objLogFile.Error(" Folder Name     :: " + p_strFolderName);
                                                 m_objLogFile.Error(" Attachment Name :: " + strFName);
                                             }
                                         }
@@ -570,7 +570,7 @@ namespace LotusToCloud
                                             catch (Exception Ex)
                                             {
                                                 m_objLogFile.Error(" getAttachment()[f_objNotesEmbAttachfile.ExtractFile()] :: " + Ex.Message);
-                                                m_objLogFile.Error(" Folder Name     :: " + FolderName);
+                                                m_objLogFile.Error(" Folder Name     :: " + p_strFolderName);
                                                 m_objLogFile.Error(" Attachment Name :: " + strFName);
                                             }
                                         }

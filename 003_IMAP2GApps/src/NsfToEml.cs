@@ -105,22 +105,22 @@ namespace LotusToCloud
 
         #region Public Function
 
-        public NsfToEml(ExportFilterOptions ExportFilter)
+        public NsfToEml(ExportFilterOptions p_objExportFilter)
         {
             m_strEmailID = null;
             m_strAttachmentPath = null;
             m_EmlPath = null;
             NsfPath = null;
-            m_ExportFilter = ExportFilter;
+            m_ExportFilter = p_objExportFilter;
 
         }
 
-        public void convertNsfToEml(NotesSession _lotesNotesSession, string p_strSourceNsfPath, StatusReport p_objStatusReport, string p_UserName, string p_Password,bool mailCheck, bool contactCheck, bool calendarCheck
+        public void convertNsfToEml(NotesSession p_objNotesSession, string p_strSourceNsfPath, StatusReport p_objStatusReport, string p_UserName, string p_Password,bool mailCheck, bool contactCheck, bool calendarCheck
             )
         {
             try
             {
-                if (_lotesNotesSession == null)
+                if (p_objNotesSession == null)
                 {
                     m_objLogFile.Error("[ConvertNsfToGoogleApps]The Notes Session is null.");
                     return;
@@ -130,7 +130,7 @@ namespace LotusToCloud
                 MailCnt = 0;
                 CalenderCnt = 0;
                 ContactCnt = 0;
-                _serverDatabase = _lotesNotesSession.GetDatabase("", p_strSourceNsfPath, false);
+                _serverDatabase = p_objNotesSession.GetDatabase("", p_strSourceNsfPath, false);
 
                 NsfPath = p_strSourceNsfPath;
 
@@ -201,11 +201,11 @@ namespace LotusToCloud
                     Application.DoEvents();
                     if (contactCheck)
                     {
-                        getContactTable(_lotesNotesSession);
+                        getContactTable(p_objNotesSession);
                         if (_ContactsTempDoc != null)
                         {
                         }
-                        getGroupTable(_lotesNotesSession, _serverDatabase);
+                        getGroupTable(p_objNotesSession, _serverDatabase);
                     }
                     
                     Application.DoEvents();
@@ -213,7 +213,7 @@ namespace LotusToCloud
                     if (calendarCheck)
                     {
                         m_objListOfAppt = new ArrayList();
-                        getCalenderTable(_lotesNotesSession, m_strAttachmentPath);
+                        getCalenderTable(p_objNotesSession, m_strAttachmentPath);
                     }
                     
                     Application.DoEvents();
@@ -271,7 +271,7 @@ namespace LotusToCloud
             }
 
         }
-        private static void CheckException(Exception ex, string InfoString)
+        private static void CheckException(Exception ex, string p_strInfo)
         {
             bool bIsConnected = ExceptionClass.CheckRemoteNameException(ex);
             if (!bIsConnected)
@@ -298,8 +298,8 @@ namespace LotusToCloud
                     }
                     else
                     {
-                        m_objLogFile.Error(InfoString + ex.Message);
-                        m_objLogFile.Error(InfoString + ex.StackTrace);
+                        m_objLogFile.Error(p_strInfo + ex.Message);
+                        m_objLogFile.Error(p_strInfo + ex.StackTrace);
                     }
                 }
             }
@@ -486,7 +486,7 @@ namespace LotusToCloud
             }
         }
 
-        private void getContactTable(NotesSession _lotusNotesServerSession)
+        private void getContactTable(NotesSession p_objNotesSession)
         {
             createContactTable();
 
