@@ -999,7 +999,7 @@ namespace LotusToCloud
 						CalendarTable.Rows.Remove(objCalenderRow);
 						CalenderCnt++;
 						System.Windows.Forms.Application.DoEvents();
-						m_objStatusReport.Invoke(new UpdateCalenderDelegate(updateCalenderStatus), CalenderCnt.ToString(), NsfPath);
+						m_objStatusReport.Invoke(new UpdateCalenderDelegate(updateCalenderStatus), CalenderCnt.ToString(), m_strNsfPath);
 
 						System.Windows.Forms.Application.DoEvents();
 					}

@@ -406,7 +406,7 @@ namespace LotusToCloud
                                     GoogleContacts = GetGoogleContacts(UserEmail, NsfPassword);
                                     createDistributionItem(objDistrGroupRow, Members, UserName, NsfPassword, obj_ContactService);
                                     ContactCnt++;
-                                    m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), ContactCnt.ToString(), NsfPath);
+                                    m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), ContactCnt.ToString(), m_strNsfPath);
                                     Application.DoEvents();
                                     GroupTable.Rows.Remove(objDistrGroupRow);
                                 }

@@ -329,7 +329,7 @@ namespace LotusToCloud
                         ContactCnt++;
                         ContactTable.Rows.Remove(contactRow);
                         Application.DoEvents();
-                        m_objStatusReport.Invoke(new NsfToEml.UpdateContactDelegate(updateContactsStatus), new object[] { ContactCnt.ToString(), NsfPath });
+                        m_objStatusReport.Invoke(new NsfToEml.UpdateContactDelegate(updateContactsStatus), new object[] { ContactCnt.ToString(), m_strNsfPath });
                         Application.DoEvents();
                     }
                 }

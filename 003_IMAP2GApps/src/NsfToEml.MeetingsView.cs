@@ -124,7 +124,7 @@ namespace LotusToCloud
                                 {
                                     Application.DoEvents();
                                     m_objNsfToGoogle.m_errorCount++;
-                                    m_objStatusReport.Invoke(new UpdateErrorDelegate(updateErrorStatus), new object[] { m_objNsfToGoogle.m_errorCount.ToString(), NsfPath });
+                                    m_objStatusReport.Invoke(new UpdateErrorDelegate(updateErrorStatus), new object[] { m_objNsfToGoogle.m_errorCount.ToString(), m_strNsfPath });
                                     Application.DoEvents();
                                     m_objLogFile.Error("[Calendar For Loop] ::" + exforLoop.Message);
                                     m_objLogFile.Error("Stack Strace ::" + exforLoop.StackTrace);

@@ -111,7 +111,7 @@ namespace LotusToCloud
                 ContactCnt++;
                 DeleteTheFile(strXmlPath);
                 Application.DoEvents();
-                m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), new object[] { ContactCnt.ToString(), NsfPath });
+                m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), new object[] { ContactCnt.ToString(), m_strNsfPath });
                 Application.DoEvents();
             }
         }

@@ -37,7 +37,7 @@ namespace LotusToCloud
         public static string UserName;
         public static string NsfPassword;
         public static string UserEmail;
-        private string NsfPath;
+        private string m_strNsfPath;
         public static ExportFilterOptions m_ExportFilter;
         public static ILog m_objLogFile = LogManager.GetLogger("NsfToEml class");
         public static int m_siAttachCnt;
@@ -52,7 +52,7 @@ namespace LotusToCloud
         public static ContactsService obj_ContactService;
         public static CalendarService obj_CalendarService;
         public static EmlToGoogleApps m_objNsfToGoogle;
-        private Dictionary<string, string> FolderDictionary;
+        private Dictionary<string, string> m_FolderDictionary;
         public static DataTable CalendarTable;
         public static DataTable ContactTable;
         public static DataTable GroupTable;
@@ -79,7 +79,7 @@ namespace LotusToCloud
         private string FullName;
         private string m_GroupName;
 
-        object objMissing = System.Reflection.Missing.Value;
+        object m_objMissing = System.Reflection.Missing.Value;
 
         private NotesDatabase _serverDatabase = null;
 
@@ -110,7 +110,7 @@ namespace LotusToCloud
             m_strEmailID = null;
             m_strAttachmentPath = null;
             m_EmlPath = null;
-            NsfPath = null;
+            m_strNsfPath = null;
             m_ExportFilter = p_objExportFilter;
 
         }
@@ -132,7 +132,7 @@ namespace LotusToCloud
                 ContactCnt = 0;
                 _serverDatabase = p_objNotesSession.GetDatabase("", p_strSourceNsfPath, false);
 
-                NsfPath = p_strSourceNsfPath;
+                m_strNsfPath = p_strSourceNsfPath;
 
                 CalendarTable = new DataTable();
                 ContactTable = new DataTable();
@@ -390,7 +390,7 @@ namespace LotusToCloud
                 m_objNsfToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(objNsfToGoogle_GetCountEvent);
                 m_objNsfToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(objNsfToGoogle_GetErrorCountEvent);
 
-                FolderDictionary = objNsfRead.Convert(p_strNsfPath, strOutputDir, UserName,
+                m_FolderDictionary = objNsfRead.Convert(p_strNsfPath, strOutputDir, UserName,
                                                          NsfPassword, obj_mailItemService, m_objNsfToGoogle);
 
                 return (Application.StartupPath + "\\" + Path.GetFileNameWithoutExtension(p_strNsfPath) + "_NSF");
