@@ -418,9 +418,9 @@ namespace LotusToCloud
                                     if(Members != "" && Members != "[QUARENOR]")
                                         {
                                             string[] arrGroupMembers = MemberListForSharedGroup(Members);
-                                            for (int lCnt = 0; lCnt < arrGroupMembers.Length; lCnt++)
+                                            for (int i = 0; i < arrGroupMembers.Length; i++)
                                             {
-                                                m_GroupMember = arrGroupMembers[lCnt];
+                                                m_GroupMember = arrGroupMembers[i];
                                                 m_SharedGroup = true;
                                                 MigrateSharedContacts();
                                             }

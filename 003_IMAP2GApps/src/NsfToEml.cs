@@ -318,9 +318,9 @@ namespace LotusToCloud
 
                     Feed<Contact> feed = cRequest.GetContacts();
 
-                    foreach (Contact c in feed.Entries)
+                    foreach (Contact contact in feed.Entries)
                     {
-                        GoogleContacts.Add(c, c.Title);
+                        GoogleContacts.Add(contact, contact.Title);
                     }
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
@@ -333,9 +333,9 @@ namespace LotusToCloud
 
                     Feed<Contact> feed = cRequest.GetContacts();
 
-                    foreach (Contact c in feed.Entries)
+                    foreach (Contact contact in feed.Entries)
                     {
-                        GoogleContacts.Add(c, c.Title);
+                        GoogleContacts.Add(contact, contact.Title);
                     }
                 }
                 return GoogleContacts;
@@ -471,11 +471,11 @@ namespace LotusToCloud
                 {
                     string[] files = Directory.GetFiles(sourcePath);
 
-                    foreach (string s in files)
+                    foreach (string sourceFile in files)
                     {
-                        destFile = Path.GetFileName(s);
+                        destFile = Path.GetFileName(sourceFile);
                         destinationPath = Path.Combine(targetPath, destFile);
-                        File.Copy(s, destinationPath, true);
+                        File.Copy(sourceFile, destinationPath, true);
                     }
                 }
             }
