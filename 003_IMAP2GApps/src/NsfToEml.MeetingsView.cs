@@ -21,7 +21,7 @@ namespace LotusToCloud
         {
             try
             {           
-                Hashtable hashCalendar = new Hashtable();             
+                Hashtable hashApptUNIDs = new Hashtable();             
                 createCalendarTable();
                 _CalendarView = _serverDatabase.GetView("($Meetings)");
                 //-----for getting all unid for Calendar which is created date between specific date(From Date - To Date)-----//
@@ -32,11 +32,11 @@ namespace LotusToCloud
                     {
                         int readRows = 0;
                         int totalCount = 0;
-                        ArrayList arrCalendar = null;
+                        ArrayList arrNoteIds = null;
                         if (_CalendarView.AllEntries.Count > 0)
                         {
                             totalCount = _CalendarView.AllEntries.Count;
-                            arrCalendar = new ArrayList();
+                            arrNoteIds = new ArrayList();
                             try
                             {
                                 while (readRows < totalCount)
@@ -68,12 +68,12 @@ namespace LotusToCloud
 
                                         if (dtStartDate.Date >= m_ExportFilter.Calendar_CreatedOn_From.Date && dtStartDate.Date <= m_ExportFilter.Calendar_CreatedOn_To.Date)
                                         {
-                                            arrCalendar.Add(_DocCalendar.NoteID);
+                                            arrNoteIds.Add(_DocCalendar.NoteID);
                                         }
                                     }
                                     else
                                     {
-                                        arrCalendar.Add(_DocCalendar.NoteID);
+                                        arrNoteIds.Add(_DocCalendar.NoteID);
                                     }
                                     NotesDocument previousDoc;
                                     previousDoc = _DocCalendar;
@@ -86,10 +86,10 @@ namespace LotusToCloud
                                     readRows++;
                                 }
                             }
-                            catch (Exception readAllcalFolder)
+                            catch (Exception ex)
                             {
-                                m_objLogFile.Error("[Calendar While Loop] ::" + readAllcalFolder.Message);
-                                m_objLogFile.Error("Stack Strace ::" + readAllcalFolder.StackTrace);
+                                m_objLogFile.Error("[Calendar While Loop] ::" + ex.Message);
+                                m_objLogFile.Error("Stack Strace ::" + ex.StackTrace);
                             }
                             if (_DocCalendar != null)
                             {
@@ -99,19 +99,19 @@ namespace LotusToCloud
 
                             //----- end------//
 
-                            for (int i = 0; i < arrCalendar.Count; i++)
+                            for (int i = 0; i < arrNoteIds.Count; i++)
                             {
                                 try
                                 {
-                                    _DocCalendar = _serverDatabase.GetDocumentByID(arrCalendar[i].ToString());
+                                    _DocCalendar = _serverDatabase.GetDocumentByID(arrNoteIds[i].ToString());
 
                                     if (_DocCalendar != null)
                                     {
                                         string strApptUNID = readCalendarAttribute(_DocCalendar, "ApptUNID");
-                                        if (!(hashCalendar.Contains(strApptUNID)))
+                                        if (!(hashApptUNIDs.Contains(strApptUNID)))
                                         {
                                             addCalendarTableData(_DocCalendar, p_strAttachmentPath);
-                                            hashCalendar.Add(strApptUNID,strApptUNID);
+                                            hashApptUNIDs.Add(strApptUNID,strApptUNID);
                                         }
                                     }
                                     if (_DocCalendar != null)
@@ -120,14 +120,14 @@ namespace LotusToCloud
                                     }
                                     _DocCalendar = null;
                                 }
-                                catch (Exception exforLoop)
+                                catch (Exception ex)
                                 {
                                     Application.DoEvents();
                                     m_objNsfToGoogle.m_errorCount++;
                                     m_objStatusReport.Invoke(new UpdateErrorDelegate(updateErrorStatus), new object[] { m_objNsfToGoogle.m_errorCount.ToString(), m_strNsfPath });
                                     Application.DoEvents();
-                                    m_objLogFile.Error("[Calendar For Loop] ::" + exforLoop.Message);
-                                    m_objLogFile.Error("Stack Strace ::" + exforLoop.StackTrace);
+                                    m_objLogFile.Error("[Calendar For Loop] ::" + ex.Message);
+                                    m_objLogFile.Error("Stack Strace ::" + ex.StackTrace);
 
                                 }
                             }
