@@ -35,13 +35,13 @@ namespace LotusToCloud
         private void MigrateSharedContacts()
         {
             string strXmlPath;
-            string ExeFolder = Application.StartupPath;
+            string strExeFolder = Application.StartupPath;
 
 
             if (!m_SharedGroup)
-                strXmlPath = ExeFolder + "\\SharedContact.xml";
+                strXmlPath = strExeFolder + "\\SharedContact.xml";
             else
-                strXmlPath = ExeFolder + "\\SharedGroupContact.xml";
+                strXmlPath = strExeFolder + "\\SharedGroupContact.xml";
 
             //Create the XML File For Contact
             if (!m_SharedGroup)
@@ -78,11 +78,11 @@ namespace LotusToCloud
                 objStreamReader.Close();
 
 
-                ContactsService myService = new ContactsService("");
+                ContactsService objContactsService = new ContactsService("");
 
-                myService.setUserCredentials(BulkMigrationUsrCntrl.m_UserEmail, NsfPassword);
+                objContactsService.setUserCredentials(BulkMigrationUsrCntrl.m_UserEmail, NsfPassword);
 
-                string strAuthToken = myService.QueryAuthenticationToken();
+                string strAuthToken = objContactsService.QueryAuthenticationToken();
 
                 string url = System.Configuration.ConfigurationManager.AppSettings["GoogleAddress"] + "/m8/feeds/contacts/" + ObjectHolder.DomainName + "/full";
 
@@ -164,10 +164,10 @@ namespace LotusToCloud
                     fullName.AppendChild(xmldoc.CreateTextNode(m_GroupMember));
                     name.AppendChild(fullName);
 
-                    XmlElement myContent = xmldoc.CreateElement("atom", "content", "http://www.w3.org/2005/Atom");
-                    myContent.SetAttribute("type", "text");
-                    myContent.AppendChild(xmldoc.CreateTextNode("Notes"));
-                    Entry.AppendChild(myContent);
+                    XmlElement content = xmldoc.CreateElement("atom", "content", "http://www.w3.org/2005/Atom");
+                    content.SetAttribute("type", "text");
+                    content.AppendChild(xmldoc.CreateTextNode("Notes"));
+                    Entry.AppendChild(content);
 
 
                     XmlElement eMail1 = xmldoc.CreateElement("gd", "email", "http://www.w3.org/2005/Atom");
@@ -308,10 +308,10 @@ namespace LotusToCloud
                 }
                 name.AppendChild(fullName);
 
-                XmlElement myContent = xmldoc.CreateElement("atom", "content", "http://www.w3.org/2005/Atom");
-                myContent.SetAttribute("type", "text");
-                myContent.AppendChild(xmldoc.CreateTextNode("Notes"));
-                Entry.AppendChild(myContent);
+                XmlElement content = xmldoc.CreateElement("atom", "content", "http://www.w3.org/2005/Atom");
+                content.SetAttribute("type", "text");
+                content.AppendChild(xmldoc.CreateTextNode("Notes"));
+                Entry.AppendChild(content);
 
 
                 XmlElement eMail1 = xmldoc.CreateElement("gd", "email", "http://www.w3.org/2005/Atom");
