@@ -36,8 +36,8 @@ namespace LotusToCloud
 					string AltChairName = ((object[])docCalendarDoc.GetItemValue("AltChair"))[0] as string;
 					//Categories
 					string strCategories = null;
-					string strFirstCategory = null;
-					string strCategory = null;
+					string strFirstCategory;
+					string strCategory;
 					if (((object[])docCalendarDoc.GetItemValue("Categories")).Length > 0)
 					{
 						strFirstCategory = ((object[])docCalendarDoc.GetItemValue("Categories"))[0] as string;
@@ -439,8 +439,8 @@ namespace LotusToCloud
 					string tmpLocationOnly = ((object[])docCalendarDoc.GetItemValue("tmpLocationOnly"))[0] as string;
 					//tmpLongDayNames
 					string tmpLongDayNames = null;
-					string strFirstLongDayName = null;
-					string strLongDayName = null;
+					string strFirstLongDayName;
+					string strLongDayName;
 					if (((object[])docCalendarDoc.GetItemValue("tmpLongDayNames")).Length > 0)
 					{
 						strFirstLongDayName = ((object[])docCalendarDoc.GetItemValue("tmpLongDayNames"))[0] as string;
@@ -483,8 +483,8 @@ namespace LotusToCloud
 					string INetFYINames = ((object[])docCalendarDoc.GetItemValue("INetFYINames"))[0] as string;
 					//AltFYINames
 					string AltFYINames = null;
-					string strFirstAltFYIName = null;
-					string strAltFYIName = null;
+					string strFirstAltFYIName;
+					string strAltFYIName;
 					if (((object[])docCalendarDoc.GetItemValue("AltFYINames")).Length > 0)
 					{
 						strFirstAltFYIName = ((object[])docCalendarDoc.GetItemValue("AltFYINames"))[0] as string;
@@ -519,8 +519,8 @@ namespace LotusToCloud
 					string INetOptionalNames = ((object[])docCalendarDoc.GetItemValue("INetOptionalNames  "))[0] as string;
 					//AltOptionalNames
 					string AltOptionalNames = null;
-					string strFirstAltOptionalName = null;
-					string strAltOptionalName = null;
+					string strFirstAltOptionalName;
+					string strAltOptionalName;
 					if (((object[])docCalendarDoc.GetItemValue("AltOptionalNames")).Length > 0)
 					{
 						strFirstAltOptionalName = ((object[])docCalendarDoc.GetItemValue("AltOptionalNames"))[0] as string;
@@ -555,8 +555,8 @@ namespace LotusToCloud
 					string INetRequiredNames = ((object[])docCalendarDoc.GetItemValue("INetRequiredNames  "))[0] as string;
 					//AltRequiredNames
 					string AltRequiredNames = null;
-					string strFirstAltRequiredName = null;
-					string strAltRequiredName = null;
+					string strFirstAltRequiredName;
+					string strAltRequiredName;
 					if (((object[])docCalendarDoc.GetItemValue("AltRequiredNames")).Length > 0)
 					{
 						strFirstAltRequiredName = ((object[])docCalendarDoc.GetItemValue("AltRequiredNames"))[0] as string;
@@ -644,8 +644,8 @@ namespace LotusToCloud
 					string Presenters = ((object[])docCalendarDoc.GetItemValue("Presenters"))[0] as string;
 					//RepeatAdjust
 					string RepeatAdjust = null;
-					string strFirstRepeatAdjust = null;
-					string strRepeatAdjustValue = null;
+					string strFirstRepeatAdjust;
+					string strRepeatAdjustValue;
 					if (((object[])docCalendarDoc.GetItemValue("RepeatAdjust")).Length > 0)
 					{
 						strFirstRepeatAdjust = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
@@ -754,7 +754,7 @@ namespace LotusToCloud
 						Alarms = ((object[])docCalendarDoc.GetItemValue("Alarms"))[0] as string;
 					}
 					//AlarmOffSet
-					string strAlarmoffset = null;
+					string strAlarmoffset;
 					int AlarmOffset = 0;
 					if (((object[])docCalendarDoc.GetItemValue("$AlarmOffset"))[0] != System.DBNull.Value)
 					{
@@ -768,8 +768,8 @@ namespace LotusToCloud
 					}
 					//sendAlarms
 					string strSendAlarms = null;
-					string strFirstAlarmSendTo = null;
-					string strAlarmSendToAddress = null;
+					string strFirstAlarmSendTo;
+					string strAlarmSendToAddress;
 					if (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo")).Length > 0)
 					{
 						strFirstAlarmSendTo = ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[0] as string;

@@ -52,7 +52,7 @@ namespace LotusToCloud
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string[] getAttachmentPaths(string p_strAttachPaths)
         {
-            string[] strAttachments = null;
+            string[] strAttachments;
             try
             {
                 strAttachments = p_strAttachPaths.Split(';');
@@ -281,9 +281,9 @@ namespace LotusToCloud
                     _DocCalendar = _CalendarView.GetFirstDocument();
                     if (_DocCalendar != null)
                     {
-                        int iEntryCount = 0;
+                        int iEntryCount;
                         int iReadCount = 0;
-                        ArrayList arrNoteIds = null;
+                        ArrayList arrNoteIds;
                         if (_CalendarView.AllEntries.Count > 0)
                         {
                             iEntryCount = _CalendarView.AllEntries.Count;
@@ -436,9 +436,9 @@ namespace LotusToCloud
                         { strEndTime = null; }
                     }
 
-                    string strCategory = null;
-                    string strFirstCategory = null;
-                    int iCategory = 0;
+                    string strCategory;
+                    string strFirstCategory;
+                    int iCategory;
                     string strCategories = null;
 
                     if ((((Object[])docCalendarDoc.GetItemValue("Category")).Length) > 0)

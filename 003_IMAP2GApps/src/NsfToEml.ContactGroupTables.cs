@@ -261,9 +261,9 @@ namespace LotusToCloud
                         {
                             ///Processing of Notes Document. Variable names are same as Notes view names.
                             string AvailableForDirSync = ((Object[])_GroupDoc.GetItemValue("AvailableForDirSync"))[0] as String;
-                            string FirstCategory = null;
+                            string FirstCategory;
                             string Categories = null;
-                            string Category = null;
+                            string Category;
 
                             if (((Object[])_GroupDoc.GetItemValue("Categories")).Length > 0)
                             {
@@ -326,8 +326,8 @@ namespace LotusToCloud
                             m_GroupName = ListName;
 
                             string ListAdmin = ((Object[])_GroupDoc.GetItemValue("ListAdmin"))[0] as String;                            
-                            string Members = null;
-                            string Member = null;
+                            string Members;
+                            string Member;
                             if (((Object[])_GroupDoc.GetItemValue("Members")).Length > 0)
                             {
                                 Members = ((Object[])_GroupDoc.GetItemValue("Members"))[0] as String;

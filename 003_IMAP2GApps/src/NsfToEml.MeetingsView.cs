@@ -31,8 +31,8 @@ namespace LotusToCloud
                     if (_DocCalendar != null)
                     {
                         int readRows = 0;
-                        int totalCount = 0;
-                        ArrayList arrNoteIds = null;
+                        int totalCount;
+                        ArrayList arrNoteIds;
                         if (_CalendarView.AllEntries.Count > 0)
                         {
                             totalCount = _CalendarView.AllEntries.Count;
@@ -170,12 +170,12 @@ namespace LotusToCloud
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, bool OnlyDate)
         {
-            string strSecond = "";
-            string strMinute = "";
-            string strYear = "";
-            string strDay = "";
-            string strMonth = "";
-            string strHour = "";
+            string strSecond;
+            string strMinute;
+            string strYear;
+            string strDay;
+            string strMonth;
+            string strHour;
             string strReturn = "";
 
             try

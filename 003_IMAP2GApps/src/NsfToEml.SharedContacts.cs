@@ -493,12 +493,12 @@ namespace LotusToCloud
         {
             string value = null;
             string attachedFiles = null;
-            string fileName = null;
+            string fileName;
 
             try
             {
                 object[] arrAttachment = docAttachment.Items as object[];
-                string[] arrSplitAttachment = null;
+                string[] arrSplitAttachment;
                 if (arrAttachment == null)
                 {
                     return value;

@@ -466,7 +466,7 @@ namespace LotusToCloud
         {
             try
             {
-                string destFile = null, destinationPath = null;
+                string destFile, destinationPath;
                 if (Directory.Exists(sourcePath))
                 {
                     string[] files = Directory.GetFiles(sourcePath);
@@ -494,8 +494,8 @@ namespace LotusToCloud
             {
                 #region Basic Declaration
 
-                ArrayList arrNoteIds = null;
-                int iEntryCount = 0;
+                ArrayList arrNoteIds;
+                int iEntryCount;
                 int iReadCount;
 
                 #endregion
