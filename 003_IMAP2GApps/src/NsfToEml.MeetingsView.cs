@@ -75,8 +75,7 @@ namespace LotusToCloud
                                     {
                                         arrNoteIds.Add(_DocCalendar.NoteID);
                                     }
-                                    NotesDocument previousDoc;
-                                    previousDoc = _DocCalendar;
+                                    NotesDocument previousDoc = _DocCalendar;
                                     _DocCalendar = _CalendarView.GetNextDocument(_DocCalendar);
                                     if (_DocCalendar == null)
                                     {
