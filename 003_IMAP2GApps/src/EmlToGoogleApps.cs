@@ -327,8 +327,7 @@ namespace LotusToCloud
 
         public bool CreateEmptyFolder(string FolderName, bool IsParent, string domain, MailItemService p_objMailItemService, string UserName, string p_DummyDeleted, string p_DummyDraft, string p_DummyInbox, string p_DummyJunk, string p_DummyOutbox, string p_DummySent, string p_Deleted, string p_Draft, string p_Inbox, string p_Junk, string p_Outbox, string p_Sent)
         {
-            string str = FolderName;
-            var strsplit = str.Split('\\');
+            var strsplit = FolderName.Split('\\');
             bool isSpecialFolder = FolderName == "Inbox" || FolderName == "Drafts" || FolderName == "Sent" || FolderName == "Trash" || FolderName == "JunkMail";
             if (!isSpecialFolder || !IsParent)
             {
