@@ -537,7 +537,7 @@ namespace LotusToCloud
         /// <returns></returns>
         internal String SaveUnmigratedMail(string userName, string sourceName, string emlContent, string notesID, string category, string p_mode)
         {
-            string FileName = "";
+            string strFilePath = "";
             string newNotesID = "";
             try
             {
@@ -554,14 +554,14 @@ namespace LotusToCloud
                 }
 
                 Application.DoEvents();
-                FileName = UnmigratedMailsPath(userName, sourceName, category);
+                strFilePath = UnmigratedMailsPath(userName, sourceName, category);
 
                 if (!string.IsNullOrEmpty(notesID))
                 {
                     newNotesID = RemoveInvalidCharsID(notesID);
                 }
-                FileName = FileName + "\\" + newNotesID + ".eml";
-                StreamWriter writer = new StreamWriter(FileName);
+                strFilePath = strFilePath + "\\" + newNotesID + ".eml";
+                StreamWriter writer = new StreamWriter(strFilePath);
                 writer.WriteLine(emlContent);
                 writer.Close();
             }
@@ -569,7 +569,7 @@ namespace LotusToCloud
             {
                 m_objLogFile.Error("EMLToGApps -> saveUnmigratedMail ->" + ex.Message + ex.StackTrace);
             }
-            return FileName;
+            return strFilePath;
         }
 
         /// <summary>
