@@ -289,7 +289,7 @@ namespace LotusToCloud
             }
         }
 
-        public delegate void AddInitialRowDelegate(string strMailBoxPath, string p_UserName);
+        public delegate void AddInitialRowDelegate(string p_strMailBoxPath, string p_strUserName);
         private void addInitialRow(string p_strMailBoxPath, string p_strUserName)
         {
             string strEmailCount = "0";
