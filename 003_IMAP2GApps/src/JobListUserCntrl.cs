@@ -132,7 +132,7 @@ namespace LotusToCloud
                 string strUserName = "";
                 string strPassword = "";
 
-                bool IsUserSelected = false;
+                bool bIsUserSelected = false;
 
                 m_objStatusReport = new StatusReportIMAP(ObjectHolder.obj_MainForm);
                 m_objStatusReport.Show();
@@ -167,11 +167,11 @@ namespace LotusToCloud
                             return;
                         }
 
-                        IsUserSelected = true;
+                        bIsUserSelected = true;
 
-                        bool Validuser = ValidateEachUser(strUserName, strPassword);
+                        bool bIsValidUser = ValidateEachUser(strUserName, strPassword);
 
-                        if (Validuser == false)
+                        if (bIsValidUser == false)
                         {
                             m_objStatusReport.Close();
                             Util.ShowAlert(MessageClass.ProductName, MessageClass.CompanyName, "Invalid Credential for User " + strUserName, Choice.OK, IconType.ERROR);
@@ -188,7 +188,7 @@ namespace LotusToCloud
                     }
                 }
 
-                if (IsUserSelected == false)
+                if (bIsUserSelected == false)
                 {
                     m_objStatusReport.Close();
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please Select a User to Proceed", Choice.OK, IconType.ERROR);
@@ -367,7 +367,7 @@ namespace LotusToCloud
                 string strSourcePassword = "";
                 string serverName = "";
 
-                bool IsUserSelected = false;
+                bool bIsUserSelected = false;
 
                 m_objStatusReport = new StatusReportIMAP(ObjectHolder.obj_MainForm);
                 Application.DoEvents();               
@@ -418,11 +418,11 @@ namespace LotusToCloud
                         }
                         else
                         {
-                            IsUserSelected = true;
+                            bIsUserSelected = true;
 
-                            bool Validuser = ValidateEachUser(strUserName, strPassword);
+                            bool bIsValidUser = ValidateEachUser(strUserName, strPassword);
 
-                            if (Validuser == false)
+                            if (bIsValidUser == false)
                             {
                                 m_objStatusReport.Close();
                                 Util.ShowAlert(MessageClass.ProductName, MessageClass.CompanyName, "Invalid Credential for User " + strUserName, Choice.OK, IconType.ERROR);
@@ -444,7 +444,7 @@ namespace LotusToCloud
 
                 }
 
-                if (IsUserSelected == false)
+                if (bIsUserSelected == false)
                 {
                     m_objStatusReport.Close();
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please Select a User to Proceed", Choice.OK, IconType.ERROR);
