@@ -23,18 +23,18 @@ namespace LotusToCloud
             {
                 mode = IMAPAccountDetails.ENUM_Mode.RESUME.ToString();
                 m_objStatusReport = p_objStatusReport;
-                ThreadData threaddata = new ThreadData();
-                threaddata.Google_User = userName;
-                threaddata.Google_Pass = password;
-                threaddata.IMAP_User = sourceName;
-                threaddata.IMAP_Pass = p_SourcePass;
-                threaddata.IMAPServerName = p_IMAPMailServerName;
-                threaddata.Mode = mode;
-                threaddata.AppsUserID = userLogID;
-                threaddata.obj_StatusReportIMAP = m_objStatusReport;
+                ThreadData objThreadData = new ThreadData();
+                objThreadData.Google_User = userName;
+                objThreadData.Google_Pass = password;
+                objThreadData.IMAP_User = sourceName;
+                objThreadData.IMAP_Pass = p_SourcePass;
+                objThreadData.IMAPServerName = p_IMAPMailServerName;
+                objThreadData.Mode = mode;
+                objThreadData.AppsUserID = userLogID;
+                objThreadData.obj_StatusReportIMAP = m_objStatusReport;
 
                 ObjectHolder.DomainName = p_domainName;
-                m_objIMAPAccDetails.exportIMAP(threaddata);
+                m_objIMAPAccDetails.exportIMAP(objThreadData);
 
                 foreach (DataGridViewRow drRow in m_objStatusReport.grdvwCurrent.Rows)
                 {
