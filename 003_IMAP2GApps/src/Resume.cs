@@ -14,14 +14,14 @@ namespace LotusToCloud
         private log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("");
         internal StatusReportIMAP m_objStatusReport = null;
         private IMAPAccountDetails m_objIMAPAccDetails = new IMAPAccountDetails();
-        private string mode = "";
+        private string m_strMode = "";
 
         internal void Migrate(string userName,string password,string sourceName,string p_SourcePass,string userLogID, string p_IMAPMailServerName, StatusReportIMAP p_objStatusReport, string p_domainName)
         {
             string strMails = "0", strFolder = "0", strStatus = "0", strErrorCount = "0";
             try
             {
-                mode = IMAPAccountDetails.ENUM_Mode.RESUME.ToString();
+                m_strMode = IMAPAccountDetails.ENUM_Mode.RESUME.ToString();
                 m_objStatusReport = p_objStatusReport;
                 ThreadData objThreadData = new ThreadData();
                 objThreadData.Google_User = userName;
@@ -29,7 +29,7 @@ namespace LotusToCloud
                 objThreadData.IMAP_User = sourceName;
                 objThreadData.IMAP_Pass = p_SourcePass;
                 objThreadData.IMAPServerName = p_IMAPMailServerName;
-                objThreadData.Mode = mode;
+                objThreadData.Mode = m_strMode;
                 objThreadData.AppsUserID = userLogID;
                 objThreadData.obj_StatusReportIMAP = m_objStatusReport;
 
