@@ -28,7 +28,7 @@ namespace LotusToCloud
                 Application.DoEvents();
                 foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    if (nRow.Cells[1].Value.ToString() == p_strMailboxName)
+                    if (nRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
                     {
                         nRow.Cells[4].Value = p_strStatus;
                     }
@@ -49,7 +49,7 @@ namespace LotusToCloud
                 Application.DoEvents();
                 foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    if (nRow.Cells[1].Value.ToString() == p_strMailboxName)
+                    if (nRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
                     {
                         nRow.Cells[3].Value = p_strStatus;
                     }
@@ -71,7 +71,7 @@ namespace LotusToCloud
                 foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
                 {
                     Application.DoEvents();
-                    if (nRow.Cells[1].Value.ToString() == p_strMailboxName)
+                    if (nRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
                     {
                         nRow.Cells[4].Value = p_strStatus;
                     }
@@ -93,7 +93,7 @@ namespace LotusToCloud
                 foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
                 {
                     Application.DoEvents();
-                    if (nRow.Cells[1].Value.ToString() == p_strMailboxName)
+                    if (nRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
                     {
                         nRow.Cells[3].Value = p_strStatus;
                     }
