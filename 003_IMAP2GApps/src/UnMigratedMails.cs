@@ -26,11 +26,11 @@ namespace LotusToCloud
             try
             {
                 Application.DoEvents();
-                foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
+                foreach (DataGridViewRow row in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    if (nRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
+                    if (row.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
                     {
-                        nRow.Cells[4].Value = p_strStatus;
+                        row.Cells[4].Value = p_strStatus;
                     }
                 }
                 Application.DoEvents();
@@ -47,11 +47,11 @@ namespace LotusToCloud
             try
             {
                 Application.DoEvents();
-                foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
+                foreach (DataGridViewRow row in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    if (nRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
+                    if (row.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
                     {
-                        nRow.Cells[3].Value = p_strStatus;
+                        row.Cells[3].Value = p_strStatus;
                     }
                 }
                 Application.DoEvents();
@@ -68,12 +68,12 @@ namespace LotusToCloud
             try
             {
                 Application.DoEvents();
-                foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
+                foreach (DataGridViewRow row in m_objStatusReport.grdvwCurrent.Rows)
                 {
                     Application.DoEvents();
-                    if (nRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
+                    if (row.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
                     {
-                        nRow.Cells[4].Value = p_strStatus;
+                        row.Cells[4].Value = p_strStatus;
                     }
                     Application.DoEvents();
                 }
@@ -90,12 +90,12 @@ namespace LotusToCloud
         {
             try
             {
-                foreach (DataGridViewRow nRow in m_objStatusReport.grdvwCurrent.Rows)
+                foreach (DataGridViewRow row in m_objStatusReport.grdvwCurrent.Rows)
                 {
                     Application.DoEvents();
-                    if (nRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
+                    if (row.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strMailboxName)
                     {
-                        nRow.Cells[3].Value = p_strStatus;
+                        row.Cells[3].Value = p_strStatus;
                     }
                     Application.DoEvents();
                     Application.DoEvents();
