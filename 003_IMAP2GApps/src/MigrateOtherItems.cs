@@ -467,7 +467,7 @@ namespace LotusToCloud
 
         }
 
-        private static string getAttachment(NotesDocument docAttachment, string FolderName, string p_strAttachmentPath)
+        private static string getAttachment(NotesDocument docAttachment, string p_strFolderName, string p_strAttachmentPath)
         {
             string strAttachments = null;
             string strAttachmentFilePaths = null;
@@ -522,7 +522,7 @@ namespace LotusToCloud
                                                 catch (Exception ex)
                                                 {
                                                     m_objLogFile.Error(" MigrateOtherItems  ->getAttachment()[" + "f_objNotesEmbAttachfile.ExtractFile() in Dup Folder" + "] :: " + ex.Message);
-                                                    m_objLogFile.Error(" Folder Name     :: " + FolderName);
+                                                    m_objLogFile.Error(" Folder Name     :: " + p_strFolderName);
                                                     m_objLogFile.Error(" Attachment Name :: " + strFileName);
                                                 }
                                                 #endregion
@@ -538,7 +538,7 @@ namespace LotusToCloud
                                                 catch (Exception ex)
                                                 {
                                                     m_objLogFile.Error(" MigrateOtherItems  ->getAttachment()[" + "f_objNotesEmbAttachfile.ExtractFile()" + "] :: " + ex.Message);
-                                                    m_objLogFile.Error(" Folder Name     :: " + FolderName);
+                                                    m_objLogFile.Error(" Folder Name     :: " + p_strFolderName);
                                                     m_objLogFile.Error(" Attachment Name :: " + strFileName);
                                                 }
                                             }
