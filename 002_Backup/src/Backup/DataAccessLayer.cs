@@ -182,42 +182,42 @@ namespace PrinoVex.Archiving.Engine
 
             int value = 0;
 
-            string name = null;
-            string val = null;
+            string names = null;
+            string values = null;
 
             try
             {
 
                 for (int i = 0; i < fields.Length; i++)
                 {
-                    name = name + "[" + fields[i] + "],";
+                    names = names + "[" + fields[i] + "],";
 
                     //check weather Data Type is Int or not
                     if (int.TryParse(data[i], out value))
                     {
-                        val = val + data[i] + ",";
+                        values = values + data[i] + ",";
                     }
                       else
                       {
-                          string tmpVal = null;
+                          string escapedValue = null;
                           if (data[i] != null)
                            {
-                               tmpVal = data[i].Replace("'", "''");
+                               escapedValue = data[i].Replace("'", "''");
                           }
 
-                        val = val + "'" + tmpVal + "' ,";
+                        values = values + "'" + escapedValue + "' ,";
                     }
                 }
 
 
-                name = name.Substring(0, name.Length - 1);
-                name += ") values(";
+                names = names.Substring(0, names.Length - 1);
+                names += ") values(";
 
-                val = val.Substring(0, val.Length - 1);
+                values = values.Substring(0, values.Length - 1);
 
                 query.Append("INSERT INTO " + tableName.ToUpper() + "(");
 
-                query.Append(name + val + ")"); 
+                query.Append(names + values + ")"); 
             }
             catch (Exception ex)
             {
