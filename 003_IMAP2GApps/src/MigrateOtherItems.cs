@@ -34,7 +34,7 @@ namespace LotusToCloud
         public static int m_siAttachCnt = 0;
         public string m_strAttachmentPath = null;
         private string UserEmail;
-        private string NsfPassword;
+        private string UserPassword;
         private string UserName;
         public static ILog m_objLogFile = LogManager.GetLogger("MigrateOtherItems class");
         private ArrayList m_objListOfAppt;
@@ -44,7 +44,7 @@ namespace LotusToCloud
         public MigrateOtherItems(string p_UserName, string p_Password)
         {
             this.UserName = p_UserName;
-            this.NsfPassword = p_Password;
+            this.UserPassword = p_Password;
         }
 
         public void MigrateOtherContactItems(string p_strAttachmentPath, NotesDocument p_objContactDoc, NotesSession p_objNotesSession)
@@ -54,7 +54,7 @@ namespace LotusToCloud
                 UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
                 _ContactsDoc = p_objContactDoc;
                 obj_ContactService = new ContactsService("");
-                obj_ContactService.setUserCredentials(UserEmail, this.NsfPassword);
+                obj_ContactService.setUserCredentials(UserEmail, this.UserPassword);
                 m_strAttachmentPath = p_strAttachmentPath;
                 getContactTable(p_objNotesSession);
 
@@ -81,7 +81,7 @@ namespace LotusToCloud
             {
                 UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
                 obj_CalendarService = new CalendarService("");
-                obj_CalendarService.setUserCredentials(UserEmail, NsfPassword);
+                obj_CalendarService.setUserCredentials(UserEmail, UserPassword);
                 m_objListOfAppt = new ArrayList();
                 getCalenderTable(p_objNotesSession, m_strAttachmentPath, p_objCalendarDoc);
             }
@@ -101,7 +101,7 @@ namespace LotusToCloud
             try
             {
                 this.GoogleContacts = new Dictionary<Google.Contacts.Contact, string>();
-                RequestSettings objSettings = new RequestSettings("", UserEmail, NsfPassword);
+                RequestSettings objSettings = new RequestSettings("", UserEmail, UserPassword);
                 objSettings.AutoPaging = true;
                 Google.Contacts.ContactsRequest objContactsRequest = new Google.Contacts.ContactsRequest(objSettings);
                 Google.GData.Client.Feed<Google.Contacts.Contact> objContactsFeed = objContactsRequest.GetContacts();
@@ -572,7 +572,7 @@ namespace LotusToCloud
         private void createContactItem(DataRow p_objDataRow)
         {
             ContactMigration objContactMigration = new ContactMigration(p_objDataRow);
-            objContactMigration.ProcessContactMigration(UserName, NsfPassword, obj_ContactService, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
+            objContactMigration.ProcessContactMigration(UserName, UserPassword, obj_ContactService, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
         }
 
         /// <summary>
@@ -930,7 +930,7 @@ namespace LotusToCloud
             try
             {
                 ContactGroupMigrataion objGroupMigration = new ContactGroupMigrataion(p_objDataRow);
-                objGroupMigration.ProcessContactGroupMigration(UserName, NsfPassword, GoogleContacts, obj_ContactService, p_objDataRow["Members"].ToString());
+                objGroupMigration.ProcessContactGroupMigration(UserName, UserPassword, GoogleContacts, obj_ContactService, p_objDataRow["Members"].ToString());
             }
 
             catch (Exception ex)
@@ -1730,7 +1730,7 @@ namespace LotusToCloud
                 }
                 CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
 
-                objCalendarMigration.ProcessCalendarMigration(UserName, NsfPassword, obj_CalendarService);
+                objCalendarMigration.ProcessCalendarMigration(UserName, UserPassword, obj_CalendarService);
             }
 
             catch (Exception ex)

@@ -995,7 +995,7 @@ namespace LotusToCloud
 							if (docCalendarDoc.IsEncrypted)
 							{ m_iEncryptedCalendar++; }
 						}
-						createCalenderItem(objCalenderRow, UserName, NsfPassword, obj_CalendarService);
+						createCalenderItem(objCalenderRow, UserName, UserPassword, obj_CalendarService);
 						CalendarTable.Rows.Remove(objCalenderRow);
 						CalenderCnt++;
 						System.Windows.Forms.Application.DoEvents();

@@ -403,8 +403,8 @@ namespace LotusToCloud
                                 objDistrGroupRow = GroupTable.Rows[GroupTable.Rows.Count - 1];
                                 if (objDistrGroupRow != null)
                                 {
-                                    GoogleContacts = GetGoogleContacts(UserEmail, NsfPassword);
-                                    createDistributionItem(objDistrGroupRow, Members, UserName, NsfPassword, obj_ContactService);
+                                    GoogleContacts = GetGoogleContacts(UserEmail, UserPassword);
+                                    createDistributionItem(objDistrGroupRow, Members, UserName, UserPassword, obj_ContactService);
                                     ContactCnt++;
                                     m_objStatusReport.Invoke(new UpdateContactDelegate(updateContactsStatus), ContactCnt.ToString(), m_strNsfPath);
                                     Application.DoEvents();

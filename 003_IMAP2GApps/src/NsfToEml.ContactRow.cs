@@ -325,7 +325,7 @@ namespace LotusToCloud
                     DataRow contactRow = ContactTable.Rows[ContactTable.Rows.Count - 1];
                     if (contactRow != null)
                     {
-                        createContactItem(contactRow, UserName, NsfPassword, obj_ContactService);
+                        createContactItem(contactRow, UserName, UserPassword, obj_ContactService);
                         ContactCnt++;
                         ContactTable.Rows.Remove(contactRow);
                         Application.DoEvents();

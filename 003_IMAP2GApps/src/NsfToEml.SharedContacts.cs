@@ -80,7 +80,7 @@ namespace LotusToCloud
 
                 ContactsService objContactsService = new ContactsService("");
 
-                objContactsService.setUserCredentials(BulkMigrationUsrCntrl.m_UserEmail, NsfPassword);
+                objContactsService.setUserCredentials(BulkMigrationUsrCntrl.m_UserEmail, UserPassword);
 
                 string strAuthToken = objContactsService.QueryAuthenticationToken();
 

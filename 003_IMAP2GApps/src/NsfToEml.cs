@@ -35,7 +35,7 @@ namespace LotusToCloud
         public string m_EmlPath;
         public static string m_strNSFName;
         public static string UserName;
-        public static string NsfPassword;
+        public static string UserPassword;
         public static string UserEmail;
         private string m_strNsfPath;
         public static ExportFilterOptions m_ExportFilter;
@@ -164,16 +164,16 @@ namespace LotusToCloud
                 {
                     
                     UserName = p_UserName;
-                    NsfPassword = p_Password;
+                    UserPassword = p_Password;
 
                     UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
                     string strDomain = ObjectHolder.DomainName.Trim();
                     obj_mailItemService = new MailItemService(strDomain, "");
-                    obj_mailItemService.setUserCredentials(UserEmail, NsfPassword);
+                    obj_mailItemService.setUserCredentials(UserEmail, UserPassword);
                     obj_ContactService = new ContactsService("");
-                    obj_ContactService.setUserCredentials(UserEmail, NsfPassword);
+                    obj_ContactService.setUserCredentials(UserEmail, UserPassword);
                     obj_CalendarService = new CalendarService("");
-                    obj_CalendarService.setUserCredentials(UserEmail, NsfPassword);
+                    obj_CalendarService.setUserCredentials(UserEmail, UserPassword);
 
                     m_strNSFName = Path.GetFileNameWithoutExtension(p_strSourceNsfPath);
 
@@ -312,7 +312,7 @@ namespace LotusToCloud
                 {
                     GoogleContacts = new Dictionary<Contact, string>();
 
-                    RequestSettings settings = new RequestSettings("", UserEmail, NsfPassword);
+                    RequestSettings settings = new RequestSettings("", UserEmail, UserPassword);
                     settings.AutoPaging = true;
                     ContactsRequest cRequest = new ContactsRequest(settings);
 
@@ -391,7 +391,7 @@ namespace LotusToCloud
                 m_objNsfToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(objNsfToGoogle_GetErrorCountEvent);
 
                 m_FolderDictionary = objNsfRead.Convert(p_strNsfPath, strOutputDir, UserName,
-                                                         NsfPassword, obj_mailItemService, m_objNsfToGoogle);
+                                                         UserPassword, obj_mailItemService, m_objNsfToGoogle);
 
                 return (Application.StartupPath + "\\" + Path.GetFileNameWithoutExtension(p_strNsfPath) + "_NSF");
 
