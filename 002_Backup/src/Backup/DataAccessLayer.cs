@@ -180,7 +180,7 @@ namespace PrinoVex.Archiving.Engine
 
             StringBuilder query = new StringBuilder(100);
 
-            int value = 0;
+            int number;
 
             string names = null;
             string values = null;
@@ -193,7 +193,7 @@ namespace PrinoVex.Archiving.Engine
                     names = names + "[" + fields[i] + "],";
 
                     //check weather Data Type is Int or not
-                    if (int.TryParse(data[i], out value))
+                    if (int.TryParse(data[i], out number))
                     {
                         values = values + data[i] + ",";
                     }
@@ -323,10 +323,10 @@ namespace PrinoVex.Archiving.Engine
 
                 query.Append("UPDATE " + tableName.ToUpper() + " SET ");
 
-                int value = 0;
+                int number;
                 for (int i = 0; i < fields.Length; i++)
                 {
-                    if (int.TryParse(data[i], out value))
+                    if (int.TryParse(data[i], out number))
                     {
                         query.Append(fields[i] + " =  " + data[i] + "  ,");
                     }
@@ -336,9 +336,9 @@ namespace PrinoVex.Archiving.Engine
                     }
                 }
 
-                String temp = query.ToString();
+                String setClause = query.ToString();
                 query = new StringBuilder("");
-                query.Append(temp.Substring(0, temp.Length - 1));
+                query.Append(setClause.Substring(0, setClause.Length - 1));
 
                 if (id != null)
                 {
@@ -406,7 +406,6 @@ namespace PrinoVex.Archiving.Engine
         {
 
             StringBuilder query = new StringBuilder();
-            string queryFormat = "";
             string names = "";
             string values = "";
 
@@ -429,9 +428,7 @@ namespace PrinoVex.Archiving.Engine
                 names = names.Substring(0, names.Length - 1);
                 values = values.Substring(0, values.Length - 1);
 
-                queryFormat = "INSERT INTO " + tableName + "(" + names + ") VALUES(" + values + ")";
-
-                query.Append(queryFormat);
+                query.Append("INSERT INTO " + tableName + "(" + names + ") VALUES(" + values + ")");
 
             }
             catch (Exception ex)
@@ -496,16 +493,16 @@ namespace PrinoVex.Archiving.Engine
 
         public DataTable GetPrimaryKeys(string tablename)
         {
-            OleDbConnection DBCon = new OleDbConnection(m_ConnectionString);
+            OleDbConnection con = new OleDbConnection(m_ConnectionString);
             DataTable pkTable = null;
-            DBCon.Open();
+            con.Open();
             switch (m_DatabaseType)
             {
                 case StoreType.MSAccess:
-                    pkTable = DBCon.GetOleDbSchemaTable(OleDbSchemaGuid.Primary_Keys, new object[] { null, null, tablename });
+                    pkTable = con.GetOleDbSchemaTable(OleDbSchemaGuid.Primary_Keys, new object[] { null, null, tablename });
                     break;
             }
-            DBCon.Close();
+            con.Close();
             return pkTable;
         }
 
@@ -716,10 +713,10 @@ namespace PrinoVex.Archiving.Engine
 
                 query.Append("UPDATE " + tableName.ToUpper() + " SET ");
 
-                int value = 0;
+                int number;
                 for (int i = 0; i < fields.Length; i++)
                 {
-                    if (int.TryParse(data[i], out value))
+                    if (int.TryParse(data[i], out number))
                     {
                         query.Append(fields[i] + " =  " + data[i] + "  ,");
                     }
@@ -729,9 +726,9 @@ namespace PrinoVex.Archiving.Engine
                     }
                 }
 
-                String temp = query.ToString();
+                String setClause = query.ToString();
                 query = new StringBuilder("");
-                query.Append(temp.Substring(0, temp.Length - 1));
+                query.Append(setClause.Substring(0, setClause.Length - 1));
 
                 if (p_ConditionExpression != null)
                 {
