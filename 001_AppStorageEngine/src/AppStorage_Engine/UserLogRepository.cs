@@ -237,9 +237,9 @@ namespace MailMigration.UserLogs
                 {
                     p_errorCnt = "0";
                 }
-                string UserNameFilter = "[USERNAME]='" + EscapeSql(UserName) + "' AND FILENAME='" + sourceName.Replace("'", "''") + "'";
+                string filterCondition = "[USERNAME]='" + EscapeSql(UserName) + "' AND FILENAME='" + sourceName.Replace("'", "''") + "'";
 
-                queryString = "UPDATE " + TableNames.UserLogTable + " SET [EMAILCOUNT] = [EMAILCOUNT] + " + ToSqlNumber(p_emailCnt) + " , [CONTACTSCOUNT] = [CONTACTSCOUNT] + " + ToSqlNumber(p_contactCnt) + " , [CALENDARCOUNT] = [CALENDARCOUNT] + " + ToSqlNumber(p_calCnt) + " , [ERRORCOUNT] = " + ToSqlNumber(p_errorCnt) + " , [STATUS]= '" + EscapeSql(status) + "' WHERE " + UserNameFilter;
+                queryString = "UPDATE " + TableNames.UserLogTable + " SET [EMAILCOUNT] = [EMAILCOUNT] + " + ToSqlNumber(p_emailCnt) + " , [CONTACTSCOUNT] = [CONTACTSCOUNT] + " + ToSqlNumber(p_contactCnt) + " , [CALENDARCOUNT] = [CALENDARCOUNT] + " + ToSqlNumber(p_calCnt) + " , [ERRORCOUNT] = " + ToSqlNumber(p_errorCnt) + " , [STATUS]= '" + EscapeSql(status) + "' WHERE " + filterCondition;
                 success = dataAccessLayer.ExecuteQuery(new StringBuilder(queryString));
             }
             catch (Exception exception)
@@ -283,8 +283,8 @@ namespace MailMigration.UserLogs
         {
             try
             {
-                string sConnSrc = ConfigurationManager.AppSettings["ConnectionString"];
-                dataAccessLayer = new DataAccessLayer(sConnSrc, DataAccessLayer.StoreType.SQLite);
+                string connectionString = ConfigurationManager.AppSettings["ConnectionString"];
+                dataAccessLayer = new DataAccessLayer(connectionString, DataAccessLayer.StoreType.SQLite);
             }
             catch (Exception exception)
             {
