@@ -1598,16 +1598,16 @@ namespace LotusToCloud
                         strAlarms = ((object[])docCalendarDoc.GetItemValue("Alarms"))[0] as string;
                     }
 
-                    string strAlarmOffsetDateTime = null;
+                    string strAlarmOffset = null;
                     int iAlarmOffset = 0;
 
                     if (!((object[])docCalendarDoc.GetItemValue("$AlarmOffset"))[0].Equals(System.DBNull.Value))
                     {
-                        strAlarmOffsetDateTime = ((object[])docCalendarDoc.GetItemValue("$AlarmOffset"))[0].ToString();
-                        if (strAlarmOffsetDateTime != null && strAlarmOffsetDateTime != "")
+                        strAlarmOffset = ((object[])docCalendarDoc.GetItemValue("$AlarmOffset"))[0].ToString();
+                        if (strAlarmOffset != null && strAlarmOffset != "")
                         {
-                            strAlarmOffsetDateTime = strAlarmOffsetDateTime.Trim();
-                            iAlarmOffset = Convert.ToInt32(strAlarmOffsetDateTime);
+                            strAlarmOffset = strAlarmOffset.Trim();
+                            iAlarmOffset = Convert.ToInt32(strAlarmOffset);
 
                         }
                     }
