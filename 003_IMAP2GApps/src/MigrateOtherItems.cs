@@ -449,13 +449,13 @@ namespace LotusToCloud
                                     strDspCellPhone, strMiscLabel1, strMiscLabel2, strMiscLabel3, strAttachment, strPhoneticName
                                     );
 
-                DataRow rw = ContactTable.Rows[ContactTable.Rows.Count - 1];
-                if (rw != null)
+                DataRow objContactRow = ContactTable.Rows[ContactTable.Rows.Count - 1];
+                if (objContactRow != null)
                 {
 
-                    createContactItem(rw);
+                    createContactItem(objContactRow);
 
-                    ContactTable.Rows.Remove(rw);
+                    ContactTable.Rows.Remove(objContactRow);
                 }
 
             }
@@ -867,12 +867,12 @@ namespace LotusToCloud
                                     strMNOTE, strSavedUpdate, strType, "False"
                                     );
 
-                DataRow dr = GroupTable.Rows[GroupTable.Rows.Count - 1];
-                if (dr != null)
+                DataRow objGroupRow = GroupTable.Rows[GroupTable.Rows.Count - 1];
+                if (objGroupRow != null)
                 {
-                    createDistributionItem(dr);
+                    createDistributionItem(objGroupRow);
 
-                    GroupTable.Rows.Remove(dr);
+                    GroupTable.Rows.Remove(objGroupRow);
                 }
             }
             catch (Exception ex)
@@ -1694,8 +1694,8 @@ namespace LotusToCloud
                                            strRepeatInstanceDates
                                            );
 
-                    DataRow rw = CalendarTable.Rows[CalendarTable.Rows.Count - 1];
-                    if (rw != null)
+                    DataRow objCalendarRow = CalendarTable.Rows[CalendarTable.Rows.Count - 1];
+                    if (objCalendarRow != null)
                     {
 
 
@@ -1703,10 +1703,10 @@ namespace LotusToCloud
                         {
 
 
-                            createCalenderItem(rw);
+                            createCalenderItem(objCalendarRow);
                         }
 
-                        CalendarTable.Rows.Remove(rw);
+                        CalendarTable.Rows.Remove(objCalendarRow);
                     }
                 }
             }
