@@ -405,10 +405,10 @@ namespace LotusToCloud
                 string strImagepath = String.Empty;
                 if (strAttachment != "" && strAttachment != null)
                 {
-                    string[] strAttachs = strAttachment.Split(';');
-                    if (strAttachs.Length > 0)
+                    string[] arrAttachmentPaths = strAttachment.Split(';');
+                    if (arrAttachmentPaths.Length > 0)
                     {
-                        strImagepath = strAttachs[0];
+                        strImagepath = arrAttachmentPaths[0];
                     }
                 }
                 string strMiscLabel1 = ((object[])contactsDoc.GetItemValue("MiscLabel1"))[0] as string;
@@ -506,8 +506,8 @@ namespace LotusToCloud
                                             {
                                                 strFileName = strFileName.Replace(invalidFileNameChar, '_');
                                             }
-                                            FileInfo file = new FileInfo(Path.Combine(p_strAttachmentPath, strFileName));
-                                            if (file.Exists)
+                                            FileInfo objFileInfo = new FileInfo(Path.Combine(p_strAttachmentPath, strFileName));
+                                            if (objFileInfo.Exists)
                                             {
                                                 #region " Duplicate  File Path "
                                                 m_siAttachCnt++;
