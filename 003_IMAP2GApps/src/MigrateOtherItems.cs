@@ -485,7 +485,7 @@ namespace LotusToCloud
                         {
                             if (objNotesItem.Name == "$FILE")
                             {
-                                string strVal = (((object[])objNotesItem.Values)[0] as string);
+                                string strFirstFileName = (((object[])objNotesItem.Values)[0] as string);
                                 foreach (object objFileName in (object[])objNotesItem.Values)
                                 {
                                     if (objFileName == null) { break; }
