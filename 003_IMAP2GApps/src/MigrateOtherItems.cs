@@ -368,10 +368,10 @@ namespace LotusToCloud
                 string strPhone_9 = ((object[])contactsDoc.GetItemValue("phone_9"))[0] as string;
                 string strPhone_10 = ((object[])contactsDoc.GetItemValue("phone_10"))[0] as string;
                 string strPhoneNumber = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[0] as string;
-                string strPhoneNumber_Other = "";
+                string strPhoneNumber2 = "";
                 if (((object[])contactsDoc.GetItemValue("PhoneNumber")).Length > 1)
                 {
-                    strPhoneNumber_Other = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[1] as string;
+                    strPhoneNumber2 = ((object[])contactsDoc.GetItemValue("PhoneNumber"))[1] as string;
                 }
                 string strPhoneNumber_10 = ((object[])contactsDoc.GetItemValue("PhoneNumber_10"))[0] as string;
                 string strPhoneNumber_6 = ((object[])contactsDoc.GetItemValue("PhoneNumber_6"))[0] as string;
@@ -445,7 +445,7 @@ namespace LotusToCloud
                                     strUserCertificateDisplay, strWebsite, strX121, strX509Issuers, strZip,
                                     strPhone_1, strPhone_2, strPhone_3, strPhone_4,
                                     strPhone_5, strPhone_6a, strPhone_7, strPhone_8, strPhone_9, strPhone_10,
-                                    "False", strOfficePhoneNumber2, strPhoneNumber_Other, strDspPager, strImagepath, strDspFax, strDspPhone,
+                                    "False", strOfficePhoneNumber2, strPhoneNumber2, strDspPager, strImagepath, strDspFax, strDspPhone,
                                     strDspCellPhone, strMiscLabel1, strMiscLabel2, strMiscLabel3, strAttachment, strPhoneticName
                                     );
 
