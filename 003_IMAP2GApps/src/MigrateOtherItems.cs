@@ -1092,7 +1092,7 @@ namespace LotusToCloud
                     else { strCommaCategories = ""; }
 
                     string strChair = ((object[])docCalendarDoc.GetItemValue("Chair"))[0] as string;
-                    string strConfSubject = ((object[])docCalendarDoc.GetItemValue("Subject"))[0] as string;
+                    string strSubject = ((object[])docCalendarDoc.GetItemValue("Subject"))[0] as string;
                     string strConferenceCallInfo = ((object[])docCalendarDoc.GetItemValue("ConferenceCallInfo"))[0] as string;
                     string strDispAlarms = ((object[])docCalendarDoc.GetItemValue("dispAlarms"))[0] as string;
                     string strDispAlarmsRd = ((object[])docCalendarDoc.GetItemValue("dispAlarmsRd"))[0] as string;
@@ -1661,7 +1661,7 @@ namespace LotusToCloud
                     CalendarTable.Rows.Add(0,
                                            strFolderName, strFolderName, strAltChair, strAppointmentType, strApptUNID, strBody,
                                            strBodyFormat, strBookFreeTime, strBroadcast, strAltChair2, strCommaCategories, strChair,
-                                           strConfSubject, strConferenceCallInfo, strDispAlarms, strDispAlarmsRd, strDispAppointmentType,
+                                           strSubject, strConferenceCallInfo, strDispAlarms, strDispAlarmsRd, strDispAppointmentType,
                                            strDispBodyDocLink, strDispDuplicateEntry, strDispDuration, strDispDuration_1, strDispMeetingPassword,
                                            strDispMeetingPassword_1, strDispReadRepeatDateList, strDispRepeatAdjust, strDispRepeatDateList,
                                            strDispRepeatDates, strDispRepeateText, strDispRestrictAttendence, strEncrypt, dtEndDate, dtEndDateTime,
