@@ -401,11 +401,11 @@ namespace LotusToCloud
                 string strX121 = ((object[])contactsDoc.GetItemValue("X121"))[0] as string;
                 string strX509Issuers = ((object[])contactsDoc.GetItemValue("X509Issuers"))[0] as string;
                 string strZip = ((object[])contactsDoc.GetItemValue("Zip"))[0] as string;
-                string strAttachment = getAttachment(contactsDoc, null, m_strAttachmentPath);
+                string strAttachmentPaths = getAttachment(contactsDoc, null, m_strAttachmentPath);
                 string strImagepath = String.Empty;
-                if (strAttachment != "" && strAttachment != null)
+                if (strAttachmentPaths != "" && strAttachmentPaths != null)
                 {
-                    string[] arrAttachmentPaths = strAttachment.Split(';');
+                    string[] arrAttachmentPaths = strAttachmentPaths.Split(';');
                     if (arrAttachmentPaths.Length > 0)
                     {
                         strImagepath = arrAttachmentPaths[0];
@@ -446,7 +446,7 @@ namespace LotusToCloud
                                     strPhone_1, strPhone_2, strPhone_3, strPhone_4,
                                     strPhone_5, strPhone_6a, strPhone_7, strPhone_8, strPhone_9, strPhone_10,
                                     "False", strOfficePhoneNumber2, strPhoneNumber2, strDspPager, strImagepath, strDspFax, strDspPhone,
-                                    strDspCellPhone, strMiscLabel1, strMiscLabel2, strMiscLabel3, strAttachment, strPhoneticName
+                                    strDspCellPhone, strMiscLabel1, strMiscLabel2, strMiscLabel3, strAttachmentPaths, strPhoneticName
                                     );
 
                 DataRow objContactRow = ContactTable.Rows[ContactTable.Rows.Count - 1];
