@@ -108,13 +108,13 @@ namespace LotusToCloud
             }
         }
 
-        private void uploadEMLToGAppsObj_GetCountEvent(string nsfFileName, string folderName, string count)
+        private void uploadEMLToGAppsObj_GetCountEvent(string p_strSourceName, string p_strFolderName, string p_strCount)
         {
-            updateMailsStatus(count, nsfFileName);
+            updateMailsStatus(p_strCount, p_strSourceName);
         }
-        private void uploadEMLToGAppsObj_GetErrorCountEvent(string nsfFileName, string count)
+        private void uploadEMLToGAppsObj_GetErrorCountEvent(string p_strSourceName, string p_strCount)
         {
-            updateErrorStatus(count, nsfFileName);
+            updateErrorStatus(p_strCount, p_strSourceName);
         }
 
         internal void Migrate(string userName, string password, string sourceName, StatusReportIMAP p_objStatusReport,string p_domainName)
