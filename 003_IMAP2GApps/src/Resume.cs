@@ -36,28 +36,28 @@ namespace LotusToCloud
                 ObjectHolder.DomainName = p_domainName;
                 m_objIMAPAccDetails.exportIMAP(objThreadData);
 
-                foreach (DataGridViewRow drRow in m_objStatusReport.grdvwCurrent.Rows)
+                foreach (DataGridViewRow row in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    if (drRow.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == sourceName)
+                    if (row.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == sourceName)
                     {
                        
-                        if (!string.IsNullOrEmpty(drRow.Cells[IMAPAccountDetails.COL_MAILS].Value.ToString()))
-                            strMails = drRow.Cells[IMAPAccountDetails.COL_MAILS].Value.ToString();
+                        if (!string.IsNullOrEmpty(row.Cells[IMAPAccountDetails.COL_MAILS].Value.ToString()))
+                            strMails = row.Cells[IMAPAccountDetails.COL_MAILS].Value.ToString();
                         else
                             strMails = "0";
 
-                        if (!string.IsNullOrEmpty(drRow.Cells[IMAPAccountDetails.COL_FOLDER].Value.ToString()))
-                            strFolder = drRow.Cells[IMAPAccountDetails.COL_FOLDER].Value.ToString();
+                        if (!string.IsNullOrEmpty(row.Cells[IMAPAccountDetails.COL_FOLDER].Value.ToString()))
+                            strFolder = row.Cells[IMAPAccountDetails.COL_FOLDER].Value.ToString();
                         else
                             strFolder = "0";
 
-                        if (!string.IsNullOrEmpty(drRow.Cells[IMAPAccountDetails.COL_STATUS].Value.ToString()))
-                            strStatus = drRow.Cells[IMAPAccountDetails.COL_STATUS].Value.ToString();
+                        if (!string.IsNullOrEmpty(row.Cells[IMAPAccountDetails.COL_STATUS].Value.ToString()))
+                            strStatus = row.Cells[IMAPAccountDetails.COL_STATUS].Value.ToString();
                         else
                             strStatus = "0";
 
-                        if (!string.IsNullOrEmpty(drRow.Cells[IMAPAccountDetails.COL_ERROR].Value.ToString()))
-                            strErrorCount = drRow.Cells[IMAPAccountDetails.COL_ERROR].Value.ToString();
+                        if (!string.IsNullOrEmpty(row.Cells[IMAPAccountDetails.COL_ERROR].Value.ToString()))
+                            strErrorCount = row.Cells[IMAPAccountDetails.COL_ERROR].Value.ToString();
                         else
                             strErrorCount = "0";
 
