@@ -951,15 +951,15 @@ return;
                     DataGridViewRow row = NSfGridView.Rows[i];
                     if (arrDeleteIdx.Contains(i))
                     {
-                        string nsfName = row.Cells[0].Value as string;
-                        selectedNSF.Remove(nsfName);
-                        selectedPST.Remove(nsfName);
+                        string strFilePath = row.Cells[0].Value as string;
+                        selectedNSF.Remove(strFilePath);
+                        selectedPST.Remove(strFilePath);
 
                         NSfGridView.Rows.RemoveAt(i);
                         NSfGridView.Refresh();
                         foreach (DataRow objDataRow in m_objSelNsfDataTable.Select())
                         {
-                            if (objDataRow[0].ToString() == nsfName)
+                            if (objDataRow[0].ToString() == strFilePath)
                                 m_objSelNsfDataTable.Rows.Remove(objDataRow);
                         }
                     }
@@ -1039,11 +1039,11 @@ return;
         {
             try
             {
-                string nsfName = NSfGridView.SelectedRows[0].Cells[0].Value as string;
+                string strFilePath = NSfGridView.SelectedRows[0].Cells[0].Value as string;
 
                 loadNSFThread.ProgressChanged += new
                     ProgressChangedEventHandler(loadNSFThread_ProgressChanged);
-                loadNSFThread.RunWorkerAsync(nsfName);
+                loadNSFThread.RunWorkerAsync(strFilePath);
             }
             catch (Exception ex)
             {
