@@ -220,7 +220,7 @@ namespace LotusToCloud
 
 
 
-        void getCachedUrl(AutoCompleteStringCollection namesCollection)
+        void getCachedUrl(AutoCompleteStringCollection p_objNamesCollection)
         {
             try
             {
@@ -230,11 +230,11 @@ namespace LotusToCloud
                     {
                         while (sr.Peek() >= 0)
                         {
-                            string cachedUrl = sr.ReadLine();
+                            string strCachedDomain = sr.ReadLine();
 
-                            if (!namesCollection.Contains(cachedUrl))
+                            if (!p_objNamesCollection.Contains(strCachedDomain))
                             {
-                                namesCollection.Add(cachedUrl);
+                                p_objNamesCollection.Add(strCachedDomain);
 
                             }
                         }
@@ -252,12 +252,12 @@ namespace LotusToCloud
         
         }
 
-        void catchedValidUrl(string url)
+        void catchedValidUrl(string p_strDomainName)
         {
             try
             {
                 StreamWriter objWriter = new StreamWriter(Application.StartupPath + "\\CachedDOMAIN", true);
-                objWriter.WriteLine(url);
+                objWriter.WriteLine(p_strDomainName);
                 objWriter.Close();    
             }
             catch (Exception ex)
