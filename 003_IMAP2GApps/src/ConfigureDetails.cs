@@ -9,28 +9,28 @@ namespace LotusToCloud
 {
     public class ConfigureDetails
     {
-        private string strConfigureNotesPwd;
-        private string strConfigureEmailId;
+        private string m_strNotesPwd;
+        private string m_strEmailId;
         //v11.0.0 added Configur key CN value for contacts
-        private string strConfigureCNValue;
-        private decimal dConfigureThreadCnt;
-        private bool bConfigureUnicodeType;
+        private string m_strContactCNValue;
+        private decimal m_dThreadCount;
+        private bool m_bIsUnicode;
 
         public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("FilterUsrCntrl class");
         public ConfigureDetails()
         {
-            strConfigureNotesPwd = "";
-            strConfigureEmailId = "";
-            strConfigureCNValue = "";
-            dConfigureThreadCnt = 4;
-            bConfigureUnicodeType = true;
+            m_strNotesPwd = "";
+            m_strEmailId = "";
+            m_strContactCNValue = "";
+            m_dThreadCount = 4;
+            m_bIsUnicode = true;
             try
             {
-                strConfigureEmailId = ConfigurationManager.AppSettings["EmailAddress"];
-                dConfigureThreadCnt = Convert.ToDecimal(ConfigurationManager.AppSettings["ThreadPoolLimit"]);
-                strConfigureNotesPwd = ConfigurationManager.AppSettings["NotesPassword"];
-                bConfigureUnicodeType = Convert.ToBoolean(ConfigurationManager.AppSettings["IsUnicode"]);
-                strConfigureCNValue = ConfigurationManager.AppSettings["ContactCNValue"];
+                m_strEmailId = ConfigurationManager.AppSettings["EmailAddress"];
+                m_dThreadCount = Convert.ToDecimal(ConfigurationManager.AppSettings["ThreadPoolLimit"]);
+                m_strNotesPwd = ConfigurationManager.AppSettings["NotesPassword"];
+                m_bIsUnicode = Convert.ToBoolean(ConfigurationManager.AppSettings["IsUnicode"]);
+                m_strContactCNValue = ConfigurationManager.AppSettings["ContactCNValue"];
             }
             catch (System.Exception ex)
             {
@@ -42,32 +42,32 @@ namespace LotusToCloud
 
         public string NotesPwd
         {
-            get { return strConfigureNotesPwd; }
-            set { strConfigureNotesPwd = value; }
+            get { return m_strNotesPwd; }
+            set { m_strNotesPwd = value; }
         }
 
         public string EmailId
         {
-            get { return strConfigureEmailId; }
-            set { strConfigureEmailId = value; }
+            get { return m_strEmailId; }
+            set { m_strEmailId = value; }
         }
 
         public decimal ThreadCount
         {
-            get { return dConfigureThreadCnt; }
-            set { dConfigureThreadCnt = value; }
+            get { return m_dThreadCount; }
+            set { m_dThreadCount = value; }
         }
 
         public bool IsUnicode
         {
-            get { return bConfigureUnicodeType; }
-            set { bConfigureUnicodeType = value; }
+            get { return m_bIsUnicode; }
+            set { m_bIsUnicode = value; }
         }
 
         public string ContactCNValue
         {
-            get { return strConfigureCNValue; }
-            set { strConfigureCNValue = value; }
+            get { return m_strContactCNValue; }
+            set { m_strContactCNValue = value; }
         }
     }
 }
