@@ -16,10 +16,10 @@ namespace LotusToCloud
     public partial class JobListUserCntrl : UserControl
     {
         #region Variable Decleration
-        System.Data.DataTable m_UserLogList = new System.Data.DataTable();
+        System.Data.DataTable m_dtUserLogList = new System.Data.DataTable();
         private log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("");
         StatusReportIMAP m_objStatusReport;
-        string m_domainName = "";
+        string m_strDomainName = "";
         #endregion
 
         public JobListUserCntrl()
@@ -31,9 +31,9 @@ namespace LotusToCloud
         {
             try
             {
-                m_UserLogList = AppsStorageEngine.GetUserLogList();
+                m_dtUserLogList = AppsStorageEngine.GetUserLogList();
 
-                if (m_UserLogList != null && m_UserLogList.Rows.Count > 0)
+                if (m_dtUserLogList != null && m_dtUserLogList.Rows.Count > 0)
                 {
                     fillComplete();
                     fillUnMigrated();
@@ -50,7 +50,7 @@ namespace LotusToCloud
 
             try
             {
-                DataView dv = m_UserLogList.DefaultView;
+                DataView dv = m_dtUserLogList.DefaultView;
                 dv.RowFilter = "STATUS = 'DONE' AND ERRORCOUNT='0'";
 
                 DataTable dt = dv.ToTable();
@@ -77,7 +77,7 @@ namespace LotusToCloud
         {
             try
             {
-                DataView dv = m_UserLogList.DefaultView;
+                DataView dv = m_dtUserLogList.DefaultView;
                 dv.RowFilter = "STATUS = 'DONE' AND ERRORCOUNT>0";
 
                 DataTable dt = dv.ToTable();
@@ -102,7 +102,7 @@ namespace LotusToCloud
         {
             try
             {
-                DataView dv = m_UserLogList.DefaultView;
+                DataView dv = m_dtUserLogList.DefaultView;
                 dv.RowFilter = "STATUS = 'ACTIVE'";
 
                 DataTable dt = dv.ToTable();
@@ -182,7 +182,7 @@ namespace LotusToCloud
                         m_objStatusReport.Invoke(new AddInitialRowDelegate(this.addInitialRow), strMailBoxPath, strUserName);
 
                         UnMigratedMails objUnMigratedMails = new UnMigratedMails();
-                        objUnMigratedMails.Migrate(strUserName, strPassword, strMailBoxPath, m_objStatusReport, m_domainName);
+                        objUnMigratedMails.Migrate(strUserName, strPassword, strMailBoxPath, m_objStatusReport, m_strDomainName);
                        
 
                     }
@@ -211,9 +211,9 @@ namespace LotusToCloud
         private string getDomainName()
         {
             string cipherString = System.Configuration.ConfigurationManager.AppSettings["Releam"].ToString();
-            m_domainName = Decrypt(cipherString, true);
+            m_strDomainName = Decrypt(cipherString, true);
 
-            return m_domainName;
+            return m_strDomainName;
           
         }
 
@@ -262,7 +262,7 @@ namespace LotusToCloud
             {
                 if (!UserName.Contains("@"))
                 {
-                    strUserName = (UserName.Trim() + "@" + m_domainName.Trim()).Trim();
+                    strUserName = (UserName.Trim() + "@" + m_strDomainName.Trim()).Trim();
                 }
                 else
                 {
@@ -365,7 +365,7 @@ namespace LotusToCloud
                 string strPassword = "";
                 string strUserLogID = "";
                 string strSourcePassword = "";
-                string serverName = "";
+                string strServerName = "";
 
                 bool bIsUserSelected = false;
 
@@ -406,7 +406,7 @@ namespace LotusToCloud
 
                         if (resumeDataGrid.Rows[i].Cells[6].Value != null)
                         {
-                            serverName = resumeDataGrid.Rows[i].Cells[6].Value.ToString();
+                            strServerName = resumeDataGrid.Rows[i].Cells[6].Value.ToString();
                         }
 
 
@@ -437,7 +437,7 @@ namespace LotusToCloud
                                 Application.DoEvents();
 
                                 Resume objResume = new Resume();
-                               objResume.Migrate(strUserName, strPassword, strMailBoxPath, strSourcePassword, strUserLogID, serverName, m_objStatusReport, m_domainName);
+                               objResume.Migrate(strUserName, strPassword, strMailBoxPath, strSourcePassword, strUserLogID, strServerName, m_objStatusReport, m_strDomainName);
                             }
                         }
                     }
@@ -509,15 +509,15 @@ namespace LotusToCloud
                     }
 
                     //replace the letters with dots
-                    string showstring = "";
+                    string strMaskedPassword = "";
 
                     for (int i = 0; i < strPassword.Length; i++)
                     {
-                        showstring += "*";
+                        strMaskedPassword += "*";
                     }
 
                     //Draw the text
-                    g.DrawString(showstring, this.Font, new SolidBrush(Color.Black), e.CellBounds);
+                    g.DrawString(strMaskedPassword, this.Font, new SolidBrush(Color.Black), e.CellBounds);
                     e.Handled = true;
                 }
             }
@@ -590,15 +590,15 @@ namespace LotusToCloud
                     }
 
                     //replace the letters with dots
-                    string showstring = "";
+                    string strMaskedPassword = "";
 
                     for (int i = 0; i < strPassword.Length; i++)
                     {
-                        showstring += "*";
+                        strMaskedPassword += "*";
                     }
 
                     //Draw the text
-                    g.DrawString(showstring, this.Font, new SolidBrush(Color.Black), e.CellBounds);
+                    g.DrawString(strMaskedPassword, this.Font, new SolidBrush(Color.Black), e.CellBounds);
                     e.Handled = true;
                 }
             }
