@@ -216,13 +216,13 @@ namespace LotusToCloud
             }
         }
 
-        private bool ValidateEachUser(string UserName, string password)
+        private bool ValidateEachUser(string p_strUserName, string p_strPassword)
         {
             try
             {
-                string strUserName = UserName.Contains("@") ? UserName : UserName.Trim() + "@" + m_strDomain.Trim();
+                string strUserEmail = p_strUserName.Contains("@") ? p_strUserName : p_strUserName.Trim() + "@" + m_strDomain.Trim();
                 Google.GData.Contacts.ContactsService originalService = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
-                originalService.setUserCredentials(strUserName, password.Trim());
+                originalService.setUserCredentials(strUserEmail, p_strPassword.Trim());
                 string authenticationToken = originalService.QueryAuthenticationToken();
 
                 Google.GData.Contacts.ContactsService authenticatedService = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");

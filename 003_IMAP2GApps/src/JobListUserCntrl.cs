@@ -255,22 +255,22 @@ namespace LotusToCloud
         }
 
 
-        private bool ValidateEachUser(string UserName, string password)
+        private bool ValidateEachUser(string p_strUserName, string p_strPassword)
         {
-            string strUserName;
+            string strUserEmail;
             try
             {
-                if (!UserName.Contains("@"))
+                if (!p_strUserName.Contains("@"))
                 {
-                    strUserName = (UserName.Trim() + "@" + m_strDomainName.Trim()).Trim();
+                    strUserEmail = (p_strUserName.Trim() + "@" + m_strDomainName.Trim()).Trim();
                 }
                 else
                 {
-                    strUserName = UserName;
+                    strUserEmail = p_strUserName;
                 }
 
                 Google.GData.Contacts.ContactsService originalService = new Google.GData.Contacts.ContactsService("");
-                originalService.setUserCredentials(strUserName, password.Trim());
+                originalService.setUserCredentials(strUserEmail, p_strPassword.Trim());
 
                 string authToken = originalService.QueryAuthenticationToken();
 
