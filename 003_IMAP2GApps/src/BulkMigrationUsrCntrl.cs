@@ -26,36 +26,36 @@ namespace LotusToCloud
         
         private int m_iInvalidRowCount = 0, m_iDemoPstCnt = 0;
         private bool m_bIsDemoVersion = false, m_bIsSpecialChar = false, m_bIsDuplicate = false;
-        private bool HasInvalidChar = false, IsPasswordSet = false, m_bIsPasswordEmpty = false,IsFirstTime = true;
+        private bool m_bHasInvalidChar = false, m_bIsPasswordSet = false, m_bIsPasswordEmpty = false,m_bIsFirstTime = true;
        
         public delegate void UpdateDataGridControlDel(DataTable NSFTable);
         private string m_strOptionSelected = null;
         public static string m_FileName; 
         public DataTable m_objSelNsfDataTable,m_objInavalidDataTable;
         public static string m_UserEmail;
-        private	int checkcount = 0;
+        private	int m_iCheckCount = 0;
         
        
 
-        XmlTextWriter objManifestWriter;
+        XmlTextWriter m_objManifestWriter;
 
         public delegate void AddInitialRowDelegate(string AddInitialRow); 
  
         public static ListDictionary selectedNSF = new ListDictionary();
         public static ListDictionary selectedPST = new ListDictionary();
 
-        private ArrayList allPassword = new ArrayList();
-        private string password = null;
-        private bool IsValidDomain;
-        private bool IsPreviousSelected;
+        private ArrayList m_arrAllPassword = new ArrayList();
+        private string m_strPassword = null;
+        private bool m_bIsValidDomain;
+        private bool m_bIsPreviousSelected;
 
-        private string PreviousDomainValue = null;
-        private bool IsPreviousButtonNotSelected = true;
+        private string m_strPreviousDomain = null;
+        private bool m_bIsPreviousButtonNotSelected = true;
         
 
-        TextBox[] txtPassword = new TextBox[1000];
+        TextBox[] m_arrTxtPassword = new TextBox[1000];
 
-        private AutoCompleteStringCollection namesCollection = null;
+        private AutoCompleteStringCollection m_objNamesCollection = null;
         #endregion
 
         #region Public Variable
@@ -296,7 +296,7 @@ namespace LotusToCloud
         {
             InitializeComponent();
             this.ActiveControl = txtDomainName;
-            this.IsPreviousButtonNotSelected = p_bIsPreviousButtonNotSelected;
+            this.m_bIsPreviousButtonNotSelected = p_bIsPreviousButtonNotSelected;
             lblBulkMigrationHeader.Text = "Step 2: Bulk Conversion for Google Apps.";
             
             try
@@ -320,11 +320,11 @@ namespace LotusToCloud
 
 
                 m_bIsDemoVersion = objSerialObject.b_isDemoVer;
-                PreviousDomainValue = objSerialObject.DomainName;
+                m_strPreviousDomain = objSerialObject.DomainName;
                 m_objSelNsfDataTable = objSerialObject.objSelNsfDataTable;
                 m_objInavalidDataTable = objSerialObject.objInavalidDataTable;
                 //the table holds the validated files already: Next validates the grid's rows into it afresh
-                IsFirstTime = false;
+                m_bIsFirstTime = false;
                 //Passing the NSf DataTable value to Grid
                 NSfGridView.Rows.Clear();
                 foreach (DataRow objDataRow in m_objSelNsfDataTable.Rows)
@@ -378,9 +378,9 @@ namespace LotusToCloud
                 lblConnectionStatus.Visible = true;
                 pic_connecting.Visible = true;
 
-                 if (txtDomainName.Text == PreviousDomainValue)
+                 if (txtDomainName.Text == m_strPreviousDomain)
                 {
-                    IsValidDomain = true;    
+                    m_bIsValidDomain = true;    
                 }
 
                 if (selectedNSF.Count == 0 && selectedPST.Count == 0)
@@ -474,7 +474,7 @@ return;
 
 
 
-                if (IsFirstTime == false)
+                if (m_bIsFirstTime == false)
                 {
                     m_objSelNsfDataTable.Rows.Clear();
                 }
@@ -490,7 +490,7 @@ return;
                         lblConnectionStatus.Visible = false;
                         pic_connecting.Visible = false;
                         //the table keeps the files that passed: Next adds the re-entered rows to them
-                        IsFirstTime = true;
+                        m_bIsFirstTime = true;
                         NSfGridView.Columns[4].Visible = true;
 
                         NSfGridView.Rows.Clear();
@@ -775,7 +775,7 @@ return;
                      gridViewRow.Cells[1].Value.ToString().Contains("}") ||
                      gridViewRow.Cells[1].Value.ToString().Contains(";"))
                     {
-                        HasInvalidChar = true;
+                        m_bHasInvalidChar = true;
                     
                     }
                     
@@ -1077,15 +1077,15 @@ return;
         {
             try
             {
-                objManifestWriter = new XmlTextWriter(Path.Combine(Application.StartupPath, "Migration.xml"), 
+                m_objManifestWriter = new XmlTextWriter(Path.Combine(Application.StartupPath, "Migration.xml"), 
                     System.Text.Encoding.UTF8);
-                objManifestWriter.WriteStartDocument(true);
-                objManifestWriter.WriteStartElement("Migrator");
+                m_objManifestWriter.WriteStartDocument(true);
+                m_objManifestWriter.WriteStartElement("Migrator");
                 
 
                 if (m_strOptionSelected == "NsfToGoogleApps")
                 {
-                    objManifestWriter.WriteAttributeString("Type", "NsfToGoogleApps");
+                    m_objManifestWriter.WriteAttributeString("Type", "NsfToGoogleApps");
                 }
 
                 foreach (DataRow row in m_objSelNsfDataTable.Rows)
@@ -1094,15 +1094,15 @@ return;
                     string nsfPath = row[0].ToString();
                     string userName = row[1].ToString();
 
-                    objManifestWriter.WriteStartElement("NSF");
-                    objManifestWriter.WriteAttributeString("Path", nsfPath);
-                    objManifestWriter.WriteAttributeString("UserName", userName);
-                    objManifestWriter.WriteAttributeString("Status", "Pending");
+                    m_objManifestWriter.WriteStartElement("NSF");
+                    m_objManifestWriter.WriteAttributeString("Path", nsfPath);
+                    m_objManifestWriter.WriteAttributeString("UserName", userName);
+                    m_objManifestWriter.WriteAttributeString("Status", "Pending");
                    
-                    objManifestWriter.WriteEndElement();
+                    m_objManifestWriter.WriteEndElement();
                 }
                 
-                objManifestWriter.Close();
+                m_objManifestWriter.Close();
             }
             catch (Exception ex)
             {
@@ -1117,14 +1117,14 @@ return;
         private void BulkMigrationUsrCntrl_Load(object sender, EventArgs e)
         {
             this.ActiveControl = AddNsf_btn;
-            namesCollection = new AutoCompleteStringCollection();            
-            getCachedUrl(namesCollection);
+            m_objNamesCollection = new AutoCompleteStringCollection();            
+            getCachedUrl(m_objNamesCollection);
 
             
 
             txtDomainName.AutoCompleteMode = AutoCompleteMode.Suggest;
             txtDomainName.AutoCompleteSource = AutoCompleteSource.CustomSource;
-            txtDomainName.AutoCompleteCustomSource = namesCollection;
+            txtDomainName.AutoCompleteCustomSource = m_objNamesCollection;
 
             lblConnectionStatus.Visible = false;
             pic_connecting.Visible = false;
@@ -1197,13 +1197,13 @@ return;
                     chk_selectall.Checked = false;
                     return;
                 }
-                if (!IsPasswordSet && chk_selectall.Checked)
+                if (!m_bIsPasswordSet && chk_selectall.Checked)
                 {
                     foreach (DataGridViewRow gridRow in NSfGridView.Rows)
                     {
                         gridRow.Cells[2].Value = strCommonPassword;
                     }
-                    IsPasswordSet = true;
+                    m_bIsPasswordSet = true;
                 }
                 else
                 {
@@ -1285,13 +1285,13 @@ return;
                 string Url = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + txtDomainName.Text + "/";
                 Url = Url.Trim();
 
-                IsValidDomain = CheckDomain(Url);
+                m_bIsValidDomain = CheckDomain(Url);
 
-                if (IsValidDomain == true)
+                if (m_bIsValidDomain == true)
                 {
-                    if (namesCollection.Contains(txtDomainName.Text) == false)
+                    if (m_objNamesCollection.Contains(txtDomainName.Text) == false)
                     {
-                        namesCollection.Add(txtDomainName.Text);
+                        m_objNamesCollection.Add(txtDomainName.Text);
 
                         catchedValidUrl(txtDomainName.Text);
                     }
@@ -1299,7 +1299,7 @@ return;
 
                     txtDomainName.AutoCompleteMode = AutoCompleteMode.Suggest;
                     txtDomainName.AutoCompleteSource = AutoCompleteSource.CustomSource;
-                    txtDomainName.AutoCompleteCustomSource = namesCollection;
+                    txtDomainName.AutoCompleteCustomSource = m_objNamesCollection;
 
 
                     lbl_DomainValidate.Text = "Domain name validated.";
@@ -1328,7 +1328,7 @@ return;
                 }
                 else
                 {
-                    if (IsValidDomain == false)
+                    if (m_bIsValidDomain == false)
                     {
                         lbl_DomainValidate.ForeColor = Color.Red;
                         lbl_DomainValidate.Text = "Invalid domain name";
@@ -1374,7 +1374,7 @@ return;
             try
             {
 
-                checkcount++;
+                m_iCheckCount++;
                 using (Ping ping = new Ping())
                 {
                     PingReply objPingReply;
@@ -1518,7 +1518,7 @@ return;
             txtDomainName.Enabled = true;
             txtDomainName.Clear();
             btn_ValidateDomain.Enabled = true;
-            IsValidDomain = false;
+            m_bIsValidDomain = false;
             lbl_DomainValidate.Visible = false;
             pic_domainValidated.Visible = false;
         }
