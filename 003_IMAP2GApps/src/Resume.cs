@@ -16,7 +16,7 @@ namespace LotusToCloud
         private IMAPAccountDetails m_objIMAPAccDetails = new IMAPAccountDetails();
         private string m_strMode = "";
 
-        internal void Migrate(string userName,string password,string sourceName,string p_SourcePass,string userLogID, string p_IMAPMailServerName, StatusReportIMAP p_objStatusReport, string p_domainName)
+        internal void Migrate(string p_strGoogleUser,string p_strGooglePass,string p_strSourceName,string p_strSourcePass,string p_strUserLogID, string p_strIMAPMailServerName, StatusReportIMAP p_objStatusReport, string p_strDomainName)
         {
             string strMails = "0", strFolder = "0", strStatus = "0", strErrorCount = "0";
             try
@@ -24,21 +24,21 @@ namespace LotusToCloud
                 m_strMode = IMAPAccountDetails.ENUM_Mode.RESUME.ToString();
                 m_objStatusReport = p_objStatusReport;
                 ThreadData objThreadData = new ThreadData();
-                objThreadData.Google_User = userName;
-                objThreadData.Google_Pass = password;
-                objThreadData.IMAP_User = sourceName;
-                objThreadData.IMAP_Pass = p_SourcePass;
-                objThreadData.IMAPServerName = p_IMAPMailServerName;
+                objThreadData.Google_User = p_strGoogleUser;
+                objThreadData.Google_Pass = p_strGooglePass;
+                objThreadData.IMAP_User = p_strSourceName;
+                objThreadData.IMAP_Pass = p_strSourcePass;
+                objThreadData.IMAPServerName = p_strIMAPMailServerName;
                 objThreadData.Mode = m_strMode;
-                objThreadData.AppsUserID = userLogID;
+                objThreadData.AppsUserID = p_strUserLogID;
                 objThreadData.obj_StatusReportIMAP = m_objStatusReport;
 
-                ObjectHolder.DomainName = p_domainName;
+                ObjectHolder.DomainName = p_strDomainName;
                 m_objIMAPAccDetails.exportIMAP(objThreadData);
 
                 foreach (DataGridViewRow row in m_objStatusReport.grdvwCurrent.Rows)
                 {
-                    if (row.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == sourceName)
+                    if (row.Cells[IMAPAccountDetails.COL_IMAP_USER].Value.ToString() == p_strSourceName)
                     {
                        
                         if (!string.IsNullOrEmpty(row.Cells[IMAPAccountDetails.COL_MAILS].Value.ToString()))
@@ -64,7 +64,7 @@ namespace LotusToCloud
                     }
                 }
 
-                AppsStorageEngine.UpdateUserLog(userName, sourceName, "0",strStatus,strFolder,strErrorCount, "DONE");
+                AppsStorageEngine.UpdateUserLog(p_strGoogleUser, p_strSourceName, "0",strStatus,strFolder,strErrorCount, "DONE");
              
             }
             catch (Exception ex)

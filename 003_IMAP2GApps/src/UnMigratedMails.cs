@@ -117,17 +117,17 @@ namespace LotusToCloud
             updateErrorStatus(p_strCount, p_strSourceName);
         }
 
-        internal void Migrate(string userName, string password, string sourceName, StatusReportIMAP p_objStatusReport,string p_domainName)
+        internal void Migrate(string p_strGoogleUser, string p_strGooglePass, string p_strSourceName, StatusReportIMAP p_objStatusReport,string p_strDomainName)
         {
             m_objStatusReport = p_objStatusReport;
 
-            ObjectHolder.DomainName = p_domainName;
+            ObjectHolder.DomainName = p_strDomainName;
             UploadEMLToGApps uploadEMLToGAppsObj = new UploadEMLToGApps();
             uploadEMLToGAppsObj.GetCountEvent += new UploadEMLToGApps.OnGetCount(uploadEMLToGAppsObj_GetCountEvent);
             uploadEMLToGAppsObj.GetErrorCountEvent += new
                 UploadEMLToGApps.OnGetErrorCount(uploadEMLToGAppsObj_GetErrorCountEvent);
 
-            AppsStorageEngine.UploadEML(p_domainName, userName, password, sourceName, uploadEMLToGAppsObj);
+            AppsStorageEngine.UploadEML(p_strDomainName, p_strGoogleUser, p_strGooglePass, p_strSourceName, uploadEMLToGAppsObj);
         }
     }
 }
