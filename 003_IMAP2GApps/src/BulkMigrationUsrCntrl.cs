@@ -312,9 +312,9 @@ namespace LotusToCloud
                 
                 }
                 
-                BinaryFormatter binaryFormatterObj = new BinaryFormatter();
+                BinaryFormatter objBinaryFormatter = new BinaryFormatter();
 
-                objSerialObject = (SerializeBulkMigrationClass)binaryFormatterObj.Deserialize(objStreamFile);
+                objSerialObject = (SerializeBulkMigrationClass)objBinaryFormatter.Deserialize(objStreamFile);
                 objStreamFile.Close();
 
 
@@ -395,8 +395,8 @@ namespace LotusToCloud
                     return;
                 }
 
-                bool isEmpty = checkMailBoxNames();
-                if (isEmpty == true)
+                bool bIsMailboxNameEmpty = checkMailBoxNames();
+                if (bIsMailboxNameEmpty == true)
                 {
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter the User Name and Password for each file.",
                         Choice.OK, IconType.INFORMATION);
@@ -559,9 +559,9 @@ return;
 
 
                 Stream objOpenStream = File.Open(Path.Combine(Application.StartupPath, "MaintainBulkData.lnf"), FileMode.Create);
-                BinaryFormatter binaryFormatterObj = new BinaryFormatter();
+                BinaryFormatter objBinaryFormatter = new BinaryFormatter();
 
-                binaryFormatterObj.Serialize(objOpenStream, objSerializeData);
+                objBinaryFormatter.Serialize(objOpenStream, objSerializeData);
                 objOpenStream.Close();
 
                 ObjectHolder.obj_bulkMigrationUsrCntrl = this;
@@ -586,7 +586,7 @@ return;
             try
             {
                 m_iInvalidRowCount = 0;
-                string userEmail;
+                string strUserEmail;
                 foreach (DataGridViewRow row in NSfGridView.Rows)
                 {
                     if (row.Cells[3].Value == null)
@@ -598,10 +598,10 @@ return;
                     {
 
 
-                        userEmail = (row.Cells[1].Value.ToString().Trim() + "@" + txtDomainName.Text.Trim()).Trim();
-                        BulkMigrationUsrCntrl.m_UserEmail = userEmail;
+                        strUserEmail = (row.Cells[1].Value.ToString().Trim() + "@" + txtDomainName.Text.Trim()).Trim();
+                        BulkMigrationUsrCntrl.m_UserEmail = strUserEmail;
                         Google.GData.Contacts.ContactsService originalService = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
-                        originalService.setUserCredentials(userEmail, row.Cells[2].Value.ToString().Trim());
+                        originalService.setUserCredentials(strUserEmail, row.Cells[2].Value.ToString().Trim());
                         string authenticationToken = originalService.QueryAuthenticationToken();
 
                         Google.GData.Contacts.ContactsService authenticatedService = new Google.GData.Contacts.ContactsService("exampleCo-exampleApp-1");
@@ -632,20 +632,20 @@ return;
         /// <summary>
         /// Validation for Bulk User Names
         /// </summary>
-        private bool ValidateCellContents(DataGridViewRow objGridViewRw)
+        private bool ValidateCellContents(DataGridViewRow p_objGridViewRow)
         {
             try
             {
                 //Checking whether Mailboxname and password have any empty texts
-                if (string.IsNullOrEmpty(objGridViewRw.Cells[1].Value.ToString()) ||
-                    string.IsNullOrEmpty(objGridViewRw.Cells[2].Value.ToString()))
+                if (string.IsNullOrEmpty(p_objGridViewRow.Cells[1].Value.ToString()) ||
+                    string.IsNullOrEmpty(p_objGridViewRow.Cells[2].Value.ToString()))
                 {
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Field can't be empty . ",
                         Choice.OK, IconType.INFORMATION);
                     return false;
                 }
                 //Check for Diff validity
-                bool retAns = CheckOtherInavlidCharacters(objGridViewRw.Cells[2].Value.ToString().Trim());
+                bool retAns = CheckOtherInavlidCharacters(p_objGridViewRow.Cells[2].Value.ToString().Trim());
                 if (!retAns)
                 {
                     Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter only alphabets from {A to Z} or {a to z} .",
@@ -657,8 +657,8 @@ return;
                 char[] arrInvalidFileNameChars = Path.GetInvalidFileNameChars();
                 foreach (char c in arrInvalidFileNameChars)
                 {
-                    if (objGridViewRw.Cells[1].Value.ToString().Contains(c + "")
-                        || objGridViewRw.Cells[2].Value.ToString().Contains(c + ""))
+                    if (p_objGridViewRow.Cells[1].Value.ToString().Contains(c + "")
+                        || p_objGridViewRow.Cells[2].Value.ToString().Contains(c + ""))
                     {
                         Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter only alphabets from {A to Z} or {a to z}.",
                             Choice.OK, IconType.INFORMATION);
@@ -675,18 +675,18 @@ return;
             }
         }//EOM
 
-        private static bool CheckOtherInavlidCharacters(string EntryValue)
+        private static bool CheckOtherInavlidCharacters(string p_strEntryValue)
         {
             try
             {
-                if ((!EntryValue.Contains(" " ) && !EntryValue.Contains("<") && !EntryValue.Contains(">") && !EntryValue.Contains("@") &&
-                     !EntryValue.Contains("#") && !EntryValue.Contains("$") && !EntryValue.Contains("%") &&
-                     !EntryValue.Contains("&") && !EntryValue.Contains("*") && !EntryValue.Contains("(") &&
-                     !EntryValue.Contains(")") && !EntryValue.Contains("-") && !EntryValue.Contains("^") &&
-                     !EntryValue.Contains("/") && !EntryValue.Contains(@"\") && !EntryValue.Contains("`") &&
-                     !EntryValue.Contains("~") && !EntryValue.Contains(",") && !EntryValue.Contains(".") &&
-                     !EntryValue.Contains("[") && !EntryValue.Contains("]") && !EntryValue.Contains("{") &&
-                     !EntryValue.Contains("}") && !EntryValue.Contains(";") ))
+                if ((!p_strEntryValue.Contains(" " ) && !p_strEntryValue.Contains("<") && !p_strEntryValue.Contains(">") && !p_strEntryValue.Contains("@") &&
+                     !p_strEntryValue.Contains("#") && !p_strEntryValue.Contains("$") && !p_strEntryValue.Contains("%") &&
+                     !p_strEntryValue.Contains("&") && !p_strEntryValue.Contains("*") && !p_strEntryValue.Contains("(") &&
+                     !p_strEntryValue.Contains(")") && !p_strEntryValue.Contains("-") && !p_strEntryValue.Contains("^") &&
+                     !p_strEntryValue.Contains("/") && !p_strEntryValue.Contains(@"\") && !p_strEntryValue.Contains("`") &&
+                     !p_strEntryValue.Contains("~") && !p_strEntryValue.Contains(",") && !p_strEntryValue.Contains(".") &&
+                     !p_strEntryValue.Contains("[") && !p_strEntryValue.Contains("]") && !p_strEntryValue.Contains("{") &&
+                     !p_strEntryValue.Contains("}") && !p_strEntryValue.Contains(";") ))
                 {
                     return false;
                 }
@@ -701,32 +701,32 @@ return;
         }
 
 
-        private static bool CheckInavlidCharactersInDomainName(string EntryValue)
+        private static bool CheckInavlidCharactersInDomainName(string p_strEntryValue)
         {
             try
             {
-                if ((EntryValue.Contains(" ") || EntryValue.Contains("<") || EntryValue.Contains(">") || EntryValue.Contains("@") ||
-                     EntryValue.Contains("#") || EntryValue.Contains("$") || EntryValue.Contains("%") ||
-                     EntryValue.Contains("&") || EntryValue.Contains("*") || EntryValue.Contains("(") ||
-                     EntryValue.Contains(")") || EntryValue.Contains("_") || EntryValue.Contains("^") ||
-                     EntryValue.Contains("/") || EntryValue.Contains(@"\") || EntryValue.Contains("`") ||
-                     EntryValue.Contains("~") || EntryValue.Contains(",") ||
-                     EntryValue.Contains("[") || EntryValue.Contains("]") || EntryValue.Contains("{") ||
-                     EntryValue.Contains("}") || EntryValue.Contains("+") || EntryValue.Contains("=") ||
-                     EntryValue.Contains("!") || EntryValue.Contains("\"") || EntryValue.Contains("?") ||
-                     EntryValue.Contains("£") || EntryValue.Contains("ç") || EntryValue.Contains("°") ||
-                     EntryValue.Contains("§") || EntryValue.Contains(":") || EntryValue.Contains(";")))
+                if ((p_strEntryValue.Contains(" ") || p_strEntryValue.Contains("<") || p_strEntryValue.Contains(">") || p_strEntryValue.Contains("@") ||
+                     p_strEntryValue.Contains("#") || p_strEntryValue.Contains("$") || p_strEntryValue.Contains("%") ||
+                     p_strEntryValue.Contains("&") || p_strEntryValue.Contains("*") || p_strEntryValue.Contains("(") ||
+                     p_strEntryValue.Contains(")") || p_strEntryValue.Contains("_") || p_strEntryValue.Contains("^") ||
+                     p_strEntryValue.Contains("/") || p_strEntryValue.Contains(@"\") || p_strEntryValue.Contains("`") ||
+                     p_strEntryValue.Contains("~") || p_strEntryValue.Contains(",") ||
+                     p_strEntryValue.Contains("[") || p_strEntryValue.Contains("]") || p_strEntryValue.Contains("{") ||
+                     p_strEntryValue.Contains("}") || p_strEntryValue.Contains("+") || p_strEntryValue.Contains("=") ||
+                     p_strEntryValue.Contains("!") || p_strEntryValue.Contains("\"") || p_strEntryValue.Contains("?") ||
+                     p_strEntryValue.Contains("£") || p_strEntryValue.Contains("ç") || p_strEntryValue.Contains("°") ||
+                     p_strEntryValue.Contains("§") || p_strEntryValue.Contains(":") || p_strEntryValue.Contains(";")))
                 {
                     return false;
                 }
 
 
-                if ((EntryValue.StartsWith("-")))
+                if ((p_strEntryValue.StartsWith("-")))
                 {
                     return false;
                 }
 
-                if ((EntryValue.EndsWith("-")))
+                if ((p_strEntryValue.EndsWith("-")))
                 {
                     return false;
                 }
@@ -748,18 +748,18 @@ return;
             try
             {
 
-                string pwd;
-                string mailAccount;
+                string strPassword;
+                string strMailboxName;
                 m_bIsPasswordEmpty = false;
                 foreach (DataGridViewRow gridViewRow in NSfGridView.Rows)
                 {
-                    mailAccount = gridViewRow.Cells[1].Value as string;
-                    if (string.IsNullOrEmpty(mailAccount))
+                    strMailboxName = gridViewRow.Cells[1].Value as string;
+                    if (string.IsNullOrEmpty(strMailboxName))
                     {
                         bIsMailboxNameEmpty = true;
                     }
-                    pwd = gridViewRow.Cells[2].Value as string;
-                    if (string.IsNullOrEmpty(pwd))
+                    strPassword = gridViewRow.Cells[2].Value as string;
+                    if (string.IsNullOrEmpty(strPassword))
                     {
                         m_bIsPasswordEmpty = true;
                     }
@@ -893,15 +893,15 @@ return;
 
                 foreach (string strFilePath in arrFilesInDirectory)
                 {
-                    bool duplicate = false;
+                    bool bIsDuplicate = false;
                     foreach (DataGridViewRow row in NSfGridView.Rows)
                     {
                         if (row.Cells[0].Value.ToString() == strFilePath)
                         {
-                            duplicate = true;
+                            bIsDuplicate = true;
                         }
                     }
-                    if (duplicate == true)
+                    if (bIsDuplicate == true)
                     {
                         Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "File named \"" + strFilePath + "\" is already present in the list.",
                             Choice.OK, IconType.INFORMATION);
@@ -1282,10 +1282,10 @@ return;
                 }
 
 
-                string Url = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + txtDomainName.Text + "/";
-                Url = Url.Trim();
+                string strUrl = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + txtDomainName.Text + "/";
+                strUrl = strUrl.Trim();
 
-                m_bIsValidDomain = CheckDomain(Url);
+                m_bIsValidDomain = CheckDomain(strUrl);
 
                 if (m_bIsValidDomain == true)
                 {
@@ -1369,7 +1369,7 @@ return;
             }
         }
 
-        private bool CheckDomain(string Url)
+        private bool CheckDomain(string p_strUrl)
         {
             try
             {
@@ -1381,7 +1381,7 @@ return;
 
                     try
                     {
-                        objPingReply = ping.Send(Url, 2000);
+                        objPingReply = ping.Send(p_strUrl, 2000);
 
                         if (objPingReply == null)
                             return false;
@@ -1398,7 +1398,7 @@ return;
                         try
                         {
 
-                            System.Net.HttpWebRequest objRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Url);
+                            System.Net.HttpWebRequest objRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(p_strUrl);
 
                             System.Net.HttpWebResponse objResponse = (System.Net.HttpWebResponse)objRequest.GetResponse();
                             System.IO.Stream objResponseStream = objResponse.GetResponseStream();
