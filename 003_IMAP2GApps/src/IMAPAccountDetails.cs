@@ -113,25 +113,25 @@ namespace LotusToCloud
                     {
                         continue;
                     }
-                    string[] values = new string[4];
+                    string[] arrCellValues = new string[4];
                     for (int i = 0; i < 4; i++)
                     {
-                        values[i] = Convert.ToString(row.Cells[i].Value).Trim();
+                        arrCellValues[i] = Convert.ToString(row.Cells[i].Value).Trim();
                     }
-                    if (string.Join("", values) == "")
+                    if (string.Join("", arrCellValues) == "")
                     {
                         continue;
                     }
-                    if (Array.IndexOf(values, "") >= 0)
+                    if (Array.IndexOf(arrCellValues, "") >= 0)
                     {
                         Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Please enter the IMAP user, IMAP password, Google user and Google password of each account.", Choice.OK, IconType.INFORMATION);
                         return;
                     }
                     ThreadData objData = new ThreadData();
-                    objData.IMAP_User = values[0];
-                    objData.IMAP_Pass = values[1];
-                    objData.Google_User = values[2];
-                    objData.Google_Pass = values[3];
+                    objData.IMAP_User = arrCellValues[0];
+                    objData.IMAP_Pass = arrCellValues[1];
+                    objData.Google_User = arrCellValues[2];
+                    objData.Google_Pass = arrCellValues[3];
                     objData.IMAPServerName = strServer;
                     objData.Domain = m_strDomain;
                     objData.Mode = ENUM_Mode.NEW.ToString();
@@ -288,8 +288,8 @@ namespace LotusToCloud
                 }
                 updateStatus(p_objThreadData, iMailCount, "", "Connecting", iErrorCount, "");
 
-                MailItemService mailItemService = new MailItemService(strDomain, "IMAPToGoogleApps");
-                mailItemService.setUserCredentials(strUser + "@" + strDomain, p_objThreadData.Google_Pass);
+                MailItemService objMailItemService = new MailItemService(strDomain, "IMAPToGoogleApps");
+                objMailItemService.setUserCredentials(strUser + "@" + strDomain, p_objThreadData.Google_Pass);
                 EmlToGoogleApps objEmlToGApps = new EmlToGoogleApps();
 
                 string strHost = p_objThreadData.IMAPServerName.Trim();
@@ -317,7 +317,7 @@ namespace LotusToCloud
                         {
                             lock (m_objLabelLock)
                             {
-                                objEmlToGApps.createHierarchyForIMAP(strFolder, strDomain, mailItemService, strUser);
+                                objEmlToGApps.createHierarchyForIMAP(strFolder, strDomain, objMailItemService, strUser);
                             }
                             AppsStorageEngine.AddFolder(strUser, strSource, strFolder);
                         }
@@ -374,23 +374,23 @@ namespace LotusToCloud
                                 continue;
                             }
 
-                            MailItemEntry[] entries = new MailItemEntry[1];
-                            entries[0] = new MailItemEntry();
-                            entries[0].Rfc822Msg = new Rfc822MsgElement(strContent);
+                            MailItemEntry[] arrEntries = new MailItemEntry[1];
+                            arrEntries[0] = new MailItemEntry();
+                            arrEntries[0].Rfc822Msg = new Rfc822MsgElement(strContent);
                             if (bInbox)
                             {
-                                entries[0].MailItemProperties.Add(MailItemPropertyElement.INBOX);
+                                arrEntries[0].MailItemProperties.Add(MailItemPropertyElement.INBOX);
                             }
                             else
                             {
-                                entries[0].Labels.Add(new LabelElement(strFolder));
+                                arrEntries[0].Labels.Add(new LabelElement(strFolder));
                             }
-                            entries[0].BatchData = new GDataBatchEntryData();
-                            entries[0].BatchData.Id = "0";
+                            arrEntries[0].BatchData = new GDataBatchEntryData();
+                            arrEntries[0].BatchData.Id = "0";
 
                             DateTime dtStart = DateTime.Now;
-                            MailItemFeed retFeed = mailItemService.Batch(strDomain, strUser, entries);
-                            GDataBatchStatus objBatchStatus = retFeed.Entries[0].BatchData.Status;
+                            MailItemFeed objRetFeed = objMailItemService.Batch(strDomain, strUser, arrEntries);
+                            GDataBatchStatus objBatchStatus = objRetFeed.Entries[0].BatchData.Status;
                             string strSpeed = (strContent.Length / 1024.0 / Math.Max((DateTime.Now - dtStart).TotalSeconds, 0.001)).ToString("0.00") + " KB/s";
 
                             if (objBatchStatus.Code == 201)
