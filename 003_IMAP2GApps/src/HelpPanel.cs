@@ -30,14 +30,14 @@ namespace LotusToCloud
             BackColor = Color.AliceBlue;
         }
 
-        public void UpdateHelpPanel(string xmlPath)
+        public void UpdateHelpPanel(string p_strXmlPath)
         {
             try
             {
-                XmlDocument help = new XmlDocument();
-                help.Load(xmlPath);
-                lblTitle.Text = help.SelectSingleNode("/Help/Title").InnerText.Trim();
-                lblText.Text = help.SelectSingleNode("/Help/Text").InnerText.Trim();
+                XmlDocument objHelpDoc = new XmlDocument();
+                objHelpDoc.Load(p_strXmlPath);
+                lblTitle.Text = objHelpDoc.SelectSingleNode("/Help/Title").InnerText.Trim();
+                lblText.Text = objHelpDoc.SelectSingleNode("/Help/Text").InnerText.Trim();
             }
             catch (Exception ex)
             {
