@@ -161,7 +161,7 @@ namespace LotusToCloud
 
         #region *********** Performing Domain check operation ***********
 
-        private bool DomainCheck(string url)
+        private bool DomainCheck(string p_strUrl)
         {
             try
             {
@@ -169,7 +169,7 @@ namespace LotusToCloud
                 System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
                 try
                 {
-                    System.Net.NetworkInformation.PingReply reply = ping.Send(url, 2000);
+                    System.Net.NetworkInformation.PingReply reply = ping.Send(p_strUrl, 2000);
 
                     if (reply == null)
                         return false;
@@ -180,28 +180,28 @@ namespace LotusToCloud
                 {
                     try
                     {
-                        string validationStringCheck = System.Configuration.ConfigurationManager.AppSettings.Get("ServerError");
+                        string strNoMatch = System.Configuration.ConfigurationManager.AppSettings.Get("ServerError");
 
-                        string responsevalidationString;
-                        HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
+                        string strResponse;
+                        HttpWebRequest objRequest = (HttpWebRequest)WebRequest.Create(p_strUrl);
 
 
-                        HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse();
+                        HttpWebResponse objResponse = (HttpWebResponse)objRequest.GetResponse();
 
-                        System.IO.Stream statReceiveStream = response.GetResponseStream();
-                        System.IO.StreamReader stmstreamreader = new System.IO.StreamReader(statReceiveStream, Encoding.UTF8);
-                        responsevalidationString = stmstreamreader.ReadToEnd();
+                        System.IO.Stream objResponseStream = objResponse.GetResponseStream();
+                        System.IO.StreamReader objReader = new System.IO.StreamReader(objResponseStream, Encoding.UTF8);
+                        strResponse = objReader.ReadToEnd();
 
-                        if (responsevalidationString.Contains(validationStringCheck))
+                        if (strResponse.Contains(strNoMatch))
                         {
                             ValidatingPictureBox.Visible = false;
                             Util.ShowAlert(MessageClass.CompanyName, MessageClass.ProductName, "Incorrect domain name, please enter the domain name again.", Choice.OK, IconType.INFORMATION);
-                            stmstreamreader.Close();
+                            objReader.Close();
                             return false;
                         }
 
-                        stmstreamreader.Close();
-                        response.Close();
+                        objReader.Close();
+                        objResponse.Close();
                         return true;
 
                     }
