@@ -39,7 +39,7 @@ namespace LotusToCloud
                     Array.Sort(arrEmlFiles, (a, b) => string.CompareOrdinal(a.Name, b.Name));
                     if (arrEmlFiles.Length == 0 && arrSubFolders.Length == 0)
                     {
-                        CreateEmptyFolder(strFolderName, true, domain, p_objMailItemService, NsfUserName, p_DummyDeleted, p_DummyDraft, p_DummyInbox,
+                        CreateEmptyFolder(strFolderName, true, domain, p_objMailItemService, m_strUserName, p_DummyDeleted, p_DummyDraft, p_DummyInbox,
                                           p_DummyJunk, p_DummyOutbox, p_DummySent, p_Deleted, p_Draft, p_Inbox, p_Junk, p_Outbox, p_Sent);
                     }
                     foreach (FileInfo objEmlFile in arrEmlFiles)
@@ -83,7 +83,7 @@ namespace LotusToCloud
             {
                 strEml = File.ReadAllText(p_strEmlPath);
                 strSubject = (p_strSubject ?? GetSubject(strEml)).Replace(",", " ");
-                if (AppsStorageEngine.IsDuplicateMail(domain, NsfUserName, strLabel, strEml))
+                if (AppsStorageEngine.IsDuplicateMail(domain, m_strUserName, strLabel, strEml))
                 {
                     return;
                 }
@@ -96,13 +96,13 @@ namespace LotusToCloud
                 entries[0].BatchData.Id = "0";
 
                 Stopwatch objStopwatch = Stopwatch.StartNew();
-                MailItemFeed retFeed = p_objMailItemService.Batch(domain, NsfUserName, entries);
+                MailItemFeed retFeed = p_objMailItemService.Batch(domain, m_strUserName, entries);
                 objStopwatch.Stop();
                 GDataBatchEntryData objBatchData = retFeed.Entries[0].BatchData;
                 strReason = objBatchData.Status.Code + " " + objBatchData.Status.Reason;
                 if (objBatchData.Status.Code == 201)
                 {
-                    AppsStorageEngine.Store(domain, NsfUserName, strLabel, strEml);
+                    AppsStorageEngine.Store(domain, m_strUserName, strLabel, strEml);
                     m_iMailCnt++;
                     if (GetCountEvent != null)
                     {
@@ -120,13 +120,13 @@ namespace LotusToCloud
             }
 
             //Kept for a later upload from the job list (UploadEMLToGApps reads the folder from the CSV line)
-            string strSavedPath = SaveUnmigratedMail(NsfUserName, m_strMailBoxPath, strEml, Path.GetFileNameWithoutExtension(p_strEmlPath), strCategory, "NEW");
+            string strSavedPath = SaveUnmigratedMail(m_strUserName, m_strMailBoxPath, strEml, Path.GetFileNameWithoutExtension(p_strEmlPath), strCategory, "NEW");
             m_errorCount++;
             if (GetErrorCountEvent != null)
             {
                 GetErrorCountEvent(m_strMailBoxPath, m_errorCount.ToString());
             }
-            writeToFile(strCategory, p_strFolderName, strSubject, NsfUserName, strSavedPath, strReason.Replace(",", " "), m_strMailBoxPath);
+            writeToFile(strCategory, p_strFolderName, strSubject, m_strUserName, strSavedPath, strReason.Replace(",", " "), m_strMailBoxPath);
         }
 
         /// <summary>

@@ -25,10 +25,10 @@ namespace LotusToCloud
         #region variable declairation
         public static ILog m_objLogFile = LogManager.GetLogger("EmlToGoogleApps class");
         internal int m_iMailCnt = 0;        
-        string NsfUserName = null;
+        string m_strUserName = null;
 
-        string userEmail = null;
-        string Password = null;
+        string m_strUserEmail = null;
+        string m_strPassword = null;
 
         string m_strMailBoxPath = null;
         string ErrorEmlPath = null;        
@@ -218,9 +218,9 @@ namespace LotusToCloud
             try
             {
                 FolderDictionary = p_FolderDictionary;
-                NsfUserName = UserName;
-                userEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
-                Password = p_strPassword;
+                m_strUserName = UserName;
+                m_strUserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
+                m_strPassword = p_strPassword;
                 m_strMailBoxPath = mailBoxPath;
                 string domain = ObjectHolder.DomainName.Trim();
                 string NsfName = Path.GetFileNameWithoutExtension(NsfEmlPath);
