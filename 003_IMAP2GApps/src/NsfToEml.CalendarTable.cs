@@ -23,7 +23,7 @@ namespace LotusToCloud
     {
         #region CalenderItem
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void createCalenderItem(DataRow p_objDataRow, string p_UserNameCopy, string p_PasswordCopy,
+        public static void createCalenderItem(DataRow p_objDataRow, string p_strUserName, string p_strPassword,
 
             Google.GData.Calendar.CalendarService p_objCalendarService)
         {
@@ -32,14 +32,14 @@ namespace LotusToCloud
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
                     CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
-                    objCalendarMigration.ProcessCalendarMigration(p_UserNameCopy, p_PasswordCopy, p_objCalendarService);
+                    objCalendarMigration.ProcessCalendarMigration(p_strUserName, p_strPassword, p_objCalendarService);
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
                     // Exchange. (outlook to google Apps).//
 
                     CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
-                    objCalendarMigration.ProcessCalendarMigration(p_UserNameCopy, p_PasswordCopy, p_objCalendarService);
+                    objCalendarMigration.ProcessCalendarMigration(p_strUserName, p_strPassword, p_objCalendarService);
                 }
             }
             catch (System.Exception ex)

@@ -523,19 +523,19 @@ namespace LotusToCloud
 
         #endregion
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void createDistributionItem(DataRow p_objDataRow, string p_strMembers, string p_UserNameCopy, string p_PasswordCopy, Google.GData.Contacts.ContactsService p_ObjContactServiceOutlook)
+        public static void createDistributionItem(DataRow p_objDataRow, string p_strMembers, string p_strUserName, string p_strPassword, Google.GData.Contacts.ContactsService p_objContactService)
         {
             try
             {
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
                     ContactGroupMigrataion objDistributionListItem = new ContactGroupMigrataion(p_objDataRow);
-                    objDistributionListItem.ProcessContactGroupMigration(p_UserNameCopy, p_PasswordCopy, GoogleContacts, p_ObjContactServiceOutlook, p_strMembers);
+                    objDistributionListItem.ProcessContactGroupMigration(p_strUserName, p_strPassword, GoogleContacts, p_objContactService, p_strMembers);
                 }
                 else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                 {
                         ContactGroupMigrataion objDistributionListItem = new ContactGroupMigrataion(p_objDataRow);
-                        objDistributionListItem.ProcessContactGroupMigration(p_UserNameCopy, p_PasswordCopy, GoogleContacts, p_ObjContactServiceOutlook, p_strMembers);
+                        objDistributionListItem.ProcessContactGroupMigration(p_strUserName, p_strPassword, GoogleContacts, p_objContactService, p_strMembers);
                     
                 }
 

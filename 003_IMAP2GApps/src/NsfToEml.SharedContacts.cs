@@ -604,17 +604,17 @@ namespace LotusToCloud
         /// This method will help to Migrate all the List of Contacts from Single User  
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void createContactItem(DataRow p_objDataRow, string p_UserNameCopy, string p_PasswordCopy, ContactsService p_objContactServiceOutlook)
+        public static void createContactItem(DataRow p_objDataRow, string p_strUserName, string p_strPassword, ContactsService p_objContactService)
         {
             if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
             {
                 ContactMigration objContactMigration = new ContactMigration(p_objDataRow);
-                objContactMigration.ProcessContactMigration(p_UserNameCopy, p_PasswordCopy, p_objContactServiceOutlook, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
+                objContactMigration.ProcessContactMigration(p_strUserName, p_strPassword, p_objContactService, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
             }
             else if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
             {
                 ContactMigration objContactMigration = new ContactMigration(p_objDataRow);
-                objContactMigration.ProcessContactMigration(p_UserNameCopy, p_PasswordCopy, p_objContactServiceOutlook, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
+                objContactMigration.ProcessContactMigration(p_strUserName, p_strPassword, p_objContactService, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
             }
         }
 
