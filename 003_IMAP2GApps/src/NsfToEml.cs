@@ -387,8 +387,8 @@ namespace LotusToCloud
 
                 m_objNsfToGoogle = new EmlToGoogleApps();
                 m_objNsfToGoogle.MigrationSpeed += new EmlToGoogleApps.OnMigrationSpeed(m_objNsfToGoogle_MigrationSpeed);
-                m_objNsfToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(objNsfToGoogle_GetCountEvent);
-                m_objNsfToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(objNsfToGoogle_GetErrorCountEvent);
+                m_objNsfToGoogle.GetCountEvent += new EmlToGoogleApps.OnGetCount(m_objNsfToGoogle_GetCountEvent);
+                m_objNsfToGoogle.GetErrorCountEvent += new EmlToGoogleApps.OnGetErrorCount(m_objNsfToGoogle_GetErrorCountEvent);
 
                 m_FolderDictionary = objNsfRead.Convert(p_strNsfPath, strOutputDir, UserName,
                                                          UserPassword, obj_mailItemService, m_objNsfToGoogle);
@@ -443,7 +443,7 @@ namespace LotusToCloud
 
         }
 
-        public static void objNsfToGoogle_GetErrorCountEvent(string nsfFileName, string count)
+        public static void m_objNsfToGoogle_GetErrorCountEvent(string nsfFileName, string count)
         {
             Application.DoEvents();
             updateErrorStatus(count, nsfFileName);
@@ -452,7 +452,7 @@ namespace LotusToCloud
 
         }
 
-        public static void objNsfToGoogle_GetCountEvent(string nsfFileName, string count)
+        public static void m_objNsfToGoogle_GetCountEvent(string nsfFileName, string count)
         {
             Application.DoEvents();
 
