@@ -493,7 +493,7 @@ namespace LotusToCloud
         {
             string value = null;
             string attachedFiles = null;
-            string fileName;
+            string strFilePath;
 
             try
             {
@@ -542,12 +542,12 @@ namespace LotusToCloud
                                             m_siAttachCnt++;
                                             string strDupFolderPath = Path.Combine(p_strAttachmentPath, "Dup_" + m_siAttachCnt);
                                             System.IO.Directory.CreateDirectory(strDupFolderPath);
-                                            fileName = System.IO.Path.Combine(strDupFolderPath, strFName);
+                                            strFilePath = System.IO.Path.Combine(strDupFolderPath, strFName);
 
                                             try
                                             {
-                                                attachFile.ExtractFile(fileName);
-                                                attachedFiles = attachedFiles + fileName + ";";
+                                                attachFile.ExtractFile(strFilePath);
+                                                attachedFiles = attachedFiles + strFilePath + ";";
 
                                             }
                                             catch (Exception Ex)
@@ -559,12 +559,12 @@ namespace LotusToCloud
                                         }
                                         else
                                         {
-                                            fileName = System.IO.Path.Combine(p_strAttachmentPath, strFName);
+                                            strFilePath = System.IO.Path.Combine(p_strAttachmentPath, strFName);
 
                                             try
                                             {
-                                                attachFile.ExtractFile(fileName);
-                                                attachedFiles = attachedFiles + fileName + ";";
+                                                attachFile.ExtractFile(strFilePath);
+                                                attachedFiles = attachedFiles + strFilePath + ";";
 
                                             }
                                             catch (Exception Ex)

@@ -466,16 +466,16 @@ namespace LotusToCloud
         {
             try
             {
-                string destFile, destinationPath;
+                string strFileName, strDestFilePath;
                 if (Directory.Exists(sourcePath))
                 {
                     string[] files = Directory.GetFiles(sourcePath);
 
                     foreach (string sourceFile in files)
                     {
-                        destFile = Path.GetFileName(sourceFile);
-                        destinationPath = Path.Combine(targetPath, destFile);
-                        File.Copy(sourceFile, destinationPath, true);
+                        strFileName = Path.GetFileName(sourceFile);
+                        strDestFilePath = Path.Combine(targetPath, strFileName);
+                        File.Copy(sourceFile, strDestFilePath, true);
                     }
                 }
             }
