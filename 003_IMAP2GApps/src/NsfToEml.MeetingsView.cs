@@ -30,16 +30,16 @@ namespace LotusToCloud
                     _DocCalendar = _CalendarView.GetFirstDocument();
                     if (_DocCalendar != null)
                     {
-                        int readRows = 0;
-                        int totalCount;
+                        int iReadCount = 0;
+                        int iEntryCount;
                         ArrayList arrNoteIds;
                         if (_CalendarView.AllEntries.Count > 0)
                         {
-                            totalCount = _CalendarView.AllEntries.Count;
+                            iEntryCount = _CalendarView.AllEntries.Count;
                             arrNoteIds = new ArrayList();
                             try
                             {
-                                while (readRows < totalCount)
+                                while (iReadCount < iEntryCount)
                                 {
                                     if (m_ExportFilter.CalendarDateFilter == true)
                                     {
@@ -82,7 +82,7 @@ namespace LotusToCloud
                                         break;
                                     }
                                     Marshal.ReleaseComObject(previousDoc);
-                                    readRows++;
+                                    iReadCount++;
                                 }
                             }
                             catch (Exception ex)
