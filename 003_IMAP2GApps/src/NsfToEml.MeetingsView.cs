@@ -164,10 +164,10 @@ namespace LotusToCloud
         /// <param name="p_iHr"></param>
         /// <param name="p_iMin"></param>
         /// <param name="p_iSec"></param>
-        /// <param name="OnlyDate">if true then yyyy-MM-dd else yyyy-MM-dd HH-mm-ss</param>
+        /// <param name="p_bOnlyDate">if true then yyyy-MM-dd else yyyy-MM-dd HH-mm-ss</param>
         /// <returns>ANSI Date format</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, bool OnlyDate)
+        private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, bool p_bOnlyDate)
         {
             string strSecond;
             string strMinute;
@@ -224,7 +224,7 @@ namespace LotusToCloud
                     strSecond = p_iSec.ToString();
                 }
                 StringBuilder objSB = new StringBuilder(100);
-                if (OnlyDate)
+                if (p_bOnlyDate)
                 {
                     objSB.AppendFormat("{0}-{1}-{2}", strYear, strMonth, strDay);
                 }

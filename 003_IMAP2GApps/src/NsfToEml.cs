@@ -115,7 +115,7 @@ namespace LotusToCloud
 
         }
 
-        public void convertNsfToEml(NotesSession p_objNotesSession, string p_strSourceNsfPath, StatusReport p_objStatusReport, string p_UserName, string p_Password,bool mailCheck, bool contactCheck, bool calendarCheck
+        public void convertNsfToEml(NotesSession p_objNotesSession, string p_strSourceNsfPath, StatusReport p_objStatusReport, string p_strUserName, string p_strPassword,bool mailCheck, bool contactCheck, bool calendarCheck
             )
         {
             try
@@ -163,8 +163,8 @@ namespace LotusToCloud
                 else
                 {
                     
-                    UserName = p_UserName;
-                    UserPassword = p_Password;
+                    UserName = p_strUserName;
+                    UserPassword = p_strPassword;
 
                     UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
                     string strDomain = ObjectHolder.DomainName.Trim();
@@ -304,7 +304,7 @@ namespace LotusToCloud
                 }
             }
         }
-        public static Dictionary<Contact, string> GetGoogleContacts(string p_UserEmail, string p_Password)
+        public static Dictionary<Contact, string> GetGoogleContacts(string p_strUserEmail, string p_strPassword)
         {
             try
             {
@@ -327,7 +327,7 @@ namespace LotusToCloud
                 {
                     GoogleContacts = new Dictionary<Contact, string>();
 
-                    RequestSettings settings = new RequestSettings("", p_UserEmail, p_Password);
+                    RequestSettings settings = new RequestSettings("", p_strUserEmail, p_strPassword);
                     settings.AutoPaging = true;
                     ContactsRequest cRequest = new ContactsRequest(settings);
 
@@ -413,7 +413,7 @@ namespace LotusToCloud
             Application.DoEvents();
         }
 
-        public static void updateMigrationSpeed(string p_strSpeed, string labelName, string p_strMailboxName)
+        public static void updateMigrationSpeed(string p_strSpeed, string p_strLabelName, string p_strMailboxName)
         {
 
 
