@@ -67,35 +67,35 @@ namespace LotusToCloud
 
              try
              {
-                DateTime repeatStartDate = (DateTime)m_objDataRow["RepeatStartDate"];
-                DateTime repeatUntilDate = (DateTime)m_objDataRow["RepeatUntil"];
-                DateTime instanceEndDate = (DateTime)m_objDataRow["RepeatInstEndDateTime"];
-                DateTime repeatDate = (DateTime)m_objDataRow["RepeatDates"];
+                DateTime dtRepeatStartDate = (DateTime)m_objDataRow["RepeatStartDate"];
+                DateTime dtRepeatUntilDate = (DateTime)m_objDataRow["RepeatUntil"];
+                DateTime dtInstanceEndDate = (DateTime)m_objDataRow["RepeatInstEndDateTime"];
+                DateTime dtRepeatDate = (DateTime)m_objDataRow["RepeatDates"];
 
                 {
 
-                   string[] strDateTimeParts = repeatStartDate.ToString(m_objUSCulture).Split(' ');
+                   string[] strDateTimeParts = dtRepeatStartDate.ToString(m_objUSCulture).Split(' ');
                    string[] strDateParts = strDateTimeParts[0].Split('/');
                    DTSTART = CreateDateValue(DTSTART, strDateParts);
                    DTEND = DTSTART;
                 }
 
                 ///Check if repeat data is not null(Blank property)
-                if (repeatDate != DateTime.MinValue)
+                if (dtRepeatDate != DateTime.MinValue)
                 {
-                   string[] strDateTimeParts = repeatDate.ToString(m_objUSCulture).Split(' ');
+                   string[] strDateTimeParts = dtRepeatDate.ToString(m_objUSCulture).Split(' ');
                    string[] strDateParts = strDateTimeParts[0].Split('/');
                    UNTIL = CreateDateValue(UNTIL, strDateParts);
                 }
-                else if (instanceEndDate != DateTime.MinValue)
+                else if (dtInstanceEndDate != DateTime.MinValue)
                 {
-                   string[] strDateTimeParts = instanceEndDate.ToString(m_objUSCulture).Split(' ');
+                   string[] strDateTimeParts = dtInstanceEndDate.ToString(m_objUSCulture).Split(' ');
                    string[] strDateParts = strDateTimeParts[0].Split('/');
                    UNTIL = CreateDateValue(UNTIL, strDateParts);
                 }
                 else
                 {
-                   string[] strDateTimeParts = repeatUntilDate.ToString(m_objUSCulture).Split(' ');
+                   string[] strDateTimeParts = dtRepeatUntilDate.ToString(m_objUSCulture).Split(' ');
                    string[] strDateParts = strDateTimeParts[0].Split('/');
                    UNTIL = CreateDateValue(UNTIL, strDateParts);
                 }
@@ -105,7 +105,7 @@ namespace LotusToCloud
                     //DTSTART
                     string strStartTime = this.CreateTimeValue((DateTime)m_objDataRow["StartTime"]);
                     string strEndTime = this.CreateTimeValue((DateTime)m_objDataRow["EndTime"]);
-                    string strLastInstanceTime = this.CreateUntillTimeValue(instanceEndDate);
+                    string strLastInstanceTime = this.CreateUntillTimeValue(dtInstanceEndDate);
 
 
                     DTSTART = (DTSTART + "T" + strStartTime).Trim();
@@ -132,7 +132,7 @@ namespace LotusToCloud
                     INTERVAL = m_objDataRow["RepeatInterval"] as string; ///interval is common.
                   }
 
-                   string[] repeatDates = null;
+                   string[] arrRepeatDates = null;
                    switch (m_objDataRow["RepeatUnit"].ToString())
                   {
                     #region DAILY
@@ -162,7 +162,7 @@ namespace LotusToCloud
                                 if(Convert.ToInt16(INTERVAL) > 1)
                                 {
                                     this.m_bIsRepeateUnit = true;
-                                    repeatDates = this.m_objDataRow["RepeateDateCollection"].ToString().Split(';');                               
+                                    arrRepeatDates = this.m_objDataRow["RepeateDateCollection"].ToString().Split(';');                               
                                 }
 
                             }
@@ -228,7 +228,7 @@ namespace LotusToCloud
                     case ("C"):
                     {
                         this.m_bIsRepeateUnit = true;
-                        repeatDates = this.m_objDataRow["RepeateDateCollection"].ToString().Split(';');                        
+                        arrRepeatDates = this.m_objDataRow["RepeateDateCollection"].ToString().Split(';');                        
                        break;
                     }
                     #endregion
@@ -236,13 +236,13 @@ namespace LotusToCloud
 
                   if (this.m_bIsRepeateUnit)
                   {
-                     for (int i = 0; i < repeatDates.Length; i++)
+                     for (int i = 0; i < arrRepeatDates.Length; i++)
                      {
-                        if (!string.IsNullOrEmpty(repeatDates[i]))
+                        if (!string.IsNullOrEmpty(arrRepeatDates[i]))
                         {                                                           
                             CalendarMigration objCalendarMigration = new CalendarMigration(p_objDataRow);
                             
-                            objCalendarMigration.CreateNonRecurranceItem(Convert.ToDateTime(repeatDates[i]), Convert.ToDateTime(repeatDates[i]), p_objCalendarService, p_strUserEmail);
+                            objCalendarMigration.CreateNonRecurranceItem(Convert.ToDateTime(arrRepeatDates[i]), Convert.ToDateTime(arrRepeatDates[i]), p_objCalendarService, p_strUserEmail);
                         }
                      }
                      return null;
