@@ -21,7 +21,7 @@ namespace LotusToCloud
 	{
 
          private DataRow m_objDataRow;
-         private bool m_bIsRepeateUnit;
+         private bool m_bMigrateEachRepeatDate;
 
          #region DECLARATIONS
 
@@ -38,7 +38,7 @@ namespace LotusToCloud
 
          public CalendarCreater(DataRow p_objDataRow)
          {
-            this.m_bIsRepeateUnit = false;
+            this.m_bMigrateEachRepeatDate = false;
             this.m_objDataRow = p_objDataRow;
          }
 
@@ -161,7 +161,7 @@ namespace LotusToCloud
                                 //this line checks whether repeat unit entry is more than 1 in Lotus Notes. Ex: Repeat for every 3 Weeks Say. so here Lotus allows Repeat unit entry. In google we don't have this feature.
                                 if(Convert.ToInt16(INTERVAL) > 1)
                                 {
-                                    this.m_bIsRepeateUnit = true;
+                                    this.m_bMigrateEachRepeatDate = true;
                                     arrRepeatDates = this.m_objDataRow["RepeateDateCollection"].ToString().Split(';');                               
                                 }
 
@@ -227,14 +227,14 @@ namespace LotusToCloud
 
                     case ("C"):
                     {
-                        this.m_bIsRepeateUnit = true;
+                        this.m_bMigrateEachRepeatDate = true;
                         arrRepeatDates = this.m_objDataRow["RepeateDateCollection"].ToString().Split(';');                        
                        break;
                     }
                     #endregion
                   }
 
-                  if (this.m_bIsRepeateUnit)
+                  if (this.m_bMigrateEachRepeatDate)
                   {
                      for (int i = 0; i < arrRepeatDates.Length; i++)
                      {
