@@ -755,29 +755,29 @@ namespace LotusToCloud
         }
 
         //Create Date Values
-        private static string CreateDateValue(string strDate, string[] strDateParts)
+        private static string CreateDateValue(string p_strDate, string[] p_strDateParts)
         {
             try
             {
-                if (strDateParts[0].Length < 2)
+                if (p_strDateParts[0].Length < 2)
                 {
-                   strDateParts[0] = '0' + strDateParts[0];
-                   strDate = strDateParts[2] + strDateParts[0];
+                   p_strDateParts[0] = '0' + p_strDateParts[0];
+                   p_strDate = p_strDateParts[2] + p_strDateParts[0];
                 }
                 else
                 {
-                   strDate = strDateParts[2] + strDateParts[0];
+                   p_strDate = p_strDateParts[2] + p_strDateParts[0];
                 }
-                if (strDateParts[1].Length < 2)
+                if (p_strDateParts[1].Length < 2)
                 {
-                   strDateParts[1] = '0' + strDateParts[1];
-                   strDate += strDateParts[1];
+                   p_strDateParts[1] = '0' + p_strDateParts[1];
+                   p_strDate += p_strDateParts[1];
                 }
                 else
                 {
-                   strDate += strDateParts[1];
+                   p_strDate += p_strDateParts[1];
                 }
-                return strDate;
+                return p_strDate;
             }
             catch (System.Exception ex)
             {
