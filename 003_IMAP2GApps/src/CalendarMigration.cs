@@ -467,19 +467,19 @@ namespace LotusToCloud
         }
 
         //function to create recurrance item
-        public void CreateRecuranceItem(Google.GData.Calendar.EventEntry entry, Uri postUri, string recurData, Google.GData.Calendar.CalendarService p_objCalendarService)
+        public void CreateRecuranceItem(Google.GData.Calendar.EventEntry p_objEntry, Uri p_objPostUri, string p_strRecurData, Google.GData.Calendar.CalendarService p_objCalendarService)
         {
             try
             {
-                if (!(string.IsNullOrEmpty(recurData)))
+                if (!(string.IsNullOrEmpty(p_strRecurData)))
                 {
                     Google.GData.Extensions.Recurrence recurrenceSimple = new Google.GData.Extensions.Recurrence();
-                    recurrenceSimple.Value = recurData;
-                    entry.Recurrence = recurrenceSimple;
+                    recurrenceSimple.Value = p_strRecurData;
+                    p_objEntry.Recurrence = recurrenceSimple;
                 }
                 else
                 {
-                    if (recurData == null)
+                    if (p_strRecurData == null)
                     {
                         return;
                     }
@@ -488,12 +488,12 @@ namespace LotusToCloud
 
                 if (m_objDataRow["AlarmSet"].ToString() == "1")
                 {
-                    SetAlarm(entry);
+                    SetAlarm(p_objEntry);
                 }
 
-                if (entry != null)
+                if (p_objEntry != null)
                 {
-                    p_objCalendarService.Insert(postUri, entry);
+                    p_objCalendarService.Insert(p_objPostUri, p_objEntry);
                 }
             }
             catch (Exception ex)
@@ -505,7 +505,7 @@ namespace LotusToCloud
 
 
         //function to set alarms
-        private void SetAlarm(Google.GData.Calendar.EventEntry entry)
+        private void SetAlarm(Google.GData.Calendar.EventEntry p_objEntry)
         {
             try
             {
@@ -530,7 +530,7 @@ namespace LotusToCloud
                         reminder.Method = Google.GData.Extensions.Reminder.ReminderMethod.alert;
                     }
 
-                    entry.Reminders.Add(reminder);
+                    p_objEntry.Reminders.Add(reminder);
                 }
                 else
                 {
@@ -547,7 +547,7 @@ namespace LotusToCloud
                         reminder.Method = Google.GData.Extensions.Reminder.ReminderMethod.alert;
                     }
 
-                    entry.Reminders.Add(reminder);
+                    p_objEntry.Reminders.Add(reminder);
                 }
 
             }
