@@ -66,7 +66,7 @@ namespace LotusToCloud
                     }
                     Uri postUri = new Uri(strPostUrl);
 
-                    string recurData;
+                    string strRecurData;
 
                     if (m_objDataRow["Repeats"].ToString() == "1")
                     {
@@ -78,11 +78,11 @@ namespace LotusToCloud
 
                         //Call Recurring migration class
                         CalendarCreater objCalendarCreater = new CalendarCreater(m_objDataRow);
-                        recurData = objCalendarCreater.GenerateRecurData(bIsAllDay, m_objDataRow, this.m_objCalendarService, m_strUserEmail);
-                        if (recurData != null)
+                        strRecurData = objCalendarCreater.GenerateRecurData(bIsAllDay, m_objDataRow, this.m_objCalendarService, m_strUserEmail);
+                        if (strRecurData != null)
                         {
                             //Call to create recurring entries
-                            CreateRecuranceItem(entry, postUri, recurData, this.m_objCalendarService);
+                            CreateRecuranceItem(entry, postUri, strRecurData, this.m_objCalendarService);
                         }
                         else
                         {
@@ -191,7 +191,7 @@ namespace LotusToCloud
                         }
                         Uri postUri = new Uri(strPostUrl);
 
-                        string recurData;
+                        string strRecurData;
 
                         if (NsfToEml.objCalenderRow["Repeats"].ToString() == "1")
                         {
@@ -203,11 +203,11 @@ namespace LotusToCloud
 
                             //Call Recurring migration class
                             CalendarCreater objCalendarCreater = new CalendarCreater(NsfToEml.objCalenderRow);
-                            recurData = objCalendarCreater.GenerateRecurData(bIsAllDay, NsfToEml.objCalenderRow, this.m_objCalendarService, m_strUserEmail);
-                            if (recurData != null)
+                            strRecurData = objCalendarCreater.GenerateRecurData(bIsAllDay, NsfToEml.objCalenderRow, this.m_objCalendarService, m_strUserEmail);
+                            if (strRecurData != null)
                             {
                                 //Call to create recurring entries
-                                CreateRecuranceItem(entry, postUri, recurData, this.m_objCalendarService);
+                                CreateRecuranceItem(entry, postUri, strRecurData, this.m_objCalendarService);
                             }
                             else
                             {
