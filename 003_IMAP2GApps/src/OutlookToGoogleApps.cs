@@ -1119,10 +1119,10 @@ namespace LotusToCloud
         /// <summary>
         /// ContactAttachments
         /// </summary>
-        /// <param name="mailItem"></param>
+        /// <param name="p_objContactItem"></param>
         /// <param name="p_strAttachmentPath"></param>
         /// <returns></returns>
-        private string getAttachment(Redemption.RDOMail mailItem, string p_strAttachmentPath)
+        private string getAttachment(Redemption.RDOMail p_objContactItem, string p_strAttachmentPath)
         {
             string strOutputAttach = "";
             Redemption.RDOAttachments objColAttachments;
@@ -1130,9 +1130,9 @@ namespace LotusToCloud
             string Attachfilenameandpath;
             try
             {
-                if (mailItem.Attachments.Count > 0)
+                if (p_objContactItem.Attachments.Count > 0)
                 {
-                    objColAttachments = mailItem.Attachments;
+                    objColAttachments = p_objContactItem.Attachments;
                     for (int i = 1; i <= objColAttachments.Count; i++)
                     {
                         try
