@@ -295,9 +295,9 @@ namespace LotusToCloud
             string path;
             try
             {
-                for (int mailFolderCount = 1; mailFolderCount <= rdoFolder.Folders.Count; mailFolderCount++)
+                for (int iFolderIndex = 1; iFolderIndex <= rdoFolder.Folders.Count; iFolderIndex++)
                 {
-                    Redemption.RDOFolder SubFolderObj = rdoFolder.Folders[mailFolderCount];
+                    Redemption.RDOFolder SubFolderObj = rdoFolder.Folders[iFolderIndex];
                     Redemption.RDOFolder2 rdoSubfolder2Obj = (Redemption.RDOFolder2)SubFolderObj;
 
                     //Check whether the path is already inserted
@@ -360,9 +360,9 @@ namespace LotusToCloud
             try
             {
                 string path;
-                for (int mailFolderCount = 1; mailFolderCount <= rdoFolder.Folders.Count; mailFolderCount++)
+                for (int iFolderIndex = 1; iFolderIndex <= rdoFolder.Folders.Count; iFolderIndex++)
                 {
-                    Redemption.RDOFolder SubFolderObj = rdoFolder.Folders[mailFolderCount];
+                    Redemption.RDOFolder SubFolderObj = rdoFolder.Folders[iFolderIndex];
                     Redemption.RDOFolder2 rdoSubfolder2Obj = (Redemption.RDOFolder2)SubFolderObj;
 
 
@@ -715,16 +715,16 @@ namespace LotusToCloud
                 m_arrDistLists = new ArrayList();
                 m_iDistListIndex = 0;
                 Redemption.RDOItems items = p_objFolder.Items;
-                for (int ItemCounter = 1; ItemCounter <= items.Count; ItemCounter++)
+                for (int iItemIndex = 1; iItemIndex <= items.Count; iItemIndex++)
                 {
-                    if (items[ItemCounter].MessageClass.ToString() != "IPM.DistList")
+                    if (items[iItemIndex].MessageClass.ToString() != "IPM.DistList")
                     {
-                        m_objContactItem = (Redemption.RDOContactItem)items[ItemCounter];
+                        m_objContactItem = (Redemption.RDOContactItem)items[iItemIndex];
                         AddContactTableData(m_objContactItem);
                     }
                     else
                     {
-                        m_arrDistLists.Insert(m_iDistListIndex, items[ItemCounter]);
+                        m_arrDistLists.Insert(m_iDistListIndex, items[iItemIndex]);
                         m_iDistListIndex++;
                     }
                 }
@@ -1306,9 +1306,9 @@ namespace LotusToCloud
                 CalenderTable();
                 Redemption.RDOAppointmentItem objRDOAppointmentItem;
                 Redemption.RDOItems items = p_objFolder.Items;
-                for (int ItemCounter = 1; ItemCounter <= items.Count; ItemCounter++)
+                for (int iItemIndex = 1; iItemIndex <= items.Count; iItemIndex++)
                 {
-                    objRDOAppointmentItem = (Redemption.RDOAppointmentItem)items[ItemCounter];
+                    objRDOAppointmentItem = (Redemption.RDOAppointmentItem)items[iItemIndex];
                     if (NsfToEml.m_ExportFilter != null && NsfToEml.m_ExportFilter.EmailDateFilter)
                     {
                         if ((objRDOAppointmentItem.Start >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (objRDOAppointmentItem.Start.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
