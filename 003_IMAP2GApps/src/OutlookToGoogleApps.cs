@@ -109,10 +109,10 @@ namespace LotusToCloud
         /// Get Migration Speed...
         /// </summary>
         /// <param name="speed"></param>
-        private void m_objOutlookToGoogle_MigrationSpeed(string nsfFileName, string labelName, string speed)
+        private void m_objOutlookToGoogle_MigrationSpeed(string p_strPstPath, string labelName, string speed)
         {
             Application.DoEvents();
-            updateMigrationSpeed(speed, labelName, nsfFileName);
+            updateMigrationSpeed(speed, labelName, p_strPstPath);
             Application.DoEvents();
         }
 
@@ -272,16 +272,16 @@ namespace LotusToCloud
             }
         }
 
-        void m_objOutlookToGoogle_GetErrorCountEvent(string nsfFileName, string count)
+        void m_objOutlookToGoogle_GetErrorCountEvent(string p_strPstPath, string count)
         {
 
-            NsfToEml.updateErrorStatus(count, nsfFileName);
+            NsfToEml.updateErrorStatus(count, p_strPstPath);
         }
 
-        void m_objOutlookToGoogle_GetCountEvent(string nsfFileName, string count)
+        void m_objOutlookToGoogle_GetCountEvent(string p_strPstPath, string count)
         {
 
-            NsfToEml.updateMailsStatus(count, nsfFileName);
+            NsfToEml.updateMailsStatus(count, p_strPstPath);
         }
 
 
