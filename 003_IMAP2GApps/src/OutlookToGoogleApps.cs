@@ -31,7 +31,7 @@ namespace LotusToCloud
         public Google.GData.Calendar.CalendarService obj_CalendarServiceForOutlook;
         public DateTime m_dtLastAppointmentEnd;
         public Redemption.rdoFolderKind m_objFolderKind;
-        public string m_Path = null;
+        public string m_strSourcePstPath = null;
         public string UserEmail = null;
         public string m_Inbox;
         public string m_DeletedItems;
@@ -158,7 +158,7 @@ namespace LotusToCloud
                 NsfToEml.MailCnt = 0;
                 NsfToEml.CalenderCnt = 0;
                 NsfToEml.ContactCnt = 0;
-                m_Path = p_strSourcePstPath;
+                m_strSourcePstPath = p_strSourcePstPath;
                 NsfToEml.m_objStatusReport = p_objStatusReport;
                 UserNameCopy = UserName;
                 PasswordCopy = Password;
@@ -1105,7 +1105,7 @@ namespace LotusToCloud
                     Application.DoEvents();
                     NsfToEml.m_objStatusReport.Invoke(
                             new UpdateContactDelegate(NsfToEml.updateContactsStatus),
-                            new object[] { NsfToEml.ContactCnt.ToString(), m_Path });
+                            new object[] { NsfToEml.ContactCnt.ToString(), m_strSourcePstPath });
                     Application.DoEvents();
                 }
             }
@@ -1242,7 +1242,7 @@ namespace LotusToCloud
                     Application.DoEvents();
                     NsfToEml.m_objStatusReport.Invoke(
                             new NsfToEml.UpdateContactDelegate(NsfToEml.updateContactsStatus),
-                            new object[] { NsfToEml.ContactCnt.ToString(), m_Path });
+                            new object[] { NsfToEml.ContactCnt.ToString(), m_strSourcePstPath });
                     Application.DoEvents();
                 }
             }
@@ -1705,7 +1705,7 @@ namespace LotusToCloud
                         Application.DoEvents();
                         NsfToEml.m_objStatusReport.Invoke(
                                 new NsfToEml.UpdateCalenderDelegate(NsfToEml.updateCalenderStatus),
-                                new object[] { NsfToEml.CalenderCnt.ToString(), m_Path });
+                                new object[] { NsfToEml.CalenderCnt.ToString(), m_strSourcePstPath });
                         Application.DoEvents();
                     }
                 }
@@ -1755,7 +1755,7 @@ namespace LotusToCloud
                         Application.DoEvents();
                         NsfToEml.m_objStatusReport.Invoke(
                                 new NsfToEml.UpdateCalenderDelegate(NsfToEml.updateCalenderStatus),
-                                new object[] { NsfToEml.CalenderCnt.ToString(), m_Path });
+                                new object[] { NsfToEml.CalenderCnt.ToString(), m_strSourcePstPath });
                         Application.DoEvents();
                     }
                 }
