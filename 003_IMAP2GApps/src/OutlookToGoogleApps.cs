@@ -667,19 +667,19 @@ namespace LotusToCloud
             }
         }
 
-        private string generateCNEmailAddress(string cnAddress)
+        private string generateCNEmailAddress(string p_strAddress)
         {
             try
             {
-                string cnEmail = cnAddress;
+                string cnEmail = p_strAddress;
                 if (cnEmail != null && cnEmail.Contains("/CN"))
                 {
-                    string[] arr = cnEmail.Split(new string[] { "/CN=" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arrCNParts = cnEmail.Split(new string[] { "/CN=" }, StringSplitOptions.RemoveEmptyEntries);
                     try
                     {
-                        if (arr.Length > 0)
+                        if (arrCNParts.Length > 0)
                         {
-                            arr[arr.Length - 1] = arr[arr.Length - 1].Replace(" ", "");
+                            arrCNParts[arrCNParts.Length - 1] = arrCNParts[arrCNParts.Length - 1].Replace(" ", "");
                         }
                     }
                     catch (Exception ex)
@@ -688,11 +688,11 @@ namespace LotusToCloud
                         m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + ex.StackTrace);
                         m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + cnEmail);
                     }
-                    return arr[arr.Length - 1].Trim() + "@" + ObjectHolder.DomainName;
+                    return arrCNParts[arrCNParts.Length - 1].Trim() + "@" + ObjectHolder.DomainName;
                 }
                 else
                 {
-                    return cnAddress;
+                    return p_strAddress;
                 }
             }
             catch (Exception ex)
