@@ -1537,11 +1537,11 @@ namespace LotusToCloud
         {
             try
             {
-                int dayOfWeekMask = 0, instance = 0;
+                int dayOfWeekMask, instance;
                 String strWeekDays = "";
-                DateTime LastInstanceDate = new DateTime(), StartTime = new DateTime(), EndTime = new DateTime(), PatternStartDate = new DateTime(), endInEndTimeZone = new DateTime();
+                DateTime LastInstanceDate = new DateTime(), StartTime = new DateTime(), EndTime = new DateTime(), PatternStartDate = new DateTime(), endInEndTimeZone;
                 ArrayList arrRepeatDates = new ArrayList();
-                int dayOfMonth = 0;
+                int dayOfMonth;
                 string repeatDateCollection = null;
                 String RecurType = null;
                 int iInterval = 0;
