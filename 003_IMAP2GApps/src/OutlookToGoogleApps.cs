@@ -711,7 +711,7 @@ namespace LotusToCloud
         {
             try
             {
-                ContactTable();
+                CreateContactTableForOutlook();
                 m_arrDistLists = new ArrayList();
                 m_iDistListIndex = 0;
                 Redemption.RDOItems items = p_objFolder.Items;
@@ -761,7 +761,7 @@ namespace LotusToCloud
         /// <summary>
         /// Creating the ContactTable
         /// </summary>
-        private void ContactTable()
+        private void CreateContactTableForOutlook()
         {
             try
             {
@@ -1303,7 +1303,7 @@ namespace LotusToCloud
         {
             try
             {
-                CalenderTable();
+                CreateCalenderTableForOutlook();
                 Redemption.RDOAppointmentItem objRDOAppointmentItem;
                 Redemption.RDOItems items = p_objFolder.Items;
                 for (int iItemIndex = 1; iItemIndex <= items.Count; iItemIndex++)
@@ -1333,7 +1333,7 @@ namespace LotusToCloud
         /// <summary>
         /// Used to create CaenderTable
         /// </summary>
-        private void CalenderTable()
+        private void CreateCalenderTableForOutlook()
         {
             try
             {
