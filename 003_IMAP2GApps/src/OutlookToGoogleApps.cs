@@ -233,11 +233,11 @@ namespace LotusToCloud
                 m_FolderObject = m_RDOStore.IPMRootFolder;
 
                 //Get the path...
-                string appPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
+                string allMailsPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
 
-                appPath += "\\AllMails";
-                if (!System.IO.Directory.Exists(appPath))
-                    System.IO.Directory.CreateDirectory(appPath);
+                allMailsPath += "\\AllMails";
+                if (!System.IO.Directory.Exists(allMailsPath))
+                    System.IO.Directory.CreateDirectory(allMailsPath);
 
                 UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
                 String domainName = ObjectHolder.DomainName.Trim();
@@ -258,9 +258,9 @@ namespace LotusToCloud
                 CreatingTheDictionary(OutlookFolderDictionary, rootFolder2);
                 if (mailCheck)
                 {
-                    migrateMail(p_strSourcePstPath, appPath, UserName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, rootFolder2);
+                    migrateMail(p_strSourcePstPath, allMailsPath, UserName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, rootFolder2);
                 }
-                SaveAsEmlForFolder(p_strSourcePstPath, m_FolderObject, appPath, UserName, domainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, mailCheck, contactCheck, calendarCheck);
+                SaveAsEmlForFolder(p_strSourcePstPath, m_FolderObject, allMailsPath, UserName, domainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, mailCheck, contactCheck, calendarCheck);
                 ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows.Add(System.IO.Path.GetFileName(p_strSourcePstPath), m_objOutlookToGoogle.m_iMailCnt.ToString(),
                                                                     NsfToEml.ContactCnt.ToString(), NsfToEml.CalenderCnt.ToString());
                 Application.DoEvents();
