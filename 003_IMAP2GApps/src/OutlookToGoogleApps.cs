@@ -75,9 +75,9 @@ namespace LotusToCloud
         #endregion
 
         #region Constructor
-        public OutlookToGoogleApps(ExportFilterOptions ExportFilter)
+        public OutlookToGoogleApps(ExportFilterOptions p_objExportFilter)
         {
-            NsfToEml.m_ExportFilter = ExportFilter;
+            NsfToEml.m_ExportFilter = p_objExportFilter;
 
             //Get the folder names from the Config File
             m_Inbox = System.Configuration.ConfigurationManager.AppSettings.Get("Inbox").ToString();
@@ -108,11 +108,11 @@ namespace LotusToCloud
         /// <summary>
         /// Get Migration Speed...
         /// </summary>
-        /// <param name="speed"></param>
-        private void m_objOutlookToGoogle_MigrationSpeed(string p_strPstPath, string labelName, string speed)
+        /// <param name="p_strSpeed"></param>
+        private void m_objOutlookToGoogle_MigrationSpeed(string p_strPstPath, string p_strLabelName, string p_strSpeed)
         {
             Application.DoEvents();
-            updateMigrationSpeed(speed, labelName, p_strPstPath);
+            updateMigrationSpeed(p_strSpeed, p_strLabelName, p_strPstPath);
             Application.DoEvents();
         }
 
@@ -120,7 +120,7 @@ namespace LotusToCloud
 
         #region User Defined Functions
 
-        public static void updateMigrationSpeed(string p_strSpeed, string labelName, string p_strMailboxName)
+        public static void updateMigrationSpeed(string p_strSpeed, string p_strLabelName, string p_strMailboxName)
         {
             try
             {
@@ -147,11 +147,11 @@ namespace LotusToCloud
         /// </summary>   
         public void convertPSTToEml(string p_strSourcePstPath,
                                    StatusReport p_objStatusReport,
-                                   string UserName,
-                                   string Password,
-                                   bool mailCheck,
-                                   bool contactCheck,
-                                   bool calendarCheck)
+                                   string p_strUserName,
+                                   string p_strPassword,
+                                   bool p_bMailCheck,
+                                   bool p_bContactCheck,
+                                   bool p_bCalendarCheck)
         {
             try
             {
@@ -160,8 +160,8 @@ namespace LotusToCloud
                 NsfToEml.ContactCnt = 0;
                 m_strSourcePstPath = p_strSourcePstPath;
                 NsfToEml.m_objStatusReport = p_objStatusReport;
-                UserNameCopy = UserName;
-                PasswordCopy = Password;
+                UserNameCopy = p_strUserName;
+                PasswordCopy = p_strPassword;
                 m_strPSTName = System.IO.Path.GetFileNameWithoutExtension(p_strSourcePstPath);
 
                 m_strAttachmentPath = System.IO.Path.Combine(
@@ -239,28 +239,28 @@ namespace LotusToCloud
                 if (!System.IO.Directory.Exists(allMailsPath))
                     System.IO.Directory.CreateDirectory(allMailsPath);
 
-                UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
+                UserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
                 String domainName = ObjectHolder.DomainName.Trim();
 
                 obj_mailItemServiceForOutlook = new Google.GData.Apps.Migration.MailItemService(domainName, "");
-                obj_mailItemServiceForOutlook.setUserCredentials(UserEmail, Password);
+                obj_mailItemServiceForOutlook.setUserCredentials(UserEmail, p_strPassword);
 
                 obj_ContactServiceForOutlook = new Google.GData.Contacts.ContactsService("");
-                obj_ContactServiceForOutlook.setUserCredentials(UserEmail, Password);
+                obj_ContactServiceForOutlook.setUserCredentials(UserEmail, p_strPassword);
 
                 obj_CalendarServiceForOutlook = new Google.GData.Calendar.CalendarService("");
-                obj_CalendarServiceForOutlook.setUserCredentials(UserEmail, Password);
+                obj_CalendarServiceForOutlook.setUserCredentials(UserEmail, p_strPassword);
 
                 Redemption.RDOFolder2 rootFolder2 = (Redemption.RDOFolder2)m_FolderObject;
 
                 //Creating the dictionary...
 
                 CreatingTheDictionary(OutlookFolderDictionary, rootFolder2);
-                if (mailCheck)
+                if (p_bMailCheck)
                 {
-                    migrateMail(p_strSourcePstPath, allMailsPath, UserName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, rootFolder2);
+                    migrateMail(p_strSourcePstPath, allMailsPath, p_strUserName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, p_strPassword, rootFolder2);
                 }
-                SaveAsEmlForFolder(p_strSourcePstPath, m_FolderObject, allMailsPath, UserName, domainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, Password, mailCheck, contactCheck, calendarCheck);
+                SaveAsEmlForFolder(p_strSourcePstPath, m_FolderObject, allMailsPath, p_strUserName, domainName, obj_mailItemServiceForOutlook, OutlookFolderDictionary, p_strPassword, p_bMailCheck, p_bContactCheck, p_bCalendarCheck);
                 ObjectHolder.obj_FilterUsrCntrl.CountTable.Rows.Add(System.IO.Path.GetFileName(p_strSourcePstPath), m_objOutlookToGoogle.m_iMailCnt.ToString(),
                                                                     NsfToEml.ContactCnt.ToString(), NsfToEml.CalenderCnt.ToString());
                 Application.DoEvents();
@@ -272,16 +272,16 @@ namespace LotusToCloud
             }
         }
 
-        void m_objOutlookToGoogle_GetErrorCountEvent(string p_strPstPath, string count)
+        void m_objOutlookToGoogle_GetErrorCountEvent(string p_strPstPath, string p_strCount)
         {
 
-            NsfToEml.updateErrorStatus(count, p_strPstPath);
+            NsfToEml.updateErrorStatus(p_strCount, p_strPstPath);
         }
 
-        void m_objOutlookToGoogle_GetCountEvent(string p_strPstPath, string count)
+        void m_objOutlookToGoogle_GetCountEvent(string p_strPstPath, string p_strCount)
         {
 
-            NsfToEml.updateMailsStatus(count, p_strPstPath);
+            NsfToEml.updateMailsStatus(p_strCount, p_strPstPath);
         }
 
 
@@ -289,15 +289,15 @@ namespace LotusToCloud
         /// Creating the dictionary...
         /// </summary>
         /// <param name="p_FolderDictionary"></param>
-        /// <param name="rdoFolder"></param>
-        private void CreatingTheDictionary(Dictionary<string, string> p_FolderDictionary, Redemption.RDOFolder2 rdoFolder)
+        /// <param name="p_objFolder"></param>
+        private void CreatingTheDictionary(Dictionary<string, string> p_FolderDictionary, Redemption.RDOFolder2 p_objFolder)
         {
             string path;
             try
             {
-                for (int iFolderIndex = 1; iFolderIndex <= rdoFolder.Folders.Count; iFolderIndex++)
+                for (int iFolderIndex = 1; iFolderIndex <= p_objFolder.Folders.Count; iFolderIndex++)
                 {
-                    Redemption.RDOFolder SubFolderObj = rdoFolder.Folders[iFolderIndex];
+                    Redemption.RDOFolder SubFolderObj = p_objFolder.Folders[iFolderIndex];
                     Redemption.RDOFolder2 rdoSubfolder2Obj = (Redemption.RDOFolder2)SubFolderObj;
 
                     //Check whether the path is already inserted
@@ -341,28 +341,28 @@ namespace LotusToCloud
         /// <summary>
         /// Save as EML for Folder...
         /// </summary>
-        /// <param name="pstFile"></param>
-        /// <param name="rdoFolder"></param>
-        /// <param name="destPath"></param>
-        /// <param name="UserName"></param>
-        /// <param name="DomainName"></param>
-        /// <param name="mailItemService"></param>
+        /// <param name="p_strPstPath"></param>
+        /// <param name="p_objFolder"></param>
+        /// <param name="p_strDestPath"></param>
+        /// <param name="p_strUserName"></param>
+        /// <param name="p_strDomainName"></param>
+        /// <param name="p_objMailItemService"></param>
         /// <param name="p_FolderDictionary"></param>
-        /// <param name="Password"></param>
-        /// <param name="contactCheck"></param>
-        /// <param name="calendarCheck"></param>
-        /// <param name="mailCheck"></param>
-        private void SaveAsEmlForFolder(string pstFile, Redemption.RDOFolder rdoFolder, string destPath, string UserName,
-                                            string DomainName, Google.GData.Apps.Migration.MailItemService mailItemService,
-                                            Dictionary<string, string> p_FolderDictionary, string Password,
-                                            bool mailCheck, bool contactCheck, bool calendarCheck)
+        /// <param name="p_strPassword"></param>
+        /// <param name="p_bContactCheck"></param>
+        /// <param name="p_bCalendarCheck"></param>
+        /// <param name="p_bMailCheck"></param>
+        private void SaveAsEmlForFolder(string p_strPstPath, Redemption.RDOFolder p_objFolder, string p_strDestPath, string p_strUserName,
+                                            string p_strDomainName, Google.GData.Apps.Migration.MailItemService p_objMailItemService,
+                                            Dictionary<string, string> p_FolderDictionary, string p_strPassword,
+                                            bool p_bMailCheck, bool p_bContactCheck, bool p_bCalendarCheck)
         {
             try
             {
                 string path;
-                for (int iFolderIndex = 1; iFolderIndex <= rdoFolder.Folders.Count; iFolderIndex++)
+                for (int iFolderIndex = 1; iFolderIndex <= p_objFolder.Folders.Count; iFolderIndex++)
                 {
-                    Redemption.RDOFolder SubFolderObj = rdoFolder.Folders[iFolderIndex];
+                    Redemption.RDOFolder SubFolderObj = p_objFolder.Folders[iFolderIndex];
                     Redemption.RDOFolder2 rdoSubfolder2Obj = (Redemption.RDOFolder2)SubFolderObj;
 
 
@@ -390,7 +390,7 @@ namespace LotusToCloud
                             }
                             f_modifiedPath = replaceInvalidChars(f_modifiedPath);
 
-                            m_objOutlookToGoogle.CreateEmptyFolder(f_modifiedPath, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                            m_objOutlookToGoogle.CreateEmptyFolder(f_modifiedPath, true, p_strDomainName, obj_mailItemServiceForOutlook, p_strUserName, m_DummyDeletedItems,
                                                                    m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                                                    m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
                         }
@@ -409,7 +409,7 @@ namespace LotusToCloud
                                     else if (SubFolderObj.Name == "Spam Mail")
                                         continue;
 
-                                    m_objOutlookToGoogle.CreateEmptyFolder(path, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                                    m_objOutlookToGoogle.CreateEmptyFolder(path, true, p_strDomainName, obj_mailItemServiceForOutlook, p_strUserName, m_DummyDeletedItems,
                                                                        m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                 m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
                                 }
@@ -423,7 +423,7 @@ namespace LotusToCloud
                                 else if (SubFolderObj.Name == "Spam Mail")
                                     continue;
 
-                                m_objOutlookToGoogle.CreateEmptyFolder(path, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                                m_objOutlookToGoogle.CreateEmptyFolder(path, true, p_strDomainName, obj_mailItemServiceForOutlook, p_strUserName, m_DummyDeletedItems,
                                                                    m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                             m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
 
@@ -431,49 +431,49 @@ namespace LotusToCloud
                         }
 
                         //Migrate the  Mails.
-                        if (mailCheck)
+                        if (p_bMailCheck)
                         {
                             if (NsfToEml.m_ExportFilter != null)
                             {
                                 if (NsfToEml.m_ExportFilter.Email_SentItems && m_folderPathSplit[3] == m_SentItems)
                                 {
-                                    m_objOutlookToGoogle.CreateEmptyFolder(path, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                                    m_objOutlookToGoogle.CreateEmptyFolder(path, true, p_strDomainName, obj_mailItemServiceForOutlook, p_strUserName, m_DummyDeletedItems,
                                                                    m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                                                    m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
                                 }
                                 else if (NsfToEml.m_ExportFilter.Email_DeletedItems && m_folderPathSplit[3] == m_DeletedItems)
                                 {
-                                    m_objOutlookToGoogle.CreateEmptyFolder(path, true, DomainName, obj_mailItemServiceForOutlook, UserName, m_DummyDeletedItems,
+                                    m_objOutlookToGoogle.CreateEmptyFolder(path, true, p_strDomainName, obj_mailItemServiceForOutlook, p_strUserName, m_DummyDeletedItems,
                                                                    m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                                                    m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
                                 }
                                 else
                                 {
-                                    migrateMail(pstFile, destPath, UserName, mailItemService, p_FolderDictionary, Password, rdoSubfolder2Obj);
+                                    migrateMail(p_strPstPath, p_strDestPath, p_strUserName, p_objMailItemService, p_FolderDictionary, p_strPassword, rdoSubfolder2Obj);
                                 }
                             }
                             else
                             {
-                                migrateMail(pstFile, destPath, UserName, mailItemService, p_FolderDictionary, Password, rdoSubfolder2Obj);
+                                migrateMail(p_strPstPath, p_strDestPath, p_strUserName, p_objMailItemService, p_FolderDictionary, p_strPassword, rdoSubfolder2Obj);
                             }
                         }
                     }
 
                     //Migrate the Contacts
-                    if (m_DefaultFolderType == 2 && contactCheck)
+                    if (m_DefaultFolderType == 2 && p_bContactCheck)
                     {
                         GetContactTableForOutlook(rdoSubfolder2Obj);
                     }
                     //Migrate the Calendars
-                    else if (m_DefaultFolderType == 1 && calendarCheck)
+                    else if (m_DefaultFolderType == 1 && p_bCalendarCheck)
                     {
                         GetCalenderTableForOutlook(rdoSubfolder2Obj);
                     }
 
                     if (SubFolderObj.Folders.Count > 0)
                     {
-                        SaveAsEmlForFolder(pstFile, SubFolderObj, destPath, UserName, DomainName, obj_mailItemServiceForOutlook, p_FolderDictionary,
-                                            Password, mailCheck, contactCheck, calendarCheck);
+                        SaveAsEmlForFolder(p_strPstPath, SubFolderObj, p_strDestPath, p_strUserName, p_strDomainName, obj_mailItemServiceForOutlook, p_FolderDictionary,
+                                            p_strPassword, p_bMailCheck, p_bContactCheck, p_bCalendarCheck);
                     }
                 }
             }
@@ -487,28 +487,28 @@ namespace LotusToCloud
         /// <summary>
         /// Migrate the Mails.
         /// </summary>
-        /// <param name="pstFile"></param>
-        /// <param name="destPath"></param>
-        /// <param name="UserName"></param>
-        /// <param name="mailItemService"></param>
+        /// <param name="p_strPstPath"></param>
+        /// <param name="p_strDestPath"></param>
+        /// <param name="p_strUserName"></param>
+        /// <param name="p_objMailItemService"></param>
         /// <param name="p_FolderDictionary"></param>
-        /// <param name="Password"></param>
-        /// <param name="rdoSubFolder2Obj"></param>
-        private void migrateMail(string pstFile, string destPath, string UserName, Google.GData.Apps.Migration.MailItemService mailItemService,
-                                    Dictionary<string, string> p_FolderDictionary, string Password, Redemption.RDOFolder2 rdoSubFolder2Obj)
+        /// <param name="p_strPassword"></param>
+        /// <param name="p_objSubFolder"></param>
+        private void migrateMail(string p_strPstPath, string p_strDestPath, string p_strUserName, Google.GData.Apps.Migration.MailItemService p_objMailItemService,
+                                    Dictionary<string, string> p_FolderDictionary, string p_strPassword, Redemption.RDOFolder2 p_objSubFolder)
         {
             string folderPath, eMLFilePath;
             DateTime receivedTime;
             try
             {
-                foreach (Redemption.RDOMail rdoMailObject in rdoSubFolder2Obj.Items)
+                foreach (Redemption.RDOMail rdoMailObject in p_objSubFolder.Items)
                 {
                     try
                     {
-                        folderPath = rdoSubFolder2Obj.FolderPath;
+                        folderPath = p_objSubFolder.FolderPath;
                         folderPath = replaceInvalidChars(folderPath);
                         //Check whether its the inbox.
-                        if (rdoSubFolder2Obj.Name == m_RDOStore.IPMRootFolder.Name.ToString())
+                        if (p_objSubFolder.Name == m_RDOStore.IPMRootFolder.Name.ToString())
                         {
                             folderPath = "Inbox";
                         }
@@ -525,22 +525,22 @@ namespace LotusToCloud
                             receivedTime = rdoMailObject.ReceivedTime;
                             if ((receivedTime >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (receivedTime.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
                             {
-                                eMLFilePath = destPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
+                                eMLFilePath = p_strDestPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
                                 convertMailToEML(rdoMailObject, eMLFilePath);
 
-                                m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, UserName, Password, mailItemService, p_FolderDictionary,
-                                                                             folderPath, pstFile, rdoMailObject.Subject, rdoMailObject.Size, m_DummyDeletedItems,
+                                m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, p_strUserName, p_strPassword, p_objMailItemService, p_FolderDictionary,
+                                                                             folderPath, p_strPstPath, rdoMailObject.Subject, rdoMailObject.Size, m_DummyDeletedItems,
                                                                              m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                                                              m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
                             }
                         }
                         else
                         {
-                            eMLFilePath = destPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
+                            eMLFilePath = p_strDestPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
                             convertMailToEML(rdoMailObject, eMLFilePath);
 
-                            m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, UserName, Password, mailItemService, p_FolderDictionary,
-                                                                         folderPath, pstFile, rdoMailObject.Subject, rdoMailObject.Size, m_DummyDeletedItems,
+                            m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, p_strUserName, p_strPassword, p_objMailItemService, p_FolderDictionary,
+                                                                         folderPath, p_strPstPath, rdoMailObject.Subject, rdoMailObject.Size, m_DummyDeletedItems,
                                                                          m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                                                          m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
                         }
@@ -563,8 +563,8 @@ namespace LotusToCloud
         /// Convert to EML....
         /// </summary>
         /// <param name="p_objMail"></param>
-        /// <param name="emlPath"></param>
-        private void convertMailToEML(Redemption.RDOMail p_objMail, string emlPath)
+        /// <param name="p_strEmlPath"></param>
+        private void convertMailToEML(Redemption.RDOMail p_objMail, string p_strEmlPath)
         {
             try
             {
@@ -647,7 +647,7 @@ namespace LotusToCloud
                 {
                     foreach (Redemption.RDOAttachment RdoAttachObj in p_objMail.Attachments)
                     {
-                        string path = System.IO.Path.GetDirectoryName(emlPath);
+                        string path = System.IO.Path.GetDirectoryName(p_strEmlPath);
                         string attachFileName = toAttachmentFileName(RdoAttachObj.FileName);
                         RdoAttachObj.SaveAsFile(path + "\\" + attachFileName);
                         objCreateEmail.AddFileAttachment(path + "\\" + attachFileName);
@@ -658,7 +658,7 @@ namespace LotusToCloud
 
                     }
                 }
-                objCreateEmail.SaveEml(emlPath);
+                objCreateEmail.SaveEml(p_strEmlPath);
             }
             catch (Exception ex)
             {
