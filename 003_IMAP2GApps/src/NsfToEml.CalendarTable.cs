@@ -274,7 +274,7 @@ namespace LotusToCloud
         {
             try
             {
-                _CalendarView = _serverDatabase.GetView("Calendar");
+                _CalendarView = _localDatabase.GetView("Calendar");
 
                 if (_CalendarView != null)
                 {
@@ -318,7 +318,7 @@ namespace LotusToCloud
                             {
                                 try
                                 {
-                                    _DocCalendar = _serverDatabase.GetDocumentByID(arrNoteIds[i].ToString());
+                                    _DocCalendar = _localDatabase.GetDocumentByID(arrNoteIds[i].ToString());
                                     if (_DocCalendar != null)
                                     {
                                         addScheduleCalenderData(_DocCalendar);

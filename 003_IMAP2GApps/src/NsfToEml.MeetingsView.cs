@@ -23,7 +23,7 @@ namespace LotusToCloud
             {           
                 Hashtable hashApptUNIDs = new Hashtable();             
                 createCalendarTable();
-                _CalendarView = _serverDatabase.GetView("($Meetings)");
+                _CalendarView = _localDatabase.GetView("($Meetings)");
                 //-----for getting all unid for Calendar which is created date between specific date(From Date - To Date)-----//
                 if (_CalendarView != null)
                 {
@@ -102,7 +102,7 @@ namespace LotusToCloud
                             {
                                 try
                                 {
-                                    _DocCalendar = _serverDatabase.GetDocumentByID(arrNoteIds[i].ToString());
+                                    _DocCalendar = _localDatabase.GetDocumentByID(arrNoteIds[i].ToString());
 
                                     if (_DocCalendar != null)
                                     {

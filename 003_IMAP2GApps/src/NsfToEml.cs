@@ -81,7 +81,7 @@ namespace LotusToCloud
 
         object m_objMissing = System.Reflection.Missing.Value;
 
-        private NotesDatabase _serverDatabase = null;
+        private NotesDatabase _localDatabase = null;
 
         public NotesDocument _DocInbox = null, _DocSent = null, _DocDrafts = null, _DocTrash = null, _DocJunk = null, _DocCalendar = null,
                                 _ContactsDoc = null, _ContactsTempDoc = null, _FolderDoc = null, _EDocInbox = null, _EDocSent = null, _GroupDoc = null;
@@ -130,7 +130,7 @@ namespace LotusToCloud
                 MailCnt = 0;
                 CalenderCnt = 0;
                 ContactCnt = 0;
-                _serverDatabase = p_objNotesSession.GetDatabase("", p_strSourceNsfPath, false);
+                _localDatabase = p_objNotesSession.GetDatabase("", p_strSourceNsfPath, false);
 
                 m_strNsfPath = p_strSourceNsfPath;
 
@@ -138,7 +138,7 @@ namespace LotusToCloud
                 ContactTable = new DataTable();
                 GroupTable = new DataTable();
 
-                if (_serverDatabase == null)
+                if (_localDatabase == null)
                 {
                     if (ObjectHolder.TotalNsfFilesSelected == 1)
                     {
@@ -205,7 +205,7 @@ namespace LotusToCloud
                         if (_ContactsTempDoc != null)
                         {
                         }
-                        getGroupTable(p_objNotesSession, _serverDatabase);
+                        getGroupTable(p_objNotesSession, _localDatabase);
                     }
                     
                     Application.DoEvents();
@@ -500,10 +500,10 @@ namespace LotusToCloud
 
                 #endregion
 
-                _ContactsView = _serverDatabase.GetView("($People)");
+                _ContactsView = _localDatabase.GetView("($People)");
                 if (_ContactsView == null)
                 {
-                    _ContactsView = _serverDatabase.GetView("($Contacts)");
+                    _ContactsView = _localDatabase.GetView("($Contacts)");
                     if (_ContactsView == null)
                     {
                         return;
@@ -555,7 +555,7 @@ namespace LotusToCloud
                     {
                         try
                         {
-                            _ContactsDoc = _serverDatabase.GetDocumentByID(arrNoteIds[i].ToString());
+                            _ContactsDoc = _localDatabase.GetDocumentByID(arrNoteIds[i].ToString());
                             addContactTableData(_ContactsDoc);
 
                             if (_ContactsDoc != null)
