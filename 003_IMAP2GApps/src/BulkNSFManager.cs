@@ -75,19 +75,19 @@ namespace LotusToCloud
         }
 
         public void ConvertToGoogleApps(string p_strSourceNsfPath, string p_strUserName, string p_strPassword, string p_strSavePstPath, ExportFilterOptions p_objExportFilter,
-             StatusReport p_objStatusReport, string p_strLotusNotesVer, bool p_bIsUnicode, bool mailCheck, bool contactCheck,bool calendarCheck)
+             StatusReport p_objStatusReport, string p_strLotusNotesVer, bool p_bIsUnicode, bool p_bMailCheck, bool p_bContactCheck,bool p_bCalendarCheck)
         {
             try
             {                
                 if (OptionUsrControls.m_strOptionSelected == "NsfToGoogleApps")
                 {
                     m_objNsfToEml = new NsfToEml(p_objExportFilter);
-                    m_objNsfToEml.convertNsfToEml(this._lotesNotesSession, p_strSourceNsfPath, p_objStatusReport, p_strUserName, p_strPassword, mailCheck, contactCheck, calendarCheck);
+                    m_objNsfToEml.convertNsfToEml(this._lotesNotesSession, p_strSourceNsfPath, p_objStatusReport, p_strUserName, p_strPassword, p_bMailCheck, p_bContactCheck, p_bCalendarCheck);
                 }
                 else if (OptionUsrControls.m_strOptionSelected == "OutlookToGoogleApps")
                 {
                     OutlookToGoogleApps objOutlookToGoogleApps = new OutlookToGoogleApps(p_objExportFilter);
-                    objOutlookToGoogleApps.convertPSTToEml(p_strSourceNsfPath,  p_objStatusReport, p_strUserName, p_strPassword, mailCheck, contactCheck, calendarCheck);
+                    objOutlookToGoogleApps.convertPSTToEml(p_strSourceNsfPath,  p_objStatusReport, p_strUserName, p_strPassword, p_bMailCheck, p_bContactCheck, p_bCalendarCheck);
                 }
                 
                 

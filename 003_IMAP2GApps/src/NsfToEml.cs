@@ -115,7 +115,7 @@ namespace LotusToCloud
 
         }
 
-        public void convertNsfToEml(NotesSession p_objNotesSession, string p_strSourceNsfPath, StatusReport p_objStatusReport, string p_strUserName, string p_strPassword,bool mailCheck, bool contactCheck, bool calendarCheck
+        public void convertNsfToEml(NotesSession p_objNotesSession, string p_strSourceNsfPath, StatusReport p_objStatusReport, string p_strUserName, string p_strPassword,bool p_bMailCheck, bool p_bContactCheck, bool p_bCalendarCheck
             )
         {
             try
@@ -191,7 +191,7 @@ namespace LotusToCloud
                     Application.DoEvents();
 
                     Application.DoEvents();
-                    if (mailCheck)
+                    if (p_bMailCheck)
                     {
                         MigrateMailData(p_strSourceNsfPath, m_objStatusReport, m_strNSFName);
                     }
@@ -199,7 +199,7 @@ namespace LotusToCloud
                     Application.DoEvents();
 
                     Application.DoEvents();
-                    if (contactCheck)
+                    if (p_bContactCheck)
                     {
                         getContactTable(p_objNotesSession);
                         if (_ContactsTempDoc != null)
@@ -210,7 +210,7 @@ namespace LotusToCloud
                     
                     Application.DoEvents();
                     Application.DoEvents();
-                    if (calendarCheck)
+                    if (p_bCalendarCheck)
                     {
                         m_objListOfAppt = new ArrayList();
                         getCalenderTable(p_objNotesSession, m_strAttachmentPath);
