@@ -22,7 +22,7 @@ namespace QUARENOR.Migration.Cloud
         /// </summary>
         /// <param name="gAppsUserName">Name of the user to whom mail should be inserted to</param>
         /// <param name="labelName">Folder </param>
-        /// <param name="emlContent">Path of Source file which is to be inserted to GoogleApps</param>
+        /// <param name="emlContent">Text of the mail (EML) which is to be inserted to GoogleApps</param>
         public static void Store(string domain, string gAppsUserName, string labelName, string emlContent)
         {
             MailStore storageObject = new MailStore();
@@ -34,8 +34,8 @@ namespace QUARENOR.Migration.Cloud
         /// </summary>
         public static bool IsDuplicateMail(string domain, string gAppsUserName, string labelName, string emlContent)
         {
-            DuplicateChecker duplicateRepositoryHandlerObject = new DuplicateChecker();
-            return duplicateRepositoryHandlerObject.IsDuplicateMail(domain, gAppsUserName, labelName, emlContent);
+            DuplicateChecker duplicateCheckerObject = new DuplicateChecker();
+            return duplicateCheckerObject.IsDuplicateMail(domain, gAppsUserName, labelName, emlContent);
         }
 
         /// <summary>
@@ -60,14 +60,14 @@ namespace QUARENOR.Migration.Cloud
         /// <param name="gAppsLabelName">Folder name available in the user account.</param>
         public static void AddFolder(string gAppsUserName, string sourceName, string gAppsLabelName)
         {
-            FolderRecordStore gAppStorageObject = new FolderRecordStore();
-            gAppStorageObject.AddFolderRecord(gAppsUserName, sourceName, gAppsLabelName);
+            FolderRecordStore folderRecordStoreObject = new FolderRecordStore();
+            folderRecordStoreObject.AddFolderRecord(gAppsUserName, sourceName, gAppsLabelName);
         }
 
         public static bool IsDuplicateFolder(string gAppsUserName, string sourceName, string gAppsLabelName)
         {
-            FolderRecordStore gAppStorageObject = new FolderRecordStore();
-            return gAppStorageObject.IsDuplicateFolder(gAppsUserName, sourceName, gAppsLabelName);
+            FolderRecordStore folderRecordStoreObject = new FolderRecordStore();
+            return folderRecordStoreObject.IsDuplicateFolder(gAppsUserName, sourceName, gAppsLabelName);
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace QUARENOR.Migration.Cloud
         /// Method for adding Non Mail (Synched and Discovered Not proper) entries
         /// </summary>
         /// <param name="gAppsUserName">Name of the user to whom mail should be inserted to</param>
-        /// <param name="content">Path of Source file which is to be inserted to GoogleApps</param>
+        /// <param name="content">Key of the non mail entry (a contact) which is inserted to GoogleApps</param>
         public static void StoreNonMail(string gAppsUserName, string content)
         {
             MailStore storageObject = new MailStore();
@@ -141,8 +141,8 @@ namespace QUARENOR.Migration.Cloud
         /// </summary>
         public static bool isDuplicateNonMail(string gAppsUserName, string content)
         {
-            DuplicateChecker duplicateRepositoryHandlerObject = new DuplicateChecker();
-            return duplicateRepositoryHandlerObject.IsDuplicateNonMail(gAppsUserName, content);
+            DuplicateChecker duplicateCheckerObject = new DuplicateChecker();
+            return duplicateCheckerObject.IsDuplicateNonMail(gAppsUserName, content);
         }
 
     }

@@ -13,8 +13,8 @@ namespace QUARENOR.Migration.Cloud
     /// </summary>
     public class UploadEMLToGApps
     {
-        public delegate void OnGetCount(string nsfFileName, string folderName, string count);
-        public delegate void OnGetErrorCount(string nsfFileName, string count);
+        public delegate void OnGetCount(string sourceName, string folderName, string count);
+        public delegate void OnGetErrorCount(string sourceName, string count);
 
         public event OnGetCount GetCountEvent;
         public event OnGetErrorCount GetErrorCountEvent;

@@ -127,13 +127,11 @@ namespace MailMigration.UserLogs
             DataTable dt;            
             bool success = false;
             long fileSize = 0;
-            FileInfo fInfo;
             try
             {
                 if(File.Exists(sourceName))
                 {
-                    fInfo = new FileInfo(sourceName);
-                    fileSize = fInfo.Length;
+                    fileSize = new FileInfo(sourceName).Length;
                 }
                 string[] fields = { "USERID", "USERNAME", "FILENAME", "CREATEDON", "EMAILCOUNT", "CONTACTSCOUNT", "CALENDARCOUNT", "ERRORCOUNT", "STATUS", "FILESIZE", "MACHINENAME", "SERVERNAME" };
                 string[] values = { userID, UserName, sourceName, System.DateTime.Now.ToString(), "0", "0", "0", "0", "ACTIVE", fileSize.ToString(), System.Environment.MachineName, serverName };
