@@ -416,8 +416,7 @@ namespace PrinoVex.Archiving.Engine
                     try
                     {
                         names = names + filter.FieldName + ",";
-                        string val = GetEncodedValue(ColumnDataTypes, filter.FieldName, filter.Value);
-                        values = values + val + ",";
+                        values = values + GetEncodedValue(ColumnDataTypes, filter.FieldName, filter.Value) + ",";
                     }
                     catch (Exception ex)
                     {
