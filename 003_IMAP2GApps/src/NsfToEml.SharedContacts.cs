@@ -491,103 +491,103 @@ namespace LotusToCloud
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string getAttachment(NotesDocument docAttachment, string p_strFolderName, string p_strAttachmentPath)
         {
-            string value = null;
-            string attachedFiles = null;
+            string strAttachments = null;
+            string strAttachmentFilePaths = null;
             string strFilePath;
 
             try
             {
-                object[] arrAttachment = docAttachment.Items as object[];
-                string[] arrSplitAttachment;
-                if (arrAttachment == null)
+                object[] objItems = docAttachment.Items as object[];
+                string[] arrFileNameParts;
+                if (objItems == null)
                 {
-                    return value;
+                    return strAttachments;
                 }
-                if (arrAttachment.Length > 0)
+                if (objItems.Length > 0)
                 {
-                    foreach (NotesItem objNotesItem in arrAttachment)
+                    foreach (NotesItem objNotesItem in objItems)
                     {
                         if (objNotesItem.Name == "$FILE")
                         {
 
-                            string strfilename = ((object[])objNotesItem.Values)[0] as string;
+                            string strFirstFileName = ((object[])objNotesItem.Values)[0] as string;
                             foreach (object objFileName in (object[])objNotesItem.Values)
                             {
                                 if (objFileName == null)
                                     break;
-                                NotesEmbeddedObject attachFile = docAttachment.GetAttachment(objFileName.ToString());
+                                NotesEmbeddedObject objEmbeddedFile = docAttachment.GetAttachment(objFileName.ToString());
 
-                                if (attachFile != null)
+                                if (objEmbeddedFile != null)
                                 {
-                                    string strFName = objFileName.ToString();
+                                    string strFileName = objFileName.ToString();
 
-                                    if (strFName != null && strFName != "")
+                                    if (strFileName != null && strFileName != "")
                                     {
 
-                                        if (strFName.Contains(","))
+                                        if (strFileName.Contains(","))
                                         {
-                                            arrSplitAttachment = strFName.Split(new Char[] { ',' });
-                                            strFName = arrSplitAttachment[arrSplitAttachment.Length - 1];
+                                            arrFileNameParts = strFileName.Split(new Char[] { ',' });
+                                            strFileName = arrFileNameParts[arrFileNameParts.Length - 1];
                                         }
 
                                         // Replace characters that are not allowed in file names.
                                         foreach (char chInvalid in (Path.GetInvalidFileNameChars()))
                                         {
-                                            strFName = strFName.Replace(chInvalid, '_');
+                                            strFileName = strFileName.Replace(chInvalid, '_');
                                         }
-                                        FileInfo objFileInfo = new FileInfo(Path.Combine(p_strAttachmentPath, strFName));
+                                        FileInfo objFileInfo = new FileInfo(Path.Combine(p_strAttachmentPath, strFileName));
 
                                         if (objFileInfo.Exists)
                                         {
                                             m_siAttachCnt++;
                                             string strDupFolderPath = Path.Combine(p_strAttachmentPath, "Dup_" + m_siAttachCnt);
                                             System.IO.Directory.CreateDirectory(strDupFolderPath);
-                                            strFilePath = System.IO.Path.Combine(strDupFolderPath, strFName);
+                                            strFilePath = System.IO.Path.Combine(strDupFolderPath, strFileName);
 
                                             try
                                             {
-                                                attachFile.ExtractFile(strFilePath);
-                                                attachedFiles = attachedFiles + strFilePath + ";";
+                                                objEmbeddedFile.ExtractFile(strFilePath);
+                                                strAttachmentFilePaths = strAttachmentFilePaths + strFilePath + ";";
 
                                             }
                                             catch (Exception Ex)
                                             {
                                                 m_objLogFile.Error(" getAttachment()[f_objNotesEmbAttachfile.ExtractFile() in Dup Folder] :: " + Ex.Message);
                                                 m_objLogFile.Error(" Folder Name     :: " + p_strFolderName);
-                                                m_objLogFile.Error(" Attachment Name :: " + strFName);
+                                                m_objLogFile.Error(" Attachment Name :: " + strFileName);
                                             }
                                         }
                                         else
                                         {
-                                            strFilePath = System.IO.Path.Combine(p_strAttachmentPath, strFName);
+                                            strFilePath = System.IO.Path.Combine(p_strAttachmentPath, strFileName);
 
                                             try
                                             {
-                                                attachFile.ExtractFile(strFilePath);
-                                                attachedFiles = attachedFiles + strFilePath + ";";
+                                                objEmbeddedFile.ExtractFile(strFilePath);
+                                                strAttachmentFilePaths = strAttachmentFilePaths + strFilePath + ";";
 
                                             }
                                             catch (Exception Ex)
                                             {
                                                 m_objLogFile.Error(" getAttachment()[f_objNotesEmbAttachfile.ExtractFile()] :: " + Ex.Message);
                                                 m_objLogFile.Error(" Folder Name     :: " + p_strFolderName);
-                                                m_objLogFile.Error(" Attachment Name :: " + strFName);
+                                                m_objLogFile.Error(" Attachment Name :: " + strFileName);
                                             }
                                         }
                                     }
 
                                 }
-                                if (attachFile != null)
-                                    Marshal.ReleaseComObject(attachFile);
-                                attachFile = null;
+                                if (objEmbeddedFile != null)
+                                    Marshal.ReleaseComObject(objEmbeddedFile);
+                                objEmbeddedFile = null;
                             }
 
                         }
 
                     }
-                    if (attachedFiles != null && attachedFiles != "")
+                    if (strAttachmentFilePaths != null && strAttachmentFilePaths != "")
                     {
-                        value = attachedFiles.Remove(attachedFiles.Length - 1);
+                        strAttachments = strAttachmentFilePaths.Remove(strAttachmentFilePaths.Length - 1);
                     }
                 }
             }
@@ -597,7 +597,7 @@ namespace LotusToCloud
                 m_objLogFile.Error(" Stack Strace : " + ex.StackTrace);
                 return null;
             }
-            return value;
+            return strAttachments;
         }
 
         /// <summary>
