@@ -463,11 +463,11 @@ namespace LotusToCloud
                 string FolderName = null;
                 if (FolderDictionary != null)
                 {
-                    foreach (KeyValuePair<string, string> val in FolderDictionary)
+                    foreach (KeyValuePair<string, string> objFolderEntry in FolderDictionary)
                     {
-                        if (val.Value.ToUpper().Trim() == folderPath.ToUpper())
+                        if (objFolderEntry.Value.ToUpper().Trim() == folderPath.ToUpper())
                         {
-                            FolderName = val.Key;
+                            FolderName = objFolderEntry.Key;
                             break;
                         }
                     }
