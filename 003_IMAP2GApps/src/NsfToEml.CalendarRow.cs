@@ -801,11 +801,11 @@ namespace LotusToCloud
 					{
 						strSendAlarms = "";
 					}
-					string module = "Calendar";
+					string strFolderName = "Calendar";
 					CalendarTable.Rows.Add(new object[] {                                    
 						0,
-						module,
-						module,
+						strFolderName,
+						strFolderName,
 						AltChair,
 						AppointmentType,
 						ApptUNID,
