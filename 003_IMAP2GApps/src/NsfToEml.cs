@@ -404,11 +404,11 @@ namespace LotusToCloud
             }
         }
 
-        private void m_objNsfToGoogle_MigrationSpeed(string nsfFileName, string labelName, string speed)
+        private void m_objNsfToGoogle_MigrationSpeed(string p_strNsfPath, string p_strLabelName, string p_strSpeed)
         {
             Application.DoEvents();
 
-            updateMigrationSpeed(speed, labelName, nsfFileName);
+            updateMigrationSpeed(p_strSpeed, p_strLabelName, p_strNsfPath);
 
             Application.DoEvents();
         }
@@ -443,20 +443,20 @@ namespace LotusToCloud
 
         }
 
-        public static void m_objNsfToGoogle_GetErrorCountEvent(string nsfFileName, string count)
+        public static void m_objNsfToGoogle_GetErrorCountEvent(string p_strNsfPath, string p_strCount)
         {
             Application.DoEvents();
-            updateErrorStatus(count, nsfFileName);
+            updateErrorStatus(p_strCount, p_strNsfPath);
 
             Application.DoEvents();
 
         }
 
-        public static void m_objNsfToGoogle_GetCountEvent(string nsfFileName, string count)
+        public static void m_objNsfToGoogle_GetCountEvent(string p_strNsfPath, string p_strCount)
         {
             Application.DoEvents();
 
-            updateMailsStatus(count, nsfFileName);
+            updateMailsStatus(p_strCount, p_strNsfPath);
 
             Application.DoEvents();
         }
