@@ -129,10 +129,10 @@ namespace LotusToCloud
                     return;
                 }
 
-                string httpcheckString = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + DomainNameTxtBox.Text + "/";
-                httpcheckString = httpcheckString.Trim();
+                string strUrl = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + DomainNameTxtBox.Text + "/";
+                strUrl = strUrl.Trim();
 
-                isDomainNameValid = DomainCheck(httpcheckString);
+                isDomainNameValid = DomainCheck(strUrl);
 
                 if (isDomainNameValid == true)
                 {
@@ -359,10 +359,10 @@ namespace LotusToCloud
                     return;
                 }
 
-                string httpcheckString = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + DomainNameTxtBox.Text + "/";
-                httpcheckString = httpcheckString.Trim();
+                string strUrl = ConfigurationManager.AppSettings["GoogleAddress"] + "/a/" + DomainNameTxtBox.Text + "/";
+                strUrl = strUrl.Trim();
 
-                isDomainNameValid = DomainCheck(httpcheckString);
+                isDomainNameValid = DomainCheck(strUrl);
 
                 if (isDomainNameValid == true)
                 {
