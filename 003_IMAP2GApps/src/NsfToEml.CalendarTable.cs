@@ -52,17 +52,17 @@ namespace LotusToCloud
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string[] getAttachmentPaths(string p_strAttachPaths)
         {
-            string[] strAttachments;
+            string[] arrAttachPaths;
             try
             {
-                strAttachments = p_strAttachPaths.Split(';');
+                arrAttachPaths = p_strAttachPaths.Split(';');
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("NsfToEml class -> getAttachmentPaths() :  On " + ex.StackTrace + ex.Message);
                 return null;
             }
-            return strAttachments;
+            return arrAttachPaths;
         }
 
         /// <summary>
@@ -370,8 +370,8 @@ namespace LotusToCloud
                     string strSubject = ((Object[])docCalendarDoc.GetItemValue("Subject"))[0] as string;
                     DateTime dtStartDateTime = new DateTime();
                     DateTime dtEndDateTime = new DateTime();
-                    DateTime StartDate = new DateTime();
-                    DateTime EndDate = new DateTime();
+                    DateTime dtStartDate = new DateTime();
+                    DateTime dtEndDate = new DateTime();
 
                     string strStartTime = null;
                     string strEndTime = null;
@@ -400,19 +400,19 @@ namespace LotusToCloud
                     {
                         if (!string.IsNullOrEmpty(((Object[])docCalendarDoc.GetItemValue("StartDate"))[0].ToString()))
                         {
-                            StartDate = (DateTime)((Object[])docCalendarDoc.GetItemValue("StartDate"))[0];
+                            dtStartDate = (DateTime)((Object[])docCalendarDoc.GetItemValue("StartDate"))[0];
                         }
                         else
-                        { StartDate = DateTime.MinValue; }
+                        { dtStartDate = DateTime.MinValue; }
                     }
                     if (!((Object[])docCalendarDoc.GetItemValue("EndDate"))[0].Equals(System.DBNull.Value))
                     {
                         if (!string.IsNullOrEmpty(((Object[])docCalendarDoc.GetItemValue("EndDate"))[0].ToString()))
                         {
-                            EndDate = (DateTime)((Object[])docCalendarDoc.GetItemValue("EndDate"))[0];
+                            dtEndDate = (DateTime)((Object[])docCalendarDoc.GetItemValue("EndDate"))[0];
                         }
                         else
-                        { EndDate = DateTime.MinValue; }
+                        { dtEndDate = DateTime.MinValue; }
                     }
 
                     if (!((Object[])docCalendarDoc.GetItemValue("StartTime"))[0].Equals(System.DBNull.Value))
