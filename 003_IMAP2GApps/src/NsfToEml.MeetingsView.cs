@@ -243,6 +243,22 @@ namespace LotusToCloud
         }
         #endregion
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private string readCalendarAttribute(NotesDocument docCalendarDoc, string key)
+        {
+            string strAttributeValue = "";
+            try
+            {
+                strAttributeValue = ((Object[])docCalendarDoc.GetItemValue(key))[0] as string;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("NsfToPstConversion class -> readCalendarAttribute() :: " + ex.Message);
+                m_objLogFile.Error("Property Name :: " + key);
+            }
+            return strAttributeValue;
+        }
+
         #endregion
     }
 }
