@@ -1037,14 +1037,14 @@ namespace LotusToCloud
                 {
                     f_FullName = p_objContactItem.FullName;
                 }
-                string attachment = getAttachment(p_objContactItem, m_strAttachmentPath);
-                String profileImage = String.Empty;
-                if (attachment != "" && attachment != null)
+                string strAttachmentPaths = getAttachment(p_objContactItem, m_strAttachmentPath);
+                String strImagePath = String.Empty;
+                if (strAttachmentPaths != "" && strAttachmentPaths != null)
                 {
-                    string[] attachmentArr = attachment.Split(';');
-                    if (attachmentArr.Length > 0)
+                    string[] arrAttachmentPaths = strAttachmentPaths.Split(';');
+                    if (arrAttachmentPaths.Length > 0)
                     {
-                        profileImage = attachmentArr[0];
+                        strImagePath = arrAttachmentPaths[0];
                     }
                 }
 
@@ -1091,8 +1091,8 @@ namespace LotusToCloud
                 contactRow[144] = strSpouse;
                 contactRow[166] = "False";                  //Empty
                 contactRow[168] = strHome2PhoneNumber;      //HomePhoneNumber2
-                contactRow[170] = profileImage;             //ContactImage
-                contactRow[177] = attachment;               //AttachmentString
+                contactRow[170] = strImagePath;             //ContactImage
+                contactRow[177] = strAttachmentPaths;       //AttachmentString
                 NsfToEml.ContactTable.Rows.Add(contactRow);
 
 
@@ -1124,40 +1124,40 @@ namespace LotusToCloud
         /// <returns></returns>
         private string getAttachment(Redemption.RDOMail p_objContactItem, string p_strAttachmentPath)
         {
-            string strOutputAttach = "";
-            Redemption.RDOAttachments objColAttachments;
+            string strAttachmentFilePaths = "";
+            Redemption.RDOAttachments objAttachments;
             Redemption.RDOAttachment objAttach;
-            string Attachfilenameandpath;
+            string strAttachFilePath;
             try
             {
                 if (p_objContactItem.Attachments.Count > 0)
                 {
-                    objColAttachments = p_objContactItem.Attachments;
-                    for (int i = 1; i <= objColAttachments.Count; i++)
+                    objAttachments = p_objContactItem.Attachments;
+                    for (int i = 1; i <= objAttachments.Count; i++)
                     {
                         try
                         {
                             try
                             {
-                                objAttach = objColAttachments.Item(i);
+                                objAttach = objAttachments.Item(i);
                             }
                             catch
                             {
-                                objAttach = objColAttachments[i];
+                                objAttach = objAttachments[i];
                             }
-                            string filename = toAttachmentFileName(objAttach.FileName);
+                            string strFileName = toAttachmentFileName(objAttach.FileName);
 
-                            System.IO.FileInfo fileInfo = new System.IO.FileInfo(System.IO.Path.Combine(p_strAttachmentPath, filename));
-                            if (fileInfo.Exists)
+                            System.IO.FileInfo objFileInfo = new System.IO.FileInfo(System.IO.Path.Combine(p_strAttachmentPath, strFileName));
+                            if (objFileInfo.Exists)
                             {
                                 m_AttachCnt = m_AttachCnt + 1;
-                                string NewAttachPath = System.IO.Path.Combine(p_strAttachmentPath, "Dup_" + m_AttachCnt);
-                                System.IO.Directory.CreateDirectory(NewAttachPath);
-                                Attachfilenameandpath = System.IO.Path.Combine(NewAttachPath, filename);
+                                string strDupFolderPath = System.IO.Path.Combine(p_strAttachmentPath, "Dup_" + m_AttachCnt);
+                                System.IO.Directory.CreateDirectory(strDupFolderPath);
+                                strAttachFilePath = System.IO.Path.Combine(strDupFolderPath, strFileName);
                                 try
                                 {
-                                    objAttach.SaveAsFile(Attachfilenameandpath);
-                                    strOutputAttach += Attachfilenameandpath + ";";
+                                    objAttach.SaveAsFile(strAttachFilePath);
+                                    strAttachmentFilePaths += strAttachFilePath + ";";
                                 }
                                 catch (Exception ex)
                                 {
@@ -1167,11 +1167,11 @@ namespace LotusToCloud
                             }
                             else
                             {
-                                Attachfilenameandpath = System.IO.Path.Combine(p_strAttachmentPath, filename);
+                                strAttachFilePath = System.IO.Path.Combine(p_strAttachmentPath, strFileName);
                                 try
                                 {
-                                    objAttach.SaveAsFile(Attachfilenameandpath);
-                                    strOutputAttach += Attachfilenameandpath + ";";
+                                    objAttach.SaveAsFile(strAttachFilePath);
+                                    strAttachmentFilePaths += strAttachFilePath + ";";
                                 }
                                 catch (Exception ex)
                                 {
@@ -1194,7 +1194,7 @@ namespace LotusToCloud
                 m_objLogFile.Error("OutlookToGoogleApps class -> getAttachment: " + ex.Message);
                 m_objLogFile.Error("OutlookToGoogleApps class -> getAttachment:" + ex.StackTrace);
             }
-            return strOutputAttach;
+            return strAttachmentFilePaths;
         }
 
         /// <summary>
