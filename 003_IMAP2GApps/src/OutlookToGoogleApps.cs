@@ -497,7 +497,7 @@ namespace LotusToCloud
         private void migrateMail(string p_strPstPath, string p_strDestPath, string p_strUserName, Google.GData.Apps.Migration.MailItemService p_objMailItemService,
                                     Dictionary<string, string> p_FolderDictionary, string p_strPassword, Redemption.RDOFolder2 p_objSubFolder)
         {
-            string folderPath, eMLFilePath;
+            string folderPath, strEmlFilePath;
             DateTime receivedTime;
             try
             {
@@ -525,10 +525,10 @@ namespace LotusToCloud
                             receivedTime = rdoMailObject.ReceivedTime;
                             if ((receivedTime >= NsfToEml.m_ExportFilter.Email_ReceivedOn_From.Date) && (receivedTime.Date <= NsfToEml.m_ExportFilter.Email_ReceivedOn_To.Date))
                             {
-                                eMLFilePath = p_strDestPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
-                                convertMailToEML(rdoMailObject, eMLFilePath);
+                                strEmlFilePath = p_strDestPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
+                                convertMailToEML(rdoMailObject, strEmlFilePath);
 
-                                m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, p_strUserName, p_strPassword, p_objMailItemService, p_FolderDictionary,
+                                m_objOutlookToGoogle.ProcessNsfMailMigration(strEmlFilePath, p_strUserName, p_strPassword, p_objMailItemService, p_FolderDictionary,
                                                                              folderPath, p_strPstPath, rdoMailObject.Subject, rdoMailObject.Size, m_DummyDeletedItems,
                                                                              m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                                                              m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
@@ -536,10 +536,10 @@ namespace LotusToCloud
                         }
                         else
                         {
-                            eMLFilePath = p_strDestPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
-                            convertMailToEML(rdoMailObject, eMLFilePath);
+                            strEmlFilePath = p_strDestPath + "\\" + rdoMailObject.EntryID.ToString() + ".eml";
+                            convertMailToEML(rdoMailObject, strEmlFilePath);
 
-                            m_objOutlookToGoogle.ProcessNsfMailMigration(eMLFilePath, p_strUserName, p_strPassword, p_objMailItemService, p_FolderDictionary,
+                            m_objOutlookToGoogle.ProcessNsfMailMigration(strEmlFilePath, p_strUserName, p_strPassword, p_objMailItemService, p_FolderDictionary,
                                                                          folderPath, p_strPstPath, rdoMailObject.Subject, rdoMailObject.Size, m_DummyDeletedItems,
                                                                          m_DummyDrafts, m_DummyInboxName, m_DummyJunkEMail, m_DummyOutboxName, m_DummySentItems, m_DeletedItems,
                                                                          m_Drafts, m_Inbox, m_JunkEMail, m_Outbox, m_SentItems);
