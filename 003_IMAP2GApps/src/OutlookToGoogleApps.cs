@@ -671,10 +671,9 @@ namespace LotusToCloud
         {
             try
             {
-                string cnEmail = p_strAddress;
-                if (cnEmail != null && cnEmail.Contains("/CN"))
+                if (p_strAddress != null && p_strAddress.Contains("/CN"))
                 {
-                    string[] arrCNParts = cnEmail.Split(new string[] { "/CN=" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arrCNParts = p_strAddress.Split(new string[] { "/CN=" }, StringSplitOptions.RemoveEmptyEntries);
                     try
                     {
                         if (arrCNParts.Length > 0)
@@ -686,7 +685,7 @@ namespace LotusToCloud
                     {
                         m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress: " + ex.Message);
                         m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + ex.StackTrace);
-                        m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + cnEmail);
+                        m_objLogFile.Error("OutlookToGoogleApps class -> generateCNEmailAddress:" + p_strAddress);
                     }
                     return arrCNParts[arrCNParts.Length - 1].Trim() + "@" + ObjectHolder.DomainName;
                 }
