@@ -1631,8 +1631,7 @@ namespace LotusToCloud
                         arrRepeatDates.Add(dtRepeatDate);
                         for (int i = 1; i < occurence; i++)
                         {
-                            int calWeek = 7 * iInterval;
-                            dtRepeatDate = dtRepeatDate.AddDays(calWeek);
+                            dtRepeatDate = dtRepeatDate.AddDays(7 * iInterval);
                             arrRepeatDates.Add(dtRepeatDate);
                         }
                         for (int j = 0; j < arrRepeatDates.Count; j++)
