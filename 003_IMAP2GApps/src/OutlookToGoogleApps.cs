@@ -1806,19 +1806,19 @@ namespace LotusToCloud
         /// <summary>
         /// To Replce the Invalid Chars....
         /// </summary>
-        /// <param name="p_strFilePath"></param>
+        /// <param name="p_strFolderPath"></param>
         /// <returns></returns>
-        private string replaceInvalidChars(string p_strFilePath)
+        private string replaceInvalidChars(string p_strFolderPath)
         {
             string strCreatedFoldername = "";
             try
             {
-                string[] strSplittedPath = p_strFilePath.Split('\\');
+                string[] arrPathParts = p_strFolderPath.Split('\\');
                 char[] charArrayInvalidFileNameChars = System.IO.Path.GetInvalidFileNameChars();
 
-                for (int i = 0; i < strSplittedPath.Length; i++)
+                for (int i = 0; i < arrPathParts.Length; i++)
                 {
-                    string strTempFileName = strSplittedPath[i];
+                    string strTempFileName = arrPathParts[i];
                     foreach (char invalidChar in charArrayInvalidFileNameChars)
                     {
                         strTempFileName = strTempFileName.Replace(invalidChar, '_');
