@@ -1538,13 +1538,13 @@ namespace LotusToCloud
             {
                 int dayOfWeekMask, instance;
                 String strWeekDays = "";
-                DateTime LastInstanceDate = new DateTime(), StartTime = new DateTime(), EndTime = new DateTime(), PatternStartDate = new DateTime(), endInEndTimeZone;
+                DateTime lastInstanceDate = new DateTime(), startTime = new DateTime(), endTime = new DateTime(), patternStartDate = new DateTime(), endInEndTimeZone;
                 ArrayList arrRepeatDates = new ArrayList();
                 int dayOfMonth;
                 string repeatDateCollection = null;
-                String RecurType = null;
+                String recurType = null;
                 int iInterval = 0;
-                String RepeatString = null;
+                String repeatString = null;
                 string body = p_objAppointment.Body;
                 string categories = p_objAppointment.Categories;
                 DateTime startDateTime = p_objAppointment.Start;
@@ -1597,22 +1597,22 @@ namespace LotusToCloud
                 }
                 if (isRecurring != false)
                 {
-                    RepeatString = "1";
+                    repeatString = "1";
                     Redemption.RDORecurrencePattern rdoApptpattern;
                     rdoApptpattern = p_objAppointment.GetRecurrencePattern();
                     Redemption.rdoRecurrenceType patternType = rdoApptpattern.RecurrenceType;
 
                     iInterval = rdoApptpattern.Interval;
-                    EndTime = rdoApptpattern.EndTime;
+                    endTime = rdoApptpattern.EndTime;
                     endInEndTimeZone = p_objAppointment.EndInEndTimeZone;
-                    PatternStartDate = rdoApptpattern.PatternStartDate;
-                    LastInstanceDate = (DateTime)p_objAppointment.Fields["http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/82360040"];
-                    if (LastInstanceDate < rdoApptpattern.PatternEndDate)
+                    patternStartDate = rdoApptpattern.PatternStartDate;
+                    lastInstanceDate = (DateTime)p_objAppointment.Fields["http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/82360040"];
+                    if (lastInstanceDate < rdoApptpattern.PatternEndDate)
                     {
-                        LastInstanceDate = rdoApptpattern.PatternEndDate;
+                        lastInstanceDate = rdoApptpattern.PatternEndDate;
                     }
-                    LastInstanceDate = LastInstanceDate.AddDays(1);
-                    StartTime = rdoApptpattern.StartTime;
+                    lastInstanceDate = lastInstanceDate.AddDays(1);
+                    startTime = rdoApptpattern.StartTime;
                     dayOfMonth = rdoApptpattern.DayOfMonth;
                     dayOfWeekMask = rdoApptpattern.DayOfWeekMask;
                     instance = rdoApptpattern.Instance;
@@ -1622,11 +1622,11 @@ namespace LotusToCloud
 
                     if (patternType == Redemption.rdoRecurrenceType.olRecursDaily)//Day
                     {
-                        RecurType = "D";
+                        recurType = "D";
                     }
                     if (patternType == Redemption.rdoRecurrenceType.olRecursWeekly) // week
                     {
-                        RecurType = "W";
+                        recurType = "W";
                         strWeekDays = toWeekDays(dayOfWeekMask, "");
                         arrRepeatDates.Add(dtRepeatDate);
                         for (int i = 1; i < occurence; i++)
@@ -1642,21 +1642,21 @@ namespace LotusToCloud
                     if (patternType == Redemption.rdoRecurrenceType.olRecursYearly)// Year
                     {
                         iInterval = 1;
-                        RecurType = "Y";
+                        recurType = "Y";
                     }
                     if (patternType == Redemption.rdoRecurrenceType.olRecursYearNth)// Month->The Pattern
                     {
                         iInterval = 1;
-                        RecurType = "YD";
+                        recurType = "YD";
                     }
                     if (patternType == Redemption.rdoRecurrenceType.olRecursMonthNth) // Month -> The pattern
                     {
-                        RecurType = "MP";
+                        recurType = "MP";
                         strWeekDays = toWeekDays(dayOfWeekMask, instance.ToString() + '.');
                     }
                     if (patternType == Redemption.rdoRecurrenceType.olRecursMonthly) //Month
                     {
-                        RecurType = "MD";
+                        recurType = "MD";
                         strWeekDays = dayOfMonth.ToString();
                     }
                     string folderName = "Calendar";
@@ -1674,23 +1674,23 @@ namespace LotusToCloud
                     calendarRow[34] = endTimeZone;
                     calendarRow[44] = location;
                     calendarRow[64] = startDateTime;               //StartDate
-                    calendarRow[66] = StartTime;
+                    calendarRow[66] = startTime;
                     calendarRow[67] = startTimeZone;
                     calendarRow[105] = strRequiredAttendees;       //tmpRequiredAttendees
                     calendarRow[106] = strResources;               //tmpResources
                     calendarRow[138] = endInEndTimeZone;           //EndTime
                     calendarRow[149] = strWeekDays;                //RepeatAdjust
                     calendarRow[153] = iInterval.ToString();       //RepeatInterval
-                    calendarRow[154] = RepeatString;               //Repeats
-                    calendarRow[155] = PatternStartDate;           //RepeatStartDate
-                    calendarRow[156] = RecurType;                  //RepeatUnit
-                    calendarRow[157] = LastInstanceDate;           //RepeatUntil
+                    calendarRow[154] = repeatString;               //Repeats
+                    calendarRow[155] = patternStartDate;           //RepeatStartDate
+                    calendarRow[156] = recurType;                  //RepeatUnit
+                    calendarRow[157] = lastInstanceDate;           //RepeatUntil
                     calendarRow[171] = "False";                    //Empty
-                    calendarRow[176] = LastInstanceDate;           //RepeatInstEndDateTime
+                    calendarRow[176] = lastInstanceDate;           //RepeatInstEndDateTime
                     calendarRow[177] = reminderSet;                //AlarmSet
                     calendarRow[178] = reminderMinBeforeStart;     //AlarmOffset
                     calendarRow[179] = reminderSound;              //AlarmSendTo
-                    calendarRow[180] = LastInstanceDate;           //RepeatDates
+                    calendarRow[180] = lastInstanceDate;           //RepeatDates
                     calendarRow[182] = repeatDateCollection;       //RepeateDateCollection
                     NsfToEml.CalendarTable.Rows.Add(calendarRow);
 
@@ -1725,23 +1725,23 @@ namespace LotusToCloud
                     calendarRow[34] = endTimeZone;
                     calendarRow[44] = location;
                     calendarRow[64] = startDateTime;               //StartDate
-                    calendarRow[66] = StartTime;
+                    calendarRow[66] = startTime;
                     calendarRow[67] = startTimeZone;
                     calendarRow[105] = strRequiredAttendees;       //tmpRequiredAttendees
                     calendarRow[106] = strResources;               //tmpResources
-                    calendarRow[138] = EndTime;
+                    calendarRow[138] = endTime;
                     calendarRow[149] = strWeekDays;                //RepeatAdjust
                     calendarRow[153] = iInterval.ToString();       //RepeatInterval
-                    calendarRow[154] = RepeatString;               //Repeats
-                    calendarRow[155] = PatternStartDate;           //RepeatStartDate
-                    calendarRow[156] = RecurType;                  //RepeatUnit
-                    calendarRow[157] = LastInstanceDate;           //RepeatUntil
+                    calendarRow[154] = repeatString;               //Repeats
+                    calendarRow[155] = patternStartDate;           //RepeatStartDate
+                    calendarRow[156] = recurType;                  //RepeatUnit
+                    calendarRow[157] = lastInstanceDate;           //RepeatUntil
                     calendarRow[171] = "False";                    //Empty
-                    calendarRow[176] = LastInstanceDate;           //RepeatInstEndDateTime
+                    calendarRow[176] = lastInstanceDate;           //RepeatInstEndDateTime
                     calendarRow[177] = reminderSet;                //AlarmSet
                     calendarRow[178] = reminderMinBeforeStart;     //AlarmOffset
                     calendarRow[179] = reminderSound;              //AlarmSendTo
-                    calendarRow[180] = LastInstanceDate;           //RepeatDates
+                    calendarRow[180] = lastInstanceDate;           //RepeatDates
                     NsfToEml.CalendarTable.Rows.Add(calendarRow);
 
                     NsfToEml.objCalenderRow = NsfToEml.CalendarTable.Rows[NsfToEml.CalendarTable.Rows.Count - 1];
