@@ -71,7 +71,7 @@ namespace LotusToCloud
                     if (m_objDataRow["Repeats"].ToString() == "1")
                     {
                         bool bIsAllDay = false;
-                        if (m_objDataRow["AppointmentType"].ToString() == "2") // Anniversary..
+                        if (m_objDataRow["AppointmentType"].ToString() == "2") // All day event
                         {
                             bIsAllDay = true;
                         }
@@ -196,7 +196,7 @@ namespace LotusToCloud
                         if (NsfToEml.objCalenderRow["Repeats"].ToString() == "1")
                         {
                             bool bIsAllDay = false;
-                            if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2") // Anniversary..
+                            if (NsfToEml.objCalenderRow["AppointmentType"].ToString() == "2") // All day event
                             {
                                 bIsAllDay = true;
                             }
