@@ -35,8 +35,6 @@ namespace LotusToCloud
             {
                 m_strUserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
 
-                ContactsService contactsService = p_objContactService;
-
                 RequestSettings settings = new RequestSettings("", m_strUserEmail, p_strPassword);
                 settings.AutoPaging = true;
                 ContactsRequest contactsRequest = new ContactsRequest(settings);
@@ -50,7 +48,7 @@ namespace LotusToCloud
                 GroupsQuery groupsQuery = new GroupsQuery(GroupsQuery.CreateGroupsUri("default"));
                 groupsQuery.NumberToRetrieve = int.MaxValue;
 
-                GroupsFeed groupFeed = contactsService.Query(groupsQuery);
+                GroupsFeed groupFeed = p_objContactService.Query(groupsQuery);
 
                 String strGroupId = "";
                 if (m_bGroupExists == true)
@@ -127,7 +125,7 @@ namespace LotusToCloud
                                 Uri postUri = new Uri(ContactsQuery.CreateContactsUri("default"));
                                 try
                                 {
-                                    contactsService.Insert<ContactEntry>(postUri, contactArray[0]);
+                                    p_objContactService.Insert<ContactEntry>(postUri, contactArray[0]);
                                 }
                                 catch (Exception ex)
                                 {
