@@ -16,7 +16,6 @@ namespace LotusToCloud
         private string m_strUserEmail = null;
         //static log saves log of user
         public static log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("CalendarMigration class");
-        private Google.GData.Calendar.CalendarService m_objCalendarService;
 
         public CalendarMigration(System.Data.DataRow p_objDataRow)
         {
@@ -32,8 +31,6 @@ namespace LotusToCloud
                 if (FilterUsrCntrl.m_strOptionSelected == "NsfToGoogleApps")
                 {
                     m_strUserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
-
-                    this.m_objCalendarService = p_objCalendarService;
 
                     Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
 
@@ -78,11 +75,11 @@ namespace LotusToCloud
 
                         //Call Recurring migration class
                         CalendarCreater objCalendarCreater = new CalendarCreater(m_objDataRow);
-                        strRecurData = objCalendarCreater.GenerateRecurData(bIsAllDay, m_objDataRow, this.m_objCalendarService, m_strUserEmail);
+                        strRecurData = objCalendarCreater.GenerateRecurData(bIsAllDay, m_objDataRow, p_objCalendarService, m_strUserEmail);
                         if (strRecurData != null)
                         {
                             //Call to create recurring entries
-                            CreateRecuranceItem(entry, postUri, strRecurData, this.m_objCalendarService);
+                            CreateRecuranceItem(entry, postUri, strRecurData, p_objCalendarService);
                         }
                         else
                         {
@@ -135,7 +132,7 @@ namespace LotusToCloud
 
                         if (entry != null)
                         {
-                            this.m_objCalendarService.Insert(postUri, entry);
+                            p_objCalendarService.Insert(postUri, entry);
                         }
 
                     }
@@ -147,8 +144,6 @@ namespace LotusToCloud
                     if (FilterUsrCntrl.m_strOptionSelected == "OutlookToGoogleApps")
                     {
                         m_strUserEmail = (p_strUserName + "@" + ObjectHolder.DomainName).Trim();
-
-                        this.m_objCalendarService = p_objCalendarService;
 
                         Google.GData.Calendar.EventEntry entry = new Google.GData.Calendar.EventEntry();
                         entry.Title.Text = NsfToEml.objCalenderRow["Subject"].ToString();
@@ -203,11 +198,11 @@ namespace LotusToCloud
 
                             //Call Recurring migration class
                             CalendarCreater objCalendarCreater = new CalendarCreater(NsfToEml.objCalenderRow);
-                            strRecurData = objCalendarCreater.GenerateRecurData(bIsAllDay, NsfToEml.objCalenderRow, this.m_objCalendarService, m_strUserEmail);
+                            strRecurData = objCalendarCreater.GenerateRecurData(bIsAllDay, NsfToEml.objCalenderRow, p_objCalendarService, m_strUserEmail);
                             if (strRecurData != null)
                             {
                                 //Call to create recurring entries
-                                CreateRecuranceItem(entry, postUri, strRecurData, this.m_objCalendarService);
+                                CreateRecuranceItem(entry, postUri, strRecurData, p_objCalendarService);
                             }
                             else
                             {
@@ -260,7 +255,7 @@ namespace LotusToCloud
 
                             if (entry != null)
                             {
-                                this.m_objCalendarService.Insert(postUri, entry);
+                                p_objCalendarService.Insert(postUri, entry);
                             }
 
                         }
