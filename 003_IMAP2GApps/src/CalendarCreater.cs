@@ -249,8 +249,7 @@ namespace LotusToCloud
                   }
                   else
                   {
-                     RecuranceData = CreateRucurData( DTSTART,  DTEND,  FREQ,  BYDAY,  UNTIL,  RecuranceData,  WKST,  BYMONTHDAY,  BYYEARDAY,  BYWEEKNO,  BYMONTH,  BYSETPOS,  BYMINUTE,  BYHOUR,  COUNT,  INTERVAL, p_bIsAllDay);
-                     return RecuranceData;
+                     return CreateRucurData( DTSTART,  DTEND,  FREQ,  BYDAY,  UNTIL,  RecuranceData,  WKST,  BYMONTHDAY,  BYYEARDAY,  BYWEEKNO,  BYMONTH,  BYSETPOS,  BYMINUTE,  BYHOUR,  COUNT,  INTERVAL, p_bIsAllDay);
                   }
                 }
                return null;

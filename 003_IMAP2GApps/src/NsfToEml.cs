@@ -167,8 +167,7 @@ namespace LotusToCloud
                     UserPassword = p_strPassword;
 
                     UserEmail = (UserName + "@" + ObjectHolder.DomainName).Trim();
-                    string strDomain = ObjectHolder.DomainName.Trim();
-                    obj_mailItemService = new MailItemService(strDomain, "");
+                    obj_mailItemService = new MailItemService(ObjectHolder.DomainName.Trim(), "");
                     obj_mailItemService.setUserCredentials(UserEmail, UserPassword);
                     obj_ContactService = new ContactsService("");
                     obj_ContactService.setUserCredentials(UserEmail, UserPassword);
