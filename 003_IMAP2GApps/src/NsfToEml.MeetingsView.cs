@@ -164,7 +164,7 @@ namespace LotusToCloud
         /// <param name="p_iHr"></param>
         /// <param name="p_iMin"></param>
         /// <param name="p_iSec"></param>
-        /// <param name="p_bOnlyDate">if true then yyyy-MM-dd else yyyy-MM-dd HH-mm-ss</param>
+        /// <param name="p_bOnlyDate">if true then yyyy-MM-dd else yyyy-MM-dd HH:mm:ss</param>
         /// <returns>ANSI Date format</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string ANSIDateFormat(int p_iYear, int p_iMonth, int p_iDay, int p_iHr, int p_iMin, int p_iSec, bool p_bOnlyDate)

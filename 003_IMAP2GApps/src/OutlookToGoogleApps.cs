@@ -1644,7 +1644,7 @@ namespace LotusToCloud
                         iInterval = 1;
                         recurType = "Y";
                     }
-                    if (patternType == Redemption.rdoRecurrenceType.olRecursYearNth)// Month->The Pattern
+                    if (patternType == Redemption.rdoRecurrenceType.olRecursYearNth)// Year->The Pattern
                     {
                         iInterval = 1;
                         recurType = "YD";
