@@ -120,7 +120,7 @@ namespace LotusToCloud
             }
 
             //Kept for a later upload from the job list (UploadEMLToGApps reads the folder from the CSV line)
-            string strSavedPath = SaveUnmigratedMail(m_strUserName, m_strMailBoxPath, strEml, Path.GetFileNameWithoutExtension(p_strEmlPath), strCategory, "NEW");
+            string strSavedPath = SaveUnmigratedMail(m_strUserName, m_strMailBoxPath, strEml, Path.GetFileNameWithoutExtension(p_strEmlPath), strCategory, IMAPAccountDetails.ENUM_Mode.NEW.ToString());
             m_errorCount++;
             if (GetErrorCountEvent != null)
             {

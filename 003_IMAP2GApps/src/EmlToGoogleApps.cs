@@ -548,7 +548,7 @@ namespace LotusToCloud
                     GetErrorCountEvent(sourceName, "1");
                 }
 
-                if (p_mode.ToUpper() == "RESUME")
+                if (p_mode.ToUpper() == IMAPAccountDetails.ENUM_Mode.RESUME.ToString())
                 {
                     AppsStorageEngine.UpdateUserLog(userName, sourceName, "0", null, null, m_errorCount.ToString(), "ACTIVE");
                 }
