@@ -45,10 +45,10 @@ namespace LotusToCloud
         }
 
         #region Update_MailStatus
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         /// <summary>
         /// Update the Message Status.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void updateMailsStatus(string p_strStatus, string p_strMailboxName)
         {
             try
@@ -73,10 +73,10 @@ namespace LotusToCloud
         #endregion
 
         #region Update_Error_Status
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         /// <summary>
         /// Updats the error Status.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void updateErrorStatus(string p_strStatus, string p_strMailboxName)
         {
             try
@@ -102,10 +102,10 @@ namespace LotusToCloud
         #endregion
 
         #region Update_Contact_Status
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         /// <summary>
         /// Update the Contact Status
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void updateContactsStatus(string p_strStatus, string p_strMailboxName)
         {
             try
