@@ -141,8 +141,7 @@ namespace MailMigration.UserLogs
                 {
                     //  Read the userLogID from the database.
                     string selectQuery = "select [ID] from " + TableNames.UserLogTable + " where [USERID] = " + userID + " and [FILENAME]='" + EscapeSql(sourceName) + "' order by [ID] DESC";
-                    DataSet set = dataAccessLayer.ExecuteRead(new StringBuilder(selectQuery));
-                    dt = set.Tables[0];
+                    dt = dataAccessLayer.ExecuteRead(new StringBuilder(selectQuery)).Tables[0];
                     if (dt.Rows.Count > 0)
                     {
                         userLogID = dt.Rows[0][0].ToString();
