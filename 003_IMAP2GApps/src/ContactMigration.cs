@@ -18,7 +18,6 @@ namespace LotusToCloud
     {
         DataRow m_objDataRow;
         private string m_strContactName;
-        ContactsService m_objContactsService;
         public delegate void OnMigrationSpeed(string nsfFileName, string speed);
         public event OnMigrationSpeed MigrationSpeed;
         public delegate void UpdateSpeed(string nsfFileName, string speed);
@@ -78,7 +77,6 @@ namespace LotusToCloud
                 authFactory.ConsumerKey = strConsumerKey;
                 authFactory.ConsumerSecret = strConsumerSecret;
                 objOAuthService.RequestFactory = authFactory;
-                m_objContactsService = objOAuthService;
 
                 ContactsRequest objContactsRequest = new ContactsRequest(objRequestSetting);
 
@@ -1031,7 +1029,7 @@ namespace LotusToCloud
                     #region "Save Contact"
                     try
                     {
-                        #region addGroupMemberShip Test
+                        #region add to the My Contacts system group
 
                         Feed<Google.Contacts.Group> systemGroups = objContactsRequest.GetGroups();
                         string groupId = null;
@@ -1068,9 +1066,7 @@ namespace LotusToCloud
                             m_objLogFile.Error("NSFReader -> ProcessCalendarMigration ->" + ex.Message + ex.StackTrace);
                         }
 
-                        System.IO.Stream objResponseStream;
-                        objResponseStream = m_objContactsService.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), p_strUserName, strDomainName), newEntries[0], GDataRequestType.Insert);
-                        objResponseStream.Close();
+                        objOAuthService.EntrySend(new OAuthUri("http://www.google.com/m8/feeds/contacts/default/full".Replace("http://", "https://"), p_strUserName, strDomainName), newEntries[0], GDataRequestType.Insert).Close();
                         AppsStorageEngine.StoreNonMail(p_strUserName, strDuplicateKey);
                     }
                     catch (Exception Ex)
