@@ -220,7 +220,7 @@ namespace LotusToCloud
 
 
 
-        void getCachedUrl(AutoCompleteStringCollection p_objNamesCollection)
+        void getCachedDomains(AutoCompleteStringCollection p_objNamesCollection)
         {
             try
             {
@@ -246,13 +246,13 @@ namespace LotusToCloud
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error("BulkMigrationCntrl class -> getCachedUrl() : " + ex.Message);
-                m_objLogFile.Error("BulkMigrationCntrl class -> getCachedUrl() : " + ex.StackTrace);            
+                m_objLogFile.Error("BulkMigrationCntrl class -> getCachedDomains() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationCntrl class -> getCachedDomains() : " + ex.StackTrace);            
             }
         
         }
 
-        void catchedValidUrl(string p_strDomainName)
+        void catchedValidDomain(string p_strDomainName)
         {
             try
             {
@@ -262,8 +262,8 @@ namespace LotusToCloud
             }
             catch (Exception ex)
             {
-                m_objLogFile.Error("BulkMigrationCntrl class -> catchedValidUrl() : " + ex.Message);
-                m_objLogFile.Error("BulkMigrationCntrl class -> catchedValidUrl() : " + ex.StackTrace);            
+                m_objLogFile.Error("BulkMigrationCntrl class -> catchedValidDomain() : " + ex.Message);
+                m_objLogFile.Error("BulkMigrationCntrl class -> catchedValidDomain() : " + ex.StackTrace);            
             }
         
         
@@ -290,7 +290,7 @@ namespace LotusToCloud
         }
 
         /// <summary>
-        /// This is used for constructing bulk control from preview usr control
+        /// Builds the control again from the files, domain and tables saved in MaintainBulkData.lnf
         /// </summary>
         public BulkMigrationUsrCntrl(MainForm p_objMainForm,string p_strOptionSelected,bool p_bIsPreviousButtonNotSelected)
         {
@@ -792,9 +792,7 @@ return;
 
 
         /// <summary>
-        /// This is having the functionality of Browasing Folder or .NSF File
-        /// Add .nsf files to datagrid and on click of next take to file processing 
-        /// page
+        /// Browses for .nsf (or .pst) files and adds to the grid those not yet listed
         /// </summary>
         private void AddNsf_btn_Click(object sender, EventArgs e)
         {
@@ -819,7 +817,7 @@ return;
                         else
                         {
                             FileInfo finfo = new FileInfo(strFilePath);
-                            //Adding the file in the list box.
+                            //Adding the file in the grid.
                             NSfGridView.Rows.Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
                             selectedPST.Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath));
                         }
@@ -845,7 +843,7 @@ return;
                         else
                         {
                             FileInfo finfo = new FileInfo(strFilePath);
-                            //Adding the file in the list box.
+                            //Adding the file in the grid.
                             NSfGridView.Rows.Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath), "", "", Image.FromFile(Application.StartupPath + "\\Images\\Error.png"));
                             selectedNSF.Add(strFilePath, Path.GetFileNameWithoutExtension(strFilePath));
                         }
@@ -862,7 +860,7 @@ return;
         }
 
         /// <summary>
-        /// Redirects on Add Browse button fucntionality1
+        /// Adds the .nsf (or .pst) files under the chosen folder to the grid, skipping those already listed
         /// </summary>
         private void AddFolder_btn_Click(object sender, EventArgs e)
         {
@@ -943,9 +941,9 @@ return;
                 {
                     arrDeleteIdx.Add(collSelectedRow[i].Index);
                 }
-                //Loop backwards through all the items in the list box.
+                //Loop backwards through all the rows in the grid.
                 //For each item, determine if the item is in the list of
-                //selected indices.  If so, remove it from the list box.
+                //selected indices.  If so, remove it from the grid.
                 for (int i = NSfGridView.Rows.Count - 1; i >= 0; i--)
                 {
                     DataGridViewRow row = NSfGridView.Rows[i];
@@ -1118,7 +1116,7 @@ return;
         {
             this.ActiveControl = AddNsf_btn;
             m_objNamesCollection = new AutoCompleteStringCollection();            
-            getCachedUrl(m_objNamesCollection);
+            getCachedDomains(m_objNamesCollection);
 
             
 
@@ -1293,7 +1291,7 @@ return;
                     {
                         m_objNamesCollection.Add(txtDomainName.Text);
 
-                        catchedValidUrl(txtDomainName.Text);
+                        catchedValidDomain(txtDomainName.Text);
                     }
 
 
@@ -1401,10 +1399,7 @@ return;
                             System.Net.HttpWebRequest objRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(p_strUrl);
 
                             System.Net.HttpWebResponse objResponse = (System.Net.HttpWebResponse)objRequest.GetResponse();
-                            System.IO.Stream objResponseStream = objResponse.GetResponseStream();
-
-
-                            System.IO.StreamReader objReader = new System.IO.StreamReader(objResponseStream, Encoding.UTF8);
+                            System.IO.StreamReader objReader = new System.IO.StreamReader(objResponse.GetResponseStream(), Encoding.UTF8);
                             strResponse = objReader.ReadToEnd();
                             if (strResponse.Contains(strNoMatch))
                             {
