@@ -727,7 +727,7 @@ namespace LotusToCloud
                         m_iDistListIndex++;
                     }
                 }
-                RetrieveDistributedListObject(m_arrDistLists);
+                MigrateDistributionLists(m_arrDistLists);
             }
             catch (Exception ex)
             {
@@ -737,10 +737,10 @@ namespace LotusToCloud
         }
 
         /// <summary>
-        /// Used to retrive DistributedObjects if any
+        /// Migrates the folder's distribution lists as contact groups
         /// </summary>
         /// <param name="p_arrDistLists"></param>
-        private void RetrieveDistributedListObject(ArrayList p_arrDistLists)
+        private void MigrateDistributionLists(ArrayList p_arrDistLists)
         {
             try
             {
