@@ -308,8 +308,8 @@ namespace LotusToCloud
 					}
 					if (((object[])docCalendarDoc.GetItemValue("EndDateTime")).Length > 0)
 					{
-						int edtCount = ((object[])docCalendarDoc.GetItemValue("EndDateTime")).Length;
-						EndDateTime = Convert.ToDateTime(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[edtCount - 1].ToString());
+						int EndDateTimeCount = ((object[])docCalendarDoc.GetItemValue("EndDateTime")).Length;
+						EndDateTime = Convert.ToDateTime(((object[])docCalendarDoc.GetItemValue("EndDateTime"))[EndDateTimeCount - 1].ToString());
 					}
 					//RepeatDates : last date of the list
 					System.DateTime LastRepeatDate = System.DateTime.MinValue;
@@ -762,12 +762,11 @@ namespace LotusToCloud
 						if (strAlarmoffset != null && strAlarmoffset != "")
 						{
 							strAlarmoffset = strAlarmoffset.Trim();
-							decimal decAlarmOffset = Convert.ToDecimal(strAlarmoffset);
-							AlarmOffset = Convert.ToInt32(decAlarmOffset);
+							AlarmOffset = Convert.ToInt32(Convert.ToDecimal(strAlarmoffset));
 						}
 					}
-					//sendAlarms
-					string strSendAlarms = null;
+					//$AlarmSendTo
+					string strAlarmSendTo = null;
 					string strFirstAlarmSendTo;
 					string strAlarmSendToAddress;
 					if (((object[])docCalendarDoc.GetItemValue("$AlarmSendTo")).Length > 0)
@@ -780,26 +779,26 @@ namespace LotusToCloud
 								strAlarmSendToAddress = ((object[])docCalendarDoc.GetItemValue("$AlarmSendTo"))[j] as string;
 								if (strAlarmSendToAddress != null && strAlarmSendToAddress != "")
 								{
-									strSendAlarms = strSendAlarms + strAlarmSendToAddress + ",";
+									strAlarmSendTo = strAlarmSendTo + strAlarmSendToAddress + ",";
 								}
 							}
-							if (strSendAlarms != null && strSendAlarms != "")
+							if (strAlarmSendTo != null && strAlarmSendTo != "")
 							{
-								strSendAlarms = strSendAlarms.Remove(strSendAlarms.Length - 1);
+								strAlarmSendTo = strAlarmSendTo.Remove(strAlarmSendTo.Length - 1);
 							}
 							else
 							{
-								strSendAlarms = "";
+								strAlarmSendTo = "";
 							}
 						}
 						else
 						{
-							strSendAlarms = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
+							strAlarmSendTo = ((object[])docCalendarDoc.GetItemValue("RepeatAdjust"))[0] as string;
 						}
 					}
 					else
 					{
-						strSendAlarms = "";
+						strAlarmSendTo = "";
 					}
 					string strFolderName = "Calendar";
 					CalendarTable.Rows.Add(new object[] {                                    
@@ -982,7 +981,7 @@ namespace LotusToCloud
 						dtRepeatInstEndDateTime,//repetition
 						Alarms,
 						AlarmOffset,
-						strSendAlarms,
+						strAlarmSendTo,
 						LastRepeatDate,
 						RepeatEndDate,
 						strRepeatInstanceDates

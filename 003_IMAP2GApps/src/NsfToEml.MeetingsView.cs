@@ -24,7 +24,7 @@ namespace LotusToCloud
                 Hashtable hashApptUNIDs = new Hashtable();             
                 createCalendarTable();
                 _CalendarView = _localDatabase.GetView("($Meetings)");
-                //-----for getting all unid for Calendar which is created date between specific date(From Date - To Date)-----//
+                //-----for getting the note ids of the meetings whose StartDate lies between the filter's dates (From Date - To Date)-----//
                 if (_CalendarView != null)
                 {
                     _DocCalendar = _CalendarView.GetFirstDocument();
@@ -54,8 +54,7 @@ namespace LotusToCloud
                                                 }
                                                 catch(Exception)
                                                 {
-                                                    string strStartDate = ((object[])_DocCalendar.GetItemValue("StartDate"))[0].ToString();
-                                                    string[] arrStartDateParts = strStartDate.Split('-');
+                                                    string[] arrStartDateParts = ((object[])_DocCalendar.GetItemValue("StartDate"))[0].ToString().Split('-');
                                                     dtStartDate = new DateTime(Convert.ToInt32(arrStartDateParts[0]), Convert.ToInt32(arrStartDateParts[1]), Convert.ToInt32(arrStartDateParts[2]));
                                                 }
 
