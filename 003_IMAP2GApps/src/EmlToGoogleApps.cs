@@ -225,8 +225,7 @@ namespace LotusToCloud
                 string domain = ObjectHolder.DomainName.Trim();
                 string NsfName = Path.GetFileNameWithoutExtension(NsfEmlPath);
                 ObjectHolder.CurrentNsfName = NsfName;
-                string[] names = NsfName.Split('_');
-                string NsfAttachName = names[0] + "_Attach";
+                string NsfAttachName = NsfName.Split('_')[0] + "_Attach";
                 mailItemService = p_objMailItemService;
                 bool IsParent = true;
                 DirectoryInfo di = new DirectoryInfo(folderPath);

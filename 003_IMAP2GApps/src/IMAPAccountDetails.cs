@@ -40,7 +40,7 @@ namespace LotusToCloud
         private string m_strDomain = "";
         private int m_iRunning = 0, m_iAccounts = 0;
 
-        // the status grid's columns (StatusReportIMAP): Resume reads the source at 1 and the counts at 2..5
+        // the status grid's columns (StatusReportIMAP): Resume finds the row by the IMAP user at 1 and reads mails, folder, status and errors at 2..5
         internal const int COL_GOOGLE_USER = 0, COL_IMAP_USER = 1, COL_MAILS = 2, COL_FOLDER = 3, COL_STATUS = 4, COL_ERROR = 5, COL_SPEED = 6;
         #endregion
 
@@ -261,7 +261,7 @@ namespace LotusToCloud
         #region exportIMAP
         /// <summary>
         /// Moves the mails of one IMAP account into its Google user's mailbox, folder by folder, each under its folder's label.
-        /// NEW: a new user log (Initiate); RESUME: the log of AppsUserID goes on. Mails the store knows are skipped, mails sent
+        /// NEW: a new user log (Initiate); RESUME: the log of the Google user and source goes on from its mail count. Mails the store knows are skipped, mails sent
         /// are stored, refused ones kept as unmigrated mails. The log stays ACTIVE until the account is done (DONE).
         /// </summary>
         internal void exportIMAP(ThreadData p_objThreadData)

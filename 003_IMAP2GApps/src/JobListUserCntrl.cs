@@ -363,7 +363,7 @@ namespace LotusToCloud
                 string strMailBoxPath = "";
                 string strUserName = "";
                 string strPassword = "";
-                string strUserLogID = "";
+                string strUserID = "";
                 string strSourcePassword = "";
                 string strServerName = "";
 
@@ -396,7 +396,7 @@ namespace LotusToCloud
 
                         if (resumeDataGrid.Rows[i].Cells[4].Value != null)
                         {
-                            strUserLogID = resumeDataGrid.Rows[i].Cells[4].Value.ToString();
+                            strUserID = resumeDataGrid.Rows[i].Cells[4].Value.ToString();
                         }
 
                         if (resumeDataGrid.Rows[i].Cells[5].Value != null)
@@ -437,7 +437,7 @@ namespace LotusToCloud
                                 Application.DoEvents();
 
                                 Resume objResume = new Resume();
-                               objResume.Migrate(strUserName, strPassword, strMailBoxPath, strSourcePassword, strUserLogID, strServerName, m_objStatusReport, m_strDomainName);
+                               objResume.Migrate(strUserName, strPassword, strMailBoxPath, strSourcePassword, strUserID, strServerName, m_objStatusReport, m_strDomainName);
                             }
                         }
                     }

@@ -16,7 +16,7 @@ namespace LotusToCloud
         private IMAPAccountDetails m_objIMAPAccDetails = new IMAPAccountDetails();
         private string m_strMode = "";
 
-        internal void Migrate(string p_strGoogleUser,string p_strGooglePass,string p_strSourceName,string p_strSourcePass,string p_strUserLogID, string p_strIMAPMailServerName, StatusReportIMAP p_objStatusReport, string p_strDomainName)
+        internal void Migrate(string p_strGoogleUser,string p_strGooglePass,string p_strSourceName,string p_strSourcePass,string p_strUserID, string p_strIMAPMailServerName, StatusReportIMAP p_objStatusReport, string p_strDomainName)
         {
             string strMails = "0", strFolder = "0", strStatus = "0", strErrorCount = "0";
             try
@@ -30,7 +30,7 @@ namespace LotusToCloud
                 objThreadData.IMAP_Pass = p_strSourcePass;
                 objThreadData.IMAPServerName = p_strIMAPMailServerName;
                 objThreadData.Mode = m_strMode;
-                objThreadData.AppsUserID = p_strUserLogID;
+                objThreadData.AppsUserID = p_strUserID;
                 objThreadData.obj_StatusReportIMAP = m_objStatusReport;
 
                 ObjectHolder.DomainName = p_strDomainName;
